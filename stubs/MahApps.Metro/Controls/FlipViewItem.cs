@@ -1,0 +1,13 @@
+// Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
+// written from its callers in 002: the <mah:FlipViewItem> pages of a FlipView (ThumbnailView.xaml).
+using System.Windows.Controls;
+
+namespace MahApps.Metro.Controls
+{
+    /// <summary>
+    /// One page of a <see cref="FlipView"/>.
+    /// </summary>
+    public class FlipViewItem : ContentControl
+    {
+    }
+}

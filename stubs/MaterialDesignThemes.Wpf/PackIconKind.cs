@@ -1,0 +1,20 @@
+// Compile-only stand-in for the MaterialDesignThemes.Wpf package (not served by the registry here),
+// written from its callers in 002: the Kind values that the views give PackIcon.
+namespace MaterialDesignThemes.Wpf
+{
+    /// <summary>
+    /// Which icon a <see cref="PackIcon"/> shows (only the icons that the views use).
+    /// </summary>
+    public enum PackIconKind
+    {
+        ChevronDown,
+        ChevronUp,
+        ContentPaste,
+        File,
+        FileOutline,
+        Folder,
+        FolderOpen,
+        FolderOpenOutline,
+        InformationOutline
+    }
+}
