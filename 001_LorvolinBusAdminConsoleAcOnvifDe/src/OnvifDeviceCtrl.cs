@@ -5,8 +5,6 @@ using System.Text;
 using System.Threading;
 
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.RetValErr;
-using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.Wslib.CustomChannel.WS_Security;
 using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.Wslib.ONVIF;

@@ -1191,7 +1191,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 // All texts come from the shared word manager by numeric ID; the comments show the
                 // expected text for each.
-                WordManager wordMgr = SharedInstance.Wording;
+                WordingCtrl wordMgr = SharedInstance.Wording;
 
                 // 文言取得し、プロパティへ格納
                 this.Message = wordMgr.GetWord(13080003); //[初期設定を開始します。]を押下してください。

@@ -1,4 +1,3 @@
-using IctuxCommon.Windows.MVVM;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.IProSetting.Draw.OnsiteLearning.Control;
 using System.CodeDom.Compiler;

@@ -526,7 +526,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             /// </summary>
             public void SetWord()
             {
-                WordManager wordMgr = SharedInstance.Wording;
+                WordingCtrl wordMgr = SharedInstance.Wording;
 
                 // 文言取得し、プロパティへ格納
                 DeviceList = wordMgr.GetWord(13050006);             // 機器一覧

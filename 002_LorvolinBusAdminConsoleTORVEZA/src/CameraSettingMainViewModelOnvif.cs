@@ -12,9 +12,7 @@ using Lorvolin.Bus.AdminConsole.AcSecure;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.AdminConsoleService;
-using Lorvolin.Bus.AdminConsole.AcCommon.Network;
 using System.Security;
-using Lorvolin.Bus.AdminConsole.AcWpfControl.MessageBoxCategory;
 using System.Threading.Tasks;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA

@@ -11,6 +11,8 @@ using Lorvolin.Bus.AdminConsole.TORVEZA;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {
+    using CameraSetting2ori = Lorvolin.Bus.AdminConsole.TORVEZA.CameraSettingMainViewModelOnvif;
+    using FILTER_COLS = Lorvolin.Bus.AdminConsole.TORVEZA.CameraSettingMainViewModelOnvif.WordModel_DeviceListSubWindowView;
     public partial class CameraSettingMainViewOnvif : UserControl
     {
         /// <summary>

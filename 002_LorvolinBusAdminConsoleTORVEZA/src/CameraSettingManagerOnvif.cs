@@ -5,13 +5,10 @@ using System.Security;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using System.Windows;
-using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
+using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.TORVEZA;
 using Lorvolin.Bus.AdminConsole.AcForms;
-using Lorvolin.Bus.AdminConsole.AcWpfControl.Controls;
-using Lorvolin.Bus.AdminConsole.AcWpfControl.Utility;
-using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin.Command;
 using Lorvolin.Bus.AdminConsole.AcForms.DeviceInfo;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 
@@ -1480,7 +1477,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 return false;
             }
             // マルチキャストアドレスはクラスD
-            ulong dUlongIp = ConvertIp.ToInt(multiAddr);
+            ulong dUlongIp = (uint)ConvertIp.ToInt(multiAddr);
             if (CheckParam.CLASS_D == CheckParam.IpClassD(dUlongIp))
             {
                 return true;

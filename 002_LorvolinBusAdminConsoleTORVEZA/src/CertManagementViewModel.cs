@@ -10,8 +10,6 @@ using Lorvolin.Bus.AdminConsole.AC2Common;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using System.Windows.Forms;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl.ViewModel.ProSetting;
-using Lorvolin.Bus.AdminConsole.IctConsole.Utility;
 using Lorvolin.Bus.AdminConsole.IProSetting.Expansion.ExpandCommon;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA

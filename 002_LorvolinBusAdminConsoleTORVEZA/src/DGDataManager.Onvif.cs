@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
     /// <summary>
     ///  結果表示テーブルデータマネージャクラス(ONVIF機器版)
     /// </summary>
-    public class DGDataManagerOnvif
+    public partial class DGDataManagerOnvif
     {
         /// <summary>
         /// Each member's value is a number, not a position. State and MachineState share 11140027,

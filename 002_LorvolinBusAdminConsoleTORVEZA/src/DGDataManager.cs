@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.Ict.Common;
 using static Lorvolin.Bus.AdminConsole.AcSettingCtrl.DevSettingData;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA

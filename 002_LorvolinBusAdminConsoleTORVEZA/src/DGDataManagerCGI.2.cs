@@ -1,9 +1,9 @@
 using System;
 using Lorvolin.Bus.AdminConsole.TORVEZA;
 using System.Data;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl.DevSettingData;
-using Lorvolin.Bus.AdminConsole.Define;
-using static Lorvolin.Bus.AdminConsole.AcSettingCtrl.AcSettingCtrlLogic;
+using static Lorvolin.Bus.AdminConsole.AcSettingCtrl.DevSettingData;
+using static Lorvolin.Bus.AdminConsole.TORVEZA.Define;
+using static Lorvolin.Bus.AdminConsole.TORVEZA.DGDataManager;
 using System.Runtime.CompilerServices;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA

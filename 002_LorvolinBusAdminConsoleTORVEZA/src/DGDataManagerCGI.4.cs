@@ -8,7 +8,6 @@ using Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl;
 using Lorvolin.Bus.AdminConsole.AcOnvifProtocol;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.DBAccess;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
@@ -16,7 +15,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
     /// <summary>
     /// DataManager
     /// </summary>
-    public class DGDataManagerCGI
+    public partial class DGDataManagerCGI
     {
         #region Field
         #region Private

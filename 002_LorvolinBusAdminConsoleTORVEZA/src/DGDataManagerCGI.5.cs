@@ -1,7 +1,6 @@
 using System.Windows;
-using Lorvolin.Bus.AdminConsole.TORVEZA.DGDataManager;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl.DevSettingData;
+using static Lorvolin.Bus.AdminConsole.AcSettingCtrl.DevSettingData;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

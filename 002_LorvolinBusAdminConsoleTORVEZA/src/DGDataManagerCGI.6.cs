@@ -8,14 +8,8 @@ using Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.IctuxCommon;
-using static Lorvolin.Bus.AdminConsole.AcForms.AcFormsSetPort;
-using static Lorvolin.Bus.AdminConsole.AcForms.AcFormsUserSetPSSCauto;
 using static Lorvolin.Bus.AdminConsole.AcSettingCtrl.DevSettingData;
-using static Lorvolin.Bus.AdminConsole.AcSettingCtrl.ExtAppSettingData;
 using static Lorvolin.Bus.AdminConsole.AcWpfControl.DataGridCustomColumnData;
-using static Lorvolin.Bus.AdminConsole.DBAccess.AccountScheduleData;
-using static Lorvolin.Bus.AdminConsole.IctuxCommon.IctuxCommonDefine;
-using static Lorvolin.Bus.AdminConsole.IctuxCommon.MultiDevPortSetting;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

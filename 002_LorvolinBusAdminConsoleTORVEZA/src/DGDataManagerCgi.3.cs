@@ -12,13 +12,14 @@ using System.Text;
 
 #region using ACNameSpace
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
+using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 #endregion using ACNameSpace
 
 #region using UserNameSpace
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.TORVEZA.ViewForms;
+using static Lorvolin.Bus.AdminConsole.TORVEZA.DGDataManager;
 #endregion using UserNameSpace
 
 #endregion

@@ -1,7 +1,5 @@
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.Structs;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.Define;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -9,7 +9,6 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
     using System.Net;
     using System.Net.NetworkInformation;
     using System.Text;
-    using Lorvolin.Bus.AdminConsole.AcSettingCtrl.Utilitie;
 
     //-----------------------------------------------------------------------------------
 

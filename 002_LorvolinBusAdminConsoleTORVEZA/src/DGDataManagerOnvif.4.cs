@@ -6,7 +6,6 @@ using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using System;
 using System.Collections.Generic;
 using System.Windows.Controls;
-using Lorvolin.Bus.AdminConsole.Mode;
 using System.Windows;
 using System.Windows.Resources;
 using System.Diagnostics;
@@ -14,8 +13,6 @@ using System.Windows.Media.Animation;
 using System.Net;
 using MaterialDesignThemes.Wpf;
 using System.Net.NetworkInformation;
-using Lorvolin.Bus.AdminConsole.DevSetting;
-using Lorvolin.Bus.AdminConsole.UserControl;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

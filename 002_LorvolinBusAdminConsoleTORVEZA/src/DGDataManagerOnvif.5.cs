@@ -13,7 +13,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
     /// Maps device setting identifiers to on-screen labels. Holds no state; the only member is
     /// static.
     /// </summary>
-    public class DGDataManagerOnvif
+    public partial class DGDataManagerOnvif
     {
         /// <summary>
         /// Returns the translated label for a device setting, or an empty string when the setting

@@ -662,7 +662,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 // The camera and recorder hints share the same wording IDs, so both panels show
                 // identical labels.
-                WordingManager w = SharedInstance.Wording;
+                WordingCtrl w = SharedInstance.Wording;
                 this.LblMessage = w.GetWord(IctWord.WID_PORT_LIST_MESSAGE);
                 this.PortNum = w.GetWord(IctWord.WID_PORT_NO);                                    // ポート番号
                 this.Http_hint = w.GetWord(IctWord.WID_PORT_NAME_HTTP);                                     // http

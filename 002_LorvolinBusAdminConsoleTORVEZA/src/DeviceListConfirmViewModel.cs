@@ -5,7 +5,7 @@ using System.Data;
 using System.Windows.Controls;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.WordingCtrl;
+using static Lorvolin.Bus.AdminConsole.AcCommon.WordingCtrl;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

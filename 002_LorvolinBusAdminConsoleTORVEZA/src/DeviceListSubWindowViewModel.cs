@@ -7,7 +7,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Define = Lorvolin.Bus.AdminConsole.TORVEZA.Define_DeviceManagement;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

@@ -1,6 +1,5 @@
 using MaterialDesignThemes.Wpf;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.ViewModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;

@@ -6,8 +6,6 @@ using System.Web;
 using System.Windows;
 using System.Windows.Data;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.CmnLib;
-using Lorvolin.Bus.AdminConsole.CmnUtil;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

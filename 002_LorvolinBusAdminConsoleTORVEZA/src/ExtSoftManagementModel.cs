@@ -1,7 +1,5 @@
-using DBAccess;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl.DeviceCtrl;
-using Lorvolin.Bus.AdminConsole.DHC;
+using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using AcCommon = Lorvolin.Bus.AdminConsole.AcCommon;
-using AcCommonUtility = Lorvolin.Bus.AdminConsole.AcCommon.CommonUtility;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using System.Data;
-using com.lorvolin.j151.istyle.util;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using System.Diagnostics;
@@ -1340,58 +1338,58 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 // Every text is re-read from the shared wording table, so calling SetWord again
                 // after a language change refreshes all labels and tooltips.
-                this.InitialMode = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13040012);
+                this.InitialMode = AcCommon.SharedInstance.Wording.GetWord(WID.W13040012);
 
                 //基本メニュー
-                this.BasicMode = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13040002);
-                this.BasicModeTxt = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13040003);
+                this.BasicMode = AcCommon.SharedInstance.Wording.GetWord(WID.W13040002);
+                this.BasicModeTxt = AcCommon.SharedInstance.Wording.GetWord(WID.W13040003);
                 //プロメニュー                                                                             
-                this.ProMode = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13040006);
-                this.ProModeTxt = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13040007);
+                this.ProMode = AcCommon.SharedInstance.Wording.GetWord(WID.W13040006);
+                this.ProModeTxt = AcCommon.SharedInstance.Wording.GetWord(WID.W13040007);
                 //メンテナンス
-                this.Maintenance = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13040005);
+                this.Maintenance = AcCommon.SharedInstance.Wording.GetWord(WID.W13040005);
                 //選択操作
-                this.SelectOperation = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13040003);
+                this.SelectOperation = AcCommon.SharedInstance.Wording.GetWord(WID.W13040003);
 
-                this.IpSetting = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13070001);
-                this.AdminUser = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13080001);
-                this.Download = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13150001);
-                this.Upload = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13140001);
-                this.FirmVerUp = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13160001);
-                this.CamRestart = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13170011);
-                this.CamRestart_pro = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13170002);
-                this.InitialSetting = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13040004);
-                this.CamSetting = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13100001);
-                this.RecSetting = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13110001);
-                this.CgiListSend = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13120001);
-                this.IEEE8021x = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13130001);
-                this.ExtSoftware = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13600001);
-                this.SelectNetwork = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13040013);
-                this.NextNWConfig = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13040009);
-                this.DetectDevice = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13040010);
-                this.NotDispry = AcCommon.AcCommon.SharedInstance.Wording.GetWord(Lorvolin.Bus.AdminConsole.WID.W13040011);
-                this.Next = AcCommon.AcCommon.SharedInstance.Wording.GetWord(Lorvolin.Bus.AdminConsole.WID.W11140003);
+                this.IpSetting = AcCommon.SharedInstance.Wording.GetWord(WID.W13070001);
+                this.AdminUser = AcCommon.SharedInstance.Wording.GetWord(WID.W13080001);
+                this.Download = AcCommon.SharedInstance.Wording.GetWord(WID.W13150001);
+                this.Upload = AcCommon.SharedInstance.Wording.GetWord(WID.W13140001);
+                this.FirmVerUp = AcCommon.SharedInstance.Wording.GetWord(WID.W13160001);
+                this.CamRestart = AcCommon.SharedInstance.Wording.GetWord(WID.W13170011);
+                this.CamRestart_pro = AcCommon.SharedInstance.Wording.GetWord(WID.W13170002);
+                this.InitialSetting = AcCommon.SharedInstance.Wording.GetWord(WID.W13040004);
+                this.CamSetting = AcCommon.SharedInstance.Wording.GetWord(WID.W13100001);
+                this.RecSetting = AcCommon.SharedInstance.Wording.GetWord(WID.W13110001);
+                this.CgiListSend = AcCommon.SharedInstance.Wording.GetWord(WID.W13120001);
+                this.IEEE8021x = AcCommon.SharedInstance.Wording.GetWord(WID.W13130001);
+                this.ExtSoftware = AcCommon.SharedInstance.Wording.GetWord(WID.W13600001);
+                this.SelectNetwork = AcCommon.SharedInstance.Wording.GetWord(WID.W13040013);
+                this.NextNWConfig = AcCommon.SharedInstance.Wording.GetWord(WID.W13040009);
+                this.DetectDevice = AcCommon.SharedInstance.Wording.GetWord(WID.W13040010);
+                this.NotDispry = AcCommon.SharedInstance.Wording.GetWord(WID.W13040011);
+                this.Next = AcCommon.SharedInstance.Wording.GetWord(WID.W11140003);
 
-                this.CamStatusDisp = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13700001);
+                this.CamStatusDisp = AcCommon.SharedInstance.Wording.GetWord(WID.W13700001);
 
                 //tooltip
-                this.IpSettingTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13050008);
-                this.AdminUserTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13050009);
+                this.IpSettingTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13050008);
+                this.AdminUserTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13050009);
 
-                this.CamSettingTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13050010);
-                this.RecSettingTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13050011);
-                this.CgiListTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13050012);
-                this.IEEE8021xTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13050013);
-                this.ExtSoftwareTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13600002);
-                this.DownloadTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13050014);
-                this.UploadTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13050015);
-                this.FirmVerUpTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13050016);
-                this.CamRestartTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13050029);
-                this.CamRestartProTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13050017);
-                this.NextTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13040014);
+                this.CamSettingTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13050010);
+                this.RecSettingTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13050011);
+                this.CgiListTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13050012);
+                this.IEEE8021xTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13050013);
+                this.ExtSoftwareTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13600002);
+                this.DownloadTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13050014);
+                this.UploadTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13050015);
+                this.FirmVerUpTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13050016);
+                this.CamRestartTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13050029);
+                this.CamRestartProTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13050017);
+                this.NextTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13040014);
 
-                this.CamStatusDispTooltip = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13700002);
-                this.OpenNetworkSetting = AcCommon.AcCommon.SharedInstance.Wording.GetWord(WID.W13200034);
+                this.CamStatusDispTooltip = AcCommon.SharedInstance.Wording.GetWord(WID.W13700002);
+                this.OpenNetworkSetting = AcCommon.SharedInstance.Wording.GetWord(WID.W13200034);
             }
         }
     }

@@ -1,13 +1,10 @@
 using MahApps.Metro.Controls;
-using MahApps.Metro.Controls.Dialogs;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
-using Lorvolin.Bus.AdminConsole.AcProtocol.TORVEZA;
 using Lorvolin.Bus.AdminConsole.AcSetting;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using System.Collections.Generic;
 using System.Windows;
-using static Lorvolin.Bus.AdminConsole.AcWpfControl.WpfCommonUtility;
 
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA

@@ -6,7 +6,6 @@ using System.Text;
 using MaterialDesignThemes.Wpf;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

@@ -8,7 +8,7 @@ using Microsoft.VisualBasic.ApplicationServices;
 
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl.DeviceCtrl;
+using static Lorvolin.Bus.AdminConsole.AcRecCamCtrl.DeviceCtrl;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

@@ -1,5 +1,3 @@
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl.HeartBeatReceiveCtrl;
-using Lorvolin.ZENBEVIA.Fw.Areca.XmaprSys.OnvifStack.DevStakDataType;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -25,23 +23,16 @@ using System.Web.UI;
 using System.Xml.XPath;
 using System.Windows.Media.TextFormatting;
 using System.Windows.Forms;
-using MahApps.Metro.SimpleChildWindow;
 using MahApps.Metro.Controls;
 using Microsoft.Win32.SafeHandles;
 using System.Runtime.InteropServices;
 using Point = System.Windows.Point;
 using System.Security.AccessControl;
-using GarsaVikSetting;
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl.DeviceCtrl;
 using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using System.Runtime.Serialization.Json;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using static Lorvolin.Bus.AdminConsole.AcCommon.ClientMent;
-using Lorvolin.ZENBEVIA.Fw.Areca.XmaprCtrl.CustomCaptureDeviceHandler;
-using Lorvolin.Bus.AdminConsole.AcCommon.DataFile;
 using System.Security.Policy;
-using Lorvolin.ZENBEVIA.Fw.Areca.XmaprSys.OnvifStack.ProtoCtrl;
 
 /// <summary>
 /// メイン処理コントローラー
@@ -610,7 +601,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 // The result button is updated only for the CompletedOK and CompletedMPG states.
                 // Any other state is ignored.
-                if (eProgressDeviceStates.CompletedOK == deviceInfo.DeviceState || (eProgressDeviceStates)Define.SystemAdmin.APIExecStates.CompletedMPG == deviceInfo.DeviceState)
+                if (eProgressDeviceStates.CompletedOK == deviceInfo.DeviceState || (eProgressDeviceStates)SystemAdmin.APIExecStates.CompletedMPG == deviceInfo.DeviceState)
                 {
                     _newCaptureVM.SetResultButtonVisible(deviceInfo.DeviceState);
                 }

@@ -12,7 +12,6 @@ using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.IProSetting;
 
-using AppJsonDataModel;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

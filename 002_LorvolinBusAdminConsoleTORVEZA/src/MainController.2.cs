@@ -8,7 +8,6 @@ using System.Windows;
 
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcCommon.Const;
-using PanaceWpf.Common;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 
 

@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using MahApps.Metro.Controls.Dialogs;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
 using Lorvolin.Bus.AdminConsole.AcForms;
@@ -13,8 +12,6 @@ using Lorvolin.Bus.AdminConsole.AcOnvifProtocol;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.IProSetting;
-using Lorvolin.Bus.AdminConsole.TORVEZA.Model;
-using Lorvolin.Bus.AdminConsole.ReportGenerator;
 
 using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;

@@ -1,12 +1,10 @@
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.AppLogCtrl;
+using static Lorvolin.Bus.AdminConsole.AcCommon.AppLogCtrl;
 using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl.DeviceCtrl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Corporation.VALMEMEX.IctuxCommon.AccessControl;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

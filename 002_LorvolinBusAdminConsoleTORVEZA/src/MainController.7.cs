@@ -4,12 +4,9 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl.DeviceCtrl;
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl.ExtensionCtrl;
+using static Lorvolin.Bus.AdminConsole.AcRecCamCtrl.DeviceCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.TORVEZA.Model;
-using Lorvolin.Bus.AdminConsole.TORVEZA.ViewModel;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

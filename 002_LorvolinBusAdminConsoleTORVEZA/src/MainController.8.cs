@@ -9,7 +9,6 @@ using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 
-using Define = Lorvolin.Bus.AdminConsole.AcCommon.AdminConsoleData.Define;
 using System.Windows.Controls.Primitives;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;

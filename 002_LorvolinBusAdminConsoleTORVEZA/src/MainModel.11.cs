@@ -16,32 +16,14 @@ using System.Windows.Controls;
 using MaterialDesignThemes.Wpf;
 
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcComUtil.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcFormControl;
 using Lorvolin.Bus.AdminConsole.AcOnvifProtocol;
-using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.Without_Device_Service;
-using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.Device;
-using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.Media;
-using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.Schema;
 using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.PTZ;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl.Models;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl.Commands.BasicCGICmd;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl.Converters;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl.DataItems;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl.Interfaces;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl.Models.SettingItems;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl.ValueModels;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl.CommonUtils;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl.ParseConverters;
-using IProSetting.Parser;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.IProSetting.Common;
-using Lorvolin.Bus.AdminConsole.IProSetting.Common.Models;
-using Lorvolin.Bus.AdminConsole.TORVEZA.BinaryFileOperate;
 using Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl;
-using Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl.Accessor;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

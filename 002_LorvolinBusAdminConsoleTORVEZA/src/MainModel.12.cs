@@ -1,7 +1,4 @@
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl.DataComnClass;
-using Lorvolin.Bus.AdminConsole.TORVEZA.Common;
-using Lorvolin.Bus.AdminConsole.TORVEZA.ConstodyKeyMemory;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +16,6 @@ using Lorvolin.Bus.AdminConsole.IProSetting;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
 using System.IO;
 using Lorvolin.Bus.AdminConsole.AcOnvifProtocol;
-using Lorvolin.Bus.AdminConsole.IProSetting.Network;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

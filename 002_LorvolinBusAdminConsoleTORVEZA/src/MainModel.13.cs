@@ -6,12 +6,9 @@ using System.Threading;
 using System.Windows;
 using System.Windows.Media;
 
-using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
+using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl.CgiData;
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl.CgiProcessAccessLog;
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl.CommonData;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.IProSetting.Common;

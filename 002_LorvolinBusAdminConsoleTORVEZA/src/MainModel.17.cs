@@ -9,15 +9,11 @@ using System.Collections.Generic;
 using System.Windows.Interop;
 using System.Threading;
 
-using Define = Lorvolin.Bus.AdminConsole.AcCommon.Define;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl;
-using AcDisplay = Lorvolin.Bus.AdminConsole.AcCommon.AcDisplay;
-using AcValueRange = Lorvolin.Bus.AdminConsole.AcCommon.AcValueRange;
-using SubWordIds = Lorvolin.Bus.AdminConsole.TORVEZA.MainController.SubWordIds;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

@@ -11,11 +11,8 @@ using System.Windows.Controls;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl;
-using Lorvolin.Bus.AdminConsole.AcPipeCommon;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.DbAccess;
-using Lorvolin.Bus.AdminConsole.IctuxAppCommon;
 
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA

@@ -5,7 +5,7 @@ using System.Data;
 using System.Windows.Controls;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.TORVEZA.Define;
+using static Lorvolin.Bus.AdminConsole.TORVEZA.Define;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using System.Windows.Ink;
@@ -50,7 +50,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                             return true;
                         }
                         //マルチポート機器拡張　マルチポート機種かつ機器種別がレコーダ
-                        else if ((devType == (int)DevSettingData.ModelType.RECORDER) && DeviceCtrl.isMultiPortDevices(modelNo) && (changeMacAdd.CompareTo(workMac) == 0))
+                        else if ((devType == (int)eSaDeviceKinds.RECORDER) && DeviceCtrl.isMultiPortDevices(modelNo) && (changeMacAdd.CompareTo(workMac) == 0))
                         {
                             devData = selData.Value;
                             return true;
@@ -379,7 +379,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // With no model name, a fixed camera model number is used so a record can still be
                 // built. It is then marked as a load and model error below.
                 modelNo = 476;
-                devType = (int)DevSettingData.ModelType.CAMERA;
+                devType = (int)eSaDeviceKinds.CAMERA;
             }
             DevSettingData newDevInfo = DevSettingDataInstanceCreate((int)devType, (int)modelNo, "");
 

@@ -13,11 +13,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
     using Lorvolin.Bus.AdminConsole.dbAccess;
     using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
     using Lorvolin.Bus.AdminConsole.AcSettingCtrl.SettingItem;
-    using Lorvolin.Bus.AdminConsole.AcProtocol.TransferSetData;
     using Lorvolin.Bus.AdminConsole.AcCommon;
-    using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
-    using Lorvolin.Bus.AdminConsole.AcCommon.Generic;
-    using Lorvolin.Bus.AdminConsole.AcCommon.Log;
+    using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
     using System.Data;
 
     public partial class MainModel

@@ -16,10 +16,7 @@ using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.AcForms;
-using Lorvolin.Bus.AdminConsole.GarsaVikSetting.Common;
 using System.Xml.Serialization;
-using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.Device;
-using static Lorvolin.Bus.AdminConsole.AcOnvifProtocol.ControlDevice.OnvifDataStructures;
 using System.Windows;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA

@@ -558,7 +558,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 		public void PostProcessUserAuth(TargetDeviceInfo devInfo)
 		{
 			// 疎通確認結果を設定する。
-			if (devInfo.DeviceState == (int)SystemAdmin.eProgressDeviceStates.UserAuthChecked)
+			if (devInfo.DeviceState == SystemAdmin.eProgressDeviceStates.UserAuthChecked)
 			{
 				// 結果が成功でないならば終了
 				if (!DeviceDataInfo.IsSuccess(devInfo.Result))

@@ -11,7 +11,7 @@ using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {
-    using Target = TargetDeviceInfo;
+    using Target = AcCommon.TargetDeviceInfo;
     using ShareInstance = AcCommon.SharedInstance;
 
     public partial class MainModel

@@ -10,10 +10,8 @@ using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using ServerCtrl = Lorvolin.Bus.AdminConsole.AcWpfControl.ServerCtrl;
 using System.Runtime.Serialization.Json;
 using System.Threading;
-using AcOnvifDeviceControl;
 using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA

@@ -16,7 +16,6 @@ using System.Windows.Controls;
 using MaterialDesignThemes.Wpf;
 using System.Windows.Markup;
 using System.Net.NetworkInformation;
-using AcFunction = Lorvolin.Bus.AdminConsole.AcCommon.FunctionCommon;
 using MahApps.Metro.Controls;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA

@@ -3,7 +3,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
     using System;
     using System.Collections.Generic;
     using AcCommon;
-    using AcCommon.SystemAdmin;
+    using static AcCommon.SystemAdmin;
     using AcWpfControl;
     using DeviceInfoBasic = AcCommon.DeviceInfoBasic;
     using DevSettingData = AcSettingCtrl.DevSettingData;

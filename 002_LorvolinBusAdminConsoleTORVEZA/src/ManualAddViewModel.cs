@@ -5,8 +5,6 @@ using System.Security;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using System.Net.NetworkInformation;
-using DBAccess;
-using AcRecCamCtrl;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

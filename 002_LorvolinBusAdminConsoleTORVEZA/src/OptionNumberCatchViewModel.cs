@@ -2,16 +2,12 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
-using DBAccess;
 using System.Windows.Media;
-using ReportGenerator;
-using IctuxCommon;
 using System.Web;
 using System.Windows.Forms;
 using System.Windows.Resources;
 
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.Common;
 using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;

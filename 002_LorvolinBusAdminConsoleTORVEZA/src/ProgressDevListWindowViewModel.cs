@@ -1,6 +1,5 @@
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.Entity;
-using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
+using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using System;
 using System.Data;
@@ -13,8 +12,7 @@ using System.Windows.Media;
 using System.Threading.Tasks;
 using System.Linq;
 using System.Windows.Threading;
-using Define;
-using static Define.DefDevice;
+using static Lorvolin.Bus.AdminConsole.TORVEZA.Define;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

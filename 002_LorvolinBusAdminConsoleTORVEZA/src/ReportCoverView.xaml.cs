@@ -1,4 +1,3 @@
-using IctuxCommon.Ict;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using System;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.WordingCtrl;
+using static Lorvolin.Bus.AdminConsole.AcCommon.WordingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

@@ -4,14 +4,13 @@ using System.IO;
 using System.Threading;
 using System.Windows.Media;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
-using Lorvolin.Bus.AdminConsole.AcCommon.WordingCtrl;
+using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
+using static Lorvolin.Bus.AdminConsole.AcCommon.WordingCtrl;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.ReportTool;
 using static Lorvolin.Bus.AdminConsole.AcSettingCtrl.DevSettingData;
-using static Lorvolin.Bus.AdminConsole.TORVEZA.ConsoleCtrl;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

@@ -4,7 +4,6 @@ using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.AcWpfControl.Model;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {
@@ -71,7 +70,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // The array order is a contract with ProcessWorker and the called download routines:
             // index 0 is the device, 1 the save folder, 2 a fresh DevSettingData per device, and 4
             // the ping flag; the booleans keep their positions.
-            return new object[] { devInfo, _savePath, new DevSettingData(), (threadArg, mdlInfo) => this.CallbackChangedExecuteState(threadArg, mdlInfo), _checkPing, false, false, true, false, _cancelTokenSrc, true };
+            return new object[] { devInfo, _savePath, new DevSettingData(), this.CallbackChangedExecuteState, _checkPing, false, false, true, false, _cancelTokenSrc, true };
         }
     }
 }

@@ -1,5 +1,4 @@
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.PSS;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

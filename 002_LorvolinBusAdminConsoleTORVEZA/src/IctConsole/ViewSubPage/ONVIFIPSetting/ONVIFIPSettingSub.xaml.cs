@@ -3,7 +3,6 @@ using MahApps.Metro.Controls;
 using System.Collections.Generic;
 using System.Linq;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl;
 using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.ONVIF_Schema;
 using System.Windows;
@@ -62,7 +61,7 @@ namespace IctConsole.ViewSubPage.ONVIFIPSetting
             Label.Content = _devInfos[0].IpAddress.ToString() + " : " + _devInfos[0].ModelName.ToString();
             // This reads the interfaces into _devCtrl._OnvifDeviceInfo and the default gateway,
             // which the code below uses.
-            _devCtrl.ONVIFGetInterfacesAndGateway(_devInfos, out message, out defaultGateway);
+            _devCtrl.ONVIFGetInterfacesAndGateway(_devInfos, ref message, ref defaultGateway);
             if ((defaultGateway != null) && (defaultGateway.IPv4Address != null) && (defaultGateway.IPv4Address.Count() > 0))
             {
                 // Only the first IPv4 gateway is shown and later edited.
@@ -466,18 +465,18 @@ namespace IctConsole.ViewSubPage.ONVIFIPSetting
                         {
                             // Under DHCP no gateway is passed, so the manual gateway boxes have no
                             // effect.
-                            iRet = _devCtrl.ONVIFSetInterfaces(_devInfos, out message, interfaceToken, netConf, null, null);
+                            iRet = _devCtrl.ONVIFSetInterfaces(_devInfos, ref message, interfaceToken, netConf, null, null);
                         }
                         else
                         {
-                            iRet = _devCtrl.ONVIFSetInterfaces(_devInfos, out message, interfaceToken, netConf, defaultGateway, null);
+                            iRet = _devCtrl.ONVIFSetInterfaces(_devInfos, ref message, interfaceToken, netConf, defaultGateway, null);
                         }
                     }
                     else
                     {
                         // For a port change only the protocol list is sent; no interface settings
                         // go out.
-                        iRet = _devCtrl.ONVIFSetInterfaces(_devInfos, out message, interfaceToken, null, null, _devCtrl._OnvifDeviceInfo.NetworkProtocolList);
+                        iRet = _devCtrl.ONVIFSetInterfaces(_devInfos, ref message, interfaceToken, null, null, _devCtrl._OnvifDeviceInfo.NetworkProtocolList);
                     }
                     if(iRet != 0)
                     {

@@ -115,7 +115,7 @@ namespace IctConsole.ViewSubPage.ONVIFMainte
                     // closes before any camera has answered; results arrive later through
                     // deleteCameraAndShowMessage. All tasks share the one local message passed by
                     // ref.
-                    Task<int> task2 = Task.Run(() => _devCtrl.ONVIFCameraReset(OnvifDeviceCtrl.CameraResetType.Soft, dev, ref message));
+                    Task<int> task2 = Task.Run(() => _devCtrl.ONVIFCameraReset(OnvifDeviceCtrl.CameraResetType.SWreset, dev, ref message));
                     int DevIndex = dev.Id;
 
                 }
@@ -157,7 +157,7 @@ namespace IctConsole.ViewSubPage.ONVIFMainte
                     _devCtrl = new OnvifDeviceCtrl();
                     _devCtrl.deleteCameraCallbackPointer += deleteCameraAndShowMessage;
 
-                    Task<int> task2 = Task.Run(() => _devCtrl.ONVIFCameraReset(OnvifDeviceCtrl.CameraResetType.Hard, dev, ref message));
+                    Task<int> task2 = Task.Run(() => _devCtrl.ONVIFCameraReset(OnvifDeviceCtrl.CameraResetType.HWreset, dev, ref message));
 
                     int DevIndex = dev.Id;
                 }
@@ -196,7 +196,7 @@ namespace IctConsole.ViewSubPage.ONVIFMainte
                     _devCtrl = new OnvifDeviceCtrl();
                     _devCtrl.deleteCameraCallbackPointer += deleteCameraAndShowMessage;
 
-                    Task<int> task2 = Task.Run(() => _devCtrl.ONVIFCameraReset(OnvifDeviceCtrl.CameraResetType.Normal, dev, ref message));
+                    Task<int> task2 = Task.Run(() => _devCtrl.ONVIFCameraReset(OnvifDeviceCtrl.CameraResetType.Reboot, dev, ref message));
 
                     int DevIndex = dev.Id;
                 }
