@@ -293,7 +293,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // through unchanged.
             if (ShareInstance.CountryDestinationType == AcCommon.SystemAdmin.CountryDestinationTypes.JPD && _itemValue.CountryIsCh)
             {
-                strCountryDestination = AcCommon.SystemAdmin.CountryDestinationTypes.CH.ToString();
+                strCountryDestination = nameof(AcCommon.SystemAdmin.CountryDestinationTypes.CH);
             }
             return strCountryDestination;
         }

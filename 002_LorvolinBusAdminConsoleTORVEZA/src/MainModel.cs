@@ -51,11 +51,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // The comparison ignores case, so "japan" and "JAPAN" both pick Japan. Any text
                 // that matches neither enum name falls through to Overseas. This includes an empty
                 // element, as long as GetXmlText reports it present.
-                if (string.Compare(destination, CountryDestinationTypes.Japan.ToString(), true) == 0) //出荷国＝日本
+                if (string.Compare(destination, nameof(CountryDestinationTypes.Japan), true) == 0) //出荷国＝日本
                 {
                     SharedInstance.CountryDestinationType = CountryDestinationTypes.Japan;
                 }
-                else if (string.Compare(destination, CountryDestinationTypes.China.ToString(), true) == 0) //出荷国＝中国
+                else if (string.Compare(destination, nameof(CountryDestinationTypes.China), true) == 0) //出荷国＝中国
                 {
                     SharedInstance.CountryDestinationType = CountryDestinationTypes.China;
                 }

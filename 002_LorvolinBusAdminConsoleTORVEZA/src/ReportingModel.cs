@@ -1018,7 +1018,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
       catch (System.IO.IOException ex)
       {
         SharedInstance.AppLog.Write(
-          (int)AppLogCtrl.LogLevel.ERROR,
+          AppLogCtrl.LogLevel.ERROR,
           "",
           "",
           "レポート出力",
