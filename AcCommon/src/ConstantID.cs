@@ -11,9 +11,9 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
         public enum AdminConsoleEventID
         {
             /// <summary>フォーカスが外れた</summary>
-            FocusOut = 90101,
+            FocusOut = 1055,
             /// <summary>タブページの切替</summary>
-            ChangeTabPage = 90102,
+            ChangeTabPage = 1047,
         }
     }
 }
