@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
     /// Shared constants, ids, enums and input limits used across the tool's screens. Nothing here
     /// holds state except the few static fields, which any code can reassign at run time.
     /// </summary>
-    public class Define {
+    public partial class Define {
         /// <summary>
         /// 設置可能台数
         /// </summary>
@@ -1124,7 +1124,47 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
             /// All comes last and takes the next value after NX510, which is 20. New models go in
             /// front of it, or All will change value.
             /// </summary>
-            All
+            All,
+
+            /// <summary>
+            /// レコーダー設定（プロパティエディタ）の機種。All の値 20 を変えないよう All の後ろに
+            /// 置き、21 から順に並ぶ。並びは変換機種ID（ChangeBinConvertRecID）の順。
+            /// </summary>
+            SERIES0102,
+
+            OTHER,
+
+            LEGACY,
+
+            BUS_CH_COM300G,
+
+            ALH_REC_COM800,
+
+            BUS_CH_COM400G,
+
+            PRJ_REC_COM400,
+
+            PDR_REC_COM600,
+
+            BR20_REC_COM620,
+
+            PRJ_REC_COM400_SUBSET,
+
+            BR20_REC_COM620_SUBSET,
+
+            SAMU_KIDS_ENDO_UWD,
+
+            SAMU_KIDS_ENDO,
+
+            KIDS_ENDO,
+
+            KIDS_ENDO_UWD,
+
+            SAMU_KIDS_ENDO_SUBSET,
+
+            KIDS_ENDO_SUBSET,
+
+            KIDS_ENDO_UWD_SUBSET
         }
         
         /// <summary>
@@ -1169,7 +1209,15 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
             AINumberCatchAnalys = 99,
 
             /// <summary>AKAZOOL</summary>
-            KazoolSetting=98
+            KazoolSetting=98,
+
+            /// <summary>
+            /// 自動調整（LPR調整アシスト）。拡張アプリ一覧に足される選択項目の値
+            /// （ExtAppIDs.LPRAdjustmentAssist）で、AINumberCatchAnalys と同じ 99。独自の拡張アプリ
+            /// 種類を持たず、AI数調整として送られる。別名は最後に置くので、99 の ToString() は
+            /// AINumberCatchAnalys を返す。
+            /// </summary>
+            AutoAdjust = AINumberCatchAnalys
         }
 
         /// <summary>
@@ -1718,6 +1766,59 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
             Onvif_PTZ_ServiceURI,
             Onvif_ServiceURI,
             Alt_Name,
+            /// <summary>
+            /// MT機能（メンテナンスモード）ボタンの表示状態（初期化設定画面、値は Visibility）。
+            /// Alt_Name の次の 10444。
+            /// </summary>
+            InitializeSetting_MaintenanceMode,
+            /// <summary>
+            /// オプション画面へ渡すページのビューモデル辞書と、現在のテーマ（ライト／ダーク）。
+            /// </summary>
+            ViewModelDictionary,
+            ThemeColor,
+            /// <summary>
+            /// ナンバーキャッチ設定の保存用ID（NumberCatch.xml へ書込む値）。同じ設定の
+            /// OptionNumberCatch_* とは別の値にしてあり、ファイルの要素名に使う
+            /// OptionNumberCatch_*.ToString() が別名に変わることはない。
+            /// </summary>
+            NumberCatch_PixelPositiveRateBest,
+            NumberCatch_PixelPositiveRateBetter,
+            NumberCatch_PlateTiltLimit,
+            NumberCatch_PlateTiltLimitBest,
+            NumberCatch_PlateTiltLimitBetter,
+            NumberCatch_BrightnessDifferenceRatioBest,
+            NumberCatch_BrightnessDifferenceRatioBetter,
+            NumberCatch_DetectionAreaRateBest,
+            NumberCatch_DetectionAreaRateBetter,
+            NumberCatch_NumberOfRecognitionResultsBest,
+            NumberCatch_NumberOfRecognitionResultsBetter,
+            NumberCatch_RecognitionResultAgreementRateBest,
+            NumberCatch_RecognitionResultAgreementRateBetter,
+            NumberCatch_PlateWidthJudgmentConditions,
+            NumberCatch_PlateTiltJudgmentConditions,
+            NumberCatch_LuminanceDifferenceJudgmentCondition,
+            NumberCatch_DetectionAreaRate,
+            NumberCatch_LineTheTedianOfTheDetectionAreaStates,
+            NumberCatch_DataDeDetectedDisplayedStates,
+            NumberCatch_SavedProjectName,
+            NumberCatch_MaximumNumberatchDetectionTime,
+            NumberCatch_DataLossRate,
+            NumberCatch_PlatePositionViewColorAccomplishR,
+            NumberCatch_PlatePositionViewColorAccomplishG,
+            NumberCatch_PlatePositionViewColorAccomplishB,
+            NumberCatch_PlatePositionViewColorUnaccomplishR,
+            NumberCatch_PlatePositionViewColorUnaccomplishG,
+            NumberCatch_PlatePositionViewColorUnaccomplishB,
+            NumberCatch_PlatePositionViewBackgroundR,
+            NumberCatch_PlatePositionViewBackgroundG,
+            NumberCatch_PlatePositionViewBackgroundB,
+            NumberCatch_PlatePositionViewLineThickness,
+            NumberCatch_PlatePositionViewTransmittance,
+            /// <summary>
+            /// IP自動割振の処理中画面タイトル。呼び出し側はこの値を文言IDとして使うため、
+            /// 「IP自動割振状態表示」の文言ID 13070003 を持つ。値を決めてあるので最後に置く。
+            /// </summary>
+            OpenMsgBoxStartIPAddrAutoSetting = 13070003,
         }
         
         /// <summary>

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.AcProtocol;
+
+namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
+{
+    /// <summary>
+    /// 画像・ログ・状態の取得
+    /// </summary>
+    public partial class DeviceCtrl
+    {
+        #region CGIパス
+
+        /// <summary>JPEG画像（ch にチャンネル番号。1 から）</summary>
+        internal const string CGI_SNAPSHOT = "/cgi-bin/camera?ch=";
+
+        /// <summary>カメラ状態（"key=value" 行。activeTime を含む）</summary>
+        internal const string CGI_STATUS = "/cgi-bin/status";
+
+        #endregion
+
+        #region 画像取得
+
+        /// <summary>
+        /// 装置のJPEG画像の取得。
+        /// Slots: [0]TargetDeviceInfo [1]string output folder [2]DevSettingData [3]callback [4]bool ping
+        /// [5]..[8] unused flags [9]CancellationTokenSource [10]bool background. The image goes to
+        /// "&lt;out&gt;\&lt;model&gt;_&lt;ip&gt;_v&lt;version&gt;\&lt;model&gt;_&lt;ip&gt;.jpg"; when TargetCh names more than one
+        /// channel, each selected channel n also goes to "&lt;model&gt;_Ch&lt;n&gt;_&lt;ip&gt;.jpg". A missing or
+        /// non-JPEG image gives detail JPEG_GET_FAIL.
+        /// </summary>
+        public static void ThreadLogDownloadSub(object threadParm)
+        {
+            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, 0);
+            string outPath = Arg<string>(threadParm, 1);
+            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, 3);
+            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, 9);
+            if (devInfo == null)
+            {
+                return;
+            }
+            try
+            {
+                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, 4), cts))
+                {
+                    return;
+                }
+                string ip = ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes());
+                string folder = Path.Combine(outPath ?? string.Empty, SafeFileName(string.Format("{0}_{1}_v{2}", devInfo.ModelName, ip, devInfo.Version)));
+                ProtocolHttp http = MakeHttp(devInfo, HTTP_TIMEOUT_MS);
+
+                int result = GetJpeg(http, devInfo, 1, Path.Combine(folder, SafeFileName(string.Format("{0}_{1}.jpg", devInfo.ModelName, ip))));
+                if (IsSuccess(result) && devInfo.TargetCh != null && devInfo.TargetCh.Count > 1)
+                {
+                    foreach (int ch in devInfo.TargetCh.Where(c => c.Value).Select(c => c.Key).OrderBy(c => c))
+                    {
+                        if (IsCanceled(cts))
+                        {
+                            result = RetCanceled;
+                            break;
+                        }
+                        result = GetJpeg(http, devInfo, ch, Path.Combine(folder, SafeFileName(string.Format("{0}_Ch{1}_{2}.jpg", devInfo.ModelName, ch, ip))));
+                        if (!IsSuccess(result))
+                        {
+                            break;
+                        }
+                    }
+                }
+                Finish(devInfo, cb, result);
+            }
+            catch (Exception ex)
+            {
+                FinishByException(devInfo, cb, "ThreadLogDownloadSub", ex);
+            }
+        }
+
+        /// <summary>
+        /// 1チャンネルのJPEGを保存する
+        /// </summary>
+        private static int GetJpeg(ProtocolHttp http, TargetDeviceInfo devInfo, int ch, string path)
+        {
+            ProtocolHttp.Response res = http.Get(CGI_SNAPSHOT + ch);
+            KeepCertExpiration(devInfo, res);
+            if (!res.IsOk)
+            {
+                return res.StatusCode == 404 ? MakeDllRetCode(CLASS_DEVICE_REJECT, (int)DllRetCodeDltail.JPEG_GET_FAIL) : ToRetCode(res, http.Https);
+            }
+            if (!IsJpeg(res.Body))
+            {
+                return MakeDllRetCode(CLASS_DEVICE_REJECT, (int)DllRetCodeDltail.JPEG_GET_FAIL);
+            }
+            WriteFile(path, res.Body);
+            return RetOk;
+        }
+
+        /// <summary>
+        /// JPEGデータか（SOIマーカーで判定）
+        /// </summary>
+        internal static bool IsJpeg(byte[] data)
+        {
+            return data != null && data.Length > 3 && data[0] == 0xFF && data[1] == 0xD8;
+        }
+
+        #endregion
+
+        #region カメラ状態・ログ解析
+
+        /// <summary>
+        /// カメラ状態の取得。
+        /// Slots: [0]TargetDeviceInfo [1]callback [2]bool ping [3]string save folder
+        /// [4]CancellationTokenSource. The status text is saved as "&lt;model&gt;_&lt;ip&gt;_status.txt" and its
+        /// activeTime value goes to ActiveTime.
+        /// </summary>
+        public static void ThreadCamLogAnalysisSub(object threadParm)
+        {
+            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, 0);
+            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, 1);
+            string savePath = Arg<string>(threadParm, 3);
+            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, 4);
+            if (devInfo == null)
+            {
+                return;
+            }
+            try
+            {
+                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, 2), cts))
+                {
+                    return;
+                }
+                ProtocolHttp.Response res = MakeHttp(devInfo, HTTP_TIMEOUT_MS).Get(CGI_STATUS);
+                KeepCertExpiration(devInfo, res);
+                if (res.IsOk)
+                {
+                    devInfo.ActiveTime = Value(ParseKeyValues(res.Text), "activeTime");
+                    if (!string.IsNullOrEmpty(savePath))
+                    {
+                        WriteFile(Path.Combine(savePath, DeviceFileKey(devInfo) + "_status.txt"), res.Body);
+                    }
+                }
+                Finish(devInfo, cb, ToRetCode(res, devInfo.Https));
+            }
+            catch (Exception ex)
+            {
+                FinishByException(devInfo, cb, "ThreadCamLogAnalysisSub", ex);
+            }
+        }
+
+        /// <summary>
+        /// プラットフォーム解析用ログの取得。
+        /// Slots as ThreadCamLogAnalysisSub. The log archive goes to
+        /// "&lt;save folder&gt;\&lt;model&gt;_&lt;ip&gt;\&lt;model&gt;_&lt;ip&gt;.tgz" and Result3 is set when it was saved.
+        /// </summary>
+        public static void ThreadCamLogAnalysisPlatSub(object threadParm)
+        {
+            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, 0);
+            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, 1);
+            string savePath = Arg<string>(threadParm, 3);
+            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, 4);
+            if (devInfo == null)
+            {
+                return;
+            }
+            try
+            {
+                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, 2), cts))
+                {
+                    return;
+                }
+                ((DeviceInfoBasic)devInfo).Result3 = false;
+                ProtocolHttp.Response res = MakeHttp(devInfo, TimeoutGetSetdata).Get(CGI_LOG + "platform");
+                KeepCertExpiration(devInfo, res);
+                if (res.IsOk && res.Body.Length > 0 && !string.IsNullOrEmpty(savePath))
+                {
+                    string key = DeviceFileKey(devInfo);
+                    WriteFile(Path.Combine(savePath, key, key + ".tgz"), res.Body);
+                    ((DeviceInfoBasic)devInfo).Result3 = true;
+                }
+                Finish(devInfo, cb, ToRetCode(res, devInfo.Https));
+            }
+            catch (Exception ex)
+            {
+                FinishByException(devInfo, cb, "ThreadCamLogAnalysisPlatSub", ex);
+            }
+        }
+
+        #endregion
+    }
+}
