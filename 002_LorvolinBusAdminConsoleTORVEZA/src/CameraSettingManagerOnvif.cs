@@ -8,7 +8,6 @@ using System.Windows;
 using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.TORVEZA;
-using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcForms.DeviceInfo;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 

@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
-using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.TORVEZA;
 using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.Discovery;
 using Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl;

@@ -10,7 +10,6 @@ using Microsoft.Win32;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.IProSetting;
 
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Threading.Tasks;
 
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl;
 using Lorvolin.Bus.AdminConsole.AcOnvifProtocol;
 using Lorvolin.Bus.AdminConsole.AcProtocol;

@@ -11,7 +11,6 @@ using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcOnvifProtocol;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.IProSetting;
 
 using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;

@@ -4,7 +4,6 @@ using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.IProSetting;
 using Lorvolin.Bus.AdminConsole.IProSetting.Common;
 using Lorvolin.Bus.AdminConsole.IProSetting.Draw.OnsiteLearning.Data;
 using System;

@@ -1,5 +1,4 @@
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.IProSetting.Common;
 using Lorvolin.Bus.AdminConsole.IProSetting.Xml;

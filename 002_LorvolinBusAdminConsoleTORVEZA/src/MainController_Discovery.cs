@@ -13,7 +13,6 @@ using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using System.Reflection;
 using Lorvolin.Bus.AdminConsole.IProSetting.Xml;
-using Lorvolin.Bus.AdminConsole.IProSetting.Common;
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {
     public partial class MainController

@@ -22,7 +22,6 @@ using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.PTZ;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.IProSetting.Common;
 using Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA

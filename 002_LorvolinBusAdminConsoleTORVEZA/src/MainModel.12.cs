@@ -12,7 +12,6 @@ using System.Threading;
 using System.Text;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
-using Lorvolin.Bus.AdminConsole.IProSetting;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
 using System.IO;
 using Lorvolin.Bus.AdminConsole.AcOnvifProtocol;

@@ -8,9 +8,7 @@ using AcSettingCtrl = Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using AcWpfControl = Lorvolin.Bus.AdminConsole.AcWpfControl;
 using AcProtocol = Lorvolin.Bus.AdminConsole.AcProtocol;
 using Common = Lorvolin.Bus.AdminConsole.IProSetting.Common;
-using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.IProSetting.Common;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA

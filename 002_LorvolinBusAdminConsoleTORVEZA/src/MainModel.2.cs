@@ -1,9 +1,7 @@
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
-using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
-using Lorvolin.Bus.AdminConsole.IProSetting.Common;
 using System;
 using System.Collections.Generic;
 using System.IO;

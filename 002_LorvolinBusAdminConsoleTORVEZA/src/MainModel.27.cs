@@ -11,7 +11,6 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
     using System.Collections.ObjectModel;
 
     using Lorvolin.Bus.AdminConsole.dbAccess;
-    using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
     using Lorvolin.Bus.AdminConsole.AcSettingCtrl.SettingItem;
     using Lorvolin.Bus.AdminConsole.AcCommon;
     using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;

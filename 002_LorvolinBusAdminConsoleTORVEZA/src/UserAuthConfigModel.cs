@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
-using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 

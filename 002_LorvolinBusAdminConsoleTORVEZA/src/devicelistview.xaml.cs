@@ -8,7 +8,6 @@ using System.Windows.Controls.Primitives;
 using System.Data;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcForms;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

@@ -7,7 +7,6 @@ using System.Windows.Media;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using MahApps.Metro.Controls;
-using Lorvolin.Bus.AdminConsole.AcForms;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {
