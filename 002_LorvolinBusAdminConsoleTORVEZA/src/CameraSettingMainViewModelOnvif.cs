@@ -1646,7 +1646,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
         #endregion
 
-        private void SetTable(int eventId)
+        protected void SetTable(int eventId)
         {
             MenuTreePanelDraw = true;
 
@@ -2838,7 +2838,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
         #region エラー部分記号描画
 
-        private void DispErrIcon()
+        protected virtual void DispErrIcon()
         {
             // The same Viewbox is passed through every call. A menu with no error keeps the icon
             // from the previous menu but gets Collapsed.
@@ -2918,7 +2918,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <param name="eventId"></param>
         /// <param name="targetIcon"></param>
         /// <returns></returns>
-        private Visibility IsErrDispClass(int eventId, ref Viewbox targetIcon)
+        protected Visibility IsErrDispClass(int eventId, ref Viewbox targetIcon)
         {
             // Icon colour depends on the error word: word 11150026 gives a DeepSkyBlue icon, and
             // any other word gives red.

@@ -36,10 +36,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // the data context rather than from CameraSetting2ori itself. GetPropertyName only
             // takes the member name from the lambda, so the string is correct only while the
             // property name matches on WordModel.
-            AcWpfUtility.SetBindControl(lblFlyoutMessage, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.LblFlyoutMessage)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(lblFlyoutMessage, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.LblFlyoutMessage)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(btnMsgPnlDraw, WidthProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.BtnSize), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(btnMsgPnlDraw, HeightProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.BtnSize), BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(btnMsgPnlDraw, ToolTipProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.MessageFlyoutPnlDraw)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(btnMsgPnlDraw, ToolTipProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.MessageFlyoutPnlDraw)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(btnMsgPnlDraw, MarginProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Margin_btnMsgPnlDraw), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(btnClose, Button.CommandProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.FlyoutCloseCommand), BindingMode.OneWay, UpdateSourceTrigger.Default);
             //ツリー表示（ツリー表示状態、ボタンの描画状態、ボタンのツールチップ、タイトル、タイトルのマージン）
@@ -51,7 +51,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // itself; opening and closing the pane depends on MenuTreeButtonCommand changing that
             // property, which then flows back through the two-way IsPaneOpen binding.
             AcWpfUtility.SetBindControl(btnOpenClose, ToggleButton.IsCheckedProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.MenuTreePanelDraw), BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(lblTopText, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.LblTopText)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(lblTopText, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.LblTopText)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(lblTopText, MarginProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Margin_lblTopText), BindingMode.OneWay, UpdateSourceTrigger.Default);
             //絞込みフィルター
             AcWpfUtility.SetBindControl(filterCtrl, FilterCtrl.ItemListProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.FilterColItems), BindingMode.OneWay, UpdateSourceTrigger.Default);
@@ -68,7 +68,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             AcWpfUtility.SetBindControl(ucDeviceList, MarginProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Margin_ucDeviceList), BindingMode.OneWay, UpdateSourceTrigger.Default);
             //メニューツリー
             AcWpfUtility.SetBindControl(cdMenuTree, MarginProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Margin_cdMenuTree), BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(lblBasicParent, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.TvBasicHead)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(lblBasicParent, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.TvBasicHead)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(tvBasicHead, PaddingProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Padding_tvBasicHead), BindingMode.OneWay, UpdateSourceTrigger.Default);
             // Each leaf page's IsSelected is two-way, so choosing a tree item sets the matching
             // *Selected flag on the data context, and the data context can select a page by
@@ -78,36 +78,36 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             AcWpfUtility.SetBindControl(iconBasic, VisibilityProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.BaseVisible), BindingMode.OneWay, UpdateSourceTrigger.Default);
             // Every leaf icon shares MenuTreeIconWidth so the labels line up in one column.
             AcWpfUtility.SetBindControl(iconBasic, WidthProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.MenuTreeIconWidth), BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(lblBasic, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.TvBasic)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(lblBasic, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.TvBasic)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(tvSDCard, TreeViewItem.IsSelectedProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.SdMemorySelected), BindingMode.TwoWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(tvSDCard, PaddingProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Padding_tvSDCard), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(iconSDCard, VisibilityProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.SdMemoryVisible), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(iconSDCard, WidthProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.MenuTreeIconWidth), BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(lblSDCard, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.TvSDCard)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(lblSDCard, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.TvSDCard)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             // SDカード設定は非表示
             tvSDCard.Visibility = Visibility.Collapsed;
 
-            AcWpfUtility.SetBindControl(lblPicSndParent, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.TvPicSnd)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(lblPicSndParent, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.TvPicSnd)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(tvPicSnd, PaddingProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Padding_tvPicSnd), BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(lblPicParent, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.TvPic)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(lblPicParent, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.TvPic)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(tvPic, PaddingProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Padding_tvPic), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(tvJPEG, TreeViewItem.IsSelectedProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.JpegSelected), BindingMode.TwoWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(tvJPEG, PaddingProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Padding_tvJPEG), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(iconJPEG, VisibilityProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.JpegVisible), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(iconJPEG, WidthProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.MenuTreeIconWidth), BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(lblJPEG, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.TvJpeg)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(lblJPEG, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.TvJpeg)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(tvStrm1, TreeViewItem.IsSelectedProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Stream1Selected), BindingMode.TwoWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(tvStrm1, PaddingProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Padding_tvStrm1), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(iconStrm1, VisibilityProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Stream1Visible), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(iconStrm1, WidthProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.MenuTreeIconWidth), BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(lblStrm1, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.TvStrm1)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(lblAudioParent, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.TvVoice)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(lblStrm1, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.TvStrm1)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(lblAudioParent, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.TvVoice)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(tvAudio, PaddingProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Padding_tvAudio), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(tvAudioInput, TreeViewItem.IsSelectedProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.AudioInputSelected), BindingMode.TwoWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(tvAudioInput, PaddingProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Padding_tvAudioInput), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(iconAudioInput, VisibilityProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.AudioInputVisible), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(iconAudioInput, WidthProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.MenuTreeIconWidth), BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(lblAudioInput, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.TvAudioInput)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(lblAudioInput, TextBlock.TextProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.TvAudioInput)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             //設定変更エリア
             AcWpfUtility.SetBindControl(cdEditArea, MarginProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Margin_cdEditArea), BindingMode.OneWay, UpdateSourceTrigger.Default);
             // The whole edit area, including the paste-to-all and start buttons, is hidden or
@@ -116,16 +116,16 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // The paste-to-all button is enabled through AllPasteEnable and not through the
             // command's CanExecute, so both affect whether it can be clicked.
             AcWpfUtility.SetBindControl(btn_AllPaste, IsEnabledProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.AllPasteEnable), BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(btn_AllPaste, ToolTipProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Btn_AllPaste)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(btn_AllPaste, ToolTipProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.Btn_AllPaste)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(btn_AllPaste, Button.CommandProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.AllPasteCommand), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(btn_AllPaste, MarginProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Margin_btn_AllPaste), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(btn_AllPaste, HeightProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.ButtonIconSize), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(btn_AllPaste, WidthProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.ButtonIconSize), BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(btnStart, ContentProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.BtnStart)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(btnStart, ContentProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.BtnStart)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(btnStart, Button.CommandProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.StartCommand), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(btnStart, WidthProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.ButtonWidth), BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(btnStart, MarginProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.Margin_btnStart), BindingMode.OneWay, UpdateSourceTrigger.Default);
-            AcWpfUtility.SetBindControl(btnStart, ToolTipProperty, $"WordModel.{AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.CamSettingStartTooltip)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(btnStart, ToolTipProperty, $"WordModel.{AcWpfUtility.GetPropertyName((FILTER_COLS _cs2) => _cs2.CamSettingStartTooltip)}", BindingMode.OneWay, UpdateSourceTrigger.Default);
             // Icon content and visibility come from separate properties, so an icon can have
             // content and still be hidden, depending on the matching *Visible value.
             AcWpfUtility.SetBindControl(iconBasic, ContentProperty, AcWpfUtility.GetPropertyName((CameraSetting2ori _cs2) => _cs2.IconBasicContent), BindingMode.OneWay, UpdateSourceTrigger.Default);

@@ -25,7 +25,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // Each entry of _colIDList adds exactly one column, in list order, so the grid's
             // column order follows _colIDList. An empty _colIDList leaves colDataList as a new
             // empty list.
-            for (int colID = 0; colID < _colIDList.Length; colID++)
+            for (int colID = 0; colID < _colIDList.Count; colID++)
             {
                 // リストの作成
                 colData = new AcWpfControl.DataGridCustomColumnData();

@@ -1,15 +1,15 @@
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {
     /// <summary>
-    /// Item ids the controller reads from or adds to a view's item list. The code gives no numbers,
-    /// so they count up from 0.
+    /// Item ids the controller reads from or adds to a view's item list. ReworkConnectMode is the id
+    /// that MainModel.GetItemData_ReworkWizardView gives the connect mode (Define.ItemID.ReworkWizard_ConnectMode).
     /// </summary>
     public enum DataItem
     {
         /// <summary>
         /// 再設定ウィザードのサーバ接続方法（"DHCP" / "ADVANCED"）
         /// </summary>
-        ReworkConnectMode,
+        ReworkConnectMode = 10351,
 
         /// <summary>
         /// エッジコンテナ画面へ渡す選択中の機種ID

@@ -499,6 +499,33 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
             constwindows_failureipaddressduplicated,
             
             STR_InitCmdSettingIni,
+            
+            /// <summary>ファームウェアダウンロード一覧（MainModel.10）と再設定ウィザード（ReworkWizardViewModel）の文言</summary>
+            INF_SETTING_FIRM_DL_27,
+            
+            INF_SETTING_FIRM_DL_30,
+            
+            BTN_FIRM_VERSION_1,
+            
+            BTN_SETTING_FIRM_DL_1,
+            
+            TEXT_FIRM_SELECT_PATH,
+            
+            BUTTON_FOLDER_SELECT,
+            
+            BUTTON_START,
+            
+            TEXT_FIRM_SELECT_FILE,
+            
+            BUTTON_FILE_SELECT,
+            
+            FIRM_FILE_SELECT_FILTER,
+            
+            TXT_NETWORK_CONNECTMODE,
+            
+            TXT_NETWORK_DHCP,
+            
+            TXT_NETWORK_ADVANCEDSETING,
         }
         
         /// <summary>
@@ -964,6 +991,39 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
             public const int CityNm = 527;
             public const int OrganizationNm = 528;
             public const int DepartmentNm = 529;
+
+            #endregion
+
+            #region ファームアップ・ファームダウンロード一覧用（MainModel.9）
+
+            /// <summary>
+            /// ファーム確認・ファームアップ・ファームダウンロードの一覧（MainModel.9）が使う列ID。どれも上の
+            /// 列と同じ列を作る別名。処理中画面は行を Index で探すので、機器（Camera）は "#" 列（403）。
+            /// </summary>
+            public const int Camera = 403;
+            /// <summary>台数（同じ機種・バージョンの機器数）</summary>
+            public const int Terminal = 449;
+            /// <summary>更新前バージョン（TargetDeviceInfo.Version）</summary>
+            public const int BeforeVersion = 450;
+            /// <summary>更新後バージョン（TargetDeviceInfo.AfterVersion）</summary>
+            public const int VersionAfter = 451;
+            /// <summary>処理結果（TargetDeviceInfo.State のアイコン）</summary>
+            public const int Result = 445;
+            /// <summary>詳細メッセージ（列名なし）</summary>
+            public const int Detail = 440;
+            /// <summary>バージョン登録（ダウンロード）の進捗</summary>
+            public const int VersionRegistrationResult = 454;
+            /// <summary>MACアドレス（ファームアップ用の非表示列）</summary>
+            public const int Mac = 464;
+            /// <summary>HTTPポート（ファームアップ用）</summary>
+            public const int Port = 467;
+            /// <summary>
+            /// デコードログ・EZファームアップ結果・出荷確認結果。どちらの DGDataManager もこの列を作らない
+            /// （対応する値が TargetDeviceInfo に無い）ので、DataGridColumnID の範囲外の番号。
+            /// </summary>
+            public const int DecodeLog = 530;
+            public const int EZUpResult = 531;
+            public const int ShippingConfirmResult = 532;
 
             #endregion
         }

@@ -13,7 +13,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
     /// <summary>
     /// <para>拡張アプリケーション対応クラス</para>
     /// </summary>
-    public class ExtAppSupportDataClass
+    public partial class ExtAppSupportDataClass
     {
         /// <summary>
         /// <para>番号</para>

@@ -1018,7 +1018,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // device-list column. Invalid text stops at AddError, and nothing is sent.
             if (_isInputMode)
             {
-                ChangeDataTable(DataGridColumnName.MprId, AppMprId);
+                ChangeDataTable(Define.DataGridColumnName.MprId, AppMprId);
             }
         }
 

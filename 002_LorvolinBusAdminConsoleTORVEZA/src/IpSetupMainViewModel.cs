@@ -459,14 +459,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
 			// A port passes only if it clears both the camera and the recorder reserved-port
 			// checks. The same error text is used for either failure.
-			paramResult = CheckParam.ProtocolPortNum(portNo, SaCommonDefine.GetReservedPort_CamHttp());
+			paramResult = (ParamRange.Result)CheckParam.ProtocolPortNum(portNo, SaCommonDefine.GetReservedPort_CamHttp());
 			if (paramResult != ParamRange.Result.Success)
 			{
 				base.AddError(prop, WordModel.ErrMes_ReservedPort);
 			}
 			else
 			{
-				paramResult = CheckParam.ProtocolPortNum(portNo, SaCommonDefine.GetReservedPort_RecHttp());
+				paramResult = (ParamRange.Result)CheckParam.ProtocolPortNum(portNo, SaCommonDefine.GetReservedPort_RecHttp());
 				if (paramResult != ParamRange.Result.Success)
 				{
 					base.AddError(prop, WordModel.ErrMes_ReservedPort);
@@ -485,14 +485,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 		{
 			ParamRange.Result paramResult;
 
-			paramResult = CheckParam.ProtocolPortNum(portNo, SaCommonDefine.GetReservedPort_CamHttps());
+			paramResult = (ParamRange.Result)CheckParam.ProtocolPortNum(portNo, SaCommonDefine.GetReservedPort_CamHttps());
 			if (paramResult != ParamRange.Result.Success)
 			{
 				base.AddError(prop, WordModel.ErrMes_ReservedPort);
 			}
 			else
 			{
-				paramResult = CheckParam.ProtocolPortNum(portNo, SaCommonDefine.GetReservedPort_RecHttps());
+				paramResult = (ParamRange.Result)CheckParam.ProtocolPortNum(portNo, SaCommonDefine.GetReservedPort_RecHttps());
 				if (paramResult != ParamRange.Result.Success)
 				{
 					base.AddError(prop, WordModel.ErrMes_ReservedPort);

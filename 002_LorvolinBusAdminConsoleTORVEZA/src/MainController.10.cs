@@ -631,7 +631,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <summary>
         /// 処理中画面を開く
         /// </summary>
-        private void OpenProgressWindow(int titleWordID, System.Windows.Window owner, string message)
+        private void OpenProgressWindow(int titleWordID, System.Windows.Window owner, string message = "")
         {
             var progressWindow = new AcWpfControl.ProgressWindowView();
             _progressWindowVM = (AcWpfControl.ProgressWindowViewModel)progressWindow.DataContext;

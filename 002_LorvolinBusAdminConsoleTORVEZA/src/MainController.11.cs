@@ -251,6 +251,46 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             RunningInQuadMode = 11150147, //!<  メッセージ 20180131
             CameraSoftwareVersionUp = 11150148, //!<  機器ソフトのバージョンアップ通知メッセージ
             RunningInDualMode = 11150150,            //!< ダブルイメージ画面起動中はマルチアプリ機能を設定できません
+            // ---- エッジコンテナ画面（ExtEdgeContainerViewModel）・機器情報カード用（上の同じ文言の別名）----
+            ExtDesc = 13600776,                     //!< エッジコンテナAMDI資産説明用ラベル（LblDescEdgeContainer）
+            ExtCmbExtSelect = 13600213,             //!< コンボボックスの文言（CmbExtSelect）
+            ExtMprId = 13600007,                    //!< MPRID（MprID）
+            lblRamErrorMsg = 13600251,              //!< RAM容量エラーメッセージ（LblRamErrorMsg）
+            ExtErrMsg_NoMatchType = 11150055,       //!< 名称が違う場合（ErrMsg_NoMatchType）
+            ExtUserSetxlblUserSet = 13600766,       //!< 利用設定（LblUseSet、コンボの「利用する」）
+            ExtUserSetxlblTipMsg = 13600798,        //!< 利用設定ツールチップ（LblUseSetToolTip）
+            ExtUserSetDesc = 13600754,              //!< 利用設定の説明（LblUseSetDesc）
+            ExtUserSetInitializeRegCond = 13981501, //!< 利用設定コンボの「初期化して登録」
+            ExtInstallxlblInstall = 13600755,       //!< アプリケーションインストールラベル（LblInstall）
+            ExtInstallDesc1 = 13600757,             //!< アプリケーションインストール説明1（LblInstallDesc1）
+            ExtInstallDesc2 = 13600758,             //!< アプリケーションインストール説明2（LblInstallDesc2）
+            ExtInstallxFilePath = 11130004,         //!< インストールファイル（InstallSavedFile）
+            MachineConfigLbBrowse = 11140015,       //!< ファイル選択ダイアログ（InstallOpenFile）
+            ExtSpecificSettingxlblSetting = 13600756,   //!< 設定情報ラベル（LblSpecificSetting）
+            ExtSpecificSettingDesc1 = 13600759,     //!< 機器設定情報説明1（LblSpecificSettingDesc1）
+            ExtSpecificSettingDesc2 = 13600760,     //!< 機器設定情報説明2（LblSpecificSettingDesc2）
+            ExtSpecificSettingxFilePath = 13600767, //!< 特定設定ファイル（SpecificSettingSavedFile）
+            ExtSettingxlblSetting = 13600768,       //!< 設定情報文言（LblSetting）
+            ExtSettingDesc1 = 13600777,             //!< 設定情報説明1（LblSettingDesc1）
+            ExtSettingDesc2 = 13600778,             //!< 設定情報説明2（LblSettingDesc2）
+            ExtKeyEntryxlblKeyEntry = 13600769,     //!< アプリケーションキー入力ラベル（LblKeyEntry）
+            ExtKeyEntryDesc = 13981502,             //!< アプリケーションキー入力の説明
+            ExtKeyNumber = 13600208,                //!< 登録キー番号（TxtRegKeyNo）
+            ExtUnInstallxlblUnInstall = 13600770,   //!< アプリケーションアンインストールラベル（LblUnInstall）
+            ExtUnInstallDesc = 13600780,            //!< アンインストール説明（LblUnInstallDesc）
+            ChangeExtEdgeContainerDispMessage = 13981503, //!< 開始ボタン（表示切替）
+            CameraUnitInfoModel = 11140025,         //!< 機種（AcCommon.WordID.WD_MODEL）
+            ExtMachineConfigIpAddr = 11130031,      //!< IPアドレス（WD_DS_COL_IP_ADDR）
+            CameraUnitInfoMacAddr = 11140026,       //!< MACアドレス（WD_MAC_ADDRESS）
+            ExtMachineConfigSerialNo = 11130038,    //!< シリアルNo.（WD_DS_COL_SERIAL_NO）
+            ExtCamTitle = 11210001,                 //!< カメラタイトル（WD_CAMERA_TITLE）
+            ExtMachineConfigVer = 11130039,         //!< バージョン（WD_DS_COL_VERSION）
+            ExtSDKCardData = 13600024,              //!< SDK（WD_EXT_INFO_01）
+            ExtROMCardData = 13600008,              //!< ROM残量（WD_EXT_INFO_02）
+            ExtRAMCardData = 13600009,              //!< RAM残量（WD_EXT_INFO_03）
+            IotExtContainerModeCommon = 13981504,   //!< コンテナモジュール 共通
+            IotExtContainerModeIndividual = 13981505, //!< コンテナモジュール 個別
+            AutoTracking = 13981506,                //!< 自動追尾（画像の無いNextXカメラの設定画面情報）
         };
         #endregion
 

@@ -571,7 +571,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             if (!isCtrlListMode)
             {
                 AddTabDeviceList(_deviceListVM, 13050003);
-                var viewItemData1 = GetDevListDispData(isOnlyErr: false, isIProOnly: false, isOnvifDiv: 1, selectedTab: Define.SelectedTabEnum.AllTab);
+                var viewItemData1 = GetDevListDispData(getErrItem: false, getSupportCam: false, modelTypeOnly: 1, selectedTab: Define.SelectedTabEnum.AllTab);
                 _deviceListVM.SetItemData(viewItemData1); // 要求ViewModelにデータを渡す
                 _deviceListVM.MakeFont();
             }
@@ -583,7 +583,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             int dispDevCount = 0;
             if (isExistsOnvifTab)
             {
-                var viewItemData4 = GetDevListDispData(isOnlyErr: false, isIProOnly: false, isOnvifDiv: 2, selectedTab: Define.SelectedTabEnum.AllTab);
+                var viewItemData4 = GetDevListDispData(getErrItem: false, getSupportCam: false, modelTypeOnly: 2, selectedTab: Define.SelectedTabEnum.AllTab);
                 dispDevCount = _mainModel.DeviceListDataCheck(viewItemData4);
                 if(dispDevCount > 0)
                 {
@@ -612,13 +612,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     {
                         _tabPageVM.SelectTabIndex = 0;
                         _tabPageVM.TabPageItems.RemoveAt(i);
-                        var viewItemData5 = GetDevListDispData(isOnlyErr: false, isIProOnly: false, isOnvifDiv: 2, selectedTab: Define.SelectedTabEnum.AllTab);
+                        var viewItemData5 = GetDevListDispData(getErrItem: false, getSupportCam: false, modelTypeOnly: 2, selectedTab: Define.SelectedTabEnum.AllTab);
                         _deviceListVM_Onvif.SetItemData(viewItemData5);
                         break;
                     }
                 }
             }
-            var viewItemData2 = GetDevListDispData(isOnlyErr: false, isIProOnly: false, isOnvifDiv: 1, selectedTab: Define.SelectedTabEnum.AllTab);
+            var viewItemData2 = GetDevListDispData(getErrItem: false, getSupportCam: false, modelTypeOnly: 1, selectedTab: Define.SelectedTabEnum.AllTab);
             dispDevCount = _mainModel.DeviceListErrDataCheck(viewItemData2);
             if (dispDevCount > 0)
             {
@@ -636,7 +636,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         _tabPageVM.SelectTabIndex = 0;
                     }
                     // 現在選択されているメニューによって表示しない機器は除外する
-                    viewItemData2 = GetDevListDispData(isOnlyErr: true, isIProOnly: false, isOnvifDiv: 1, selectedTab: Define.SelectedTabEnum.AllTab);
+                    viewItemData2 = GetDevListDispData(getErrItem: true, getSupportCam: false, modelTypeOnly: 1, selectedTab: Define.SelectedTabEnum.AllTab);
                     _deviceListVM_Err.SetItemData(viewItemData2);
                     _deviceListVM_Err.MakeFont();
                 }                
@@ -649,7 +649,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     {
                         _tabPageVM.SelectTabIndex = 0;
                         _tabPageVM.TabPageItems.RemoveAt(i);
-                        viewItemData2 = GetDevListDispData(isOnlyErr: true, isIProOnly: false, isOnvifDiv: 1, selectedTab: Define.SelectedTabEnum.AllTab);
+                        viewItemData2 = GetDevListDispData(getErrItem: true, getSupportCam: false, modelTypeOnly: 1, selectedTab: Define.SelectedTabEnum.AllTab);
                         _deviceListVM_Err.SetItemData(viewItemData2);
                         break;
                     }
@@ -658,7 +658,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
             if (isExistsOnvifTab)
             {
-                var viewItemData6 = GetDevListDispData(isOnlyErr: false, isIProOnly: false, isOnvifDiv: 2, selectedTab: Define.SelectedTabEnum.AllTab);
+                var viewItemData6 = GetDevListDispData(getErrItem: false, getSupportCam: false, modelTypeOnly: 2, selectedTab: Define.SelectedTabEnum.AllTab);
                 dispDevCount = _mainModel.DeviceListErrDataCheck(viewItemData6);
                 if (dispDevCount > 0)
                 {
@@ -675,7 +675,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         }
                     }
                     // 現在選択されているメニューによって表示しない機器は除外する
-                    viewItemData6 = GetDevListDispData(isOnlyErr: true, isIProOnly: false, isOnvifDiv: 2, selectedTab: Define.SelectedTabEnum.AllTab);
+                    viewItemData6 = GetDevListDispData(getErrItem: true, getSupportCam: false, modelTypeOnly: 2, selectedTab: Define.SelectedTabEnum.AllTab);
                     _deviceListVM_Err_Onvif.SetItemData(viewItemData6);
                     _deviceListVM_Err_Onvif.MakeFont();
                 }                   
@@ -705,7 +705,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         }
 
                         _tabPageVM.TabPageItems.RemoveAt(i);
-                        var viewItemData7 = GetDevListDispData(isOnlyErr: true, isIProOnly: false, isOnvifDiv: 2, selectedTab: Define.SelectedTabEnum.AllTab);
+                        var viewItemData7 = GetDevListDispData(getErrItem: true, getSupportCam: false, modelTypeOnly: 2, selectedTab: Define.SelectedTabEnum.AllTab);
                         _deviceListVM_Err_Onvif.SetItemData(viewItemData7);
                         break;
                     }
@@ -720,18 +720,18 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 {
                     _tabPageVM.SelectTabIndex = 0;
                 }
-                var viewItemData12 = GetDevListDispData(isOnlyErr: false, isIProOnly: true, isOnvifDiv: 1, selectedTab: Define.SelectedTabEnum.ExtsoftTab);
+                var viewItemData12 = GetDevListDispData(getErrItem: false, getSupportCam: true, modelTypeOnly: 1, selectedTab: Define.SelectedTabEnum.ExtsoftTab);
                 _deviceListVM_Ext.SetItemData(viewItemData12);
                 _deviceListVM_Ext.MakeFont();
                 //AI再学習タブ
                 AddTabDeviceList(_deviceListVM_AiRelay, 13600252); // ai再学習
-                var viewItemData14 = GetDevListDispData(isOnlyErr: false, isIProOnly: true, isOnvifDiv: 1, selectedTab: Define.SelectedTabEnum.AI_RelayTab);
+                var viewItemData14 = GetDevListDispData(getErrItem: false, getSupportCam: true, modelTypeOnly: 1, selectedTab: Define.SelectedTabEnum.AI_RelayTab);
                 _deviceListVM_AiRelay.SetItemData(viewItemData14);
                 _deviceListVM_AiRelay.MakeFont();
 
                 //アプリケーション機能連携タブ
                 AddTabDeviceList(_deviceListVM_ExtPa, 13600247);
-                var viewItemData13 = GetDevListDispData(isOnlyErr: false, isIProOnly: true, isOnvifDiv: 1, selectedTab: Define.SelectedTabEnum.PartnerApplicationTab);
+                var viewItemData13 = GetDevListDispData(getErrItem: false, getSupportCam: true, modelTypeOnly: 1, selectedTab: Define.SelectedTabEnum.PartnerApplicationTab);
                 _deviceListVM_ExtPa.SetItemData(viewItemData13);
                 _deviceListVM_ExtPa.MakeFont();
 
@@ -746,7 +746,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // SetCommonDisp changes what GetDevListDispData returns, so each call is made
                 // between a switch and the reset to null.
                 _extEdgeContainerVM.SetCommonDisp(true);
-                var viewItemData15 = GetDevListDispData(isOnlyErr: false, isIProOnly: false, isOnvifDiv: 0, selectedTab: Define.SelectedTabEnum.AllTab);
+                var viewItemData15 = GetDevListDispData(getErrItem: false, getSupportCam: false, modelTypeOnly: 0, selectedTab: Define.SelectedTabEnum.AllTab);
                 // The error count decides whether the edge container error tabs are kept.
                 dispDevCount = _mainModel.DeviceListErrDataCheck(viewItemData15);  // Edge Containerアプリ機能連携を持つ機器が存在しなければremove
                 _deviceListVM_ExtensionEdgeContainer_Common.SetItemData(viewItemData15);
@@ -754,7 +754,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
                 // 個別表示に切り替えて表示データを取得する
                 _extEdgeContainerVM.SetCommonDisp(false);
-                var viewItemData16 = GetDevListDispData(isOnlyErr: false, isIProOnly: false, isOnvifDiv: 0, selectedTab: Define.SelectedTabEnum.AllTab);
+                var viewItemData16 = GetDevListDispData(getErrItem: false, getSupportCam: false, modelTypeOnly: 0, selectedTab: Define.SelectedTabEnum.AllTab);
                 _deviceListVM_ExtensionEdgeContainer_Entry.SetItemData(viewItemData16);
                 _deviceListVM_ExtensionEdgeContainer_Entry.MakeFont();
                 _extEdgeContainerVM.SetCommonDisp(null);
@@ -765,13 +765,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     // 共通表示に切り替えて表示データを取得する
                     AddTabDeviceList(_deviceListVM_ExtensionEdgeContainer_Err_Common, 13600782);
                     _extEdgeContainerVM.SetCommonDisp(true);
-                    var viewItemData17 = GetDevListDispData(isOnlyErr: true, isIProOnly: false, isOnvifDiv: 0, selectedTab: Define.SelectedTabEnum.AllTab);
+                    var viewItemData17 = GetDevListDispData(getErrItem: true, getSupportCam: false, modelTypeOnly: 0, selectedTab: Define.SelectedTabEnum.AllTab);
                     _deviceListVM_ExtensionEdgeContainer_Err_Common.SetItemData(viewItemData17);
                     _deviceListVM_ExtensionEdgeContainer_Err_Common.MakeFont();
 
                     // 個別表示に切り替えて表示データを取得する
                     _extEdgeContainerVM.SetCommonDisp(false);
-                    var viewItemData18 = GetDevListDispData(isOnlyErr: true, isIProOnly: false, isOnvifDiv: 0, selectedTab: Define.SelectedTabEnum.AllTab);
+                    var viewItemData18 = GetDevListDispData(getErrItem: true, getSupportCam: false, modelTypeOnly: 0, selectedTab: Define.SelectedTabEnum.AllTab);
                     _deviceListVM_ExtensionEdgeContainer_Err_Entry.SetItemData(viewItemData18);
                     _deviceListVM_ExtensionEdgeContainer_Err_Entry.MakeFont();
                     _extEdgeContainerVM.SetCommonDisp(null);

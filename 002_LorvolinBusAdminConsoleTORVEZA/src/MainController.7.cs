@@ -152,7 +152,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         #endregion
         /* Navigation Menu Using Camera Setting Begin */
         #region 
-        private void CamSettingRestHome(bool isRest)
+        private void CamSettingRestHome(bool isRest = true)
         {
 
             // The same flag is pushed to every view model, including the ONVIF, error and

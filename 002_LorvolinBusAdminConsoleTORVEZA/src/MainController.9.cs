@@ -101,12 +101,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
                             // The recognition confirmation window opens and closes before the
                             // confirmation window is built. Its result is not used.
-                            SimpleWindowManager sWin = MakeSimpleWindowMng();
-                            sWin.ChildVM = _numberRecognitionConfirmationVM;
-                            sWin.TitleWordID = 50183;
-                            sWin.VisibleButton = false;
-                            sWin.ThemeType = this._mainModel.ThemeLorD;
-                            sWin.OpenSimpleRemoveWindowView();
+                            SimpleWindowManager sWinRecog = MakeSimpleWindowMng();
+                            sWinRecog.ChildVM = _numberRecognitionConfirmationVM;
+                            sWinRecog.TitleWordID = 50183;
+                            sWinRecog.VisibleButton = false;
+                            sWinRecog.ThemeType = this._mainModel.ThemeLorD;
+                            sWinRecog.OpenSimpleRemoveWindowView();
 
                             string target_ip = targetDeviceInfoList[0].IpAddress.ToString();
                             // The first three characters of the model name are dropped, for

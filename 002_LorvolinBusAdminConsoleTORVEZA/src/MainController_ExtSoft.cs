@@ -99,6 +99,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// <param name="targetIDList">serialized identifier list</param>
         private void ExtSoftOpenLoginWindow(List<int> targetIDList = null){
             
+            // Set the screen information for the key issue window in the main model
+            _mainModel.SetItemData_ExtSoftKeyIssueView(_extSoftKeyIssueVM.GetItemData());
+
             // Updates the device list status
             ReflectDevListStatus();
             
@@ -258,6 +261,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// </summary>
         /// <param name="targetIDList">serialized identifier list</param>
         private void ExtKeyEntry_StartKeyEntry(List<int> targetIDList = null) {
+
+            // Set the screen information for the key entry window in the main model
+            _mainModel.SetItemData_ExtSoftKeyEntryView(_extSoftKeyEntryVM.GetItemData());
 
             // Updates the device list status
             ReflectDevListStatus();

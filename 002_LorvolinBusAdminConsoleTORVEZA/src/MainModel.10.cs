@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Windows;
 using static Lorvolin.Bus.AdminConsole.AcCommon.SystemAdmin;
+using static Lorvolin.Bus.AdminConsole.TORVEZA.Define;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {

@@ -166,7 +166,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			int chkType = -1;
 			int modelNo = -1;
 			DeviceInfoBasic.ChangeModelNo(_objDeviceModel.ChangeModelName(_itemValue.ManualDevModelName), ref chkType, ref modelNo);
-			tgtData = DevSettingDataInstanceCreate(chkType, modelNo);
+			tgtData = DevSettingDataInstanceCreate(chkType, modelNo, string.Empty);
 			if (tgtData == null)
 			{
 				return;

@@ -47,7 +47,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 				foreach (DevSettingData tmpDevData in _tmpDevDataDic.Values)
 				{
 					object temp = null;
-					tmpDevData.GetItemValue(DevSettingData.DeviceProperty.MACAddr, ref temp);
+					tmpDevData.GetItemValue(DevSettingData.DeviceProperty.MacAddress, ref temp);
 					// Exact string comparison, so a MAC in a different letter case or separator
 					// format from the device's stored value does not match.
 					if ((string)temp != macIpData.MacAddr)

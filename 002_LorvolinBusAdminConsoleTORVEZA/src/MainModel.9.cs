@@ -680,14 +680,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
             //詳細情報 非表示ようカラム
             List<int> WFMCorumnID = new List<int>();
-            WFMCorumnID.Add((int)Define.DataGridColumnName.Camera);
-            WFMCorumnID.Add((int)Define.DataGridColumnName.Terminal);
-            WFMCorumnID.Add((int)Define.DataGridColumnName.VersionAfter);
-            WFMCorumnID.Add((int)Define.DataGridColumnName.Mac);
-            WFMCorumnID.Add((int)Define.DataGridColumnName.Process);
-            WFMCorumnID.Add((int)Define.DataGridColumnName.Result);
-            WFMCorumnID.Add((int)Define.DataGridColumnName.Detail);
-            WFMCorumnID.Add((int)Define.DataGridColumnName.DecodeLog);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.Camera);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.Terminal);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.VersionAfter);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.Mac);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.Process);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.Result);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.Detail);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.DecodeLog);
 
             //バージョンごとに集約
             Dictionary<string, TargetDeviceInfo> wfmData = new Dictionary<string, TargetDeviceInfo>();
@@ -840,12 +840,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
             //詳細情報 非表示ようカラム
             List<int> WFMCorumnID = new List<int>();
-            WFMCorumnID.Add((int)Define.DataGridColumnName.VersionAfter);
-            WFMCorumnID.Add((int)Define.DataGridColumnName.Mac);
-            WFMCorumnID.Add((int)Define.DataGridColumnName.Process);
-            WFMCorumnID.Add((int)Define.DataGridColumnName.Result);
-            WFMCorumnID.Add((int)Define.DataGridColumnName.Detail);
-            WFMCorumnID.Add((int)Define.DataGridColumnName.DecodeLog);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.VersionAfter);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.Mac);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.Process);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.Result);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.Detail);
+            WFMCorumnID.Add((int)Define.DataGridColumnID.DecodeLog);
 
             DGDataManager dgManager = new DGDataManager(false);
             dgManager.MakeDgData(WFMCorumnID, devInfos, ref itemData);
@@ -896,31 +896,31 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
             //詳細情報 非表示ようカラム
             List<int> disableCorumnID = new List<int>();
-            disableCorumnID.Add((int)Define.DataGridColumnName.BeforeVersion);
-            disableCorumnID.Add((int)Define.DataGridColumnName.Camera);
-            disableCorumnID.Add((int)Define.DataGridColumnName.Version);
+            disableCorumnID.Add((int)Define.DataGridColumnID.BeforeVersion);
+            disableCorumnID.Add((int)Define.DataGridColumnID.Camera);
+            disableCorumnID.Add((int)Define.DataGridColumnID.Version);
             if (IsPortCheck)
             {
-                disableCorumnID.Add((int)Define.DataGridColumnName.Port);
+                disableCorumnID.Add((int)Define.DataGridColumnID.Port);
             }
 
-            disableCorumnID.Add((int)Define.DataGridColumnName.VersionAfter);
-            disableCorumnID.Add((int)Define.DataGridColumnName.SerialNo);
+            disableCorumnID.Add((int)Define.DataGridColumnID.VersionAfter);
+            disableCorumnID.Add((int)Define.DataGridColumnID.SerialNo);
 
             //------------------------------
             //2016.12 EZファーム対応
-            disableCorumnID.Add((int)Define.DataGridColumnName.FileName);
+            disableCorumnID.Add((int)Define.DataGridColumnID.FileName);
 
-            disableCorumnID.Add((int)Define.DataGridColumnName.Process);
-            disableCorumnID.Add((int)Define.DataGridColumnName.Result);
+            disableCorumnID.Add((int)Define.DataGridColumnID.Process);
+            disableCorumnID.Add((int)Define.DataGridColumnID.Result);
 
-            disableCorumnID.Add((int)Define.DataGridColumnName.EZUpResult);
-            disableCorumnID.Add((int)Define.DataGridColumnName.ShippingConfirmResult);
-            disableCorumnID.Add((int)Define.DataGridColumnName.VersionRegistrationResult);
+            disableCorumnID.Add((int)Define.DataGridColumnID.EZUpResult);
+            disableCorumnID.Add((int)Define.DataGridColumnID.ShippingConfirmResult);
+            disableCorumnID.Add((int)Define.DataGridColumnID.VersionRegistrationResult);
 
             //------------------------------
 
-            disableCorumnID.Add((int)Define.DataGridColumnName.Message);
+            disableCorumnID.Add((int)Define.DataGridColumnID.Message);
 
 
             List<ViewItemData> itemData = new List<ViewItemData>();
@@ -942,11 +942,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
             //詳細情報 非表示ようカラム
             List<int> disableCorumnID = new List<int>();
-            disableCorumnID.Add((int)Define.DataGridColumnName.BeforeVersion);
-            disableCorumnID.Add((int)Define.DataGridColumnName.Camera);
-            disableCorumnID.Add((int)Define.DataGridColumnName.Quantity);
-            disableCorumnID.Add((int)Define.DataGridColumnName.VersionRegistrationResult);
-            disableCorumnID.Add((int)Define.DataGridColumnName.Message);
+            disableCorumnID.Add((int)Define.DataGridColumnID.BeforeVersion);
+            disableCorumnID.Add((int)Define.DataGridColumnID.Camera);
+            disableCorumnID.Add((int)Define.DataGridColumnID.Quantity);
+            disableCorumnID.Add((int)Define.DataGridColumnID.VersionRegistrationResult);
+            disableCorumnID.Add((int)Define.DataGridColumnID.Message);
 
             DGDataManager dgManager = new DGDataManager(false);
             dgManager.MakeDgData(disableCorumnID, devInfos, ref itemData);

@@ -1512,207 +1512,207 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 switch (rtItemDataObj.ItemID)
                 {
-                    case (uint)ViewItemID.ID10046:
+                    case (int)ViewItemID.ID10046:
                         this._pixelPositiveRateBest = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10047:
+                    case (int)ViewItemID.ID10047:
                         // Only the exact, case-sensitive string "A" collapses the item; any other
                         // value shows it. A visibility whose ID never arrives keeps the enum
                         // default, which is Visible.
                         this._isPixelPositiveRateBestShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10048:
+                    case (int)ViewItemID.ID10048:
                         this._pixelPositiveRateBetter = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10049:
+                    case (int)ViewItemID.ID10049:
                         this._isPixelPositiveRateBetterShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10050:
+                    case (int)ViewItemID.ID10050:
                         this._plateTiltLimit = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10051:
+                    case (int)ViewItemID.ID10051:
                         this._isPlateTiltLimitShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10052:
+                    case (int)ViewItemID.ID10052:
                         this._plateTiltLimitBest = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10053:
+                    case (int)ViewItemID.ID10053:
                         this._isPlateTiltLimitBestShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10054:
+                    case (int)ViewItemID.ID10054:
                         this._plateTiltLimitBetter = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10055:
+                    case (int)ViewItemID.ID10055:
                         this._isPlateTiltLimitBetterShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10056:
+                    case (int)ViewItemID.ID10056:
                         this._brightnessDifferenceRatioBest = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10057:
+                    case (int)ViewItemID.ID10057:
                         this._isBrightnessDifferenceRatioBestShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10058:
+                    case (int)ViewItemID.ID10058:
                         this._brightnessDifferenceRatioBetter = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10059:
+                    case (int)ViewItemID.ID10059:
                         this._isBrightnessDifferenceRatioBetterShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10060:
+                    case (int)ViewItemID.ID10060:
                         this._detectionAreaRateBest = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10061:
+                    case (int)ViewItemID.ID10061:
                         this._isDetectionAreaRateBestShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10062:
+                    case (int)ViewItemID.ID10062:
                         this._detectionAreaRateBetter = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10063:
+                    case (int)ViewItemID.ID10063:
                         this._isDetectionAreaRateBetterShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10064:
+                    case (int)ViewItemID.ID10064:
                         this._numberOfRecognitionResultsBest = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10065:
+                    case (int)ViewItemID.ID10065:
                         this._isNumberOfRecognitionResultsBestShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10066:
+                    case (int)ViewItemID.ID10066:
                         this._numberOfRecognitionResultsBetter = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10067:
+                    case (int)ViewItemID.ID10067:
                         this._isNumberOfRecognitionResultsBetterShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10068:
+                    case (int)ViewItemID.ID10068:
                         this._recognitionResultAgreementRateBest = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10069:
+                    case (int)ViewItemID.ID10069:
                         this._isRecognitionResultAgreementRateBestShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10070:
+                    case (int)ViewItemID.ID10070:
                         this._recognitionResultAgreementRateBetter = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10071:
+                    case (int)ViewItemID.ID10071:
                         this._isRecognitionResultAgreementRateBetterShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10072:
+                    case (int)ViewItemID.ID10072:
                         this._plateWidthJudgmentConditions = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10073:
+                    case (int)ViewItemID.ID10073:
                         this._isPlateWidthJudgmentConditionsShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10074:
+                    case (int)ViewItemID.ID10074:
                         this._plateTiltJudgmentConditions = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10075:
+                    case (int)ViewItemID.ID10075:
                         this._isPlateTiltJudgmentConditionsShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10076:
+                    case (int)ViewItemID.ID10076:
                         this._luminanceDifferenceJudgmentCondition = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10077:
+                    case (int)ViewItemID.ID10077:
                         this._isLuminanceDifferenceJudgmentConditionShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10078:
+                    case (int)ViewItemID.ID10078:
                         this._detectionAreaRateHorizontal = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10079:
+                    case (int)ViewItemID.ID10079:
                         // This single flag controls the detection-area-rate display. No separate
                         // visibility ID is read for the vertical value.
                         this._isDetectionAreaRateShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10080:
+                    case (int)ViewItemID.ID10080:
                         this._lineTheTedianOfTheDetectionAreaStates = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10081:
+                    case (int)ViewItemID.ID10081:
                         this._isLineTheTedianOfTheDetectionAreaStatesShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10082:
+                    case (int)ViewItemID.ID10082:
                         this._dataDeDetectedDisplayedStates = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10083:
+                    case (int)ViewItemID.ID10083:
                         this._isDataDeDetectedDisplayedStatesShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10084:
+                    case (int)ViewItemID.ID10084:
                         this._savedProjectName = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10085:
+                    case (int)ViewItemID.ID10085:
                         this._isSavedProjectNameShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10086:
+                    case (int)ViewItemID.ID10086:
                         this._maximumNumberatchDetectionTime = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10087:
+                    case (int)ViewItemID.ID10087:
                         this._isMaximumNumberatchDetectionTimeShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10088:
+                    case (int)ViewItemID.ID10088:
                         this._dataLossRate = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10089:
+                    case (int)ViewItemID.ID10089:
                         this._isDataLossRateShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10090:
+                    case (int)ViewItemID.ID10090:
                         this._colorAccomplishR = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10091:
+                    case (int)ViewItemID.ID10091:
                         this._isPlatePositionViewColorAccomplishRShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10092:
+                    case (int)ViewItemID.ID10092:
                         this._colorAccomplishG = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10093:
+                    case (int)ViewItemID.ID10093:
                         this._isPlatePositionViewColorAccomplishGShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10094:
+                    case (int)ViewItemID.ID10094:
                         this._colorAccomplishB = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10095:
+                    case (int)ViewItemID.ID10095:
                         this._isPlatePositionViewColorAccomplishBShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10096:
+                    case (int)ViewItemID.ID10096:
                         this._colorUnaccomplishR = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10097:
+                    case (int)ViewItemID.ID10097:
                         this._isPlatePositionViewColorUnaccomplishRShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10098:
+                    case (int)ViewItemID.ID10098:
                         this._colorUnaccomplishG = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10099:
+                    case (int)ViewItemID.ID10099:
                         this._isPlatePositionViewColorUnaccomplishGShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10100:
+                    case (int)ViewItemID.ID10100:
                         this._colorUnaccomplishB = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10101:
+                    case (int)ViewItemID.ID10101:
                         this._isPlatePositionViewColorUnaccomplishBShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10102:
+                    case (int)ViewItemID.ID10102:
                         this._backgroundR = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10103:
+                    case (int)ViewItemID.ID10103:
                         this._isPlatePositionViewBackgroundRShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10104:
+                    case (int)ViewItemID.ID10104:
                         this._backgroundG = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10105:
+                    case (int)ViewItemID.ID10105:
                         this._isPlatePositionViewBackgroundGShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10106:
+                    case (int)ViewItemID.ID10106:
                         this._backgroundB = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10107:
+                    case (int)ViewItemID.ID10107:
                         this._isPlatePositionViewBackgroundBShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10108:
+                    case (int)ViewItemID.ID10108:
                         this._lineThickness = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10109:
+                    case (int)ViewItemID.ID10109:
                         this._isPlatePositionViewLineThicknessShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
-                    case (uint)ViewItemID.ID10110:
+                    case (int)ViewItemID.ID10110:
                         this._transmittance = rtItemDataObj.Value.ToString();
                         break;
-                    case (uint)ViewItemID.ID10111:
+                    case (int)ViewItemID.ID10111:
                         this._isPlatePositionViewTransmittanceShow = (rtItemDataObj.Value.ToString() == "A") ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
                         break;
                 }
@@ -1771,167 +1771,167 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
             ViewItemData sendItemData = new ViewItemData();
 
-            sendItemData.ItemID = (uint)ViewItemID.ID10046;
+            sendItemData.ItemID = (int)ViewItemID.ID10046;
             sendItemData.Value = this.PixelPositiveRateBest;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10048;
+            sendItemData.ItemID = (int)ViewItemID.ID10048;
             sendItemData.Value = this.PixelPositiveRateBetter;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10050;
+            sendItemData.ItemID = (int)ViewItemID.ID10050;
             sendItemData.Value = this.PlateTiltLimit;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10052;
+            sendItemData.ItemID = (int)ViewItemID.ID10052;
             sendItemData.Value = this.PlateTiltLimitBest;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10054;
+            sendItemData.ItemID = (int)ViewItemID.ID10054;
             sendItemData.Value = this.PlateTiltLimitBetter;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10056;
+            sendItemData.ItemID = (int)ViewItemID.ID10056;
             sendItemData.Value = this.BrightnessDifferenceRatioBest;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10058;
+            sendItemData.ItemID = (int)ViewItemID.ID10058;
             sendItemData.Value = this.BrightnessDifferenceRatioBetter;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10060;
+            sendItemData.ItemID = (int)ViewItemID.ID10060;
             sendItemData.Value = this.DetectionAreaRateBest;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10062;
+            sendItemData.ItemID = (int)ViewItemID.ID10062;
             sendItemData.Value = this.DetectionAreaRateBetter;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10064;
+            sendItemData.ItemID = (int)ViewItemID.ID10064;
             sendItemData.Value = this.NumberOfRecognitionResultsBest;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10066;
+            sendItemData.ItemID = (int)ViewItemID.ID10066;
             sendItemData.Value = this.NumberOfRecognitionResultsBetter;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10068;
+            sendItemData.ItemID = (int)ViewItemID.ID10068;
             sendItemData.Value = this.RecognitionResultAgreementRateBest;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10070;
+            sendItemData.ItemID = (int)ViewItemID.ID10070;
             sendItemData.Value = this.RecognitionResultAgreementRateBetter;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10072;
+            sendItemData.ItemID = (int)ViewItemID.ID10072;
             sendItemData.Value = this.PlateWidthJudgmentConditions;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10074;
+            sendItemData.ItemID = (int)ViewItemID.ID10074;
             sendItemData.Value = this.PlateTiltJudgmentConditions;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10076;
+            sendItemData.ItemID = (int)ViewItemID.ID10076;
             sendItemData.Value = this.LuminanceDifferenceJudgmentCondition;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10078;
+            sendItemData.ItemID = (int)ViewItemID.ID10078;
             sendItemData.Value = this.DetectionAreaRateHorizontal;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10080;
+            sendItemData.ItemID = (int)ViewItemID.ID10080;
             sendItemData.Value = this.LineTheTedianOfTheDetectionAreaStates;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10082;
+            sendItemData.ItemID = (int)ViewItemID.ID10082;
             sendItemData.Value = this.DataDeDetectedDisplayedStates;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10084;
+            sendItemData.ItemID = (int)ViewItemID.ID10084;
             sendItemData.Value = this.SavedProjectName;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10086;
+            sendItemData.ItemID = (int)ViewItemID.ID10086;
             sendItemData.Value = this.MaximumNumberatchDetectionTime;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10088;
+            sendItemData.ItemID = (int)ViewItemID.ID10088;
             sendItemData.Value = this.DataLossRate;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10090;
+            sendItemData.ItemID = (int)ViewItemID.ID10090;
             sendItemData.Value = this.ColorAccomplishR;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10092;
+            sendItemData.ItemID = (int)ViewItemID.ID10092;
             sendItemData.Value = this.ColorAccomplishG;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10094;
+            sendItemData.ItemID = (int)ViewItemID.ID10094;
             sendItemData.Value = this.ColorAccomplishB;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10096;
+            sendItemData.ItemID = (int)ViewItemID.ID10096;
             sendItemData.Value = this.ColorUnaccomplishR;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10098;
+            sendItemData.ItemID = (int)ViewItemID.ID10098;
             sendItemData.Value = this.ColorUnaccomplishG;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10100;
+            sendItemData.ItemID = (int)ViewItemID.ID10100;
             sendItemData.Value = this.ColorUnaccomplishB;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10102;
+            sendItemData.ItemID = (int)ViewItemID.ID10102;
             sendItemData.Value = this.BackgroundR;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10104;
+            sendItemData.ItemID = (int)ViewItemID.ID10104;
             sendItemData.Value = this.BackgroundG;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10106;
+            sendItemData.ItemID = (int)ViewItemID.ID10106;
             sendItemData.Value = this.BackgroundB;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10108;
+            sendItemData.ItemID = (int)ViewItemID.ID10108;
             sendItemData.Value = this.LineThickness;
             sendDataList.Add(sendItemData);
 
             sendItemData = new ViewItemData();
-            sendItemData.ItemID = (uint)ViewItemID.ID10110;
+            sendItemData.ItemID = (int)ViewItemID.ID10110;
             // Transmittance is the last entry. The list order follows the ID order and always
             // holds 32 items.
             sendItemData.Value = this.Transmittance;

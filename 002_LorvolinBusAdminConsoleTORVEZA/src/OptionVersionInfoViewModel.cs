@@ -230,14 +230,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 switch (data.ItemID)
                 {
-                    case (uint)DataKind.UD005.OptionVersionInfoView.OptionVersionInfoView.Display.VersionInfo:
+                    case (int)DataKind.UD005.OptionVersionInfoView.OptionVersionInfoView.Display.VersionInfo:
                         // The cast throws if the value is not a string. The header is rebuilt
                         // right away so it shows the new version.
                         _torvezaLatestVer = (string)data.Value;
                         SetWord();
                         break;
 
-                    case (uint)DataKind.UD005.OptionVersionInfoView.OptionVersionInfoView.Display.HyperTelLink:
+                    case (int)DataKind.UD005.OptionVersionInfoView.OptionVersionInfoView.Display.HyperTelLink:
                         HyperLinkUri = (string)data.Value;
                         break;
 
@@ -255,7 +255,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
             ViewItemData data = new ViewItemData();
             data.ItemID
-                    = (uint)DataKind.UD005.OptionVersionInfoView.OptionVersionInfoView.Input.HyperTelRequest;
+                    = (int)DataKind.UD005.OptionVersionInfoView.OptionVersionInfoView.Input.HyperTelRequest;
             data.Value = "";
             list.Add(data);
 

@@ -286,7 +286,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 switch (data.ItemID)
                 {
-                    case (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.SelectRecMode:
+                    case (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.SelectRecMode:
                         // true selects the offline editor and false selects the conversion tool.
                         if ((bool)data.Value)
                         {
@@ -300,39 +300,39 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         }
                         break;
 
-                    case (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.EditorRec:
+                    case (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.EditorRec:
                         RecorderItem = (List<ComboItemInfo>)data.Value;
                         break;
 
                     // This item must come before InitEditorRecId in the list, or the lookup in
                     // ChangeVerRecId fails on a null dictionary.
-                    case (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.RelatedInfoCmb:
+                    case (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.RelatedInfoCmb:
                         _recVerCmbDic = (Dictionary<int, List<ComboItemInfo>>)data.Value;
                         break;
 
-                    case (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.InitEditorRecId:
+                    case (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.InitEditorRecId:
                         // Setting the recorder also loads its version list and selects the first
                         // version. A later InitEditorVerId item then overrides that choice.
                         EditorRecId = (int)data.Value;
                         break;
 
-                    case (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.InitEditorVerId:
+                    case (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.InitEditorVerId:
                         EditorVerId = (int)data.Value;
                         break;
 
-                    case (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.ConvertRecItem:
+                    case (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.ConvertRecItem:
                         ConvertRecItem = (List<ComboItemInfo>)data.Value;
                         break;
 
-                    case (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.InitConvertRecId:
+                    case (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.InitConvertRecId:
                         ConvertRecId = (int)data.Value;
                         break;
 
-                    case (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.InitLanguageId:
+                    case (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.InitLanguageId:
                         LanguageId = (int)data.Value;
                         break;
 
-                    case (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.InitFileSaveLocation:
+                    case (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.InitFileSaveLocation:
                         SaveLocation = (string)data.Value;
                         break;
 
@@ -352,42 +352,42 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             //操作権限:Editorを起動
             ViewItemData data = new ViewItemData();
             data.ItemID
-                    = (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Input.SelectMode;
+                    = (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Input.SelectMode;
             data.Value = SelectEditor;
             list.Add(data);
 
             //オフラインEditor:ReordId
             data = new ViewItemData();
             data.ItemID
-                    = (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Input.EditorRecId;
+                    = (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Input.EditorRecId;
             data.Value = EditorRecId;
             list.Add(data);
 
             //オフラインEditor:Version
             data = new ViewItemData();
             data.ItemID
-                    = (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Input.EditorVerId;
+                    = (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Input.EditorVerId;
             data.Value = EditorVerId;
             list.Add(data);
 
             //解析データ変換:Recorder
             data = new ViewItemData();
             data.ItemID
-                    = (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Input.ConvertRecId;
+                    = (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Input.ConvertRecId;
             data.Value = ConvertRecId;
             list.Add(data);
 
             //共通設定 表示言語
             data = new ViewItemData();
             data.ItemID
-                    = (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Input.LanguageId;
+                    = (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Input.LanguageId;
             data.Value = LanguageId;
             list.Add(data);
 
             //共通設定 ファイル
             data = new ViewItemData();
             data.ItemID
-                    = (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Input.FileSaveLocation;
+                    = (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Input.FileSaveLocation;
             data.Value = SaveLocation;
             list.Add(data);
 
@@ -406,7 +406,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 switch (data.ItemID)
                 {
-                    case (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.EditorRec:
+                    case (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.EditorRec:
                         // After the item list is replaced, the id is set to -1 and then back, so
                         // the bound combo box picks the selection again and the version list
                         // reloads.
@@ -416,14 +416,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         EditorRecId = nEditID;
                         break;
 
-                    case (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.RelatedInfoCmb:
+                    case (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.RelatedInfoCmb:
                         _recVerCmbDic = (Dictionary<int, List<ComboItemInfo>>)data.Value;
                         // Reloads the versions for the current recorder. This throws if
                         // EditorRecId is not a key, including when it is -1.
                         ChangeVerRecId();
                         break;
 
-                    case (uint)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.ConvertRecItem:
+                    case (int)DataKind.UD009.RecorderSettingsView.RecorderSettingsView.Display.ConvertRecItem:
                         ConvertRecItem = (List<ComboItemInfo>)data.Value;
                         int nConvID = ConvertRecId;
                         ConvertRecId = -1;

@@ -10,6 +10,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
     using System.IO;
     using System.Windows.Forms;
     using Microsoft.Win32;
+    using static Lorvolin.Bus.AdminConsole.TORVEZA.Define;
 
     /// <summary>
     /// Wizard page view model. It holds either a firmware folder or a firmware file, and it
@@ -314,17 +315,17 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 switch (itemData.ItemID)
                 {
-                    case (uint)RECEIVEDID.FIRM_DIR_SAVE_PATH:
+                    case (int)RECEIVEDID.FIRM_DIR_SAVE_PATH:
                         // The casts throw if the host sends a value of another type. Path values
                         // must also be non-null for StartEnableCheck to succeed.
                         this.FirmSelectPath = (string)itemData.Value;
                         break;
-                    case (uint)RECEIVEDID.FIRM_FILE_SAVE_PATH:
+                    case (int)RECEIVEDID.FIRM_FILE_SAVE_PATH:
                         this.FirmFilePath = (string)itemData.Value;
                         break;
                     // A true value for this item selects file mode and a false value selects
                     // folder mode, matching the value GetItemData writes.
-                    case (uint)RECEIVEDID.FIRM_DIR_IS_CHECK:
+                    case (int)RECEIVEDID.FIRM_DIR_IS_CHECK:
                         bool DirCheck = (bool)itemData.Value;
                         if (DirCheck)
                         {
@@ -337,7 +338,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         break;
                     // Only the values "ADVANCED" and "DHCP" produce a message. Any other value, or
                     // null, leaves ConnectModeMessage unchanged. The comparison is case-sensitive.
-                    case (uint)RECEIVEDID.CONNECT_MODE:
+                    case (int)RECEIVEDID.CONNECT_MODE:
                         this.ConnectMode = (string)itemData.Value;
                         if (ConnectMode == "ADVANCED")
                         {
@@ -363,12 +364,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             List<ViewItemData> getItemList = new List<ViewItemData>();
 
             ViewItemData viewitemdata = new ViewItemData();
-            viewitemdata.ItemID = (uint)RECEIVEDID.FIRM_DIR_SAVE_PATH;
+            viewitemdata.ItemID = (int)RECEIVEDID.FIRM_DIR_SAVE_PATH;
             viewitemdata.Value = FirmSelectPath;
             getItemList.Add(viewitemdata);
 
             viewitemdata = new ViewItemData();
-            viewitemdata.ItemID = (uint)RECEIVEDID.FIRM_FILE_SAVE_PATH;
+            viewitemdata.ItemID = (int)RECEIVEDID.FIRM_FILE_SAVE_PATH;
             viewitemdata.Value = FirmFilePath;
             getItemList.Add(viewitemdata);
 
@@ -380,7 +381,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 selectedFile = true;
             }
             viewitemdata = new ViewItemData();
-            viewitemdata.ItemID = (uint)RECEIVEDID.FIRM_DIR_IS_CHECK;
+            viewitemdata.ItemID = (int)RECEIVEDID.FIRM_DIR_IS_CHECK;
             viewitemdata.Value = selectedFile;
             getItemList.Add(viewitemdata);
 

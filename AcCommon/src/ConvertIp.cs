@@ -55,6 +55,14 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
             return bytes.Length == 4 ? BitConverter.ToInt32(bytes, 0) : 0;
         }
 
+
+        /// <summary>
+        /// アドレスのバイト列（4バイト）をint形式にする（null・4バイト以外は0）
+        /// </summary>
+        public static int ToInt(byte[] addr)
+        {
+            return addr != null && addr.Length == 4 ? BitConverter.ToInt32(addr, 0) : 0;
+        }
         /// <summary>
         /// ドット表記のアドレスをバイト列（4バイト）にする（不正な文字列は 0.0.0.0）
         /// </summary>

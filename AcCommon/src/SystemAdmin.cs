@@ -279,8 +279,8 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
         /// </summary>
         public enum eState
         {
-            /// <summary>正常</summary>
-            NORMAL = 0,
+            /// <summary>正常（チェックできる行。DGDataManagerOnvif の対の処理は 2 と比べる）</summary>
+            NORMAL = 2,
         }
 
         /// <summary>

@@ -28,12 +28,16 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         #region 画像取得
 
         /// <summary>
-        /// 装置のJPEG画像の取得。
+        /// 装置の情報（ログ・設定値・JPEG画像・シーンファイル）の取得。
         /// Slots: [0]TargetDeviceInfo [1]string output folder [2]DevSettingData [3]callback [4]bool ping
-        /// [5]..[8] unused flags [9]CancellationTokenSource [10]bool background. The image goes to
-        /// "&lt;out&gt;\&lt;model&gt;_&lt;ip&gt;_v&lt;version&gt;\&lt;model&gt;_&lt;ip&gt;.jpg"; when TargetCh names more than one
-        /// channel, each selected channel n also goes to "&lt;model&gt;_Ch&lt;n&gt;_&lt;ip&gt;.jpg". A missing or
-        /// non-JPEG image gives detail JPEG_GET_FAIL.
+        /// [5]bool system log [6]bool settings (setdata) [7]bool JPEG image [8]bool scene file
+        /// [9]CancellationTokenSource [10]bool background [11]bool JPEG fixed to 640 wide (optional).
+        /// Everything goes to the folder "&lt;out&gt;\&lt;model&gt;_&lt;ip&gt;_v&lt;version&gt;": the image as
+        /// "&lt;model&gt;_&lt;ip&gt;.jpg" (when TargetCh names more than one channel, each selected channel n
+        /// also as "&lt;model&gt;_Ch&lt;n&gt;_&lt;ip&gt;.jpg"), the log as "&lt;model&gt;_&lt;ip&gt;_system.log", the
+        /// settings as "&lt;model&gt;_&lt;ip&gt;_setdata.txt" and the scene file as "&lt;model&gt;_&lt;ip&gt;_scene.dat"
+        /// (a device without scene files, 404, is not a failure). A missing or non-JPEG image gives
+        /// detail JPEG_GET_FAIL; the first failing item ends the device.
         /// </summary>
         public static void ThreadLogDownloadSub(object threadParm)
         {
@@ -53,24 +57,47 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                 }
                 string ip = ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes());
                 string folder = Path.Combine(outPath ?? string.Empty, SafeFileName(string.Format("{0}_{1}_v{2}", devInfo.ModelName, ip, devInfo.Version)));
+                string key = SafeFileName(string.Format("{0}_{1}", devInfo.ModelName, ip));
                 ProtocolHttp http = MakeHttp(devInfo, HTTP_TIMEOUT_MS);
+                string jpegQuery = Arg<bool>(threadParm, 11) ? "&resolution=640" : string.Empty;
 
-                int result = GetJpeg(http, devInfo, 1, Path.Combine(folder, SafeFileName(string.Format("{0}_{1}.jpg", devInfo.ModelName, ip))));
-                if (IsSuccess(result) && devInfo.TargetCh != null && devInfo.TargetCh.Count > 1)
+                int result = RetOk;
+                if (Arg<bool>(threadParm, 5))
                 {
-                    foreach (int ch in devInfo.TargetCh.Where(c => c.Value).Select(c => c.Key).OrderBy(c => c))
+                    result = GetLogFile(http, devInfo, "system", Path.Combine(folder, key + "_system.log"), false);
+                }
+                if (IsSuccess(result) && Arg<bool>(threadParm, 6))
+                {
+                    string text;
+                    result = GetSetData(devInfo, out text);
+                    if (IsSuccess(result))
                     {
-                        if (IsCanceled(cts))
+                        WriteFile(Path.Combine(folder, key + "_setdata.txt"), Encoding.UTF8.GetBytes(text));
+                    }
+                }
+                if (IsSuccess(result) && Arg<bool>(threadParm, 7))
+                {
+                    result = GetJpeg(http, devInfo, 1, jpegQuery, Path.Combine(folder, key + ".jpg"));
+                    if (IsSuccess(result) && devInfo.TargetCh != null && devInfo.TargetCh.Count > 1)
+                    {
+                        foreach (int ch in devInfo.TargetCh.Where(c => c.Value).Select(c => c.Key).OrderBy(c => c))
                         {
-                            result = RetCanceled;
-                            break;
-                        }
-                        result = GetJpeg(http, devInfo, ch, Path.Combine(folder, SafeFileName(string.Format("{0}_Ch{1}_{2}.jpg", devInfo.ModelName, ch, ip))));
-                        if (!IsSuccess(result))
-                        {
-                            break;
+                            if (IsCanceled(cts))
+                            {
+                                result = RetCanceled;
+                                break;
+                            }
+                            result = GetJpeg(http, devInfo, ch, jpegQuery, Path.Combine(folder, SafeFileName(string.Format("{0}_Ch{1}_{2}.jpg", devInfo.ModelName, ch, ip))));
+                            if (!IsSuccess(result))
+                            {
+                                break;
+                            }
                         }
                     }
+                }
+                if (IsSuccess(result) && Arg<bool>(threadParm, 8))
+                {
+                    result = GetLogFile(http, devInfo, "scene", Path.Combine(folder, key + "_scene.dat"), true);
                 }
                 Finish(devInfo, cb, result);
             }
@@ -83,9 +110,9 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// <summary>
         /// 1チャンネルのJPEGを保存する
         /// </summary>
-        private static int GetJpeg(ProtocolHttp http, TargetDeviceInfo devInfo, int ch, string path)
+        private static int GetJpeg(ProtocolHttp http, TargetDeviceInfo devInfo, int ch, string query, string path)
         {
-            ProtocolHttp.Response res = http.Get(CGI_SNAPSHOT + ch);
+            ProtocolHttp.Response res = http.Get(CGI_SNAPSHOT + ch + query);
             KeepCertExpiration(devInfo, res);
             if (!res.IsOk)
             {
@@ -94,6 +121,26 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             if (!IsJpeg(res.Body))
             {
                 return MakeDllRetCode(CLASS_DEVICE_REJECT, (int)DllRetCodeDltail.JPEG_GET_FAIL);
+            }
+            WriteFile(path, res.Body);
+            return RetOk;
+        }
+
+        /// <summary>
+        /// 装置のファイル（/cgi-bin/log?type=..）を保存する
+        /// </summary>
+        /// <param name="notFoundOk">true: 404 は対象外として成功にする（保存しない）</param>
+        private static int GetLogFile(ProtocolHttp http, TargetDeviceInfo devInfo, string type, string path, bool notFoundOk)
+        {
+            ProtocolHttp.Response res = http.Get(CGI_LOG + type);
+            KeepCertExpiration(devInfo, res);
+            if (notFoundOk && res.StatusCode == 404)
+            {
+                return RetOk;
+            }
+            if (!res.IsOk)
+            {
+                return ToRetCode(res, http.Https);
             }
             WriteFile(path, res.Body);
             return RetOk;

@@ -26,6 +26,15 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// <summary>認識エリアの画像（JPEG）。installId, iot を続ける</summary>
         internal const string CGI_LPR_AREA_IMAGE = "/cgi-bin/lpr.cgi?mode=areaimage";
 
+        /// <summary>
+        /// 認識結果（"key=value" 行: screen_mode, select_dir, lpr_mode, resolution, count と、N を 1 からの
+        /// resultN_&lt;LprResultInfo のプロパティ名&gt;）。num, installId, iot を続ける
+        /// </summary>
+        internal const string CGI_LPR_RESULT = "/cgi-bin/lpr.cgi?mode=result&num=";
+
+        /// <summary>認識したプレートの画像（JPEG）。id に PlateCountID、installId, iot を続ける</summary>
+        internal const string CGI_LPR_PLATE_IMAGE = "/cgi-bin/lpr.cgi?mode=plateimage&id=";
+
         /// <summary>認識結果ファイル（1行目が LprResultInfo のプロパティ名の見出し）</summary>
         private const string LPR_RESULT_FILE = "result.csv";
 
@@ -74,6 +83,57 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             {
                 img = new Bitmap(loaded);
             }
+        }
+
+        /// <summary>
+        /// 最新の認識結果を最大 num 件取得する。
+        /// Each result comes with the plate image (LprResultInfo.Jpeg as byte[]) when it has a
+        /// PlateCountID and the camera has the image. The screen information of the reply goes to
+        /// the ref values (absent keys leave them unchanged); list is replaced only on success.
+        /// </summary>
+        /// <returns>戻り値</returns>
+        public static int GetLprResult(TargetDeviceInfo devInfo, bool isIotMode, string installId, int num, ref List<LprResultInfo> list,
+            ref int screenMode, ref string selectDir, ref string lprMode, ref int resolution)
+        {
+            if (devInfo == null)
+            {
+                return MakeDllRetCode(CLASS_EXCEPTION, 1);
+            }
+            ProtocolHttp http = MakeHttp(devInfo, HTTP_TIMEOUT_MS);
+            ProtocolHttp.Response res = http.Get(CGI_LPR_RESULT + Math.Max(1, num).ToString(CultureInfo.InvariantCulture) + LprQuery(isIotMode, installId));
+            KeepCertExpiration(devInfo, res);
+            if (!res.IsOk)
+            {
+                return ToRetCode(res, http.Https);
+            }
+            Dictionary<string, string> v = ParseKeyValues(res.Text);
+            screenMode = IntValue(v, "screen_mode", screenMode);
+            selectDir = Value(v, "select_dir", selectDir);
+            lprMode = Value(v, "lpr_mode", lprMode);
+            resolution = IntValue(v, "resolution", resolution);
+
+            List<LprResultInfo> results = new List<LprResultInfo>();
+            int count = IntValue(v, "count");
+            for (int n = 1; n <= count; n++)
+            {
+                string prefix = "result" + n.ToString(CultureInfo.InvariantCulture) + "_";
+                LprResultInfo info = new LprResultInfo();
+                foreach (KeyValuePair<string, string> kv in v.Where(k => k.Key.StartsWith(prefix, StringComparison.OrdinalIgnoreCase)))
+                {
+                    SetProperty(info, kv.Key.Substring(prefix.Length), kv.Value);
+                }
+                if (!string.IsNullOrEmpty(info.PlateCountID))
+                {
+                    ProtocolHttp.Response img = http.Get(CGI_LPR_PLATE_IMAGE + Esc(info.PlateCountID) + LprQuery(isIotMode, installId));
+                    if (img.IsOk && IsJpeg(img.Body))
+                    {
+                        info.Jpeg = img.Body;
+                    }
+                }
+                results.Add(info);
+            }
+            list = results;
+            return RetOk;
         }
 
         /// <summary>

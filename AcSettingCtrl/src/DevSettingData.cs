@@ -73,7 +73,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         #region 値テーブル
 
         /// <summary>The current values (object[], index = (int)DeviceProperty); writes go to the record.</summary>
-        public object PropertyValue
+        public object[] PropertyValue
         {
             get { return _propertyValue; }
         }

@@ -542,7 +542,7 @@ namespace Lorvolin.Bus.AdminConsole.AcWpfControl
 
         /// <summary>
         /// State value to its cell content: update and firmware icons while set, a state mark for
-        /// a device state, and a status chip (waiting, running, OK, error) for a progress state.
+        /// a device state, and a status chip (waiting, OK, scheduled OK, running, error) for a progress state.
         /// </summary>
         private sealed class StateCellConverter : IValueConverter
         {
@@ -592,17 +592,17 @@ namespace Lorvolin.Bus.AdminConsole.AcWpfControl
                 return icon;
             }
 
-            /// <summary>Chip of a progress state in the order waiting, running, OK, scheduled OK, error.</summary>
+            /// <summary>Chip of a progress state in the order waiting, OK, scheduled OK, running, error.</summary>
             private static object StatusChip(int state)
             {
                 Color color;
                 switch (state)
                 {
-                    case 1:
+                    case 3:
                         color = Color.FromRgb(0x4F, 0xC3, 0xF7);
                         break;
+                    case 1:
                     case 2:
-                    case 3:
                         color = Color.FromRgb(0x4C, 0xAF, 0x50);
                         break;
                     case 4:

@@ -6,12 +6,13 @@ namespace Lorvolin.Bus.AdminConsole.AcWpfControl
     public interface IProgressDevListWindow
     {
         /// <summary>
-        /// Result level of a device (compared with the window's progress states, where OK is 2).
+        /// Result level of a device, on the scale of the program's progress result (0 error, 1 normal,
+        /// 2 a later step decides): the window turns 1 into its OK state and 2 into scheduled OK.
         /// </summary>
         public enum StateOKNG
         {
             /// <summary>The device ended normally.</summary>
-            Level_OK = 2,
+            Level_OK = 1,
         }
     }
 }

@@ -1,5 +1,6 @@
 // Compile-only stand-in for the MaterialDesignThemes.Wpf package (not served by the registry here),
-// written from its callers in 002: the Kind values that the views give PackIcon.
+// written from its callers in 002: the Kind values that the views give PackIcon, and those of
+// the navigation menu icons (NaviMenuDataClass).
 namespace MaterialDesignThemes.Wpf
 {
     /// <summary>
@@ -15,6 +16,31 @@ namespace MaterialDesignThemes.Wpf
         Folder,
         FolderOpen,
         FolderOpenOutline,
-        InformationOutline
+        InformationOutline,
+        // navigation menu icons (NaviMenuDataClass)
+        AccountKey,
+        AutoFix,
+        Brain,
+        Cctv,
+        Certificate,
+        Cog,
+        Console,
+        Cube,
+        Delete,
+        Download,
+        FileDocument,
+        Harddisk,
+        Home,
+        IpNetwork,
+        Key,
+        KeyPlus,
+        Lan,
+        Monitor,
+        PackageDown,
+        Puzzle,
+        Restore,
+        Update,
+        Upload,
+        Wrench
     }
 }

@@ -1,0 +1,13 @@
+namespace Lorvolin.Bus.AdminConsole.TORVEZA
+{
+    /// <summary>
+    /// 機器一覧付きサブウィンドウ（DeviceListSubWindowViewModel）が載せた画面から受けるイベントID
+    /// </summary>
+    public enum AdminConsoleEventIDPublicDefine
+    {
+        /// <summary>OK（画面を閉じる通知、TORVEZA_EventID.ProgressWindow_Ok）</summary>
+        WindowClose = 1001,
+        /// <summary>選択の変更で上部の説明文を更新（TORVEZA_EventID.DeviceListSubWindow_ChangeTopText）</summary>
+        DeviceSelect = 1048,
+    }
+}
