@@ -1,5 +1,3 @@
-using System.Windows;
-using System.Windows.Media;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 
 namespace Lorvolin.Bus.AdminConsole.AcWpfControl
@@ -39,8 +37,8 @@ namespace Lorvolin.Bus.AdminConsole.AcWpfControl
         /// <summary>Font size the item is drawn in.</summary>
         public double FontSize { get; private set; }
 
-        /// <summary>Font family the item is drawn in.</summary>
-        public FontFamily FontFamily { get; private set; }
+        /// <summary>Font family name the item is drawn in (the binding converts the name).</summary>
+        public string FontFamily { get; private set; }
 
         #endregion
 
@@ -53,8 +51,7 @@ namespace Lorvolin.Bus.AdminConsole.AcWpfControl
         public void InitializeFont()
         {
             this.FontSize = SharedInstance.FontSize14px;
-            string face = SharedInstance.StdFontFaceName;
-            this.FontFamily = string.IsNullOrEmpty(face) ? SystemFonts.MessageFontFamily : new FontFamily(face);
+            this.FontFamily = SharedInstance.StdFontFaceName;
         }
 
         /// <inheritdoc/>

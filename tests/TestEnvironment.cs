@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.TORVEZA;
+using Xunit;
+
+// The program keeps its settings in static state (SharedInstance), so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Lorvolin.Bus.AdminConsole.Tests
+{
+    /// <summary>
+    /// Points the program's folders at a fresh temporary folder and starts MainModel the way the
+    /// MainController constructor and Initialize do (options, font size, database, word table).
+    /// </summary>
+    internal static class TestEnvironment
+    {
+        /// <summary>
+        /// Makes a new empty working folder (app data, output) and points SharedInstance at it;
+        /// the data folder is the one shipped beside the test assembly.
+        /// </summary>
+        public static string Prepare()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "AdminConsoleTests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(root);
+            // DPAPI under Mono keeps its key below HOME.
+            Environment.SetEnvironmentVariable("HOME", Path.Combine(Path.GetTempPath(), "AdminConsoleTests", "home"));
+            SharedInstance.DataPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            SharedInstance.AppDataPath = Path.Combine(root, "app");
+            Directory.CreateDirectory(SharedInstance.AppDataPath);
+            return root;
+        }
+
+        /// <summary>
+        /// MainModel after the start-up steps of MainController (without its windows); the output
+        /// folder of the options is set below the working folder.
+        /// </summary>
+        public static MainModel StartMainModel()
+        {
+            string root = Prepare();
+            MainModel model = new MainModel();
+            string err = string.Empty;
+            model.LoadOption(ref err);
+            model.AdjustFontSize();
+            model.CreateDb_IfDbNotExist();
+            // SetupWordEnvironment also makes a WPF FontSizeConverter, which Mono lacks: the word
+            // table is loaded here the way it loads it.
+            SharedInstance.Wording = new WordingCtrl();
+            SharedInstance.Language = (WordingCtrl.LanguageType)model.OptionData.Language;
+            SharedInstance.Wording.LoadFile(model.OptionData.Language, new[]
+            {
+                Path.Combine(SharedInstance.DataPath, "words_TORVEZA.csv"),
+                Path.Combine(SharedInstance.DataPath, "words_Common.csv"),
+                Path.Combine(SharedInstance.DataPath, "words_SendCameraCGI.csv"),
+                Path.Combine(SharedInstance.DataPath, "words_NumberCatch.csv"),
+            });
+            model.InitializeDB();
+            model.OptionData.OutputDirPath = Path.Combine(root, "Output");
+            return model;
+        }
+    }
+}
