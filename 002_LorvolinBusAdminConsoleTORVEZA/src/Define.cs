@@ -1777,44 +1777,6 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
             ViewModelDictionary,
             ThemeColor,
             /// <summary>
-            /// ナンバーキャッチ設定の保存用ID（NumberCatch.xml へ書込む値）。同じ設定の
-            /// OptionNumberCatch_* とは別の値にしてあり、ファイルの要素名に使う
-            /// OptionNumberCatch_*.ToString() が別名に変わることはない。
-            /// </summary>
-            NumberCatch_PixelPositiveRateBest,
-            NumberCatch_PixelPositiveRateBetter,
-            NumberCatch_PlateTiltLimit,
-            NumberCatch_PlateTiltLimitBest,
-            NumberCatch_PlateTiltLimitBetter,
-            NumberCatch_BrightnessDifferenceRatioBest,
-            NumberCatch_BrightnessDifferenceRatioBetter,
-            NumberCatch_DetectionAreaRateBest,
-            NumberCatch_DetectionAreaRateBetter,
-            NumberCatch_NumberOfRecognitionResultsBest,
-            NumberCatch_NumberOfRecognitionResultsBetter,
-            NumberCatch_RecognitionResultAgreementRateBest,
-            NumberCatch_RecognitionResultAgreementRateBetter,
-            NumberCatch_PlateWidthJudgmentConditions,
-            NumberCatch_PlateTiltJudgmentConditions,
-            NumberCatch_LuminanceDifferenceJudgmentCondition,
-            NumberCatch_DetectionAreaRate,
-            NumberCatch_LineTheTedianOfTheDetectionAreaStates,
-            NumberCatch_DataDeDetectedDisplayedStates,
-            NumberCatch_SavedProjectName,
-            NumberCatch_MaximumNumberatchDetectionTime,
-            NumberCatch_DataLossRate,
-            NumberCatch_PlatePositionViewColorAccomplishR,
-            NumberCatch_PlatePositionViewColorAccomplishG,
-            NumberCatch_PlatePositionViewColorAccomplishB,
-            NumberCatch_PlatePositionViewColorUnaccomplishR,
-            NumberCatch_PlatePositionViewColorUnaccomplishG,
-            NumberCatch_PlatePositionViewColorUnaccomplishB,
-            NumberCatch_PlatePositionViewBackgroundR,
-            NumberCatch_PlatePositionViewBackgroundG,
-            NumberCatch_PlatePositionViewBackgroundB,
-            NumberCatch_PlatePositionViewLineThickness,
-            NumberCatch_PlatePositionViewTransmittance,
-            /// <summary>
             /// IP自動割振の処理中画面タイトル。呼び出し側はこの値を文言IDとして使うため、
             /// 「IP自動割振状態表示」の文言ID 13070003 を持つ。値を決めてあるので最後に置く。
             /// </summary>

@@ -371,135 +371,135 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			{
 				switch (item.ItemID)
 				{
-					case (int)Define.ItemID.NumberCatch_PixelPositiveRateBest:
+					case (int)Define.ItemID.OptionNumberCatch_PixelPositiveRateBest:
 						xml.Element(Define.ItemID.OptionNumberCatch_PixelPositiveRateBest.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PixelPositiveRateBetter:
+					case (int)Define.ItemID.OptionNumberCatch_PixelPositiveRateBetter:
 						xml.Element(Define.ItemID.OptionNumberCatch_PixelPositiveRateBetter.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlateTiltLimit:
+					case (int)Define.ItemID.OptionNumberCatch_PlateTiltLimit:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlateTiltLimit.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlateTiltLimitBest:
+					case (int)Define.ItemID.OptionNumberCatch_PlateTiltLimitBest:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlateTiltLimitBest.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlateTiltLimitBetter:
+					case (int)Define.ItemID.OptionNumberCatch_PlateTiltLimitBetter:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlateTiltLimitBetter.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_BrightnessDifferenceRatioBest:
+					case (int)Define.ItemID.OptionNumberCatch_BrightnessDifferenceRatioBest:
 						xml.Element(Define.ItemID.OptionNumberCatch_BrightnessDifferenceRatioBest.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_BrightnessDifferenceRatioBetter:
+					case (int)Define.ItemID.OptionNumberCatch_BrightnessDifferenceRatioBetter:
 						xml.Element(Define.ItemID.OptionNumberCatch_BrightnessDifferenceRatioBetter.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_DetectionAreaRateBest:
+					case (int)Define.ItemID.OptionNumberCatch_DetectionAreaRateBest:
 						xml.Element(Define.ItemID.OptionNumberCatch_DetectionAreaRateBest.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_DetectionAreaRateBetter:
+					case (int)Define.ItemID.OptionNumberCatch_DetectionAreaRateBetter:
 						xml.Element(Define.ItemID.OptionNumberCatch_DetectionAreaRateBetter.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_NumberOfRecognitionResultsBest:
+					case (int)Define.ItemID.OptionNumberCatch_NumberOfRecognitionResultsBest:
 						xml.Element(Define.ItemID.OptionNumberCatch_NumberOfRecognitionResultsBest.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_NumberOfRecognitionResultsBetter:
+					case (int)Define.ItemID.OptionNumberCatch_NumberOfRecognitionResultsBetter:
 						xml.Element(Define.ItemID.OptionNumberCatch_NumberOfRecognitionResultsBetter.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_RecognitionResultAgreementRateBest:
+					case (int)Define.ItemID.OptionNumberCatch_RecognitionResultAgreementRateBest:
 						xml.Element(Define.ItemID.OptionNumberCatch_RecognitionResultAgreementRateBest.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_RecognitionResultAgreementRateBetter:
+					case (int)Define.ItemID.OptionNumberCatch_RecognitionResultAgreementRateBetter:
 						xml.Element(Define.ItemID.OptionNumberCatch_RecognitionResultAgreementRateBetter.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlateWidthJudgmentConditions:
+					case (int)Define.ItemID.OptionNumberCatch_PlateWidthJudgmentConditions:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlateWidthJudgmentConditions.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlateTiltJudgmentConditions:
+					case (int)Define.ItemID.OptionNumberCatch_PlateTiltJudgmentConditions:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlateTiltJudgmentConditions.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_LuminanceDifferenceJudgmentCondition:
+					case (int)Define.ItemID.OptionNumberCatch_LuminanceDifferenceJudgmentCondition:
 						xml.Element(Define.ItemID.OptionNumberCatch_LuminanceDifferenceJudgmentCondition.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_DetectionAreaRate:
+					case (int)Define.ItemID.OptionNumberCatch_DetectionAreaRate:
 						xml.Element(Define.ItemID.OptionNumberCatch_DetectionAreaRate.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_LineTheTedianOfTheDetectionAreaStates:
+					case (int)Define.ItemID.OptionNumberCatch_LineTheTedianOfTheDetectionAreaStates:
 						xml.Element(Define.ItemID.OptionNumberCatch_LineTheTedianOfTheDetectionAreaStates.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_DataDeDetectedDisplayedStates:
+					case (int)Define.ItemID.OptionNumberCatch_DataDeDetectedDisplayedStates:
 						xml.Element(Define.ItemID.OptionNumberCatch_DataDeDetectedDisplayedStates.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_SavedProjectName:
+					case (int)Define.ItemID.OptionNumberCatch_SavedProjectName:
 						xml.Element(Define.ItemID.OptionNumberCatch_SavedProjectName.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_MaximumNumberatchDetectionTime:
+					case (int)Define.ItemID.OptionNumberCatch_MaximumNumberatchDetectionTime:
 						xml.Element(Define.ItemID.OptionNumberCatch_MaximumNumberatchDetectionTime.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_DataLossRate:
+					case (int)Define.ItemID.OptionNumberCatch_DataLossRate:
 						xml.Element(Define.ItemID.OptionNumberCatch_DataLossRate.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlatePositionViewColorAccomplishR:
+					case (int)Define.ItemID.OptionNumberCatch_PlatePositionViewColorAccomplishR:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlatePositionViewColorAccomplishR.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlatePositionViewColorAccomplishG:
+					case (int)Define.ItemID.OptionNumberCatch_PlatePositionViewColorAccomplishG:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlatePositionViewColorAccomplishG.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlatePositionViewColorAccomplishB:
+					case (int)Define.ItemID.OptionNumberCatch_PlatePositionViewColorAccomplishB:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlatePositionViewColorAccomplishB.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlatePositionViewColorUnaccomplishR:
+					case (int)Define.ItemID.OptionNumberCatch_PlatePositionViewColorUnaccomplishR:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlatePositionViewColorUnaccomplishR.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlatePositionViewColorUnaccomplishG:
+					case (int)Define.ItemID.OptionNumberCatch_PlatePositionViewColorUnaccomplishG:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlatePositionViewColorUnaccomplishG.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlatePositionViewColorUnaccomplishB:
+					case (int)Define.ItemID.OptionNumberCatch_PlatePositionViewColorUnaccomplishB:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlatePositionViewColorUnaccomplishB.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlatePositionViewBackgroundR:
+					case (int)Define.ItemID.OptionNumberCatch_PlatePositionViewBackgroundR:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlatePositionViewBackgroundR.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlatePositionViewBackgroundG:
+					case (int)Define.ItemID.OptionNumberCatch_PlatePositionViewBackgroundG:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlatePositionViewBackgroundG.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlatePositionViewBackgroundB:
+					case (int)Define.ItemID.OptionNumberCatch_PlatePositionViewBackgroundB:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlatePositionViewBackgroundB.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlatePositionViewLineThickness:
+					case (int)Define.ItemID.OptionNumberCatch_PlatePositionViewLineThickness:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlatePositionViewLineThickness.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 
-					case (int)Define.ItemID.NumberCatch_PlatePositionViewTransmittance:
+					case (int)Define.ItemID.OptionNumberCatch_PlatePositionViewTransmittance:
 						xml.Element(Define.ItemID.OptionNumberCatch_PlatePositionViewTransmittance.ToString()).Element("Value").Value = item.Value.ToString();
 						break;
 				}

@@ -274,10 +274,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 switch (itemData.ItemID)
                 {
-                    case (int)Define.ItemID.NumberCatch_SavedProjectName:
+                    case (int)Define.ItemID.OptionNumberCatch_SavedProjectName:
                         this.ProjectName = itemData.Value?.ToString();
                         break;
-                    case (int)Define.ItemID.NumberCatch_MaximumNumberatchDetectionTime:
+                    case (int)Define.ItemID.OptionNumberCatch_MaximumNumberatchDetectionTime:
                         long time;
                         if (long.TryParse(itemData.Value?.ToString(), out time))
                         {
@@ -295,8 +295,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         {
             return new List<ViewItemData>
             {
-                new ViewItemData { ItemID = (int)Define.ItemID.NumberCatch_SavedProjectName, Value = this.ProjectName },
-                new ViewItemData { ItemID = (int)Define.ItemID.NumberCatch_MaximumNumberatchDetectionTime, Value = this.MaxNumCatchTime },
+                new ViewItemData { ItemID = (int)Define.ItemID.OptionNumberCatch_SavedProjectName, Value = this.ProjectName },
+                new ViewItemData { ItemID = (int)Define.ItemID.OptionNumberCatch_MaximumNumberatchDetectionTime, Value = this.MaxNumCatchTime },
             };
         }
 
