@@ -24,8 +24,8 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
 
         /// <summary>変換できる機種コードの最小値</summary>
         public const int MODEL_ID_MIN = 1;
-        /// <summary>変換できる機種コードの最大値</summary>
-        public const int MODEL_ID_MAX = 11;
+        /// <summary>変換できる機種コードの最大値（MainModel.ChangeBinConvertRecID が渡すコードは 1～13・17～19）</summary>
+        public const int MODEL_ID_MAX = 19;
 
         /// <summary>1行に書くバイト数</summary>
         private const int BYTES_PER_LINE = 16;

@@ -41,6 +41,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
             {
                 case DevSettingData.DeviceProperty.OP_RESOLUTION:
                 case DevSettingData.DeviceProperty.ST_RESOLUTION:
+                case DevSettingData.DeviceProperty.JPEG_IMAGE_SIZE_NUM:
+                case DevSettingData.DeviceProperty.H264_IMAGE_SIZE_NUM:
                     // Width and height tables run in parallel, so entry i of each makes one
                     // resolution. Index 1 gives 1280 returned and 720 in optValue. Their order
                     // must match the resolution labels in ValueToCombo and ModifyItemwordCtrl.
@@ -50,26 +52,33 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     optValue = h[comboIndex];
                     return w[comboIndex];
                 case DevSettingData.DeviceProperty.ST_MPEG4_BITRATE:
+                case DevSettingData.DeviceProperty.H264_BITRATE:
                     // The trailing 0 sits one position past the 13 bitrate labels. Index 13 yields
                     // 0 rather than throwing.
                     int[] mxbr1 = { 64, 128, 256, 384, 512, 768, 1024, 1536, 2048, 3072, 4096, 6144, 8192, 0 };
                     return mxbr1[comboIndex];
                 case DevSettingData.DeviceProperty.OP_FRAMEREATE:
                 case DevSettingData.DeviceProperty.ST_MPEG4_FRAMERATE:
+                case DevSettingData.DeviceProperty.JPEG_FRAME_RATE_NUM:
+                case DevSettingData.DeviceProperty.H264_FRAME_RATE_NUM:
                     // Shared by both frame rate properties. The trailing 0 sits at index 9, one
                     // past the nine labels.
                     int[] mxbr2 = { 1, 3, 5, 7, 10, 12, 15, 20, 30, 0 };
                     return mxbr2[comboIndex];
                 case DevSettingData.DeviceProperty.RC_RECORD_BITRATE:
+                case DevSettingData.DeviceProperty.H264_AUDIO_BITRATE_NUM:
                     int[] mp4rt = { 16, 32, 64, 128, 256 };
                     return mp4rt[comboIndex];
                 case DevSettingData.DeviceProperty.RC_RECORD_AUDIOCODEC:
+                case DevSettingData.DeviceProperty.H264_AUDIO_SAMPLE_RATE_NUM:
                     int[] acodec = { 0, 1, 2 };
                     return acodec[comboIndex];
                 case DevSettingData.DeviceProperty.ST_MODE:
+                case DevSettingData.DeviceProperty.H264_CODEC_NUM:
                     int[] mode = { 0, 1, 2 };
                     return mode[comboIndex];
                 case DevSettingData.DeviceProperty.RC_RECORD_FRAMERATE:
+                case DevSettingData.DeviceProperty.JPEG_QUALITY:
                     // Index and value are equal here, so position 5 sends 5.
                     int[] fr = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 };
                     return fr[comboIndex];
@@ -92,6 +101,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
             {
                 case DevSettingData.DeviceProperty.OP_RESOLUTION:
                 case DevSettingData.DeviceProperty.ST_RESOLUTION:
+                case DevSettingData.DeviceProperty.JPEG_IMAGE_SIZE_NUM:
+                case DevSettingData.DeviceProperty.H264_IMAGE_SIZE_NUM:
                     string[] r = { "1920x1080", "1280x720", "640x360", "320x180", "800x600", "640x480", "480x360", "320x240" };
                     // Built as "WxH" so it compares exactly with the labels. Width 1280 and height
                     // 720 give "1280x720", which is index 1.
@@ -104,6 +115,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     return res;
 
                 case DevSettingData.DeviceProperty.ST_MPEG4_BITRATE:
+                case DevSettingData.DeviceProperty.H264_BITRATE:
                     string[] br1 = { "64 kbps", "128 kbps", "256 kbps", "384 kbps", "512 kbps", "768 kbps", "1024 kbps", "1536 kbps", "2048 kbps", "3072 kbps", "4096 kbps", "6144 kbps", "8192 kbps" };
                     // The text needs the " kbps" suffix, since the lookup compares whole strings.
                     // 1024 becomes "1024 kbps", which is index 6.
@@ -117,6 +129,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
 
                 case DevSettingData.DeviceProperty.OP_FRAMEREATE:
                 case DevSettingData.DeviceProperty.ST_MPEG4_FRAMERATE:
+                case DevSettingData.DeviceProperty.JPEG_FRAME_RATE_NUM:
+                case DevSettingData.DeviceProperty.H264_FRAME_RATE_NUM:
                     string[] fr = { "1 fps", "3 fps", "5 fps", "7 fps", "10 fps", "12 fps", "15 fps", "20 fps", "30 fps" };
                     string fps = value1.ToString() + " fps";
                     comboIndex = SearchStringList(fr, fps);
@@ -127,6 +141,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     return fps;
 
                 case DevSettingData.DeviceProperty.RC_RECORD_BITRATE:
+                case DevSettingData.DeviceProperty.H264_AUDIO_BITRATE_NUM:
                     string[] rc_rt = { "16 kbps", "32 kbps", "64 kbps", "128 kbps", "256 kbps" };
                     string rc_rt_bps = value1.ToString() + " kbps";
                     comboIndex = SearchStringList(rc_rt, rc_rt_bps);
@@ -137,6 +152,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     return rc_rt_bps;
 
                 case DevSettingData.DeviceProperty.RC_RECORD_AUDIOCODEC:
+                case DevSettingData.DeviceProperty.H264_AUDIO_SAMPLE_RATE_NUM:
                     string[] acodec = { "G711", "G726", "AAC" };
                     // Here value1 is used directly as an array index, so any value outside 0 to 2
                     // throws before the search runs. The search then always returns value1.
@@ -149,6 +165,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     return lang2;
 
                 case DevSettingData.DeviceProperty.ST_MODE:
+                case DevSettingData.DeviceProperty.H264_CODEC_NUM:
                     string[] mode = { "JPEG", "MPEG4", "H.264" };
                     // Same indexing as the audio codec case. Only 0 to 2 are accepted: 0 is JPEG,
                     // 1 is MPEG4 and 2 is H.264.
@@ -161,6 +178,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     return st_mode;
 
                 case DevSettingData.DeviceProperty.RC_RECORD_FRAMERATE:
+                case DevSettingData.DeviceProperty.JPEG_QUALITY:
                     string[] rec = { "0", "1", "2", "3", "4", "5", "6", "7", "8", "9", "10" };
                     // The value indexes the array directly, and every entry's text equals its
                     // index. Only 0 to 10 are accepted.

@@ -19,8 +19,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
             /// <summary>PDM04 デバイスリスト専用メニュー画面（Top）</summary>
             DeviceList = 0,
             
-            /// <summary>PDM02 選択</summary>
-            Select = 1,
+            /// <summary>
+            /// PDM02 選択。ナビゲーション一覧では 1 が空白行、25 が拡張アプリの親メニューなので、
+            /// 0〜25 と重ならない 26 とする。
+            /// </summary>
+            Select = 26,
             
             /// <summary>PDM05 IP設定画面</summary>
             IPSet = 2,
@@ -152,11 +155,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         
         /// <summary>
         /// 制御モニター一覧のメニュー。この画面では一覧・エラー機器タブを表示しない
-        /// （MainController.DispDeviceListData）。このツールのナビゲーションメニュー（0-24）には無いため、
-        /// どのメニューIDとも重ならない 25 とする。
+        /// （MainController.DispDeviceListData）。このツールのナビゲーションメニュー（0-26、1 は空白行、
+        /// 25 は拡張アプリの親メニュー）には無いため、どのメニューIDとも重ならない 27 とする。
         /// </summary>
         public enum MenuID {
-            CtrlMonitor = 25,
+            CtrlMonitor = 27,
         }
         
         /// <summary>

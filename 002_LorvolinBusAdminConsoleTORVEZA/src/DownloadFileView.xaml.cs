@@ -125,7 +125,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             if (_contentLoaded)
                 return;
             _contentLoaded = true;
-            Application.LoadComponent(this, new Uri("/IctConsole;component/viewsubpage/downloadfile/downloadfileview.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/TORVEZA;component/src/downloadfileview.xaml", UriKind.Relative));
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
     /// (NumberCatch\&lt;project&gt;\&lt;ip&gt;_&lt;model&gt;\yyyyMMdd_HHmmss) until the maximum detection time
     /// passes or the capture is stopped (cancellation): every DeviceCtrl.LprResultCgiCycTime ms the
     /// latest DeviceCtrl.LprResultNum results are read, new ones (by PlateCountID) are kept and their
-    /// plate images saved under "Plate". The folder then holds result.csv (header = LprResultInfo
+    /// plate images saved under "Plate". The folder then holds Result.csv (header = LprResultInfo
     /// property names, read back by DeviceCtrl.LoadLprResultFile), result_info.txt (read by
     /// LoadLprResultFileBaseInfo), Still_ImageWithFrame.jpeg (the recognition area) and an empty
     /// Advice_Info folder for the advice files. A stop by the user ends the device as completed.
@@ -46,7 +46,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         }
 
         /// <summary>認識結果ファイル</summary>
-        private const string RESULT_FILE = "result.csv";
+        private const string RESULT_FILE = "Result.csv";
 
         /// <summary>基本情報ファイル</summary>
         private const string RESULT_INFO_FILE = "result_info.txt";
@@ -291,7 +291,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         }
 
         /// <summary>
-        /// プレート画像を Plate フォルダに保存して JpegSavePath（結果フォルダからの相対パス）を設定する
+        /// プレート画像を Plate フォルダに保存して JpegSavePath（結果フォルダからの相対パス）を設定する。
+        /// The relative path starts with a separator: the review screen puts the result folder in
+        /// front of it as it is (LoadLprResultFile_NumberCatchConfirmView).
         /// </summary>
         private static void SavePlateImage(string resultPath, LprResultInfo info, int number)
         {
@@ -301,15 +303,15 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 return;
             }
-            string relative = Path.Combine(PLATE_FOLDER, number.ToString("D5", CultureInfo.InvariantCulture) + ".jpg");
-            string path = Path.Combine(resultPath, relative);
+            string relative = Path.DirectorySeparatorChar + Path.Combine(PLATE_FOLDER, number.ToString("D5", CultureInfo.InvariantCulture) + ".jpg");
+            string path = resultPath + relative;
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllBytes(path, jpeg);
             info.JpegSavePath = relative;
         }
 
         /// <summary>
-        /// result.csv（1行目は LprResultInfo の書込み可能なプロパティ名）を書く
+        /// Result.csv（1行目は LprResultInfo の書込み可能なプロパティ名）を書く
         /// </summary>
         private static void SaveResultFile(string resultPath, List<LprResultInfo> results)
         {

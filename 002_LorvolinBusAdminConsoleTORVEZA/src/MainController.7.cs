@@ -826,7 +826,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // Filtering runs before the empty check, so devices removed by the filter can leave
             // nothing to process.
             devInfos = _mainModel.FilterTargetExtSoftDevList(devInfos);
-            _mainModel.SetDevInfoFromExtAppInfo(ref devInfos, (int)Menu.EXT_SOFT_MANAGEMENT_INSTALL);
+            _mainModel.SetDevInfoFromExtAppInfo(ref devInfos, (int)SelectExtFileType.installFileType);
 
             if (devInfos.Count <= 0)
             {

@@ -458,7 +458,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 if (checkOnOnly)
                 {
                     //チェックボックスをONにした機器のみ抽出
-                    features.GetItemValue(DevSettingData.DeviceProperty.Check, ref itemValue);
+                    features.GetItemValue(DevSettingData.DeviceProperty.CHECKED, ref itemValue);
                     if (!(bool)itemValue)
                     {
                         continue;

@@ -48,25 +48,25 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             switch (_itemValue.InitSetMode)
             {
                 case 0:
-                    devData.SetItemValue(DevSettingData.DeviceProperty.E_R_MAINTENANCEMODE, 0);
+                    devData.SetItemValue(DevSettingData.DeviceProperty.InitSetMode_MNORIMEL, 0);
                     return;
                 case 1:
-                    devData.SetItemValue(DevSettingData.DeviceProperty.E_TIME_STAMP_DELETE_FLAG, 0);
+                    devData.SetItemValue(DevSettingData.DeviceProperty.InitSetMode_MSELDIST, 0);
                     return;
                 case 2:
-                    devData.SetItemValue(DevSettingData.DeviceProperty.E_TIME_CONNECTMODE, 0);
+                    devData.SetItemValue(DevSettingData.DeviceProperty.InitSetMode_MTEST, 0);
                     return;
                 case 3:
-                    devData.SetItemValue(DevSettingData.DeviceProperty.E_LAPSE_NOTIF_MODE, 0);
+                    devData.SetItemValue(DevSettingData.DeviceProperty.InitSetMode_MIMAGEHFMT, 0);
                     return;
                 case 4:
-                    devData.SetItemValue(DevSettingData.DeviceProperty.E_WIRELESS_MODE, 0);
+                    devData.SetItemValue(DevSettingData.DeviceProperty.InitSetMode_SETTINGMODE, 0);
                     return;
                 case 5:
-                    devData.SetItemValue(DevSettingData.DeviceProperty.E_IP_FILTER_MODE, 0);
+                    devData.SetItemValue(DevSettingData.DeviceProperty.InitSetMode_MCOMPLETE, 0);
                     return;
                 case 6:
-                    devData.SetItemValue(DevSettingData.DeviceProperty.E_LOG_NOTIF_MODE, 0);
+                    devData.SetItemValue(DevSettingData.DeviceProperty.InitSetMode_MMULTIFORMAT, 0);
                     return;
             }
 
@@ -463,6 +463,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 if (DevDataDic.ContainsKey(device.Id))
                 {
+                    currentValue = null;
                     DevDataDic[device.Id].GetItemValue(DevSettingData.DeviceProperty.E_SETTINGCHANGE_STATUS, ref currentValue);
                     int revision = 0;
                     // A camera is kept only when E_SETTINGCHANGE_STATUS is null or does not parse
@@ -722,6 +723,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             System.Net.IPAddress currentIPValue = null;
 
             // DevSettingDataより TargetDeviceInfo を作る
+            currentValue = null;
             devData.GetItemValue(DevSettingData.DeviceProperty.IP, ref currentValue);
             // Each string property is copied only when it is non-empty, so the default value in
             // TargetDeviceInfo is kept otherwise. The cast to string throws if the stored value is
@@ -731,11 +733,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 currentIPValue = new System.Net.IPAddress(ConvertIp.ToByteArray((string)currentValue));
                 ret.IpAddress = currentIPValue;
             }
+            currentValue = null;
             devData.GetItemValue(DevSettingData.DeviceProperty.MAC, ref currentValue);
             if (!string.IsNullOrEmpty((string)currentValue))
             {
                 ret.MacAddr = ConvertMAC.ToByteArry((string)currentValue);
             }
+            currentValue = null;
             devData.GetItemValue(DevSettingData.DeviceProperty.MODEL_NAME, ref currentValue);
             if (!string.IsNullOrEmpty((string)currentValue))
             {
@@ -744,6 +748,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             ret.ModelNo = devData.ModelNo;
             ret.DevType = devData.ModelType;
 
+            currentValue = null;
             devData.GetItemValue(DevSettingData.DeviceProperty.HTTP, ref currentValue);
             if (!string.IsNullOrEmpty((string)currentValue))
             {
@@ -752,28 +757,33 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 ret.HttpPort = int.Parse((string)currentValue);
             }
 
+            currentValue = null;
             devData.GetItemValue(DevSettingData.DeviceProperty.USERNAME, ref currentValue);
             if (!string.IsNullOrEmpty((string)currentValue))
             {
                 ret.UserName = (string)currentValue;
             }
+            currentValue = null;
             devData.GetItemValue(DevSettingData.DeviceProperty.PASSWORD, ref currentValue);
             if (!string.IsNullOrEmpty((string)currentValue))
             {
                 ret.Password = (string)currentValue;
             }
+            currentValue = null;
             devData.GetItemValue(DevSettingData.DeviceProperty.VERSION, ref currentValue);
             if (!string.IsNullOrEmpty((string)currentValue))
             {
                 ret.Version = (string)currentValue;
             }
 
+            currentValue = null;
             devData.GetItemValue(DevSettingData.DeviceProperty.SERIAL_NUMBER, ref currentValue);
             if (!string.IsNullOrEmpty((string)currentValue))
             {
                 ret.SerialNo = (string)currentValue;
             }
 
+            currentValue = null;
             devData.GetItemValue(DevSettingData.DeviceProperty.ID, ref currentValue);
 
             // The unboxing cast requires the ID property to hold an int. A null or other type
@@ -819,6 +829,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 ret.IsUxFlg = (bool)currentValue;
             }
 
+            currentValue = null;
             devData.GetItemValue(DevSettingData.DeviceProperty.FUNCTION_BITes, ref currentValue);
 
             // A missing function-bits value is treated as 0, meaning no bits set, so the unboxing
@@ -829,6 +840,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
             ret.FunctionBits = (int)currentValue;
 
+            currentValue = null;
             devData.GetItemValue(DevSettingData.DeviceProperty.ONVIF_SERVICE_URI, ref currentValue);
             if (!string.IsNullOrEmpty((string)currentValue))
             {

@@ -49,6 +49,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 _optionData.ParallelCnt = _itemValue.MaxParallel;
             }
+            // 人数カウントのフォルダは出力先の下
+            InitKazoolPath();
             return true;
         }
 
@@ -260,6 +262,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
 
             _optionData.Save(SharedInstance.AppDataPath);
+            // 出力先が変わった場合に人数カウントのフォルダを合わせる
+            InitKazoolPath();
         }
 
         /// <summary>検出結果画面：認証情報ファイルを使う（EntryLoginUserViewModel と同じ番号）</summary>

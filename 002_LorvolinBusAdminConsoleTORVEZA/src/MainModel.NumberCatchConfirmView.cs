@@ -359,6 +359,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // here.
             LprResultInfo copy = new LprResultInfo();
             copy.Area = source.Area;
+            copy.ColorCode = source.ColorCode;
             copy.AreaIn = source.AreaIn;
             copy.AreaTimeDiff = source.AreaTimeDiff;
             copy.BrightDiff = source.BrightDiff;

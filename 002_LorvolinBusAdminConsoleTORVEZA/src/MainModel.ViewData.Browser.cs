@@ -80,20 +80,26 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <returns>開けたら true。アプリがインストールされていない場合などは false</returns>
         public bool ExtApp_OpenBrowser(int extAppKind)
         {
+            string url = GetExtAppBrowserUrl(extAppKind);
+            return url.Length > 0 && StartProcess(url);
+        }
+
+        /// <summary>
+        /// 選択中の機器にインストールされた拡張アプリの設定画面のURL
+        /// </summary>
+        /// <param name="extAppKind">拡張アプリの選択番号（ExtAppSupportDataClass.GetInfoList のキー）</param>
+        /// <returns>URL。選択中の機器が無い、アプリがインストールされていない場合などは空文字</returns>
+        public string GetExtAppBrowserUrl(int extAppKind)
+        {
             string extKind = _extAppData.GetExtKind(extAppKind);
             DevSettingData devData = GetSelectedDevSettingData();
             if (devData == null || string.IsNullOrEmpty(extKind))
             {
-                return false;
+                return string.Empty;
             }
 
             ExtensionAppInfo appInfo = FindInstalledApp(devData, DevSettingData.DeviceProperty.ExtAppInfoList, a => a.ExtKind == extKind);
-            if (appInfo == null)
-            {
-                return false;
-            }
-
-            return OpenAppBrowser(devData, appInfo.InstallId);
+            return appInfo == null ? string.Empty : MakeAppUrl(devData, appInfo.InstallId);
         }
 
         /// <summary>
@@ -176,14 +182,21 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// </summary>
         private bool OpenAppBrowser(DevSettingData devData, string installId)
         {
+            string url = MakeAppUrl(devData, installId);
+            return url.Length > 0 && StartProcess(url);
+        }
+
+        /// <summary>
+        /// 機器上のアプリ（インストールID）の画面のURL。IPアドレスかインストールIDが無ければ空文字。
+        /// </summary>
+        private string MakeAppUrl(DevSettingData devData, string installId)
+        {
             string baseUrl = MakeDeviceBaseUrl(devData);
             if (baseUrl.Length == 0 || string.IsNullOrEmpty(installId))
             {
-                return false;
+                return string.Empty;
             }
-
-            string url = string.Format("{0}/cgi-bin/adam.cgi?Language=1&methodName=sendDataToAdamApplication&installId={1}", baseUrl, Uri.EscapeDataString(installId));
-            return StartProcess(url);
+            return string.Format("{0}/cgi-bin/adam.cgi?Language=1&methodName=sendDataToAdamApplication&installId={1}", baseUrl, Uri.EscapeDataString(installId));
         }
 
         /// <summary>

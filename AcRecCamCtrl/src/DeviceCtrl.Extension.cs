@@ -80,7 +80,13 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         }
 
         /// <summary>
-        /// 拡張アプリ一覧を取得して設定構造体に入れる
+        /// 拡張アプリ一覧を取得して設定構造体に入れる。
+        /// EXTENSION_APP_INFO gets the device's list as read. EXTENSION_APP_INFO_LIST is the
+        /// device's list per app kind (the kinds of the program's catalogue, filled in when the
+        /// record is made): each entry takes the install state of the installed app of its kind
+        /// (kind compared without case) or is marked not installed, and the device's key when it
+        /// has one (the program looks every entry up in its catalogue, so apps of other kinds are
+        /// not added). Without such a list it is the device's list.
         /// </summary>
         private static int RefreshAppList(TargetDeviceInfo devInfo, DevSettingData devData)
         {
@@ -89,11 +95,45 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             int result = GetAppList(MakeHttp(devInfo, HTTP_TIMEOUT_MS), out apps, out maxApps);
             if (IsSuccess(result))
             {
-                ExtensionAppInfo[] array = apps.ToArray();
-                devData.SetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO, array);
-                devData.SetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO_LIST, array);
+                devData.SetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO, apps.ToArray());
+                object value = null;
+                devData.GetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO_LIST, ref value);
+                devData.SetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO_LIST, MergeAppList(value as ExtensionAppInfo[], apps));
             }
             return result;
+        }
+
+        /// <summary>
+        /// 種類ごとの拡張アプリ一覧に機器の拡張アプリ一覧を反映する
+        /// </summary>
+        private static ExtensionAppInfo[] MergeAppList(ExtensionAppInfo[] kinds, List<ExtensionAppInfo> installed)
+        {
+            if (kinds == null || kinds.Length == 0)
+            {
+                return installed.ToArray();
+            }
+            foreach (ExtensionAppInfo entry in kinds)
+            {
+                ExtensionAppInfo app = entry == null || string.IsNullOrEmpty(entry.ExtKind) ? null
+                    : installed.FirstOrDefault(a => string.Equals(a.ExtKind, entry.ExtKind, StringComparison.OrdinalIgnoreCase));
+                if (entry != null)
+                {
+                    if (app != null && !string.IsNullOrEmpty(app.FuncId))
+                    {
+                        entry.FuncId = app.FuncId;
+                    }
+                    entry.InstallId = app != null ? app.InstallId : string.Empty;
+                    entry.AplVersion = app != null ? app.AplVersion : string.Empty;
+                    entry.RegKeyState = app != null ? app.RegKeyState : 0;
+                    entry.RemainTraialTime = app != null ? app.RemainTraialTime : 0;
+                    // A key entered for the app and not registered yet stays.
+                    if (app != null && !string.IsNullOrEmpty(app.RegistrationKey))
+                    {
+                        entry.RegistrationKey = app.RegistrationKey;
+                    }
+                }
+            }
+            return kinds;
         }
 
         /// <summary>
@@ -226,7 +266,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// The request goes by POST (form: serial, mac, model, funcId, mprId) to the server URL in
         /// slot [6], or [7] when [6] cannot be reached, with the user and password in the device
         /// record as the server account. A reply "key=..." is stored in RegKey; any refusal is a
-        /// failure. No key is made here.
+        /// failure (401/403: the account is refused, RESPONSE_OTHER_ERR_KMS_INVALID_USER). No key is
+        /// made here.
         /// </summary>
         public static void ThreadExtensionApiKeyGet(object threadParm)
         {
@@ -250,6 +291,11 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                         continue;
                     }
                     string key = Value(ParseKeyValues(res.Text), "key");
+                    if (res.StatusCode == 401 || res.StatusCode == 403)
+                    {
+                        // The server refuses the account (or the request).
+                        return MakeDllRetCode(SystemAdmin.RESPONSE_CLASS_REJECT_ERROR, RetValErr.RESPONSE_OTHER_ERR_KMS_INVALID_USER);
+                    }
                     if (!res.IsOk)
                     {
                         return ToRetCode(res, uri.Scheme == Uri.UriSchemeHttps);
@@ -308,7 +354,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// IoT・エッジコンテナ（拡張モジュール）の操作。Slots as ThreadExtensionApiInstall; [8] picks:
         /// GetExtData (methodName=getExtData; extName/status/containerMode go to IotExtName,
         /// IotExtStatus, IotExtContainerMode), ExtModuleInstall (POST installModule, file
-        /// FirmwarePath1), ExtModuleKeyEntry (registerModuleKey&amp;key=RegKey), ExtModuleSpecificSetting
+        /// FirmwarePath1), ExtModuleKeyEntry (registerModuleKey&amp;key=, see ModuleKey), ExtModuleSpecificSetting
         /// (POST setModuleSetting, file FirmwarePath1), ExtModuleUninstall (uninstallModule),
         /// ExtModuleSoftwareSetting (setModuleMode&amp;mode=IotExtContainerMode). Key entry and specific
         /// setting need the module: [4] true (not installed) fails with RESPONSE_APPUPDATE_NO_APP.
@@ -342,7 +388,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                         {
                             return MakeDllRetCode(SystemAdmin.RESPONSE_CLASS_REJECT_ERROR, RetValErr.RESPONSE_APPUPDATE_NO_APP);
                         }
-                        return ToRetCode(http.Get(CGI_ADAM + "registerModuleKey&key=" + Esc(devInfo.RegKey)), devInfo.Https);
+                        return ToRetCode(http.Get(CGI_ADAM + "registerModuleKey&key=" + Esc(ModuleKey(devInfo, devData))), devInfo.Https);
                     case eThreadCamIotSetType.ExtModuleSpecificSetting:
                         if (notInstalled)
                         {
@@ -419,6 +465,23 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             ExtensionAppInfo[] apps = value as ExtensionAppInfo[];
             ExtensionAppInfo app = apps == null ? null : apps.FirstOrDefault(a => a != null && a.FuncId == funcId);
             return app == null ? string.Empty : app.InstallId;
+        }
+
+        /// <summary>
+        /// 拡張モジュールに登録するキー: 装置情報の RegKey、無ければ拡張モジュールの拡張アプリ一覧
+        /// （EXTENSION_APP_INFO_LIST_CH1、一覧表で入力されたキー）の最初のキー
+        /// </summary>
+        private static string ModuleKey(TargetDeviceInfo devInfo, DevSettingData devData)
+        {
+            if (!string.IsNullOrEmpty(devInfo.RegKey))
+            {
+                return devInfo.RegKey;
+            }
+            object value = null;
+            devData.GetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO_LIST_CH1, ref value);
+            ExtensionAppInfo[] apps = value as ExtensionAppInfo[];
+            ExtensionAppInfo app = apps == null ? null : apps.FirstOrDefault(a => a != null && !string.IsNullOrEmpty(a.RegistrationKey));
+            return app == null ? string.Empty : app.RegistrationKey;
         }
 
         /// <summary>

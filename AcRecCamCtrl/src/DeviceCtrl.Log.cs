@@ -201,7 +201,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// <summary>
         /// プラットフォーム解析用ログの取得。
         /// Slots as ThreadCamLogAnalysisSub. The log archive goes to
-        /// "&lt;save folder&gt;\&lt;model&gt;_&lt;ip&gt;\&lt;model&gt;_&lt;ip&gt;.tgz" and Result3 is set when it was saved.
+        /// "&lt;save folder&gt;\&lt;model&gt;_&lt;ip&gt;\&lt;model&gt;_&lt;ip&gt;.tgz"; when it was saved, Result3 is set and
+        /// DownloadLogPath names its folder (the PLAT tools are started on it).
         /// </summary>
         public static void ThreadCamLogAnalysisPlatSub(object threadParm)
         {
@@ -226,6 +227,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                 {
                     string key = DeviceFileKey(devInfo);
                     WriteFile(Path.Combine(savePath, key, key + ".tgz"), res.Body);
+                    devInfo.DownloadLogPath = Path.Combine(savePath, key);
                     ((DeviceInfoBasic)devInfo).Result3 = true;
                 }
                 Finish(devInfo, cb, ToRetCode(res, devInfo.Https));

@@ -36,7 +36,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         internal const string CGI_LPR_PLATE_IMAGE = "/cgi-bin/lpr.cgi?mode=plateimage&id=";
 
         /// <summary>認識結果ファイル（1行目が LprResultInfo のプロパティ名の見出し）</summary>
-        private const string LPR_RESULT_FILE = "result.csv";
+        private const string LPR_RESULT_FILE = "Result.csv";
 
         /// <summary>認識結果の基本情報ファイル（"key=value" 行: screenMode, selectDir, lprMode, resolution）</summary>
         private const string LPR_RESULT_INFO_FILE = "result_info.txt";
@@ -171,7 +171,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         #region 認識結果ファイル
 
         /// <summary>
-        /// 認識結果フォルダの result.csv を読む（見出しの列名と同名のプロパティに入れる）
+        /// 認識結果フォルダの Result.csv を読む（見出しの列名と同名のプロパティに入れる）
         /// </summary>
         public static void LoadLprResultFile(string resultDir, ref List<LprResultInfo> list)
         {

@@ -143,11 +143,14 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         }
 
         /// <summary>
-        /// UserAuthState values: 0 done, 1 to send, 2 error, 3 to resolve first, 4 not needed.
+        /// UserAuthState values: 0 ONVIF device, 1 no administrator (to send), 2 error, 3 logged in
+        /// (whether an administrator exists is asked first), 4 not needed. A camera or recorder read
+        /// from a device-list file and one whose administrator was just registered are in state 3;
+        /// the administrator initial setup takes Success and Skip devices.
         /// </summary>
         public enum eUserAuthState
         {
-            Success = 0,
+            Success = 3,
             Skip = 4,
         }
 

@@ -58,13 +58,16 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         #region コンストラクタ
 
         /// <summary>
-        /// Creates an empty record: every value null, no change flag, no extra channel.
+        /// Creates an empty record: every value null except the extension app list (an empty
+        /// ExtensionAppInfo[], which the program fills with its app kinds when it makes a device
+        /// record), no change flag, no extra channel.
         /// </summary>
         public DevSettingData()
         {
             _propertyValue = new object[PropertyCount];
             _beforeValue = new object[PropertyCount];
             _valueChangeFlag = new bool[PropertyCount];
+            _propertyValue[(int)DeviceProperty.EXTENSION_APP_INFO_LIST] = new ExtensionAppInfo[0];
             IEEE802_1x = new Ieee8021xSetting();
         }
 
@@ -129,7 +132,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         /// <summary>0 none, 1 IP overlap, 2 ID overlap, 3 model error, 4 update error (see DeviceErrorValue).</summary>
         public int DeviceError { get; set; }
 
-        /// <summary>0 done, 1 to send, 2 error, 3 to resolve first.</summary>
+        /// <summary>User authentication state (see eUserAuthState): 1 to send, 2 error, 3 to resolve first.</summary>
         public int UserAuthState { get; set; }
 
         /// <summary>Support level of the model.</summary>
@@ -244,16 +247,23 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         #region 値の取得・設定
 
         /// <summary>
-        /// Reads a value. Returns false, leaving value unchanged, when the item holds no value.
+        /// Reads a value. Returns false, leaving value unchanged, when the item holds no value (under
+        /// none of its names, see SameItemNames); callers either preset a default or reset the
+        /// variable to null before the call.
         /// </summary>
         public bool GetItemValue(DeviceProperty property, ref object value)
         {
             int index = (int)property;
-            if (index < 0 || index >= PropertyCount || _propertyValue[index] == null)
+            if (index < 0 || index >= PropertyCount)
             {
                 return false;
             }
-            value = _propertyValue[index];
+            object stored = _propertyValue[index] ?? SameItemValue(index);
+            if (stored == null)
+            {
+                return false;
+            }
+            value = stored;
             return true;
         }
 
@@ -276,6 +286,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         /// <summary>
         /// Stores a value. The change flag is raised when the value differs from the before-value
         /// and cleared when it equals it. A text value of a list item (type 0) is stored as its int.
+        /// The value is stored under every name of the item (SameItemNames).
         /// </summary>
         public void SetItemValue(DeviceProperty property, object value)
         {
@@ -284,8 +295,12 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             {
                 return;
             }
-            _propertyValue[index] = ConvertListValue(m_PropertyDataType, index, value);
-            _valueChangeFlag[index] = !ValueEquals(_propertyValue[index], _beforeValue[index]);
+            object stored = ConvertListValue(m_PropertyDataType, index, value);
+            foreach (int slot in ItemSlots(index))
+            {
+                _propertyValue[slot] = stored;
+                _valueChangeFlag[slot] = !ValueEquals(stored, _beforeValue[slot]);
+            }
         }
 
         /// <summary>
@@ -315,7 +330,10 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                 return false;
             }
             SetItemValue(property, value);
-            _valueChangeFlag[index] = true;
+            foreach (int slot in ItemSlots(index))
+            {
+                _valueChangeFlag[slot] = true;
+            }
             return true;
         }
 
@@ -345,7 +363,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             {
                 return;
             }
-            _beforeValue[index] = CloneValue(ConvertListValue(m_PropertyDataType, index, value));
+            object stored = ConvertListValue(m_PropertyDataType, index, value);
+            foreach (int slot in ItemSlots(index))
+            {
+                _beforeValue[slot] = CloneValue(stored);
+            }
         }
 
         /// <summary>
@@ -428,7 +450,10 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             int index = (int)property;
             if (index >= 0 && index < PropertyCount)
             {
-                _valueChangeFlag[index] = false;
+                foreach (int slot in ItemSlots(index))
+                {
+                    _valueChangeFlag[slot] = false;
+                }
             }
         }
 

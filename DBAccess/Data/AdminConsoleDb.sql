@@ -134,15 +134,18 @@ INSERT INTO t_model_info (id_model, model_name, model_value, model_types, model_
     (104, 'NX-16CH', 'ModelRecorder::NX_16CH', 2, 1, 0, 900, 900, 0, 1, 1, 4, -1),
     (105, 'NX-32CH', 'ModelRecorder::NX_32CH', 2, 1, 0, 900, 900, 0, 1, 1, 4, -1);
 
--- Setting items sent and read back through the setdata CGI. itemtype: DevicePropertyInputType
--- (0 list, 1 text). All items here take free text: an empty value word means "any value, sent as text".
+-- Setting items sent and read back through the setdata CGI (1-6, free text: an empty value word means
+-- "any value, sent as text"), the list state of a record (7, a number) and the time zone (8). itemtype:
+-- DevicePropertyInputType (0 list, 1 text).
 INSERT INTO t_deviceproperty_id (id_deviceproperty, deviceproperty_value, itemtype) VALUES
     (1, 'DeviceProperty::DISPLAY_NAME',   1),
     (2, 'DeviceProperty::NTPSERVER_ADDR', 1),
     (3, 'DeviceProperty::MODEL_NAME',     1),
     (4, 'DeviceProperty::FIRMWARE',       1),
     (5, 'DeviceProperty::SERIAL_NO',      1),
-    (6, 'DeviceProperty::MAC_ADDRESS',    1);
+    (6, 'DeviceProperty::MAC_ADDRESS',    1),
+    (7, 'DeviceProperty::State',          0),
+    (8, 'DeviceProperty::TM_GMT',         0);
 
 -- One CGI kind: "setdata" (GET /cgi-bin/setdata?name=value&... sets values; ?FILE=1 reads them all).
 -- The kind words name the enum CgiKinds of the AcSettingCtrl assembly.
@@ -174,3 +177,47 @@ INSERT INTO t_setdata_item_get (id_cgi_param, setdata_param_name, setdata_value,
     (4, 'firmware_version', '', '', 0),
     (5, 'serial_no',        '', '', 0),
     (6, 'mac_address',      '', '', 0);
+
+-- Initial values of a new device record: the list state (State, ConstSetCommon.DeviceSearchStatus)
+-- starts at 0 "not found" for every model.
+INSERT INTO t_initialdata (id_model, channel, id_deviceproperty, initial_val)
+    SELECT id_model, 0, 7, '0' FROM t_model_info;
+
+-- Allowed values of the time zone (TM_GMT) for cameras without rows of their own ("Any"): any value.
+-- ONVIF devices take this range; the ONVIF layer replaces its first entry (OnvifDeviceDictionary).
+INSERT INTO t_param_range (id_model, channel, id_deviceproperty, param_value) VALUES
+    (1, 0, 8, '');
+
+-- Maintenance commands of the initialize job (MainModel.SetMaintenanceMode sets the item of the chosen
+-- AC.PSS.InitMode to 1; CgiCreate.CgiCreateProc_Maintenance sends "/cgi-bin/initialize?<kind>=1"):
+-- 0 back focus, 1 settings, 2 web cache, 3 all, 4 all with system log, 5 restart, 6 reset.
+INSERT INTO t_deviceproperty_id (id_deviceproperty, deviceproperty_value, itemtype) VALUES
+    (21, 'DeviceProperty::InitSetMode_MNORIMEL',    0),
+    (22, 'DeviceProperty::InitSetMode_MSELDIST',    0),
+    (23, 'DeviceProperty::InitSetMode_MTEST',       0),
+    (24, 'DeviceProperty::InitSetMode_MIMAGEHFMT',  0),
+    (25, 'DeviceProperty::InitSetMode_SETTINGMODE', 0),
+    (26, 'DeviceProperty::InitSetMode_MCOMPLETE',   0),
+    (27, 'DeviceProperty::InitSetMode_MMULTIFORMAT', 0);
+INSERT INTO t_cgi_kinds (cgi_kinds_value, cgi_kinds_name) VALUES
+    ('CgiKinds::INITIALIZE', 'initialize');
+INSERT INTO t_cgiparamkinds_id (id_cgi_param_kinds, cgi_param_kinds_value) VALUES
+    (21, 'CgiKinds::INITIALIZE'), (22, 'CgiKinds::INITIALIZE'), (23, 'CgiKinds::INITIALIZE'),
+    (24, 'CgiKinds::INITIALIZE'), (25, 'CgiKinds::INITIALIZE'), (26, 'CgiKinds::INITIALIZE'),
+    (27, 'CgiKinds::INITIALIZE');
+INSERT INTO t_item_relevance (id_deviceproperty, id_cgi_param, cgi_param_value) VALUES
+    (21, 21, 'DeviceProperty::InitSetMode_MNORIMEL'),
+    (22, 22, 'DeviceProperty::InitSetMode_MSELDIST'),
+    (23, 23, 'DeviceProperty::InitSetMode_MTEST'),
+    (24, 24, 'DeviceProperty::InitSetMode_MIMAGEHFMT'),
+    (25, 25, 'DeviceProperty::InitSetMode_SETTINGMODE'),
+    (26, 26, 'DeviceProperty::InitSetMode_MCOMPLETE'),
+    (27, 27, 'DeviceProperty::InitSetMode_MMULTIFORMAT');
+INSERT INTO t_cgi_param (id_cgi_param, cgi_param_name, cgi_param_value, cgi_value_name) VALUES
+    (21, 'back_focus', '', ''),
+    (22, 'setting',    '', ''),
+    (23, 'web_cache',  '', ''),
+    (24, 'all',        '', ''),
+    (25, 'all_syslog', '', ''),
+    (26, 'restart',    '', ''),
+    (27, 'reset',      '', '');

@@ -1,6 +1,6 @@
 // Stand-in for network cameras and recorders on the LAN: an HTTP server on 127.0.0.1 serving each device
 // on its own free port (ONVIF device/media/PTZ services, the snapshot GET and the CGI interface), and a
-// WS-Discovery responder on a free UDP port. Every answer is computed from the devices' state.
+// WS-Discovery and a BOOTP responder on free UDP ports. Every answer is computed from the devices' state.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -43,6 +43,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
         private readonly HttpAuthentication _authentication = new HttpAuthentication();
         private readonly Dictionary<int, StandInDevice> _byPort = new Dictionary<int, StandInDevice>();
         private WsDiscoveryResponder _discovery;
+        private BootpResponder _bootp;
         private bool _started;
         #endregion
 
@@ -57,10 +58,12 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
             CgiHandlers = new Dictionary<string, CgiHandler>(StringComparer.OrdinalIgnoreCase);
             InfoCgi.Register(CgiHandlers);
             CertificateCgi.Register(CgiHandlers);
+            Ieee8021xCgi.Register(CgiHandlers);
             FileCgi.Register(CgiHandlers);
             AdamCgi.Register(CgiHandlers);
             AppFileCgi.Register(CgiHandlers);
             LprCgi.Register(CgiHandlers);
+            InitializeCgi.Register(CgiHandlers);
         }
         #endregion
 
@@ -87,6 +90,12 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
         public int DiscoveryPort
         {
             get { return _discovery != null ? _discovery.Port : 0; }
+        }
+
+        /// <summary>UDP port on 127.0.0.1 that answers BOOTP discovery and IP changes (after <see cref="Start"/>).</summary>
+        public int BootpPort
+        {
+            get { return _bootp != null ? _bootp.Port : 0; }
         }
 
         /// <summary>Number of WS-Discovery probes received.</summary>
@@ -123,7 +132,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
         }
 
         /// <summary>
-        /// Starts serving the devices and answering WS-Discovery probes.
+        /// Starts serving the devices and answering WS-Discovery probes and BOOTP packets.
         /// </summary>
         public void Start()
         {
@@ -146,6 +155,13 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
                     return new List<StandInDevice>(Devices);
                 }
             });
+            _bootp = new BootpResponder(() =>
+            {
+                lock (_byPort)
+                {
+                    return new List<StandInDevice>(Devices);
+                }
+            });
             _started = true;
         }
 
@@ -158,6 +174,11 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
             {
                 _discovery.Dispose();
                 _discovery = null;
+            }
+            if (_bootp != null)
+            {
+                _bootp.Dispose();
+                _bootp = null;
             }
             _host.Dispose();
             _started = false;

@@ -151,6 +151,21 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
 
         /// <summary>Certificate used for HTTPS: m2m_factory or ca.</summary>
         public string HttpsCertType { get; set; }
+
+        /// <summary>Device time (UTC) when the key and self-signed certificate were created.</summary>
+        public DateTime KeyCreatedUtc { get; set; }
+
+        /// <summary>Whether IEEE 802.1X port authentication is on.</summary>
+        public bool Ieee8021xEnabled { get; set; }
+
+        /// <summary>EAP method of IEEE 802.1X (0 EAP-TLS, 1 PEAPv0-MSCHAPv2, 3 EAP-TTLS-PAP).</summary>
+        public int EapMethod { get; set; }
+
+        /// <summary>User of the EAP authentication.</summary>
+        public string Ieee8021xUser { get; set; }
+
+        /// <summary>Password of the EAP authentication.</summary>
+        public string Ieee8021xPassword { get; set; }
         #endregion
     }
 

@@ -34,6 +34,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
             SerialNumber = "SN" + MacAddress.Replace(":", "").ToUpperInvariant();
             HardwareId = model;
             HasAudio = true;
+            AnswersBootp = true;
             AltName = "";
             FirmwareKind = "";
             IsDbRegCamera = true;
@@ -44,6 +45,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
             ExtensionApps = new List<ExtensionApp>();
             MaxApplications = 3;
             LprAreaAvailable = true;
+            LprReadings = new List<LprReading>();
             Certificates = new CertificateStore();
             Uploads = new List<UploadedFile>();
             SystemLog = new List<string>();
@@ -82,6 +84,12 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
 
         /// <summary>Whether the device has a PTZ service.</summary>
         public bool HasPtz { get; set; }
+
+        /// <summary>
+        /// Whether the device answers BOOTP (the maker's own cameras and recorders do; other ONVIF
+        /// cameras answer WS-Discovery only).
+        /// </summary>
+        public bool AnswersBootp { get; set; }
 
         /// <summary>Alternative model name (getinfo altname).</summary>
         public string AltName { get; set; }
@@ -143,6 +151,9 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
 
         /// <summary>Whether a plate-recognition area is set (lpr.cgi area_available).</summary>
         public bool LprAreaAvailable { get; set; }
+
+        /// <summary>Plates read so far, oldest first (lpr.cgi result and plateimage).</summary>
+        public List<LprReading> LprReadings { get; private set; }
 
         /// <summary>Certificates and HTTPS settings.</summary>
         public CertificateStore Certificates { get; private set; }

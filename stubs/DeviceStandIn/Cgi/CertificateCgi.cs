@@ -4,6 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 
 namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
@@ -39,6 +41,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
                         return CgiReply.Text(405, "result=method");
                     }
                     store.KeyCreated = true;
+                    store.KeyCreatedUtc = device.DeviceUtcNow;
                     store.Status["key"] = "complete";
                     device.Log("HTTPS key and self-signed certificate created");
                     return CgiReply.KeyValues("result", "ok");
@@ -113,7 +116,8 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
 
         /// <summary>
         /// POST certificate?mode=install&amp;type=t: the body (for ieee802_key the multipart fields file and
-        /// password) must be a PEM or DER certificate/key; a CA certificate needs a CSR made before.
+        /// password) must be an X.509 certificate (PEM or DER) or, for ieee802_key, a PEM/DER key; the
+        /// CA-signed HTTPS certificate (ca) must be issued to the common name of the CSR made before.
         /// </summary>
         private static CgiReply Install(StandInDevice device, CgiRequest request, string type)
         {
@@ -136,13 +140,15 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
                 data = parts.TryGetValue("file", out file) ? file : new byte[0];
                 password = parts.TryGetValue("password", out passwordBytes) ? Encoding.UTF8.GetString(passwordBytes) : "";
             }
-            if (!IsPemOrDer(data))
+            X509Certificate2 certificate = type == "ieee802_key" ? null : ReadCertificate(data);
+            if (!IsPemOrDer(data) || type != "ieee802_key" && certificate == null)
             {
                 store.Status[type] = "error";
                 return CgiReply.Text(400, "result=format");
             }
-            if (type == "ca" && store.Csr == null)
+            if (type == "ca" && (store.Csr == null || certificate.GetNameInfo(X509NameType.SimpleName, false) != CommonName(store.CsrSubject)))
             {
+                // The signed certificate must answer the CSR made on this device (same common name).
                 store.Status[type] = "error";
                 return CgiReply.Text(403, "result=no_csr");
             }
@@ -156,26 +162,35 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
             return CgiReply.KeyValues("result", "ok");
         }
 
-        /// <summary>GET certificate?mode=info: state of the certificates as "key=value" lines.</summary>
+        /// <summary>
+        /// GET certificate?mode=info: state of the certificates as "key=value" lines. Object 1 is the
+        /// self-signed HTTPS certificate made with the key (create_key), object 2 the CA-signed HTTPS
+        /// certificate installed (ca); the values of an absent certificate are empty.
+        /// </summary>
         private static CgiReply Info(StandInDevice device)
         {
             CertificateStore store = device.Certificates;
-            bool ca = store.Installed.ContainsKey("ca");
-            bool used = ca || store.KeyCreated;
-            DateTime from = device.LastBootUtc.Date;
+            byte[] caData;
+            X509Certificate2 signed = store.Installed.TryGetValue("ca", out caData) ? ReadCertificate(caData) : null;
+            bool key = store.KeyCreated;
+            string self = device.Settings.IPv4Address;
             return CgiReply.KeyValues(
-                "ca_cert_status", ca ? "installed" : "none",
-                "crt_cert_status", store.KeyCreated ? "installed" : "none",
+                "ca_cert_status", signed != null ? "installed" : "none",
+                "crt_cert_status", key ? "installed" : "none",
                 "admin_pass", device.AdminRegistered ? "set" : "unset",
                 "secret_type", store.Installed.ContainsKey("ieee802_key") ? "private_key" : "none",
                 "secret_cert_status", store.Installed.ContainsKey("ieee802_client") ? "installed" : "none",
-                "valid_from", used ? from.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) : "",
-                "valid_until", used ? from.AddYears(10).ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) : "",
-                "serial_number", used ? device.SerialNumber : "",
-                "issued_by", ca ? "StandIn CA" : store.KeyCreated ? device.Model : "",
-                "issued_to_object1", used ? device.Model : "",
-                "issued_to_object2", ca ? store.CsrSubject : "",
-                "algorithm_type_object1", used ? "RSA2048" : "");
+                "valid_from_object1", key ? DateText(store.KeyCreatedUtc) : "",
+                "valid_until_object1", key ? DateText(store.KeyCreatedUtc.AddYears(10)) : "",
+                "serial_number_object1", key ? store.KeyCreatedUtc.Ticks.ToString("X", CultureInfo.InvariantCulture) : "",
+                "issued_by_object1", key ? "CN=" + self : "",
+                "issued_to_object1", key ? "CN=" + self : "",
+                "algorithm_type_object1", key ? "RSA2048" : "",
+                "valid_from_object2", signed != null ? DateText(signed.NotBefore.ToUniversalTime()) : "",
+                "valid_until_object2", signed != null ? DateText(signed.NotAfter.ToUniversalTime()) : "",
+                "serial_number_object2", signed != null ? signed.SerialNumber : "",
+                "issued_by_object2", signed != null ? signed.Issuer : "",
+                "issued_to_object2", signed != null ? signed.Subject : "");
         }
 
         /// <summary>
@@ -219,6 +234,31 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
         #endregion
 
         #region Helpers
+        /// <summary>The X.509 certificate in PEM or DER form, or null.</summary>
+        private static X509Certificate2 ReadCertificate(byte[] data)
+        {
+            try
+            {
+                return data == null || data.Length == 0 ? null : new X509Certificate2(data);
+            }
+            catch (CryptographicException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>The CN value of a "CN=..,C=.." subject as the CSR was made.</summary>
+        private static string CommonName(string subject)
+        {
+            string first = (subject ?? "").Split(',')[0];
+            return first.StartsWith("CN=", StringComparison.Ordinal) ? first.Substring(3) : "";
+        }
+
+        private static string DateText(DateTime utc)
+        {
+            return utc.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture);
+        }
+
         private static bool IsPemOrDer(byte[] data)
         {
             if (data == null || data.Length < 4)

@@ -1,6 +1,8 @@
-// Stand-in for a network camera/recorder's information CGIs: getinfo, getcaminfo, setdata, status,
-// ptz_position and userauth, answered as "key=value" lines from the device state.
+// Stand-in for a network camera/recorder's information CGIs: getinfo, getcaminfo, setdata (read all with
+// FILE=1, set by key=value), status, ptz_position and userauth, answered as "key=value" lines from the
+// device state.
 using System.Collections.Generic;
+using System.Linq;
 using System.Globalization;
 using System.Text;
 
@@ -22,6 +24,11 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
             table["/cgi-bin/ptz_position"] = PtzPosition;
             table["/cgi-bin/userauth"] = UserAuth;
         }
+        #endregion
+
+        #region Constants
+        /// <summary>Keys of the setdata listing that a set request cannot change.</summary>
+        private static readonly string[] ReadOnlyKeys = { "model_name", "firmware_version", "serial_no", "mac_address" };
         #endregion
 
         #region Handlers
@@ -54,15 +61,74 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
             return CgiReply.KeyValues(values.ToArray());
         }
 
-        /// <summary>GET setdata: every setting value as a "key=value" line.</summary>
+        /// <summary>
+        /// GET setdata?FILE=1: every setting value as a "key=value" line (display_name, ntp_server,
+        /// model_name, firmware_version, serial_no, mac_address, then the other stored settings).
+        /// GET setdata?key=value&amp;...: sets display_name (the name scope), ntp_server (the first
+        /// manual NTP server) or any other stored setting; the identity keys are read-only and
+        /// refused with 400 (nothing is changed then).
+        /// </summary>
         private static CgiReply SetData(StandInDevice device, CgiRequest request)
         {
-            StringBuilder text = new StringBuilder();
-            foreach (KeyValuePair<string, string> parameter in device.Settings.Parameters)
+            if (request.Query["FILE"] == "1")
             {
-                text.Append(parameter.Key).Append('=').Append(parameter.Value).Append("\r\n");
+                StringBuilder text = new StringBuilder();
+                foreach (KeyValuePair<string, string> value in ReadSetData(device))
+                {
+                    text.Append(value.Key).Append('=').Append(value.Value).Append("\r\n");
+                }
+                return CgiReply.Text(200, text.ToString());
             }
-            return CgiReply.Text(200, text.ToString());
+            string[] keys = request.Query.AllKeys;
+            if (keys.Length == 0 || keys.Any(k => string.IsNullOrEmpty(k)))
+            {
+                return CgiReply.Text(400, "result=no parameter");
+            }
+            string readOnly = keys.FirstOrDefault(k => ReadOnlyKeys.Contains(k));
+            if (readOnly != null)
+            {
+                return CgiReply.Text(400, "result=read only: " + readOnly);
+            }
+            foreach (string key in keys)
+            {
+                string value = request.Query[key] ?? "";
+                switch (key)
+                {
+                    case "display_name":
+                        device.Name = value;
+                        break;
+                    case "ntp_server":
+                        device.Settings.NtpServers.RemoveAll(s => true);
+                        if (value.Length > 0)
+                        {
+                            device.Settings.NtpServers.Add(value);
+                        }
+                        break;
+                    default:
+                        device.Settings.Parameters[key] = value;
+                        break;
+                }
+            }
+            device.Log("setdata: " + string.Join(",", keys));
+            return CgiReply.KeyValues("result", "ok");
+        }
+
+        /// <summary>
+        /// The values the setdata listing shows, from the device state.
+        /// </summary>
+        private static List<KeyValuePair<string, string>> ReadSetData(StandInDevice device)
+        {
+            List<KeyValuePair<string, string>> values = new List<KeyValuePair<string, string>>
+            {
+                new KeyValuePair<string, string>("display_name", device.Name ?? ""),
+                new KeyValuePair<string, string>("ntp_server", device.Settings.NtpServers.FirstOrDefault() ?? ""),
+                new KeyValuePair<string, string>("model_name", device.Model),
+                new KeyValuePair<string, string>("firmware_version", device.FirmwareVersion),
+                new KeyValuePair<string, string>("serial_no", device.SerialNumber),
+                new KeyValuePair<string, string>("mac_address", device.MacAddress),
+            };
+            values.AddRange(device.Settings.Parameters.Where(p => values.All(v => v.Key != p.Key)));
+            return values;
         }
 
         /// <summary>GET status: activeTime (operating hours) and uptime (seconds since the last boot).</summary>

@@ -1,0 +1,106 @@
+using System.Net;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Xunit;
+
+namespace Lorvolin.Bus.AdminConsole.Tests
+{
+    /// <summary>
+    /// The AcCommon rules the jobs rest on, called as the program calls them: address conversion
+    /// between the device records and the requests, the packed result codes every process model
+    /// returns, the word table, and the model classification read from the shipped database.
+    /// </summary>
+    public class CommonRulesTests
+    {
+        #region Addresses
+
+        [Fact]
+        public void IpAndMacConvertBothWaysAndRejectBadText()
+        {
+            // The int form keeps the address bytes in network order (MakeTargetDeviceInfo builds an
+            // IPAddress from ToByteArray of the stored text).
+            int ip = ConvertIp.ToInt("192.168.10.254");
+            Assert.Equal(ConvertIp.ToInt(IPAddress.Parse("192.168.10.254")), ip);
+            Assert.Equal("192.168.10.254", ConvertIp.ToString(ip));
+            Assert.Equal(new byte[] { 192, 168, 10, 254 }, ConvertIp.ToByteArray("192.168.10.254"));
+            Assert.Equal(0, ConvertIp.ToInt("192.168.10.256"));
+            Assert.Equal(0, ConvertIp.ToInt("192.168.10"));
+            Assert.Equal(0, ConvertIp.ToInt("a.b.c.d"));
+
+            byte[] mac = ConvertMAC.ToByteArry("00:80:45:12:34:ab");
+            Assert.Equal(mac, ConvertMAC.ToByteArry("00-80-45-12-34-AB"));
+            Assert.Equal("00-80-45-12-34-AB", ConvertMAC.ToString(mac, "-"));
+            Assert.Equal("008045123500", ConvertMAC.ToString(ConvertMAC.Add(mac, 0x55), ""));
+            Assert.Null(ConvertMAC.ToByteArry("00-80-45-12-34"));
+            Assert.Null(ConvertMAC.ToByteArry("00-80-45-12-34-GG"));
+        }
+
+        #endregion
+
+        #region Result codes
+
+        [Fact]
+        public void ResultCodesKeepClassAndDetailAndOnlyClass200Succeeds()
+        {
+            int ok = DeviceDataInfo.MakeDllRetCode(SystemAdmin.RESPONSE_CLASS_OK, 7);
+            Assert.True(DeviceDataInfo.IsSuccess(ok));
+            Assert.Equal(7, DeviceDataInfo.GetDllErrDetail(ok));
+
+            // A class above 32767 makes the packed value negative; both halves must survive.
+            int err = DeviceDataInfo.MakeDllRetCode(40001, 65535);
+            Assert.False(DeviceDataInfo.IsSuccess(err));
+            Assert.Equal(40001, DeviceDataInfo.GetDllErrClass(err));
+            Assert.Equal(65535, DeviceDataInfo.GetDllErrDetail(err));
+            Assert.False(DeviceDataInfo.IsSuccess(DeviceDataInfo.MakeDllRetCode(201, 0)));
+            Assert.False(DeviceDataInfo.IsSuccess(0));
+        }
+
+        #endregion
+
+        #region Words
+
+        [Fact]
+        public void GetWordGivesTheLanguageTextOrFallsBackAndEmptyForUnknownIds()
+        {
+            TestEnvironment.StartMainModel();
+            Assert.Equal("処理選択エラー", SharedInstance.Wording.GetWord(11130050));
+            Assert.Equal(string.Empty, SharedInstance.Wording.GetWord(987654321));
+
+            // A language whose column is empty shows the Japanese text rather than nothing.
+            WordingCtrl english = new WordingCtrl();
+            english.LoadFile((int)WordingCtrl.LanguageType.ENGLISH, new[] { System.IO.Path.Combine(SharedInstance.DataPath, "words_Common.csv") });
+            Assert.Equal("処理選択エラー", english.GetWord(11130050));
+        }
+
+        #endregion
+
+        #region Models
+
+        [Fact]
+        public void ModelNamesClassifyFromTheShippedModelTable()
+        {
+            // InitializeDB publishes the model table (MainModel.27) that these helpers read.
+            TestEnvironment.StartMainModel();
+
+            int devType = -1;
+            int modelNo = -1;
+            Assert.True(DeviceInfoBasic.ChangeModelNo(" hd951a-1 ", ref devType, ref modelNo));
+            Assert.Equal((int)SystemAdmin.eSaDeviceKinds.Camera, devType);
+            Assert.Equal((int)SystemAdmin.ModelCamera.HD951A_1, modelNo);
+            SystemAdmin.ModelCamera camera = (SystemAdmin.ModelCamera)modelNo;
+            Assert.True(DeviceInfoBasic.IsModelAI(camera));
+            Assert.True(DeviceInfoBasic.IsModelH265(camera));
+            Assert.True(DeviceInfoBasic.IsModelKMS(camera));
+            Assert.False(DeviceInfoBasic.IsModelCameraValueCam(camera));
+            Assert.True(DeviceInfoBasic.IsModelCameraValueCam(SystemAdmin.ModelCamera.KXC200P));
+
+            // An unknown name falls back to the alternative name; with neither, nothing changes.
+            Assert.True(DeviceInfoBasic.ChangeModelNo("XX-UNKNOWN", "NX-4CH", ref devType, ref modelNo));
+            Assert.Equal((int)SystemAdmin.eSaDeviceKinds.Recorder, devType);
+            Assert.True(DeviceInfoBasic.IsModelRecorderNx(modelNo));
+            Assert.False(DeviceInfoBasic.ChangeModelNo("XX-UNKNOWN", ref devType, ref modelNo));
+            Assert.Equal((int)SystemAdmin.ModelRecorder.NX_4CH, modelNo);
+        }
+
+        #endregion
+    }
+}

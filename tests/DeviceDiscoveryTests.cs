@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.Discovery;
+using Lorvolin.Bus.AdminConsole.AcProtocol;
+using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
+using Lorvolin.Bus.AdminConsole.AcWpfControl;
+using Lorvolin.Bus.AdminConsole.DeviceStandIn;
+using Lorvolin.Bus.AdminConsole.TORVEZA;
+using Xunit;
+
+namespace Lorvolin.Bus.AdminConsole.Tests
+{
+    /// <summary>
+    /// Finding devices: detection by BOOTP and WS-Discovery (job 3) and the IP-range search (job 4),
+    /// run through MainModel and the process models in the order MainController runs them, against
+    /// the camera stand-in on 127.0.0.1; and the ping rule these jobs rest on.
+    /// </summary>
+    public class DeviceDiscoveryTests
+    {
+        #region Job 3: detect devices
+
+        [Fact]
+        public void DetectFindsBootpAndOnvifDevicesAndReportsNothingFound()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice cgi = cameras.AddDevice("admin", "pass1234", "SC-NAVI101", "00:80:45:00:00:01");
+                StandInDevice onvif = cameras.AddDevice("admin", "pass1234", "OtherCam", "00:11:22:00:00:02");
+                onvif.AnswersBootp = false;
+
+                DeviceDetectModel detect = DeviceJobs.Detect(model);
+
+                Assert.Equal(200, detect.Result);
+                List<TargetDeviceInfo> found = model.MakeTargetDeviceListForTmp(true, true, true);
+                Assert.Equal(2, found.Count);
+                TargetDeviceInfo byBootp = found.Single(d => d.ModelName == "SC-NAVI101");
+                Assert.Equal(IPAddress.Loopback, byBootp.IpAddress);
+                Assert.Equal(cgi.Port, byBootp.HttpPort);
+                Assert.Equal("00-80-45-00-00-01", ConvertMAC.ToString(byBootp.MacAddr, "-"));
+                TargetDeviceInfo byOnvif = found.Single(d => d != byBootp);
+                Assert.Equal(onvif.DeviceServiceUri.AbsoluteUri, byOnvif.Onvif_ServiceUri);
+                Assert.Equal(onvif.Port, byOnvif.HttpPort);
+            }
+
+            // Nothing answers any more: the controller shows "no device found" (result 2022).
+            Assert.Equal(2022, DeviceJobs.Detect(model).Result);
+        }
+
+        #endregion
+
+        #region Job 4: IP-range search
+
+        [Fact]
+        public void RangeSearchChecksTheRangeAndPingsEachAddress()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            int count = 0;
+
+            // BeforeStartIPRangeSearch: a bad range and one over 65535 addresses are refused.
+            Assert.Equal(2, model.MakeTargetIPRange("127.0-1.0.1", ref count));
+            Assert.Equal(1, model.MakeTargetIPRange("10.0.0-255.*", ref count));
+            Assert.Equal(65536, count);
+            // The stand-ins' host and an address no device has (documentation range).
+            Assert.Equal(0, model.MakeTargetIPRange("127.0.0.1,198.51.100.1", ref count));
+            Assert.Equal(2, count);
+
+            // OpenIpAddrRangeSearchView after OK: the view's values, then the targets.
+            List<ViewItemData> shown = model.GetitemData_IpAddrRangeSearchView();
+            List<ViewItemData> login = DeviceJobs.Login("admin", "pass1234");
+            model.SetItemData_IpAddrRangeSearchView(new List<ViewItemData>
+            {
+                new ViewItemData { ItemID = 10318, Value = "127.0.0.1,198.51.100.1" },
+                new ViewItemData { ItemID = 10319, Value = false },
+                new ViewItemData { ItemID = 10320, Value = 8080 },
+                new ViewItemData { ItemID = 10321, Value = 443 },
+                new ViewItemData { ItemID = 10322, Value = login[0].Value },
+                new ViewItemData { ItemID = 10323, Value = login[1].Value },
+            });
+            List<TargetDeviceInfo> targets = model.MakeTargetDeviceListForIPRange();
+            Assert.Equal(new[] { "127.0.0.1", "198.51.100.1" }, targets.Select(t => t.IpAddress.ToString()));
+            Assert.All(targets, t => Assert.Equal(8080, t.HttpPort));
+            Assert.NotNull(model.MakeIPRangeSearchModel(targets, new CancellationTokenSource()));
+
+            // IPRangeSearchModel.ProcessPing: the ping sweep decides which addresses are asked.
+            int hopLimit = (int)shown.Single(v => v.ItemID == 10328).Value;
+            new PingControl().PingDevicesTTL(targets.ToArray(), hopLimit, null, null);
+            Assert.True(DeviceDataInfo.IsSuccess(targets[0].Result));
+            Assert.Equal(SettingDefine.ERR_CODE_ICMP_TIMEOUT, DeviceDataInfo.GetDllErrClass(targets[1].Result));
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Steps of the device jobs shared by the tests, taken as MainController takes them.
+    /// </summary>
+    internal static partial class DeviceJobs
+    {
+        /// <summary>
+        /// MainModel as the program starts it, in the mode for devices that share one address on
+        /// different ports (as the stand-in's devices do on 127.0.0.1), with a 1 s BOOTP detection.
+        /// </summary>
+        internal static MainModel StartMainModel()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            model.IsPortCheck = true;
+            model.OptionData.DetectTime = 1;
+            return model;
+        }
+
+        /// <summary>
+        /// A camera stand-in (devices are added by the caller) with the program's BOOTP and
+        /// WS-Discovery settings pointed at it.
+        /// </summary>
+        internal static CameraStandIn StartCameras()
+        {
+            CameraStandIn cameras = new CameraStandIn();
+            cameras.Start();
+            ProtocolBootP.DestinationAddress = IPAddress.Loopback;
+            ProtocolBootP.DevicePort = cameras.BootpPort;
+            using (UdpClient free = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                ProtocolBootP.LocalPort = ((IPEndPoint)free.Client.LocalEndPoint).Port;
+            }
+            DiscoveryMgr.ProbeAddress = IPAddress.Loopback.ToString();
+            DiscoveryMgr.ProbePort = cameras.DiscoveryPort;
+            return cameras;
+        }
+
+        /// <summary>
+        /// Job 3 as StartDeviceDetect and DeviceDetectionCompletedProcess run it: NIC data, a new
+        /// detection model, BOOTP then ONVIF, and on success the results into the temporary list.
+        /// </summary>
+        internal static DeviceDetectModel Detect(MainModel model)
+        {
+            model.UpdatePCNicData();
+            DeviceDetectModel detect = model.MakeDeviceDetect();
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                detect.DeviceDetectionCompleted += (sender, e) => done.Set();
+                Assert.Equal(0, detect.ProcessStart(DeviceDetectModel.IDeviceDetectMode.BootPAndOnvif, model.GetNicIPAdrs()));
+                Assert.True(done.Wait(TimeSpan.FromSeconds(30)));
+            }
+            if (detect.Result == 200)
+            {
+                model.SetDetectData(detect.DetectDeviceList, false, detect.DetectOnvifList);
+            }
+            return detect;
+        }
+    }
+}

@@ -1,0 +1,325 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security;
+using System.Threading;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
+using Lorvolin.Bus.AdminConsole.AcWpfControl;
+using Lorvolin.Bus.AdminConsole.DeviceStandIn;
+using Lorvolin.Bus.AdminConsole.TORVEZA;
+using Xunit;
+
+namespace Lorvolin.Bus.AdminConsole.Tests
+{
+    /// <summary>
+    /// The device list: get device data (6), manual add (5), new list (7), thumbnails (12) and
+    /// error-device correction (15), run through MainModel and the process models in the order
+    /// MainController runs them, against the camera stand-in; and the database rule (SelectDB).
+    /// </summary>
+    public class DeviceListTests
+    {
+        #region Job 6: get device data
+
+        [Fact]
+        public void GetDeviceDataFillsTheRecordsAndAWrongPasswordIsRefused()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice cgi = cameras.AddDevice("admin", "pass1234", "SC-NAVI101", "00:80:45:00:00:01");
+                StandInDevice onvif = cameras.AddDevice("admin", "pass1234", "OtherCam", "00:11:22:00:00:02");
+                onvif.AnswersBootp = false;
+                StandInDevice locked = cameras.AddDevice("admin", "other999", "SC-NAVI101", "00:80:45:00:00:03");
+                lock (cgi)
+                {
+                    cgi.Name = "Gate";
+                }
+                // Detection, the result window's OK with the camera login, StartSetDataRequest(isTmp).
+                List<TargetDeviceInfo> ends = DeviceJobs.DetectAndGetData(model);
+
+                Assert.Equal(3, ends.Count);
+                Assert.True(DeviceDataInfo.IsSuccess(ends.Single(d => d.HttpPort == cgi.Port).Result));
+                Assert.Contains("display_name=Gate", DeviceJobs.Record(model, cgi).SetDataBefore);
+                TargetDeviceInfo onvifEnd = ends.Single(d => d.HttpPort == onvif.Port);
+                Assert.True(DeviceDataInfo.IsSuccess(onvifEnd.Result));
+                Assert.Equal(onvif.SerialNumber, onvifEnd.SerialNo);
+                Assert.False(DeviceDataInfo.IsSuccess(ends.Single(d => d.HttpPort == locked.Port).Result));
+                Assert.Equal(string.Empty, DeviceJobs.Record(model, locked).SetDataBefore);
+            }
+        }
+
+        #endregion
+
+        #region Job 5: manual add
+
+        [Fact]
+        public void ManualAddListsTheRangeAndSkipsListedAndLoopbackAddresses()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+
+            DeviceJobs.ManualAdd(model, "198.51.100.10", "198.51.100.12");
+            // A range overlapping the list, and a loopback address, which no device can have.
+            DeviceJobs.ManualAdd(model, "198.51.100.12", "198.51.100.13");
+            DeviceJobs.ManualAdd(model, "127.0.0.1", "0.0.0.0");
+
+            Assert.Equal(new[] { "198.51.100.10", "198.51.100.11", "198.51.100.12", "198.51.100.13" },
+                model.DevDataDic.Values.Select(d => DeviceJobs.Text(d, DevSettingData.DeviceProperty.IP)).OrderBy(ip => ip));
+            DevSettingData first = model.DevDataDic.Values.First();
+            Assert.Equal("80", DeviceJobs.Text(first, DevSettingData.DeviceProperty.HTTP));
+            Assert.Equal("admin", DeviceJobs.Text(first, DevSettingData.DeviceProperty.USERNAME));
+            Assert.Equal("SC-NAVI101", DeviceJobs.Text(first, DevSettingData.DeviceProperty.MODEL_NAME));
+        }
+
+        #endregion
+
+        #region Job 7: new list
+
+        [Fact]
+        public void NewListEmptiesTheListAfterTheSaveQuestion()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            // With no device, NewDataDeviceList clears at once (no "save?" question).
+            Assert.False(model.IsChangeDevSettingData());
+            DeviceJobs.ManualAdd(model, "198.51.100.10", "198.51.100.11");
+
+            // With devices, the "save?" question comes first (No), then the list is cleared.
+            Assert.True(model.IsChangeDevSettingData());
+            model.DeleteAllDeviceData();
+            Assert.Empty(model.DevDataDic);
+            Assert.Empty(model.MakeTargetDeviceListForTmp(false, false, false));
+        }
+
+        #endregion
+
+        #region Job 12: thumbnails
+
+        [Fact]
+        public void ThumbnailsAreFetchedIntoTheThumbnailFolderAndALockedDeviceGivesNone()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice cgi = cameras.AddDevice("admin", "pass1234", "SC-NAVI101", "00:80:45:00:00:01");
+                StandInDevice locked = cameras.AddDevice("admin", "other999", "SC-NAVI101", "00:80:45:00:00:03");
+                DeviceJobs.DetectAndGetData(model);
+
+                // StartThumbnail: checked devices of the list, then the thumbnail model (as
+                // MakeThumbnailModel makes it; its thumbnail-list update needs WPF images).
+                model.ReflectDevListStatus(DeviceJobs.Grid(model), string.Empty, new List<int>());
+                List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(true, true, true, 0, false);
+                ThumbnailModel run = new ThumbnailModel();
+                run.InitializeBasic(targets, model.OptionData.ParallelCnt, new CancellationTokenSource());
+                string folder = System.IO.Path.Combine(SharedInstance.AppDataPath, "Tmp", "Thumbnail");
+                run.InitializeThumbnail(model.OptionData.PingCheck, folder);
+                List<TargetDeviceInfo> ends = DeviceJobs.Run(run);
+
+                Assert.True(DeviceDataInfo.IsSuccess(ends.Single(d => d.HttpPort == cgi.Port).Result));
+                Assert.False(DeviceDataInfo.IsSuccess(ends.Single(d => d.HttpPort == locked.Port).Result));
+                string jpeg = System.IO.Directory.GetFiles(folder, "*.jpg", System.IO.SearchOption.AllDirectories).Single();
+                Assert.Equal(new byte[] { 0xFF, 0xD8 }, System.IO.File.ReadAllBytes(jpeg).Take(2));
+            }
+        }
+
+        #endregion
+
+        #region Job 15: error-device correction
+
+        [Fact]
+        public void ErrorCorrectionPicksTheRefusedDeviceAndNothingForAGoodOne()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice good = cameras.AddDevice("admin", "pass1234", "SC-NAVI101", "00:80:45:00:00:01");
+                StandInDevice locked = cameras.AddDevice("admin", "other999", "SC-NAVI101", "00:80:45:00:00:03");
+                DeviceJobs.DetectAndGetData(model);
+                model.ReflectDevListStatus(DeviceJobs.Grid(model), string.Empty, new List<int>());
+                int goodId = DeviceJobs.Id(model, good);
+                int lockedId = DeviceJobs.Id(model, locked);
+
+                // "Fix all" on the list tab (tab 1): the refused device, by re-running the last job (8).
+                int kind = 0;
+                List<int> ids = new List<int>();
+                model.ErrCorrectionDeviceListData(goodId, false, ref kind, ref ids, 1);
+                Assert.Equal(8, kind);
+                Assert.Equal(new[] { lockedId }, ids);
+
+                // "Fix selected" on a device without error: nothing to do.
+                model.ErrCorrectionDeviceListData(goodId, true, ref kind, ref ids, 1);
+                Assert.Equal(0, kind);
+                Assert.Empty(ids);
+            }
+        }
+
+        #endregion
+
+        #region Database rule (issue 6)
+
+        [Fact]
+        public void SelectDbReadsTheShippedModelsAndABadQueryGivesAnEmptyTable()
+        {
+            TestEnvironment.StartMainModel();
+            // The database MainModel built at start-up, opened as MainModel opens it.
+            dbAccess.DBCtrl db = new dbAccess.DBCtrl();
+            System.Data.DataTable table = new System.Data.DataTable();
+
+            Assert.True(db.SelectDB(table, "select * from t_model_info where model_types = 0 or model_types = 1 order by model_value;"));
+            Assert.Contains(table.Rows.Cast<System.Data.DataRow>(), r => (string)r["model_name"] == "SC-NAVI101");
+
+            Assert.False(db.SelectDB(table, "select * from t_no_such_table;"));
+            Assert.Equal(0, table.Rows.Count);
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Steps of the device-list jobs shared by the tests, taken as MainController takes them.
+    /// </summary>
+    internal static partial class DeviceJobs
+    {
+        /// <summary>What DetectResultViewModel.GetItemData gives for a camera login.</summary>
+        internal static List<ViewItemData> Login(string user, string password)
+        {
+            SecureString secure = new SecureString();
+            foreach (char c in password)
+            {
+                secure.AppendChar(c);
+            }
+            return new List<ViewItemData>
+            {
+                new ViewItemData { ItemID = 10311, Value = user },
+                new ViewItemData { ItemID = 10312, Value = secure },
+            };
+        }
+
+        /// <summary>
+        /// Job 6 as StartSetDataRequest runs it: the model, the state callback
+        /// (SetDataRequestStateCallBack: progress message, then SetDataConvert) and the end callback
+        /// (SetDataRequestEndCallBack: temporary data becomes official). Returns the devices as
+        /// last reported.
+        /// </summary>
+        internal static List<TargetDeviceInfo> GetDeviceData(MainModel model, List<TargetDeviceInfo> targets, bool isTmp)
+        {
+            SetDataRequestModel run = model.MakeSetDataRequestModel(targets, new CancellationTokenSource(), isTmp);
+            List<TargetDeviceInfo> reported = new List<TargetDeviceInfo>();
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                run.CallbackChangedExecuteState = devInfo =>
+                {
+                    int level = 1;
+                    model.GetProgressMessage(devInfo, ref level);
+                    if (devInfo.DevType != 5)
+                    {
+                        model.SetDataConvert(devInfo);
+                    }
+                    lock (reported)
+                    {
+                        reported.Remove(devInfo);
+                        reported.Add(devInfo);
+                    }
+                };
+                run.CallbackEndProcess = () =>
+                {
+                    model.SetTmpToOfficial();
+                    done.Set();
+                };
+                run.ProcessStart();
+                Assert.True(done.Wait(TimeSpan.FromSeconds(60)));
+            }
+            return reported;
+        }
+
+        /// <summary>
+        /// Job 5 as DeviceAddManual runs it after OK: the view's values (what
+        /// ManualAddViewModel.GetItemData gives: model SC-NAVI101, addresses, HTTP port 80, camera
+        /// login admin/pass1234), then ManualAddDevice.
+        /// </summary>
+        internal static void ManualAdd(MainModel model, string start, string end)
+        {
+            List<ViewItemData> login = Login("admin", "pass1234");
+            List<ViewItemData> view = new List<ViewItemData>();
+            view.Add(new ViewItemData { ItemID = 10329, Value = "SC-NAVI101" });
+            view.Add(new ViewItemData { ItemID = 10331, Value = start });
+            view.Add(new ViewItemData { ItemID = 10332, Value = end });
+            view.Add(new ViewItemData { ItemID = 10333, Value = false });
+            view.Add(new ViewItemData { ItemID = 10334, Value = 80 });
+            view.Add(new ViewItemData { ItemID = 10335, Value = 443 });
+            view.Add(new ViewItemData { ItemID = 10336, Value = login[0].Value });
+            view.Add(new ViewItemData { ItemID = 10337, Value = login[1].Value });
+            model.SetItemData_ManualAddView(view);
+            model.ManualAddDevice();
+        }
+
+        /// <summary>
+        /// Jobs 3 and 6 in a row: detection, the result window's OK with the camera login
+        /// admin/pass1234, and the device data of the found devices into the list.
+        /// </summary>
+        internal static List<TargetDeviceInfo> DetectAndGetData(MainModel model)
+        {
+            Detect(model);
+            model.SetItemData_DetectResultView(Login("admin", "pass1234"), model.MakeTargetDeviceListForTmp(false, false, false), true);
+            return GetDeviceData(model, model.MakeTargetDeviceListForTmp(true, true, true), true);
+        }
+
+        /// <summary>The device-list table as the list tab hands it (Index, Check), every row checked.</summary>
+        internal static System.Data.DataTable Grid(MainModel model)
+        {
+            System.Data.DataTable table = new System.Data.DataTable();
+            table.Columns.Add(Define.DataGridColumnName.Index, typeof(int));
+            table.Columns.Add(Define.DataGridColumnName.Check, typeof(bool));
+            foreach (int id in model.DevDataDic.Keys)
+            {
+                table.Rows.Add(id, true);
+            }
+            return table;
+        }
+
+        /// <summary>Runs a process model to its end; returns the devices as last reported.</summary>
+        internal static List<TargetDeviceInfo> Run(ProcessBaseModel run)
+        {
+            List<TargetDeviceInfo> reported = new List<TargetDeviceInfo>();
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                run.CallbackChangedExecuteState = devInfo =>
+                {
+                    lock (reported)
+                    {
+                        reported.Remove(devInfo);
+                        reported.Add(devInfo);
+                    }
+                };
+                run.CallbackEndProcess = () => done.Set();
+                run.ProcessStart();
+                Assert.True(done.Wait(TimeSpan.FromSeconds(60)));
+            }
+            return reported;
+        }
+
+        /// <summary>A text item of a record ("" when unset).</summary>
+        internal static string Text(DevSettingData record, DevSettingData.DeviceProperty property)
+        {
+            object value = null;
+            record.GetItemValue(property, ref value);
+            return value as string ?? string.Empty;
+        }
+
+        /// <summary>The list id of the record that points at a stand-in device.</summary>
+        internal static int Id(MainModel model, StandInDevice device)
+        {
+            return model.DevDataDic.Single(p => p.Value == Record(model, device)).Key;
+        }
+
+        /// <summary>The record of the device list that points at a stand-in device (by port).</summary>
+        internal static DevSettingData Record(MainModel model, StandInDevice device)
+        {
+            return model.DevDataDic.Values.Single(d =>
+            {
+                object port = null;
+                d.GetItemValue(DevSettingData.DeviceProperty.HTTP, ref port);
+                return (string)port == device.Port.ToString();
+            });
+        }
+    }
+}

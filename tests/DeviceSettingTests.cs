@@ -1,0 +1,329 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
+using Lorvolin.Bus.AdminConsole.AcWpfControl;
+using Lorvolin.Bus.AdminConsole.DeviceStandIn;
+using Lorvolin.Bus.AdminConsole.TORVEZA;
+using Xunit;
+
+namespace Lorvolin.Bus.AdminConsole.Tests
+{
+    /// <summary>
+    /// Setting jobs run as MainController joins them, against the camera/recorder stand-in:
+    /// send a CGI list (21), administrator initial setup (17), initialize devices (30) and the camera
+    /// batch settings of CGI cameras (18).
+    /// </summary>
+    public class DeviceSettingTests
+    {
+        #region Send a CGI list (job 21)
+
+        [Fact]
+        public void CgiListIsReadAndEachLineReachesTheDeviceAnInvalidFileIsRefused()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            using (CameraStandIn cam = new CameraStandIn())
+            {
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
+                cam.Start();
+                SettingJobDevices.AddDevice(model, dev);
+                string root = Path.GetDirectoryName(model.OptionData.OutputDirPath);
+
+                // StartSendCGIList: list status, view data, targets, file, model, run.
+                string badFile = Path.Combine(root, "bad.txt");
+                // The file check takes the characters of a device user name: no blank, no '&'.
+                File.WriteAllText(badFile, "/cgi-bin/setdata?display_name=Gate\n/cgi-bin/setdata?display_name=Front Gate\n");
+                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                model.SetItemData_SendCgiListView(SendCgiListView(badFile));
+                List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(true, true, true, 0, false);
+                string msg = string.Empty;
+                Assert.False(model.ReadSetCGIList(ref msg));
+                Assert.Equal(model.GetWord(11150099), msg);
+
+                string file = Path.Combine(root, "list.txt");
+                File.WriteAllText(file, "#names\n/cgi-bin/setdata?display_name=Gate#entrance\n\n/cgi-bin/setdata?ntp_server=ntp.example\n");
+                model.SetItemData_SendCgiListView(SendCgiListView(file));
+                Assert.True(model.ReadSetCGIList(ref msg));
+                SendCGIListModel run = model.MakeSendCGIListModel(targets, new CancellationTokenSource());
+                List<TargetDeviceInfo> ends = SettingJobDevices.Run(run);
+
+                Assert.True(DeviceDataInfo.IsSuccess(ends.Single().Result));
+                lock (dev)
+                {
+                    Assert.Equal("Gate", dev.Name);
+                    Assert.Equal("ntp.example", dev.Settings.NtpServers.Single());
+                }
+                // The replies are kept in the output folder the job opens.
+                string saved = Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "DeviceInfo"), "*.txt", SearchOption.AllDirectories).Single();
+                Assert.Contains("/cgi-bin/setdata?ntp_server=ntp.example", File.ReadAllText(saved));
+            }
+        }
+
+        /// <summary>What SendCgiListViewModel.GetItemData gives: file, save replies, http.</summary>
+        private static List<ViewItemData> SendCgiListView(string file)
+        {
+            return new List<ViewItemData>
+            {
+                new ViewItemData { ItemID = 10187, Value = file },
+                new ViewItemData { ItemID = 10188, Value = true },
+                new ViewItemData { ItemID = 10189, Value = 0 },
+            };
+        }
+
+        #endregion
+
+        #region Administrator initial setup (job 17)
+
+        [Fact]
+        public void AdminIsRegisteredOnADeviceWithoutOneAndRefusedWhereOneExists()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            using (CameraStandIn cam = new CameraStandIn())
+            {
+                StandInDevice fresh = cam.AddDevice("", "", SettingJobDevices.CameraModel, "00:80:45:12:34:01");
+                fresh.AdminRegistered = false;
+                StandInDevice owned = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:02");
+                cam.Start();
+                // A camera read from a device-list file is in state 3: ask the device first.
+                int freshId = SettingJobDevices.AddDevice(model, fresh);
+                int ownedId = SettingJobDevices.AddDevice(model, owned);
+                model.DevDataDic[freshId].UserAuthState = 3;
+                model.DevDataDic[ownedId].UserAuthState = 3;
+
+                // OpenSubwindowAdminInitialSet → OK → StartUserAuthConfig.
+                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                List<TargetDeviceInfo> targets = model.MakeAdminInitialSetDevList(null);
+                Assert.Equal(2, targets.Count);
+                model.SetItemData_AdminInitialSetView(new List<ViewItemData>
+                {
+                    new ViewItemData { ItemID = (int)Itemdefine.IDGROUP_ADMIN_INITIAL_SET_VIEW.AdminInitCamUser, Value = "camadmin" },
+                    new ViewItemData { ItemID = (int)Itemdefine.IDGROUP_ADMIN_INITIAL_SET_VIEW.AdminInitCamPass, Value = SettingJobDevices.Secure("Cam-pass-01") },
+                    new ViewItemData { ItemID = (int)Itemdefine.IDGROUP_ADMIN_INITIAL_SET_VIEW.AdminInitRecUser, Value = "recadmin" },
+                    new ViewItemData { ItemID = (int)Itemdefine.IDGROUP_ADMIN_INITIAL_SET_VIEW.AdminInitRecPass, Value = SettingJobDevices.Secure("Rec-pass-01") },
+                });
+                model.SetAdminUserToData(targets);
+                UserAuthConfigModel run = model.MakeUserAuthConfigModel(targets, new CancellationTokenSource());
+                List<TargetDeviceInfo> ends = SettingJobDevices.Run(run, model.PostProcessUserAuth);
+
+                Assert.True(DeviceDataInfo.IsSuccess(ends.Single(d => d.Id == freshId).Result));
+                TargetDeviceInfo refused = ends.Single(d => d.Id == ownedId);
+                Assert.Equal(DeviceDataInfo.MakeDllRetCode(200, 28031), refused.Result);
+                lock (fresh)
+                {
+                    Assert.True(fresh.AdminRegistered);
+                    Assert.Equal("camadmin", fresh.UserName);
+                    Assert.Equal("Cam-pass-01", fresh.Password);
+                }
+                lock (owned)
+                {
+                    Assert.Equal("admin", owned.UserName);
+                }
+            }
+        }
+
+        #endregion
+
+        #region Initialize devices (job 30)
+
+        [Fact]
+        public void InitializeSendsTheChosenModeOnlyAndSkipsOnvifDevices()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            using (CameraStandIn cam = new CameraStandIn())
+            {
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice onvif = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:57");
+                cam.Start();
+                SettingJobDevices.AddDevice(model, dev);
+                int onvifId = SettingJobDevices.AddDevice(model, onvif);
+                model.DevDataDic[onvifId].SetItemValue(DevSettingData.DeviceProperty.ONVIF_SERVICE_URI, onvif.DeviceServiceUri.ToString());
+                string factoryName;
+                lock (dev)
+                {
+                    factoryName = dev.Name;
+                    dev.Name = "Gate";
+                }
+                lock (onvif)
+                {
+                    onvif.Name = "Gate";
+                }
+
+                List<TargetDeviceInfo> ends = Initialize(model, (int)TORVEZA.Model.AC.PSS.InitMode.INITIALIZE_SETTING);
+                Assert.True(DeviceDataInfo.IsSuccess(ends.Single(d => d.Id != onvifId).Result));
+                TargetDeviceInfo skipped = ends.Single(d => d.Id == onvifId);
+                Assert.Equal(SystemAdmin.eProgressDeviceStates.Failed, skipped.DeviceState);
+                Assert.Equal(DeviceDataInfo.MakeDllRetCode(5005, (int)AcRecCamCtrl.DllRetCodeDltail.COMMAND_NO_TARGET), skipped.Result);
+                lock (dev)
+                {
+                    Assert.Equal(factoryName, dev.Name);
+                    dev.Name = "Gate";
+                }
+
+                // A later restart sends only the restart: the settings stay as they are now.
+                ends = Initialize(model, (int)TORVEZA.Model.AC.PSS.InitMode.INITIALIZE_RESTART);
+                Assert.True(DeviceDataInfo.IsSuccess(ends.Single(d => d.Id != onvifId).Result));
+                lock (dev)
+                {
+                    Assert.Equal(1, dev.RebootCount);
+                    Assert.Equal("Gate", dev.Name);
+                }
+                lock (onvif)
+                {
+                    Assert.Equal("Gate", onvif.Name);
+                    Assert.Equal(0, onvif.RebootCount);
+                }
+            }
+        }
+
+        /// <summary>StartInitializeSetting (after the confirmation): targets, model, run.</summary>
+        private static List<TargetDeviceInfo> Initialize(MainModel model, int maintMode)
+        {
+            model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+            List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(true, true, true);
+            InitializeSettingModel run = model.MakeInitializeSettingModel(targets, new CancellationTokenSource(), maintMode);
+            return SettingJobDevices.Run(run, model.AfterMaintenanceMode);
+        }
+
+        #endregion
+
+        #region Camera batch settings, CGI cameras (job 18; the ONVIF tab: OnvifTests)
+
+        [Fact]
+        public void ChangedCameraValueIsSentAndReadBackCamerasWithARefusedLoginAreNotOffered()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            using (CameraStandIn cam = new CameraStandIn())
+            {
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice same = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:57");
+                StandInDevice locked = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:58");
+                cam.Start();
+                int id = SettingJobDevices.AddDevice(model, dev);
+                int sameId = SettingJobDevices.AddDevice(model, same);
+                int lockedId = SettingJobDevices.AddDevice(model, locked);
+                // The last login to this camera was refused.
+                model.DevDataDic[lockedId].UserAuthState = (int)DevSettingData.UserAuthStateValue.STATE_ERROR;
+
+                // OpenSubwindowCamCollectiveSet: the screen edits clones of the offered cameras.
+                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                bool exists = false;
+                List<ViewItemData> view = model.GetItemData_CameraSettingMainView(ref exists, false);
+                Assert.True(exists);
+                var edited = (Dictionary<int, DevSettingData>)view.Single(v => v.ItemID == (int)AcForms.ConstantValueDefine.CAMERASERCH_MODEL).Value;
+                Assert.Equal(new[] { id, sameId }, edited.Keys.OrderBy(k => k));
+                edited[id].SetItemValue(DevSettingData.DeviceProperty.NTPSERVER_ADDR, "ntp.example");
+                // The screen sends the cameras with a changed item.
+                List<int> send = edited.Where(e => e.Value.CheckChangeItem()).Select(e => e.Key).ToList();
+                Assert.Equal(new[] { id }, send);
+
+                // StartSendCameraCGI: commands, targets, model, run; then the check after OK.
+                model.MakeCameraSettingCGI(send);
+                List<TargetDeviceInfo> targets = model.MakeTargetDeviceListForTmp(send);
+                SendCameraCGIModel run = model.MakeSendCameraCGIModel(targets, new CancellationTokenSource());
+                run.SetdataConvert = model.ObjSetdataConversion;
+                run.CgiCreate = model.ObjCgiCreate;
+                Assert.True(DeviceDataInfo.IsSuccess(SettingJobDevices.Run(run).Single().Result));
+                model.SendCameraCGIDiffCheck();
+
+                lock (dev)
+                {
+                    Assert.Equal("ntp.example", dev.Settings.NtpServers.Single());
+                }
+                DevSettingData sent = edited[id];
+                Assert.Contains("ntp_server=ntp.example", sent.SetDataAfter);
+                Assert.Empty(sent.DiffErrorDeviceProperty);
+                Assert.Equal((int)DevSettingData.DeviceErrorValue.ERROR_TYPE_NONE, sent.DeviceError);
+                Assert.False(sent.GetValueChangeFlag(DevSettingData.DeviceProperty.NTPSERVER_ADDR));
+            }
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Puts stand-in devices into MainModel's device list as the device-list tab holds them, and runs
+    /// a process model to its end.
+    /// </summary>
+    internal static class SettingJobDevices
+    {
+        /// <summary>A camera model of the shipped model table that the setting jobs accept.</summary>
+        public const string CameraModel = "SC-NAVI101";
+
+        /// <summary>
+        /// Adds a device record (created by MainModel for the model) that points at the stand-in, as
+        /// the device list holds it after the device was read; returns its id. The list's check
+        /// column reaches the record through ReflectDevListStatus (<see cref="CheckedGrid"/>).
+        /// </summary>
+        public static int AddDevice(MainModel model, StandInDevice dev)
+        {
+            int devType = -1;
+            int modelNo = -1;
+            DeviceInfoBasic.ChangeModelNo(dev.Model, ref devType, ref modelNo);
+            DevSettingData data = model.DevSettingDataInstanceCreate(devType, modelNo, "");
+            int id = model.DevDataDic.Count == 0 ? 1 : model.DevDataDic.Keys.Max() + 1;
+            data.SetItemValue(DevSettingData.DeviceProperty.ID, id);
+            data.SetItemValue(DevSettingData.DeviceProperty.IP, "127.0.0.1");
+            data.SetItemValue(DevSettingData.DeviceProperty.HTTP, dev.Port.ToString());
+            data.SetItemValue(DevSettingData.DeviceProperty.USERNAME, dev.UserName);
+            data.SetItemValue(DevSettingData.DeviceProperty.PASSWORD, dev.Password);
+            data.SetItemValue(DevSettingData.DeviceProperty.MODEL_NAME, dev.Model);
+            data.SetItemValue(DevSettingData.DeviceProperty.MAC, dev.MacAddress);
+            data.SetItemValue(DevSettingData.DeviceProperty.SERIAL_NUMBER, dev.SerialNumber);
+            // Read from the device: these values are its baseline, not edits.
+            data.SetItemBeforeValue();
+            model.DevDataDic.Add(id, data);
+            return id;
+        }
+
+        /// <summary>A password as the view hands it over.</summary>
+        public static System.Security.SecureString Secure(string text)
+        {
+            System.Security.SecureString secure = new System.Security.SecureString();
+            foreach (char c in text)
+            {
+                secure.AppendChar(c);
+            }
+            return secure;
+        }
+
+        /// <summary>The device-list table with every row checked (Index, Check).</summary>
+        public static DataTable CheckedGrid(MainModel model)
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add(Define.DataGridColumnName.Index, typeof(int));
+            dt.Columns.Add(Define.DataGridColumnName.Check, typeof(bool));
+            foreach (int id in model.DevDataDic.Keys)
+            {
+                dt.Rows.Add(id, true);
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// Starts a process model with the two callbacks and waits for its end; returns the devices
+        /// as last reported (by the state callback, in report order).
+        /// </summary>
+        public static List<TargetDeviceInfo> Run(ProcessBaseModel run, Action<TargetDeviceInfo> onState = null)
+        {
+            List<TargetDeviceInfo> reported = new List<TargetDeviceInfo>();
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            run.CallbackChangedExecuteState = d =>
+            {
+                onState?.Invoke(d);
+                lock (reported)
+                {
+                    reported.Remove(d);
+                    reported.Add(d);
+                }
+            };
+            run.CallbackEndProcess = () => done.Set();
+            run.ProcessStart();
+            Assert.True(done.Wait(60000), "the job did not end");
+            return reported;
+        }
+    }
+}

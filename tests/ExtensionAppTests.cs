@@ -1,0 +1,755 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Security;
+using System.Text;
+using System.Threading;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
+using Lorvolin.Bus.AdminConsole.AcWpfControl;
+using Lorvolin.Bus.AdminConsole.DeviceStandIn;
+using Lorvolin.Bus.AdminConsole.TORVEZA;
+using Xunit;
+using DeviceCtrlIot = Lorvolin.Bus.AdminConsole.AcRecCamCtrl.DeviceCtrl.eThreadCamIotSetType;
+
+namespace Lorvolin.Bus.AdminConsole.Tests
+{
+    /// <summary>
+    /// Extension-app jobs (33 AI on-site learning, 34-40) through MainModel and the process models in
+    /// the order the MainController methods of the jobs call them, against a stand-in camera and the
+    /// licence server stand-in. Windows, message boxes and progress windows of MainController are
+    /// left out.
+    /// </summary>
+    public class ExtensionAppTests
+    {
+        #region 33 AI on-site learning
+
+        [Fact]
+        public void AiOnsiteUploadLearnAndDownloadGoThroughTheLearningApp()
+        {
+            ExtensionApp app = new ExtensionApp("install7", "AI_Onsite_Learning") { FuncId = "293", ExtKind = "AIOnsiteLearning", RegKeyState = 1 };
+            app.Files["model/model1.bin"] = new byte[] { 1, 2, 3, 4 };
+            app.JsonData = "{\"Preference\":[{\"PrefName\":\"learn_model\",\"Value\":\"1\"},{\"PrefName\":\"model1_name\",\"Value\":\"door\"}]}";
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(app)))
+            {
+                MainModel model = scene.Model;
+                scene.Refresh();
+                DevSettingData devData = model.DevDataDic[scene.DeviceId];
+
+                // UploadAiOnsiteFileProcess: import session, each training file, end of session.
+                Assert.True(model.StartOrStopAiOnistePostFile(true, false, devData));
+                Assert.True(model.StartOrStopAiOnistePostFile(true, true, devData));
+                string image = Path.Combine(scene.Root, "img001.jpg");
+                File.WriteAllBytes(image, new byte[] { 9, 8, 7 });
+                string response = null;
+                model.UploadAiOnsiteFile(devData, image, "20240105_101010", ref response);
+                Assert.Equal(string.Empty, response);
+                model.UploadAiOnsiteFile(devData, image, "20240105_101010", ref response);
+                Assert.Equal("samefileexists", response);
+                Assert.True(model.StartOrStopAiOnistePostFile(true, false, devData));
+                Assert.Equal(new byte[] { 9, 8, 7 }, app.Files["data/img001.jpg"]);
+
+                // LearnAiOnsiteData (the app restart before it waits 6 s and is left out).
+                Assert.True(model.LearnAiOnsiteProcess(new List<string> { "img001" }, devData, ref response, true));
+                Assert.Contains("{files:img001}", app.ReceivedData.Last());
+
+                // DownloadAiOnsiteFileProcess: app data, export session, file list, each file.
+                Assert.Contains(model.GetAiAppInfoData(devData, null).Preference, p => p.PrefName == "learn_model" && p.Value == "1");
+                Assert.True(model.StartOrStopAiOnistePostFile(false, true, devData));
+                string list = null;
+                Assert.True(model.HttpGetAiOnsiteListModelOrAll(devData, ref list));
+                string file = Assert.Single(list.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
+                Stream stream = null;
+                Assert.True(model.GetAiOnsiteFiles(file, devData, ref response, ref stream));
+                using (MemoryStream copy = new MemoryStream())
+                {
+                    stream.CopyTo(copy);
+                    Assert.Equal(new byte[] { 1, 2, 3, 4 }, copy.ToArray());
+                }
+                // A file the app does not have: the download stops with the device's answer (13900042).
+                Assert.False(model.GetAiOnsiteFiles("model/none.bin", devData, ref response, ref stream));
+                Assert.Contains("file", response);
+            }
+        }
+
+        #endregion
+
+        #region 34 refresh extension-app info
+
+        [Fact]
+        public void RefreshReadsTheInstalledAppIntoTheDeviceRecordAndNeedsACheckedDevice()
+        {
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10"))))
+            {
+                MainModel model = scene.Model;
+                // OpenSubwindowExtensionSoftware: the checked cameras go to the working copy.
+                model.DeleteAllTmpDevData();
+                model.SetExtensionSoftwareTargetDataToTmp(null);
+                Assert.Single(model.MakeTargetDeviceListForTmp(true, true, true));
+
+                // OpenExtensionSoftware -> StartExtensionSoftwareUpdate(checked ids of the sub-window).
+                List<int> ids = model.GetTargetExtSoft(scene.Grid, "", new List<int>());
+                List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(ids);
+                List<TargetDeviceInfo> states = scene.Run(model.MakeExtensionSoftwareModel(targets, new CancellationTokenSource()),
+                    model.CopyExtSoft_TmpToMain);
+
+                Assert.True(DeviceDataInfo.IsSuccess(states.Last().Result));
+                ExtensionAppInfo app = scene.ListedApp();
+                Assert.Equal("install1", app.InstallId);
+                Assert.Equal("1.10", app.AplVersion);
+
+                // Nothing checked in the sub-window: no target (MsgDeviceNone).
+                Assert.Empty(model.MakeTargetDeviceList(model.GetTargetExtSoft(scene.MakeGrid(false), "", new List<int>())));
+            }
+        }
+
+        #endregion
+
+        #region 35 install
+
+        [Fact]
+        public void DirectInstallSendsThePackageAndAMissingFileIsRefusedBeforeAnyRequest()
+        {
+            using (ExtScene scene = ExtScene.Start())
+            {
+                MainModel model = scene.Model;
+                string package = scene.WritePackage("PeopleCount_V120.ext", "1.20");
+
+                // ExtInstall_StartDirectInstall with the iPRO app panel shown.
+                List<TargetDeviceInfo> targets = scene.InstallTargets(Path.Combine(scene.Root, "missing.ext"));
+                Assert.Single(targets);
+                Assert.False(model.ExistsExtFile());
+
+                targets = scene.InstallTargets(package);
+                Assert.True(model.ExistsExtFile());
+                Assert.Equal(ExtScene.PeopleCountFuncId, targets[0].KMS_FuncID);
+                ExtSoftManagementModel install = model.MakeExtSoftManagementModel(targets, new CancellationTokenSource());
+                install.SetMode(ExtSoftManagementModel.MODE.InstallDirect);
+                List<TargetDeviceInfo> states = scene.Run(install);
+
+                Assert.True(DeviceDataInfo.IsSuccess(states.Last().Result), scene.Message(states.Last()));
+                ExtensionApp installed = Assert.Single(scene.Device.ExtensionApps);
+                Assert.Equal(ExtScene.PeopleCountFuncId, installed.FuncId);
+                Assert.Equal("1.20", installed.Version);
+                Assert.Equal(installed.InstallId, scene.ListedApp().InstallId);
+                // The result log of the run (UTF-16 TSV) names the device.
+                string log = scene.WaitForResultLog();
+                Assert.Contains("127.0.0.1", File.ReadAllText(log, Encoding.Unicode));
+            }
+        }
+
+        [Fact]
+        public void FolderInstallFindsThePackageOfTheModelAndInstallsIt()
+        {
+            using (ExtScene scene = ExtScene.Start())
+            {
+                MainModel model = scene.Model;
+                string folder = Path.Combine(scene.Root, "ext");
+                Directory.CreateDirectory(Path.Combine(folder, "sub"));
+                scene.WritePackage(Path.Combine("ext", "sub", "x_" + ExtScene.PeopleCountKind + "_V130.ext"), "1.30");
+
+                // ExtInstall_StartFileSarch: the folder must exist.
+                model.SetItemData_ExtSoftInstallView(ExtScene.InstallView(Path.Combine(scene.Root, "nofolder")));
+                Assert.False(model.ExistsExtDir());
+                model.SetItemData_ExtSoftInstallView(ExtScene.InstallView(folder));
+                Assert.True(model.ExistsExtDir());
+                model.ReflectDevListStatus(scene.Grid, "", new List<int>());
+                List<TargetDeviceInfo> devInfos = model.FilterTargetExtSoftDevList(model.MakeTargetDeviceList(true, true, true, 0, false));
+                model.SetDevInfoFromExtAppInfo(ref devInfos, (int)SelectExtFileType.installFileType);
+                model.MakeExtSoftSearchExtModel(devInfos, new CancellationTokenSource()).ProcessStartAsync().Wait();
+                Assert.EndsWith("_V130.ext", devInfos[0].FirmwarePath1);
+
+                // The confirm window (GetItemData_FirmConfirmViewForExtInstall, FirmConfirmViewModel)
+                // is WPF; with every found device confirmed the install runs in Install mode.
+                ExtSoftManagementModel install = model.MakeExtSoftManagementModel(devInfos, new CancellationTokenSource());
+                install.SetMode(ExtSoftManagementModel.MODE.Install);
+                TargetDeviceInfo result = scene.RunInstallOrUninstall(install).Last();
+
+                Assert.True(DeviceDataInfo.IsSuccess(result.Result), scene.Message(result));
+                Assert.Equal("1.30", Assert.Single(scene.Device.ExtensionApps).Version);
+            }
+        }
+
+        #endregion
+
+        #region 36 key issue
+
+        [Fact]
+        public void KeyIssueRefusedByTheLicenceServerMarksTheDeviceAsErrorAndMakesNoKey()
+        {
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10"))))
+            {
+                MainModel model = scene.Model;
+                scene.Refresh();
+                // ExtSoftOpenLoginWindow: without the AK and encryption numbers typed into the grid the
+                // device is no key-issue target.
+                model.SetItemData_ExtSoftKeyIssueView(new List<ViewItemData> { new ViewItemData { ItemID = 10247, Value = ExtScene.PeopleCountKindId } });
+                Assert.Empty(scene.KeyTargets(SelectExtFileType.keyFileType, MainController.ProcessID.ExtensionKeyIssue));
+                model.ExtReflectChangeToDevData(scene.DeviceId, ExtScene.PeopleCountKind.ToLower() + "_AkID", "1A-2B");
+                model.ExtReflectChangeToDevData(scene.DeviceId, ExtScene.PeopleCountKind.ToLower() + "_CryptID", "3C-4D");
+                List<TargetDeviceInfo> targets = scene.KeyTargets(SelectExtFileType.keyFileType, MainController.ProcessID.ExtensionKeyIssue);
+                Assert.Single(targets);
+
+                // Login window: registration id and password of the licence server account.
+                SecureString password = new SecureString();
+                foreach (char c in "secret")
+                {
+                    password.AppendChar(c);
+                }
+                model.SetItemData_ExtSoftKeyIssueLoginView(ref targets, new List<ViewItemData>
+                {
+                    new ViewItemData { ItemID = 10256, Value = false },
+                    new ViewItemData { ItemID = 10254, Value = "REG-0001" },
+                    new ViewItemData { ItemID = 10255, Value = password },
+                });
+
+                // ExtKeyIssue_StartKeyIssue
+                ExtSoftManagementModel issue = model.MakeExtSoftManagementModel(targets, new CancellationTokenSource());
+                issue.SetMode(ExtSoftManagementModel.MODE.KeyIssue);
+                List<TargetDeviceInfo> states = scene.Run(issue, model.ExtKeyIssue_CompletedWork);
+
+                ReceivedRequest request = Assert.Single(scene.Licence.Requests);
+                Assert.Contains("funcId=" + ExtScene.PeopleCountFuncId, Encoding.UTF8.GetString(request.Body));
+                TargetDeviceInfo result = states.Last();
+                Assert.Equal(RetValErr.RESPONSE_OTHER_ERR_KMS_INVALID_USER, DeviceDataInfo.GetDllErrDetail(result.Result));
+                Assert.True(string.IsNullOrEmpty(result.RegKey));
+                // ExtKeyIssue_ProccessEndCallBack shows the error message; the record is marked.
+                Assert.True(model.IsExistErrDev());
+                object error = null;
+                model.DevDataDic[scene.DeviceId].GetItemValue(DevSettingData.DeviceProperty.ERROR_FLAG, ref error);
+                Assert.Equal((int)DeviceErrorStatus.Error, error);
+                Assert.True(string.IsNullOrEmpty(scene.ListedApp().RegistrationKey));
+            }
+        }
+
+        #endregion
+
+        #region 37 key entry
+
+        [Fact]
+        public void KeyEntryNeedsAKeyAndTheDeviceRefusesAWrongOne()
+        {
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10"))))
+            {
+                MainModel model = scene.Model;
+                scene.Refresh();
+                // ExtKeyEntry_StartKeyEntry: no key typed into the grid, no target.
+                model.SetItemData_ExtSoftKeyEntryView(new List<ViewItemData> { new ViewItemData { ItemID = 10247, Value = ExtScene.PeopleCountKindId } });
+                Assert.Empty(scene.KeyTargets(SelectExtFileType.keyEntryFileType, MainController.ProcessID.ExtensionKeyEntry));
+
+                model.ExtReflectChangeToDevData(scene.DeviceId, ExtScene.PeopleCountKind.ToLower() + "_KeyNum", "ABCD-EFGH-IJKL");
+                List<TargetDeviceInfo> targets = scene.KeyTargets(SelectExtFileType.keyEntryFileType, MainController.ProcessID.ExtensionKeyEntry);
+                Assert.Equal("ABCDEFGHIJKL", Assert.Single(targets).RegKey);
+                ExtSoftManagementModel entry = model.MakeExtSoftManagementModel(targets, new CancellationTokenSource());
+                entry.SetMode(ExtSoftManagementModel.MODE.KeyEntry);
+                List<TargetDeviceInfo> states = scene.Run(entry);
+
+                Assert.False(DeviceDataInfo.IsSuccess(states.Last().Result));
+                Assert.Contains(scene.Device.SystemLog, l => l.Contains("ABCDEFGHIJKL"));
+                Assert.Equal(0, scene.Device.ExtensionApps[0].RegKeyState);
+            }
+        }
+
+        #endregion
+
+        #region 38 uninstall / unregister
+
+        [Fact]
+        public void UninstallRemovesTheAppAndKeyDeleteNeedsARegisteredKey()
+        {
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10"))))
+            {
+                MainModel model = scene.Model;
+                scene.Refresh();
+                // ExtUninstall_UninsOrDeleteKey, key deletion: the app has no registered key.
+                Assert.Empty(scene.UninstallTargets(MainController.ProcessID.ExtensionKeyUnRegist));
+
+                List<TargetDeviceInfo> targets = scene.UninstallTargets(MainController.ProcessID.ExtensionUnInstall);
+                Assert.Single(targets);
+                ExtSoftManagementModel uninstall = model.MakeExtSoftManagementModel(targets, new CancellationTokenSource());
+                uninstall.SetMode(ExtSoftManagementModel.MODE.UnInstall);
+                TargetDeviceInfo result = scene.RunInstallOrUninstall(uninstall).Last();
+
+                Assert.True(DeviceDataInfo.IsSuccess(result.Result), scene.Message(result));
+                Assert.Empty(scene.Device.ExtensionApps);
+                Assert.Equal(string.Empty, scene.ListedApp().InstallId);
+            }
+        }
+
+        [Fact]
+        public void KeyDeleteRemovesTheRegisteredKey()
+        {
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10", "KEY1"))))
+            {
+                MainModel model = scene.Model;
+                scene.Refresh();
+                List<TargetDeviceInfo> targets = scene.UninstallTargets(MainController.ProcessID.ExtensionKeyUnRegist);
+                ExtSoftManagementModel delete = model.MakeExtSoftManagementModel(targets, new CancellationTokenSource());
+                delete.SetMode(ExtSoftManagementModel.MODE.KeyDelete);
+                List<TargetDeviceInfo> states = scene.Run(delete);
+
+                Assert.True(DeviceDataInfo.IsSuccess(states.Last().Result), scene.Message(states.Last()));
+                Assert.Equal(0, scene.Device.ExtensionApps[0].RegKeyState);
+                Assert.Equal(0, scene.ListedApp().RegKeyState);
+            }
+        }
+
+        #endregion
+
+        #region 39 settings
+
+        [Fact]
+        public void SettingsOpenTheAppPageOfTheSelectedDeviceOnlyWhenTheAppIsInstalled()
+        {
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10"))))
+            {
+                MainModel model = scene.Model;
+                // ExtApp_OpenBrowser: before the refresh the record knows no install of the app.
+                Assert.False(model.IsSelectDevInfoSupportEdgeContainerEqualsOn());
+                Assert.Equal(0, model.GetExtSoftSettingDisplay(ExtScene.PeopleCountKindId));
+                Assert.Equal(string.Empty, model.GetExtAppBrowserUrl(ExtScene.PeopleCountKindId));
+
+                scene.Refresh();
+                Assert.Equal("http://127.0.0.1:" + scene.Device.Port + "/cgi-bin/adam.cgi?Language=1&methodName=sendDataToAdamApplication&installId=install1",
+                    model.GetExtAppBrowserUrl(ExtScene.PeopleCountKindId));
+            }
+        }
+
+        #endregion
+
+        #region 40 edge container
+
+        [Fact]
+        public void EdgeContainerUseStartInstallKeyEntryAndUninstall()
+        {
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionModule = new ExtensionModule { Name = "Container", Status = 1, ContainerMode = 0 }))
+            {
+                MainModel model = scene.Model;
+                DevSettingData record = model.DevDataDic[scene.DeviceId];
+                // A camera with the edge container, as a loaded device list marks it (MainModel.31).
+                record.IsSupportEdgeContainer = true;
+                string module = Path.Combine(scene.Root, "module.ext");
+                File.WriteAllText(module, "name=EdgeModule\r\n");
+                // Its container state is unknown yet: no install target (MsgDeviceNone).
+                Assert.Empty(scene.EdgeTargets(DeviceCtrlIot.eInstallAPL, 0, module));
+
+                // Use-start setting (ExtEdgeContainer_ExtModuleSet) reads the container state.
+                List<TargetDeviceInfo> targets = scene.EdgeTargets(DeviceCtrlIot.EXTEDGE_CONTAINER_SETTING, 0, null);
+                Assert.True(DeviceDataInfo.IsSuccess(scene.Run(scene.EdgeModel(targets, ExtSoftManagementModel.MODE.ExtModuleSet)).Last().Result));
+                Assert.Equal("Container", record.IotExtName);
+                Assert.Equal(0, record.IotExtContainerMode);
+
+                // Install
+                targets = scene.EdgeTargets(DeviceCtrlIot.eInstallAPL, 0, module);
+                Assert.Equal(module, Assert.Single(targets).FirmwarePath1);
+                Assert.True(DeviceDataInfo.IsSuccess(scene.Run(scene.EdgeModel(targets, ExtSoftManagementModel.MODE.ExtModuleInstall)).Last().Result));
+                Assert.Equal("EdgeModule", scene.Device.ExtensionModule.Name);
+
+                // Key entry: the key typed into the grid reaches the device, which refuses it.
+                model.ExtIotEdgeContainerReflectChangeToDevData(scene.DeviceId, ExtScene.PeopleCountKind.ToLower() + "_KeyNum", "WRONG-KEY");
+                targets = scene.EdgeTargets(DeviceCtrlIot.eInstallAPL, 0, module);
+                Assert.False(DeviceDataInfo.IsSuccess(scene.Run(scene.EdgeModel(targets, ExtSoftManagementModel.MODE.ExtModuleKeyEntry)).Last().Result));
+                Assert.Contains(scene.Device.SystemLog, l => l.Contains("WRONGKEY"));
+
+                // Uninstall
+                targets = scene.EdgeTargets(DeviceCtrlIot.eInstallAPL, 0, module);
+                Assert.True(DeviceDataInfo.IsSuccess(scene.Run(scene.EdgeModel(targets, ExtSoftManagementModel.MODE.ExtModuleUninstall)).Last().Result));
+                Assert.Null(scene.Device.ExtensionModule);
+            }
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// A started MainModel with the test's extension-app catalogue and settings, one stand-in camera
+    /// and that camera in the device list (checked in the grid).
+    /// </summary>
+    internal sealed class ExtScene : IDisposable
+    {
+        #region Constants
+
+        /// <summary>Kind id (catalogue key) of the catalogue's people-count app.</summary>
+        public const int PeopleCountKindId = 1;
+
+        /// <summary>Its extension kind as the device reports it.</summary>
+        public const string PeopleCountKind = "AIVMDAIPeopleCountingForFisheye";
+
+        /// <summary>Its function id (hex 3E9 in the catalogue).</summary>
+        public const string PeopleCountFuncId = "1001";
+
+        #endregion
+
+        #region Fields
+
+        /// <summary>The process's own (exe) configuration system.</summary>
+        private static object _clientConfigSystem;
+
+        #endregion
+
+        #region Properties
+
+        public MainModel Model { get; private set; }
+        public CameraStandIn Cameras { get; private set; }
+        public StandInDevice Device { get; private set; }
+        public LicenceServerStandIn Licence { get; private set; }
+        public int DeviceId { get; private set; }
+        public string Root { get; private set; }
+        public DataTable Grid { get; private set; }
+
+        #endregion
+
+        #region Start
+
+        /// <summary>
+        /// Starts MainModel as MainController does (options, font size, database, words, Initialize),
+        /// with the output folder set through the options, then the stand-in camera.
+        /// </summary>
+        public static ExtScene Start(Action<StandInDevice> setupDevice = null)
+        {
+            ExtScene scene = new ExtScene();
+            scene.Licence = new LicenceServerStandIn();
+            scene.Licence.Start();
+            scene.Root = TestEnvironment.Prepare();
+            string shipped = SharedInstance.DataPath;
+            string data = Path.Combine(scene.Root, "Data");
+            Directory.CreateDirectory(data);
+            foreach (string file in Directory.GetFiles(shipped))
+            {
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
+            }
+            WriteCatalogue(data);
+            SharedInstance.DataPath = data;
+
+            MainModel model = new MainModel();
+            string err = string.Empty;
+            model.LoadOption(ref err);
+            model.AdjustFontSize();
+            model.CreateDb_IfDbNotExist();
+            SharedInstance.Wording = new WordingCtrl();
+            SharedInstance.Language = (WordingCtrl.LanguageType)model.OptionData.Language;
+            SharedInstance.Wording.LoadFile(model.OptionData.Language, new[]
+            {
+                Path.Combine(data, "words_TORVEZA.csv"),
+                Path.Combine(data, "words_Common.csv"),
+            });
+            model.InitializeDB();
+            model.Initialize();
+            // The options dialog sets the output folder.
+            model.SetSaveOptionInfo(new List<ViewItemData> { new ViewItemData { ItemID = UserItemID.ImageSaveFolderPath, Value = Path.Combine(scene.Root, "Output") } });
+            // The key-issue server setting, as the settings file (AdminConsoleConfig.xml) sets it; the
+            // reader of that file can't run under Mono (it also sets WPF text box statics).
+            object itemValue = typeof(MainModel).GetField("_itemValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model);
+            ((ItemInitValueDataClass)itemValue).ExtSoftServerURL = scene.Licence.BaseUri + "issue";
+            scene.Model = model;
+
+            scene.Cameras = new CameraStandIn();
+            scene.Device = scene.Cameras.AddDevice("admin", "pass1234", "HD951A-1", "00:80:45:12:34:56");
+            if (setupDevice != null)
+            {
+                setupDevice(scene.Device);
+            }
+            scene.Cameras.Start();
+            scene.DeviceId = scene.AddToList(scene.Device);
+            scene.Grid = scene.MakeGrid(true);
+            model.ReflectDevListStatus(scene.Grid, "", new List<int>());
+            return scene;
+        }
+
+        /// <summary>
+        /// The extension-app catalogue as the program reads it from its data folder (plain CSV that it
+        /// encrypts itself with the configured pass phrase): one people-count app for HD951A-1.
+        /// </summary>
+        private static void WriteCatalogue(string data)
+        {
+            SetPassPhrase(AESCryptographyManager.KEY_SETTING_PREFIX + "3", "catalogue of the tests");
+            Encoding sjis = Encoding.GetEncoding("Shift_JIS");
+            // KindName, KindId, ExtKind, WordId, 9 function flags, 3 destinations, 9 languages, built-in, setting display.
+            File.WriteAllText(Path.Combine(data, "KmsAppData.csv"),
+                "KmsAppData\r\nKindName,KindId,ExtKind,WordId,...\r\n" +
+                "PeopleCount," + PeopleCountKindId + "," + PeopleCountKind + ",13600608,1,1,1,1,1,1,0,1,0,1,1,1,1,1,1,1,1,1,1,1,1,0,0\r\n", sjis);
+            // Model, getinfo model, AK number (hex), function id (hex), kind, type.
+            File.WriteAllText(Path.Combine(data, "KmsFirmKindInfo.csv"),
+                "Model,GetInfoModel,AkNo,FuncId,Kind,Type\r\nHD951A-1,HD951A-1,1A,3E9," + PeopleCountKind + ",\r\n", sjis);
+        }
+
+        /// <summary>
+        /// Sets an appSettings value of the running test process (the program reads its pass phrases
+        /// there): added to the configuration that Mono's ConfigurationManager holds in memory. On
+        /// Mono, System.Web (used by the HTTP code) replaces the process's configuration system with
+        /// its own, which has no exe settings; the client one is put back first.
+        /// </summary>
+        private static void SetPassPhrase(string key, string value)
+        {
+            FieldInfo field = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            Type clientType = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
+            if (_clientConfigSystem == null)
+            {
+                object current = field.GetValue(null);
+                _clientConfigSystem = clientType.IsInstanceOfType(current) ? current : Activator.CreateInstance(clientType, true);
+            }
+            field.SetValue(null, _clientConfigSystem);
+            Configuration config = (Configuration)clientType.GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_clientConfigSystem, null);
+            if (config.AppSettings.Settings[key] == null)
+            {
+                config.AppSettings.Settings.Add(key, value);
+            }
+        }
+
+        #endregion
+
+        #region Device list
+
+        /// <summary>
+        /// Adds a stand-in camera to the device list with what the device list holds of a found camera.
+        /// </summary>
+        public int AddToList(StandInDevice dev)
+        {
+            int devType = -1, modelNo = -1;
+            DeviceInfoBasic.ChangeModelNo(dev.Model, ref devType, ref modelNo);
+            DevSettingData data = Model.DevSettingDataInstanceCreate(devType, modelNo, "");
+            int id = Model.DevDataDic.Count == 0 ? 1 : Model.DevDataDic.Keys.Max() + 1;
+            data.SetItemValue(DevSettingData.DeviceProperty.ID, id);
+            data.SetItemValue(DevSettingData.DeviceProperty.IP, "127.0.0.1");
+            data.SetItemValue(DevSettingData.DeviceProperty.HTTP, dev.Port.ToString());
+            data.SetItemValue(DevSettingData.DeviceProperty.USERNAME, dev.UserName);
+            data.SetItemValue(DevSettingData.DeviceProperty.PASSWORD, dev.Password);
+            data.SetItemValue(DevSettingData.DeviceProperty.MODEL_NAME, dev.Model);
+            data.SetItemValue(DevSettingData.DeviceProperty.MAC, dev.MacAddress);
+            data.SetItemValue(DevSettingData.DeviceProperty.SERIAL_NUMBER, dev.SerialNumber);
+            data.SetItemValue(DevSettingData.DeviceProperty.CameraState, true);
+            data.SetItemValue(DevSettingData.DeviceProperty.IsSelect, true);
+            Model.DevDataDic.Add(id, data);
+            return id;
+        }
+
+        /// <summary>The device grid as the device-list tab hands it over (Index, Check).</summary>
+        public DataTable MakeGrid(bool check)
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add(Define.DataGridColumnName.Index, typeof(int));
+            dt.Columns.Add(Define.DataGridColumnName.Check, typeof(bool));
+            foreach (int id in Model.DevDataDic.Keys)
+            {
+                dt.Rows.Add(id, check);
+            }
+            return dt;
+        }
+
+        #endregion
+
+        #region Job steps
+
+        /// <summary>A people-count app as installed on a stand-in camera.</summary>
+        public static ExtensionApp PeopleCountApp(string installId, string version, string key = null)
+        {
+            return new ExtensionApp(installId, "PeopleCount")
+            {
+                FuncId = PeopleCountFuncId,
+                ExtKind = PeopleCountKind,
+                Version = version,
+                RegKeyState = key == null ? 0 : 1,
+                RegistrationKey = key ?? "",
+            };
+        }
+
+        /// <summary>The people-count entry of the device record's per-kind app list.</summary>
+        public ExtensionAppInfo ListedApp()
+        {
+            object value = null;
+            Model.DevDataDic[DeviceId].GetItemValue(DevSettingData.DeviceProperty.EXTAPP, ref value);
+            return ((ExtensionAppInfo[])value).Single(a => a.ExtKind == PeopleCountKind.ToLower());
+        }
+
+        /// <summary>An app package in the stand-in's format ("key=value" lines), below the working folder.</summary>
+        public string WritePackage(string relativePath, string version)
+        {
+            string path = Path.Combine(Root, relativePath.Replace(PeopleCountKind, PeopleCountKind.ToLower()));
+            File.WriteAllText(path, "version=" + version + "\r\nname=PeopleCount\r\nextKind=" + PeopleCountKind + "\r\n");
+            return path;
+        }
+
+        /// <summary>The install view's choice: the people-count app and a file or folder.</summary>
+        public static List<ViewItemData> InstallView(string path)
+        {
+            return new List<ViewItemData>
+            {
+                new ViewItemData { ItemID = (int)ItemInitValue.ItemID.ExtInstSelExtKind, Value = PeopleCountKindId },
+                new ViewItemData { ItemID = (int)ItemInitValue.ItemID.ExtInstTxtExtPath, Value = path },
+            };
+        }
+
+        /// <summary>ExtInstall_StartDirectInstall up to the target list (iPRO app panel shown).</summary>
+        public List<TargetDeviceInfo> InstallTargets(string file)
+        {
+            Model.SetItemData_ExtSoftInstallView(InstallView(file));
+            Model.ReflectDevListStatus(Grid, "", new List<int>());
+            List<TargetDeviceInfo> list = Model.FilterTargetExtSoftDevList(Model.MakeTargetDeviceList(true, true, true, 0, false));
+            Model.SetDevInfoFromExtAppInfo(ref list, (int)SelectExtFileType.installFileType);
+            Model.SetDirectInstallPath(ref list);
+            return list;
+        }
+
+        /// <summary>ExtSoftOpenLoginWindow / ExtKeyEntry_StartKeyEntry up to the target list (iPRO app key).</summary>
+        public List<TargetDeviceInfo> KeyTargets(SelectExtFileType fileType, MainController.ProcessID process)
+        {
+            Model.ReflectDevListStatus(Grid, "", new List<int>());
+            List<TargetDeviceInfo> list = Model.FilterTargetExtSoftDevList(Model.MakeTargetDeviceList(true, true, true, 0, false));
+            list = Model.FilterTargetExtSoftInfoChangegd(list, (int)fileType, process, -1, false, -1);
+            Model.SetDevInfoFromExtAppInfo(ref list, (int)fileType);
+            return list;
+        }
+
+        /// <summary>ExtUninstall_UninsOrDeleteKey up to the target list (iPRO app panel, one app).</summary>
+        public List<TargetDeviceInfo> UninstallTargets(MainController.ProcessID process)
+        {
+            Model.SetItemData_ExtSoftUninstallView(new List<ViewItemData> { new ViewItemData { ItemID = 10247, Value = PeopleCountKindId } });
+            Model.ReflectDevListStatus(Grid, "", new List<int>());
+            List<TargetDeviceInfo> list = Model.FilterTargetExtSoftDevList(Model.MakeTargetDeviceList(true, true, true, 0, false));
+            int selectApp = process == MainController.ProcessID.ExtensionUnInstall ? PeopleCountKindId : -1;
+            Model.SetDevInfoFromExtAppInfo(ref list, (int)SelectExtFileType.uninstallFileType);
+            list = Model.FilterTargetExtSoftInfoChangegd(list, (int)SelectExtFileType.uninstallFileType, process, selectApp, false, -1, false, false);
+            return Model.SetDevInfoFromUpdata(ref list) ? list : new List<TargetDeviceInfo>();
+        }
+
+        /// <summary>The IoT edge-container handlers of MainController.8 up to the parameters.</summary>
+        public List<TargetDeviceInfo> EdgeTargets(AcRecCamCtrl.DeviceCtrl.eThreadCamIotSetType type, int useSet, string file)
+        {
+            Model.SetItemData_ExtEdgeContainerView(new List<ViewItemData>
+            {
+                new ViewItemData { ItemID = 10306, Value = type },
+                new ViewItemData { ItemID = 10301, Value = useSet },
+                new ViewItemData { ItemID = 10299, Value = file },
+            });
+            Model.ReflectDevListStatus(Grid, "", new List<int>());
+            MainController.WordIds? word = null;
+            List<TargetDeviceInfo> list = Model.FilterTargetExtModuleDevList(Model.MakeTargetDeviceList(true, true, true, 0, false), ref word);
+            if (list.Count > 0)
+            {
+                Model.MekeParam_ExtEdgeContainerView(list);
+            }
+            return list;
+        }
+
+        /// <summary>The management model of an edge-container handler in its mode.</summary>
+        public ExtSoftManagementModel EdgeModel(List<TargetDeviceInfo> targets, ExtSoftManagementModel.MODE mode)
+        {
+            ExtSoftManagementModel model = Model.MakeExtSoftManagementModel(targets, new CancellationTokenSource());
+            model.SetMode(mode);
+            return model;
+        }
+
+        /// <summary>Job 34 on the checked devices (refresh of the extension-app info).</summary>
+        public void Refresh()
+        {
+            Model.SetExtensionSoftwareTargetDataToTmp(null);
+            List<TargetDeviceInfo> targets = Model.MakeTargetDeviceList(Model.GetTargetExtSoft(Grid, "", new List<int>()));
+            Run(Model.MakeExtensionSoftwareModel(targets, new CancellationTokenSource()), Model.CopyExtSoft_TmpToMain);
+        }
+
+        #endregion
+
+        #region Running
+
+        /// <summary>The progress message of a device state (as the progress window shows it).</summary>
+        public string Message(TargetDeviceInfo devInfo)
+        {
+            int level = 1;
+            return Model.GetProgressMessage(devInfo, ref level);
+        }
+
+        /// <summary>The result log of an ExtSoftManagementModel run (written after its end callback).</summary>
+        public string WaitForResultLog()
+        {
+            string folder = Path.Combine(Model.OptionData.OutputDirPath, "WorkLog");
+            for (int i = 0; i < 50; i++)
+            {
+                string log = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.log", SearchOption.AllDirectories).FirstOrDefault() : null;
+                if (log != null)
+                {
+                    return log;
+                }
+                Thread.Sleep(100);
+            }
+            throw new TimeoutException("no result log");
+        }
+
+        /// <summary>
+        /// Runs an install or uninstall as MainController does: the per-device results come through
+        /// the two extension callbacks (GetProccessStateExtCallBack, ProccessStateExtCallBack).
+        /// </summary>
+        public List<TargetDeviceInfo> RunInstallOrUninstall(ExtSoftManagementModel process)
+        {
+            List<TargetDeviceInfo> notified = new List<TargetDeviceInfo>();
+            process.NotifyExtInstallDevInfoStatus = d =>
+            {
+                int level = 1;
+                string message = Model.GetProgressMessage(d, ref level);
+                return (level, message);
+            };
+            process.NotifiedExtInstallDevInfo = (d, message, level) =>
+            {
+                lock (notified)
+                {
+                    notified.Add(d);
+                }
+            };
+            Run(process);
+            return notified;
+        }
+
+        /// <summary>Runs a process model as MainController does and waits for its end callback.</summary>
+        public List<TargetDeviceInfo> Run(ProcessBaseModel process, Action<TargetDeviceInfo> onState = null)
+        {
+            List<TargetDeviceInfo> states = new List<TargetDeviceInfo>();
+            Exception failure = null;
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            {
+                process.CallbackChangedExecuteState = d =>
+                {
+                    try
+                    {
+                        int level = 1;
+                        Model.GetProgressMessage(d, ref level);
+                        if (onState != null)
+                        {
+                            onState(d);
+                        }
+                        lock (states)
+                        {
+                            states.Add(d.Clone());
+                        }
+                    }
+                    catch (Exception e)
+                    {
+                        failure = e;
+                    }
+                };
+                process.CallbackEndProcess = () => done.Set();
+                process.ProcessStart();
+                Assert.True(done.Wait(30000), "the process did not end");
+            }
+            if (failure != null)
+            {
+                throw new InvalidOperationException("state callback failed", failure);
+            }
+            return states;
+        }
+
+        #endregion
+
+        /// <summary>Stops the stand-ins.</summary>
+        public void Dispose()
+        {
+            if (Cameras != null)
+            {
+                Cameras.Dispose();
+            }
+            Licence.Dispose();
+        }
+    }
+}

@@ -1,0 +1,246 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
+using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
+using Lorvolin.Bus.AdminConsole.AcWpfControl;
+using Lorvolin.Bus.AdminConsole.DeviceStandIn;
+using Lorvolin.Bus.AdminConsole.TORVEZA;
+using Xunit;
+
+namespace Lorvolin.Bus.AdminConsole.Tests
+{
+    /// <summary>
+    /// The firmware jobs as MainController joins them (MainController_Discovery.cs): version-up of the
+    /// listed devices, download of new firmware from the maker's server, and the CU980 version-up.
+    /// </summary>
+    public class FirmwareTests
+    {
+        #region Version-up of listed devices
+
+        /// <summary>
+        /// FirmVersionupConfirm: the checked devices, the firmware search in the chosen folder, the
+        /// confirm table (the user ticks the row), then FirmVerupModel with the controller's state
+        /// callback. The device takes the file and reports the new version, the stored version
+        /// follows, and the result log is written; a device with a wrong password is refused, and a
+        /// folder without the model's firmware gives "firmware not found".
+        /// </summary>
+        [Fact]
+        public void FirmwareIsSentTheNewVersionIsReadBackAndAWrongPasswordIsRefused()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            using (CameraStandIn cam = new CameraStandIn())
+            {
+                StandInDevice good = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice locked = cam.AddDevice("admin", "other999", SettingJobDevices.CameraModel, "00:80:45:12:34:57");
+                cam.Start();
+                int goodId = SettingJobDevices.AddDevice(model, good);
+                SettingJobDevices.AddDevice(model, locked);
+                // The running version, as "get device data" (job 6) stores it.
+                foreach (DevSettingData data in model.DevDataDic.Values)
+                {
+                    data.SetItemValue(DevSettingData.DeviceProperty.VERSION, "1.00");
+                }
+                // The list holds the password typed for the first device for both.
+                model.DevDataDic.Values.Last().SetItemValue(DevSettingData.DeviceProperty.PASSWORD, good.Password);
+                string folder = Path.Combine(SharedInstance.AppDataPath, "firm");
+                Directory.CreateDirectory(folder);
+                File.WriteAllText(Path.Combine(folder, good.Model + "_2.00.bin"), "model=" + good.Model + "\nversion=2.00\n");
+
+                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                List<TargetDeviceInfo> devInfos = model.FilterTargetFirmUpDevList(model.MakeTargetDeviceList(true, true, true, 0, false));
+                Assert.Equal(2, devInfos.Count);
+                model.GetFirmUploadType(devInfos);
+                Assert.Equal(5017, DeviceDataInfo.GetDllErrDetail(Search(devInfos, Path.Combine(folder, "none"))[0].Result));
+                foreach (TargetDeviceInfo found in Search(devInfos, folder))
+                {
+                    Assert.True(DeviceDataInfo.IsSuccess(found.Result));
+                    Assert.Equal("2.00", found.AfterVersion);
+                }
+
+                // The confirm view (GetItemData_FirmConfirmView builds WPF icons) shows one row per
+                // model and version; the user ticks it.
+                DataTable confirm = new DataTable();
+                confirm.Columns.Add(Define.DataGridColumnName.Check, typeof(bool));
+                confirm.Columns.Add(Define.DataGridColumnName.ModelName, typeof(string));
+                confirm.Columns.Add(Define.DataGridColumnName.CurrentVersion, typeof(string));
+                confirm.Rows.Add(true, good.Model, "1.00");
+                List<TargetDeviceInfo> targets = model.MakeFirmVerupDevList(devInfos, confirm);
+                // MakeFirmVerupModel copies its timeouts into DeviceCtrl's shared ones; without the
+                // configuration file two of them are 0, so they are put back for later tests.
+                int setdataTimeout = DeviceCtrl.TimeoutGetSetdata;
+                int verupTimeout = DeviceCtrl.TimeoutSetup_verup;
+                List<TargetDeviceInfo> ends;
+                try
+                {
+                    FirmVerupModel run = model.MakeFirmVerupModel(targets, new CancellationTokenSource(), 0);
+                    ends = SettingJobDevices.Run(run, d =>
+                    {
+                        // FirmVerupStateCallBack; the model checks the restart 15 minutes after the
+                        // transfer, which the test brings forward once the transfer is reported.
+                        model.FirmUpComplete(d);
+                        if (DeviceDataInfo.GetDllErrDetail(d.Result) == (int)DevErrDetail.UpgradeApply_WaitReady && !d.Result2)
+                        {
+                            d.RebootConfirm = DateTime.Now;
+                        }
+                    });
+                }
+                finally
+                {
+                    DeviceCtrl.TimeoutGetSetdata = setdataTimeout;
+                    DeviceCtrl.TimeoutSetup_verup = verupTimeout;
+                }
+
+                TargetDeviceInfo done = ends.Single(d => d.Id == goodId);
+                Assert.True(DeviceDataInfo.IsSuccess(done.Result));
+                Assert.Equal("2.00", done.AfterVersion);
+                lock (good)
+                {
+                    Assert.Equal("2.00", good.FirmwareVersion);
+                }
+                object stored = null;
+                model.DevDataDic[goodId].GetItemValue(DevSettingData.DeviceProperty.BeforeUpgradeFirmVer, ref stored);
+                Assert.Equal("2.00", stored);
+                TargetDeviceInfo refused = ends.Single(d => d.Id != goodId);
+                Assert.False(DeviceDataInfo.IsSuccess(refused.Result));
+                Assert.Equal(model.GetWord(11150006), new FirmVerupModel().ChangeErrorText(refused.Result));
+                string log = Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "WorkLog"), "*.log", SearchOption.AllDirectories).Single();
+                Assert.Contains("\t2.00\t", File.ReadAllText(log, Encoding.Unicode));
+            }
+        }
+
+        /// <summary>FirmSearchModel as FirmVersionupConfirm runs it.</summary>
+        private static List<TargetDeviceInfo> Search(List<TargetDeviceInfo> devInfos, string folder)
+        {
+            FirmSearchModel search = new FirmSearchModel();
+            search.InitializeBasic(devInfos, 4, new CancellationTokenSource());
+            search.InitializeFirmSearch(folder);
+            search.ProcessStart();
+            return devInfos;
+        }
+
+        #endregion
+
+        #region Download from the maker's server
+
+        /// <summary>
+        /// FirmDownloadConfirm and StartFirmDownload against the maker's server: a device at 1.00
+        /// needs 3.00 and, first, 2.00 (the catalog's minimum version); both zips are fetched into
+        /// the download folder, the one matching its catalog hash is unpacked and the damaged one is
+        /// deleted with message 11150097.
+        /// </summary>
+        [Fact]
+        public void NewFirmwareAndItsIntermediateAreDownloadedAndADamagedFileIsRefused()
+        {
+            string makerFolder = Path.Combine(Path.GetTempPath(), "AdminConsoleTests", Guid.NewGuid().ToString("N"));
+            string content = Path.Combine(makerFolder, "content");
+            Directory.CreateDirectory(content);
+            File.WriteAllText(Path.Combine(content, "firm.bin"), "version=3.00");
+            System.IO.Compression.ZipFile.CreateFromDirectory(content, Path.Combine(makerFolder, "NAVI_300.zip"));
+            System.IO.Compression.ZipFile.CreateFromDirectory(content, Path.Combine(makerFolder, "NAVI_200.zip"));
+            using (MakerServerStandIn maker = new MakerServerStandIn(makerFolder))
+            {
+                maker.Start();
+                MainModel model = TestEnvironment.StartMainModel();
+                string hash = string.Concat(SHA256.Create().ComputeHash(File.ReadAllBytes(Path.Combine(makerFolder, "NAVI_300.zip"))).Select(b => b.ToString("x2")));
+                SetCatalog(model, SettingJobDevices.CameraModel,
+                    FirmEntry("3.00", maker.UriOf("NAVI_300.zip"), hash, "2.00"),
+                    FirmEntry("2.00", maker.UriOf("NAVI_200.zip"), "0badhash", ""));
+                int id = SettingJobDevices.AddDevice(model, new StandInDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56"));
+                // The download list reads the running version under VERSION and BeforeUpgradeFirmVer
+                // (FirmUpComplete keeps it there), as a version-up leaves them.
+                DevSettingData data = model.DevDataDic[id];
+                data.SetItemValue(DevSettingData.DeviceProperty.VERSION, "1.00");
+                data.SetItemValue(DevSettingData.DeviceProperty.BeforeUpgradeFirmVer, "1.00");
+
+                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                List<TargetDeviceInfo> rows = model.MakeFirmDownloadDevDispList(model.MakeFirmDownloadDevList(true));
+                Assert.Equal(new[] { "3.00", "2.00" }, rows.Select(r => r.AfterVersion));
+                FirmDownloadModel run = model.MakeFirmDownloadModel(model.MakeFirmDownloadDevList(rows), new CancellationTokenSource());
+                List<TargetDeviceInfo> ends = SettingJobDevices.Run(run);
+
+                string folder = model.GetFirmDownloadPath();
+                Assert.Equal("version=3.00", File.ReadAllText(Path.Combine(folder, "NAVI_300", "firm.bin")));
+                Assert.Equal(100, ends.Single(e => e.AfterVersion == "3.00").Quantity);
+                TargetDeviceInfo damaged = ends.Single(e => e.AfterVersion == "2.00");
+                Assert.Equal(model.GetWord(11150097), damaged.Message);
+                Assert.False(File.Exists(Path.Combine(folder, "NAVI_200.zip")));
+            }
+        }
+
+        /// <summary>
+        /// The maker's catalog as FirmVerDataClass.Load leaves it (plain text, the program's
+        /// destination). Load reads it with DataContractJsonSerializer, which under Mono can't read
+        /// TORVEZA's assembly attributes (the WPF content-file attribute of the SQLite library), so
+        /// the test puts the parsed entries in place of the download.
+        /// </summary>
+        private static void SetCatalog(MainModel model, string modelName, params FirmInfoData[] entries)
+        {
+            BindingFlags member = BindingFlags.Instance | BindingFlags.NonPublic;
+            FirmVerDataClass catalog = new FirmVerDataClass(true);
+            FirmVerData data = new FirmVerData();
+            data.ModelList.Add(modelName);
+            data.FirmInfo.AddRange(entries);
+            typeof(FirmVerDataClass).GetProperty("_firmDataList", member).SetValue(catalog, new List<FirmVerData> { data });
+            typeof(FirmVerDataClass).GetField("_destination", member).SetValue(catalog, SharedInstance.CountryDestinationType.ToString());
+            typeof(MainModel).GetField("_firmVerData", member).SetValue(model, catalog);
+        }
+
+        /// <summary>One catalog entry for the program's destination.</summary>
+        private static FirmInfoData FirmEntry(string version, Uri uri, string hash, string minimal)
+        {
+            FirmInfoData entry = new FirmInfoData { FwVersion = version, FwUri = uri.ToString(), FirmID = hash, LastModified = string.Empty, MinimalfwVersion = minimal };
+            entry.Area.Add(SharedInstance.CountryDestinationType.ToString());
+            return entry;
+        }
+
+        #endregion
+
+        #region CU980
+
+        /// <summary>
+        /// StartCU980FWVerup: the view's address and file go to MainModel, a missing file is refused
+        /// (message 11150039), an existing one is sent over TCP and the unit's answer is the result.
+        /// </summary>
+        [Fact]
+        public void Cu980FirmwareIsSentAndAMissingFileIsRefused()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            string firm = Path.Combine(SharedInstance.AppDataPath, "CU980_V2.00.bin");
+            List<ViewItemData> view = new List<ViewItemData>
+            {
+                new ViewItemData { ItemID = ViewData.CU980_IPAddr, Value = "127.0.0.1" },
+                new ViewItemData { ItemID = ViewData.CU980_RomFolder, Value = firm },
+            };
+            model.SetItemData_FirmVersionUpCU980ViewModel(view);
+            Assert.False(model.IsExistsCU980Firm());
+
+            byte[] image = new byte[2500];
+            for (int i = 0; i < image.Length; i++)
+            {
+                image[i] = (byte)(i * 7);
+            }
+            File.WriteAllBytes(firm, image);
+            using (Cu980StandIn unit = new Cu980StandIn())
+            {
+                model.SetItemData_FirmVersionUpCU980ViewModel(view);
+                Assert.True(model.IsExistsCU980Firm());
+                FirmVerupCU980Model cu980 = model.MakeFirmVerupCU980Model();
+                cu980.ProcessStart();
+
+                Assert.Equal((int)Define.CU980FirmVerupResultId.Success, cu980.FirmUpResult);
+                Assert.Equal(SharedInstance.Wording.GetWord(11150001), model.GetCU980ResultMessage(cu980.FirmUpResult));
+                Assert.Equal(image, unit.Firmware);
+            }
+        }
+
+        #endregion
+    }
+}

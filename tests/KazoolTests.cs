@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.AcWpfControl;
+using Lorvolin.Bus.AdminConsole.DeviceStandIn;
+using Lorvolin.Bus.AdminConsole.TORVEZA;
+using Xunit;
+
+namespace Lorvolin.Bus.AdminConsole.Tests
+{
+    /// <summary>
+    /// People-count package (job 41, "get data") through MainModel and KazoolModel in the order of
+    /// MainController.OpenKazoolSetting / StartKazoolCalc. The setting sub-window, its grid edits
+    /// (ReflectKazoolData takes a WPF ItemCollection) and the report workbook are left out.
+    /// </summary>
+    public class KazoolTests
+    {
+        [Fact]
+        public void GetDataStoresTheCountingFilesOfEachCameraAndNeedsTheCountingApp()
+        {
+            // The counting app answers its file requests under its id (the function id).
+            using (ExtScene scene = ExtScene.Start(d =>
+            {
+                ExtensionApp app = ExtScene.PeopleCountApp("install1", "1.10");
+                app.Name = ExtScene.PeopleCountFuncId;
+                app.Files["data/20240105.csv"] = Encoding.ASCII.GetBytes("time,in,out\r\n10:00,3,1\r\n");
+                app.Files["data/20240106.csv"] = Encoding.ASCII.GetBytes("time,in,out\r\n10:00,5,2\r\n");
+                d.ExtensionApps.Add(app);
+            }))
+            {
+                MainModel model = scene.Model;
+
+                // Before the extension-app info is read, the camera has no counting app: no target.
+                bool isOutKO = false;
+                model.SetKazoolTargetDataToTmp(null, ref isOutKO);
+                Assert.Empty(model.MakeTargetDeviceListForTmp(true, true, true));
+
+                scene.Refresh();
+                model.ReflectDevListStatus(scene.Grid, "", new List<int>());
+                model.SetKazoolTargetDataToTmp(null, ref isOutKO);
+                Assert.Single(model.MakeTargetDeviceListForTmp(true, true, true));
+
+                // The sub-window's choice "get data"; every listed camera stays checked.
+                model.SetItemData_KazooLSettingView(new List<ViewItemData>
+                {
+                    new ViewItemData { ItemID = (int)MainController.ItemIds.KAZOOL_SEL_KAZ_GET_DATA, Value = true },
+                    new ViewItemData { ItemID = (int)MainController.ItemIds.KAZOOL_SEL_KAZ_REPORTING, Value = false },
+                    new ViewItemData { ItemID = (int)MainController.ItemIds.KAZOOL_SEL_KAZ_EDIT_DATA, Value = false },
+                });
+                Assert.False(model.IsSelectKazoolEditData());
+
+                // StartKazoolCalc
+                List<TargetDeviceInfo> targets = model.MakeKazoolTargetDeviceList(new List<int> { scene.DeviceId });
+                TargetDeviceInfo result = scene.Run(model.MakeKazoolModel(targets, new CancellationTokenSource())).Last();
+
+                Assert.True(DeviceDataInfo.IsSuccess(result.Result), scene.Message(result));
+                Assert.Equal(2, result.Quantity);
+                string storage = Path.Combine(scene.Root, "Output", "#PeopleCount", "Storage\\Project000",
+                    Utility.GetKazoolIdentifyID(scene.Device.Model, scene.Device.MacAddress), "data");
+                Assert.Equal(new[] { "20240105.csv", "20240106.csv" }, Directory.GetFiles(storage).Select(Path.GetFileName).OrderBy(f => f));
+                Assert.Equal("time,in,out\r\n10:00,5,2\r\n", File.ReadAllText(Path.Combine(storage, "20240106.csv")));
+            }
+        }
+    }
+}

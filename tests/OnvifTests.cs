@@ -1,0 +1,345 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.AcForms;
+using Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl;
+using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.ONVIF_Schema;
+using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
+using Lorvolin.Bus.AdminConsole.AcWpfControl;
+using Lorvolin.Bus.AdminConsole.DeviceStandIn;
+using Lorvolin.Bus.AdminConsole.TORVEZA;
+using Xunit;
+
+namespace Lorvolin.Bus.AdminConsole.Tests
+{
+    /// <summary>
+    /// ONVIF cameras through 001's OnvifDeviceCtrl as the program calls it: registration (job 6 for
+    /// ONVIF devices, SetDataRequestModel), the camera batch setting send (job 18, SendCameraOnvifModel),
+    /// the IP setting window (job 45) and the maintenance window (job 44). The two windows are WPF
+    /// (IctConsole ONVIFIPSettingSub / ONVIFMainteSub), so their OnvifDeviceCtrl calls are made here
+    /// with the arguments the windows pass.
+    /// </summary>
+    public class OnvifTests
+    {
+        #region Registration (job 6, ONVIF devices)
+
+        [Fact]
+        public void RegisteringReadsInformationProfilesAndEncodersARefusedLoginIsAnError()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            using (CameraStandIn cam = new CameraStandIn())
+            {
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", "WV-TEST1", "00:80:45:12:34:56");
+                StandInDevice other = cam.AddDevice("admin", "pass1234", "WV-TEST2", "00:80:45:12:34:57");
+                cam.Start();
+                int id = JobDevices.AddOnvif(model, dev, dev.Password);
+                JobDevices.AddOnvif(model, other, "pass12345");
+
+                List<TargetDeviceInfo> ends = OnvifJob.Register(model);
+
+                TargetDeviceInfo ok = ends.Single(d => d.Id == id);
+                Assert.True(DeviceDataInfo.IsSuccess(ok.Result));
+                Assert.Equal(new[] { "WV-TEST1", dev.SerialNumber, "1.00" }, new[] { ok.ModelName, ok.SerialNo, ok.Version });
+                object gateway = null;
+                model.DevDataDic[id].GetItemValue(DevSettingData.DeviceProperty.DEFAULT_ROUTER, ref gateway);
+                Assert.Equal("127.0.0.254", gateway);
+                // The program's own JPEG and H.264 profiles were added, on the JPEG and the H.264 encoder.
+                OnvifDeviceCtrl ctrl = (OnvifDeviceCtrl)model.DevDataDic[id].OnvifDeviceCtrl;
+                // Their encoders get the program's defaults (the first offered resolution of its
+                // list, the lowest frame rate), which the controller keeps.
+                lock (dev)
+                {
+                    Assert.Equal("VideoEncoder_2", dev.Settings.FindProfile(ctrl.getMediaProfileName_jpeg()).VideoEncoderToken);
+                    Assert.Equal("VideoEncoder_1", dev.Settings.FindProfile(ctrl.getMediaProfileName_h264()).VideoEncoderToken);
+                    VideoEncoderSetting jpeg = dev.Settings.FindVideoEncoder("VideoEncoder_2");
+                    Assert.Equal(new[] { 1920, 1080, 1 }, new[] { jpeg.Width, jpeg.Height, jpeg.FrameRateLimit });
+                    Assert.Equal(1, dev.Settings.FindVideoEncoder("VideoEncoder_1").FrameRateLimit);
+                }
+                Assert.Equal(1920, ctrl._targetProfJpeg.VideoEncoderConfiguration.Resolution.Width);
+                Assert.Equal(1, ctrl._targetProfH264.VideoEncoderConfiguration.RateControl.FrameRateLimit);
+
+                // A mistyped password: the camera refuses the login, the device ends in error and
+                // gets no profile.
+                Assert.False(DeviceDataInfo.IsSuccess(ends.Single(d => d.Id != id).Result));
+                lock (other)
+                {
+                    Assert.Equal(2, other.Settings.Profiles.Count);
+                }
+            }
+        }
+
+        #endregion
+
+        #region Camera batch setting (job 18, ONVIF devices)
+
+        [Fact]
+        public void SettingSendRenamesTheCameraAFaultIsReportedPerDevice()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            using (CameraStandIn cam = new CameraStandIn())
+            {
+                // The ONVIF setting screen offers only models of the model table with an edge module.
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", "NX-WV1D", "00:80:45:12:34:56");
+                StandInDevice other = cam.AddDevice("admin", "pass1234", "NX-WV1D", "00:80:45:12:34:57");
+                cam.Start();
+                int id = JobDevices.AddOnvif(model, dev, dev.Password);
+                int otherId = JobDevices.AddOnvif(model, other, other.Password);
+                Assert.All(OnvifJob.Register(model), d => Assert.True(DeviceDataInfo.IsSuccess(d.Result)));
+
+                // OpenCameraSettingOnvif: the screen edits clones of the listed ONVIF devices.
+                bool exists = false;
+                List<ViewItemData> view = model.GetItemData_CameraSettingMainView(ref exists, true);
+                Assert.True(exists);
+                var edited = (Dictionary<int, DevSettingData>)view.Single(v => v.ItemID == (int)ConstantValueDefine.CAMERASERCH_MODEL).Value;
+                edited[id].SetItemValue(DevSettingData.DeviceProperty.DISPLAY_NAME, "Gate 2");
+                edited[otherId].SetItemValue(DevSettingData.DeviceProperty.DISPLAY_NAME, "Gate 3");
+                lock (other)
+                {
+                    // The camera's password was changed since it was registered.
+                    other.Password = "changed1";
+                }
+
+                // StartSendCameraOnvif: targets from the screen's ids, model, run.
+                List<TargetDeviceInfo> targets = model.MakeTargetDeviceListForTmp(new List<int> { id, otherId });
+                List<TargetDeviceInfo> ends = JobDevices.Run(model.MakeSendCameraOnvifModel(targets, new CancellationTokenSource()));
+
+                Assert.True(DeviceDataInfo.IsSuccess(ends.Single(d => d.Id == id).Result));
+                lock (dev)
+                {
+                    Assert.Equal("Gate 2", dev.Name);
+                }
+                int refused = ends.Single(d => d.Id == otherId).Result;
+                Assert.Equal((int)RetValErr.eErrDetails.CODE_EXECUTESETING_NG_NAME_SET, DeviceDataInfo.GetDllErrDetail(refused));
+                lock (other)
+                {
+                    Assert.Equal("NX-WV1D", other.Name);
+                }
+            }
+        }
+
+        #endregion
+
+        #region IP setting (job 45)
+
+        [Fact]
+        public void IpSettingReadsTheInterfaceAndChangesAddressOrPortAMissingPasswordSendsNothing()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            using (CameraStandIn cam = new CameraStandIn())
+            {
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", "WV-TEST1", "00:80:45:12:34:56");
+                cam.Start();
+                JobDevices.AddOnvif(model, dev, dev.Password);
+                JobDevices.AddOnvif(model, dev, "");
+                List<TargetDeviceInfo> devices = OnvifJob.WindowTargets(model);
+
+                // The window opens: interfaces, gateway and protocols are read.
+                OnvifDeviceCtrl ctrl = new OnvifDeviceCtrl();
+                string message = "";
+                NetworkGateway gateway = null;
+                Assert.Equal(0, ctrl.ONVIFGetInterfacesAndGateway(devices.Take(1).ToList(), ref message, ref gateway));
+                Assert.Equal("127.0.0.254", gateway.IPv4Address[0]);
+                NetworkInterface nic = ctrl._OnvifDeviceInfo.NetworkInterfaceList[0];
+                Assert.Equal("127.0.0.1", nic.IPv4.Config.Manual[0].Address);
+
+                // Set with 192.168.0.10 / 255.255.255.0 / 192.168.0.1, as CheckIPAddressAvailability builds it.
+                NetworkInterfaceSetConfiguration conf = new NetworkInterfaceSetConfiguration { Enabled = true, MTU = nic.Info.MTU };
+                conf.IPv4 = new IPv4NetworkInterfaceSetConfiguration { Enabled = true, EnabledSpecified = true, DHCP = false, DHCPSpecified = true };
+                conf.IPv4.Manual = new[] { new PrefixedIPv4Address { Address = "192.168.0.10", PrefixLength = 24 } };
+                NetworkGateway newGateway = new NetworkGateway { IPv4Address = new[] { "192.168.0.1" } };
+                Assert.Equal(0, ctrl.ONVIFSetInterfaces(devices.Take(1).ToList(), ref message, nic.token, conf, newGateway, null));
+                lock (dev)
+                {
+                    Assert.Equal(new object[] { "192.168.0.10", 24, "192.168.0.1", 1 },
+                        new object[] { dev.Settings.IPv4Address, dev.Settings.PrefixLength, dev.Settings.DefaultGateway, dev.RebootCount });
+                }
+
+                // HTTP port: only the protocol list (with the new port) is sent.
+                ctrl = new OnvifDeviceCtrl();
+                Assert.Equal(0, ctrl.ONVIFGetInterfacesAndGateway(devices.Take(1).ToList(), ref message, ref gateway));
+                ctrl._OnvifDeviceInfo.NetworkProtocolList.Single(p => p.Name == NetworkProtocolType.HTTP).Port[0] = 8080;
+                Assert.Equal(0, ctrl.ONVIFSetInterfaces(devices.Take(1).ToList(), ref message, nic.token, null, null, ctrl._OnvifDeviceInfo.NetworkProtocolList));
+                lock (dev)
+                {
+                    Assert.Equal(8080, dev.Settings.Protocols.Single(p => p.Name == "HTTP").Port);
+                    Assert.Equal(2, dev.RebootCount);
+                }
+
+                // The same camera listed without its password: nothing is asked.
+                ctrl = new OnvifDeviceCtrl();
+                Assert.Equal(2, ctrl.ONVIFGetInterfacesAndGateway(devices.Skip(1).ToList(), ref message, ref gateway));
+                Assert.Equal(SharedInstance.Wording.GetWord(20000025), message);
+                lock (dev)
+                {
+                    Assert.Equal(2, dev.RebootCount);
+                }
+            }
+        }
+
+        #endregion
+
+        #region Maintenance: reboot and factory defaults (job 44)
+
+        [Fact]
+        public void ResetRebootsOrRestoresDefaultsDespiteAClockOffsetAWrongPasswordResetsNothing()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            using (CameraStandIn cam = new CameraStandIn())
+            {
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", "WV-TEST1", "00:80:45:12:34:56");
+                // The camera's clock runs two hours ahead: the login token must follow its clock.
+                dev.ClockOffset = TimeSpan.FromHours(2);
+                cam.Start();
+                JobDevices.AddOnvif(model, dev, dev.Password);
+                JobDevices.AddOnvif(model, dev, "pass12345");
+                List<TargetDeviceInfo> devices = OnvifJob.WindowTargets(model);
+                lock (dev)
+                {
+                    dev.Name = "Gate";
+                    dev.Settings.IPv4Address = "192.168.0.10";
+                }
+
+                Assert.Equal(new object[] { 0, "" }, OnvifJob.Reset(OnvifDeviceCtrl.CameraResetType.Reboot, devices[0]));
+                Assert.Equal(new object[] { 0, "" }, OnvifJob.Reset(OnvifDeviceCtrl.CameraResetType.SWreset, devices[0]));
+                lock (dev)
+                {
+                    // Soft: settings back to factory, the network kept.
+                    Assert.Equal(new object[] { 1, 1, "Soft", "WV-TEST1", "192.168.0.10" },
+                        new object[] { dev.RebootCount, dev.FactoryDefaultCount, dev.LastFactoryDefault, dev.Name, dev.Settings.IPv4Address });
+                }
+                Assert.Equal(new object[] { 0, "" }, OnvifJob.Reset(OnvifDeviceCtrl.CameraResetType.HWreset, devices[0]));
+                lock (dev)
+                {
+                    Assert.Equal(new object[] { 2, "Hard", "127.0.0.1" }, new object[] { dev.FactoryDefaultCount, dev.LastFactoryDefault, dev.Settings.IPv4Address });
+                }
+
+                // A wrong password: the window is told 20000025 and the camera is left alone.
+                Assert.Equal(new object[] { 2, SharedInstance.Wording.GetWord(20000025) }, OnvifJob.Reset(OnvifDeviceCtrl.CameraResetType.HWreset, devices[1]));
+                lock (dev)
+                {
+                    Assert.Equal(new object[] { 1, 2 }, new object[] { dev.RebootCount, dev.FactoryDefaultCount });
+                }
+            }
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// The ONVIF steps of MainController: StartSetDataRequest's model run, the target list of the
+    /// ONVIF menus and one maintenance-window reset.
+    /// </summary>
+    internal static class OnvifJob
+    {
+        /// <summary>StartSetDataRequest (not from a search result): targets, model, run.</summary>
+        public static List<TargetDeviceInfo> Register(MainModel model)
+        {
+            JobDevices.CheckAll(model);
+            List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(false, true, true);
+            return JobDevices.Run(model.MakeSetDataRequestModel(targets, new CancellationTokenSource(), false));
+        }
+
+        /// <summary>The devices OpenSubwindowONVIFMaintenance / OpenSubwindowONVIFIPSetting hand to their window.</summary>
+        public static List<TargetDeviceInfo> WindowTargets(MainModel model)
+        {
+            JobDevices.CheckAll(model);
+            return model.MakeTargetDeviceList(false, false, false, 2, false);
+        }
+
+        /// <summary>
+        /// One reset button of ONVIFMainteSub for one camera: a new controller with the window's
+        /// callback; returns what the callback got (code, message).
+        /// </summary>
+        public static object[] Reset(OnvifDeviceCtrl.CameraResetType type, TargetDeviceInfo dev)
+        {
+            object[] reported = null;
+            OnvifDeviceCtrl ctrl = new OnvifDeviceCtrl();
+            ctrl.deleteCameraCallbackPointer += (d, text, rtn) => reported = new object[] { rtn, text };
+            string message = null;
+            int ret = ctrl.ONVIFCameraReset(type, dev, ref message);
+            Assert.Equal(ret, reported[0]);
+            return reported;
+        }
+    }
+
+    /// <summary>
+    /// Puts stand-in devices into MainModel's device list in the form the target lists read them
+    /// (MakeTargetDeviceInfo: IP, HTTP, USERNAME, PASSWORD, MODEL_NAME, MAC, LBFLAG), checks every
+    /// row of the list tab and runs process models to their end.
+    /// </summary>
+    internal static class JobDevices
+    {
+        /// <summary>Adds an ONVIF device record (model type 5) for the stand-in's device service, with the password typed.</summary>
+        public static int AddOnvif(MainModel model, StandInDevice dev, string password)
+        {
+            int devType = -1;
+            int modelNo = -1;
+            DeviceInfoBasic.ChangeModelNo(dev.Model, ref devType, ref modelNo);
+            DevSettingData data = model.DevSettingDataInstanceCreate((int)SystemAdmin.ModelRecorder.Onvif, modelNo, "");
+            data.SetItemValue(DevSettingData.DeviceProperty.ONVIF_SERVICE_URI, dev.DeviceServiceUri.ToString());
+            return Add(model, data, dev, password);
+        }
+
+        /// <summary>Adds a device record of the stand-in's model (from the shipped model table).</summary>
+        public static int AddCgi(MainModel model, StandInDevice dev, string password)
+        {
+            int devType = -1;
+            int modelNo = -1;
+            DeviceInfoBasic.ChangeModelNo(dev.Model, ref devType, ref modelNo);
+            return Add(model, model.DevSettingDataInstanceCreate(devType, modelNo, ""), dev, password);
+        }
+
+        private static int Add(MainModel model, DevSettingData data, StandInDevice dev, string password)
+        {
+            int id = model.DevDataDic.Count == 0 ? 1 : model.DevDataDic.Keys.Max() + 1;
+            data.SetItemValue(DevSettingData.DeviceProperty.ID, id);
+            data.SetItemValue(DevSettingData.DeviceProperty.IP, "127.0.0.1");
+            data.SetItemValue(DevSettingData.DeviceProperty.HTTP, dev.Port.ToString());
+            data.SetItemValue(DevSettingData.DeviceProperty.USERNAME, dev.UserName);
+            data.SetItemValue(DevSettingData.DeviceProperty.PASSWORD, password);
+            data.SetItemValue(DevSettingData.DeviceProperty.MODEL_NAME, dev.Model);
+            data.SetItemValue(DevSettingData.DeviceProperty.MAC, dev.MacAddress);
+            data.SetItemValue(DevSettingData.DeviceProperty.LBFLAG, true);
+            model.DevDataDic.Add(id, data);
+            return id;
+        }
+
+        /// <summary>ReflectDevListStatus with every row of the list tab checked.</summary>
+        public static void CheckAll(MainModel model)
+        {
+            System.Data.DataTable dt = new System.Data.DataTable();
+            dt.Columns.Add(Define.DataGridColumnName.Index, typeof(int));
+            dt.Columns.Add(Define.DataGridColumnName.Check, typeof(bool));
+            foreach (int id in model.DevDataDic.Keys)
+            {
+                dt.Rows.Add(id, true);
+            }
+            model.ReflectDevListStatus(dt, "", new List<int>());
+        }
+
+        /// <summary>
+        /// Starts a process model and waits for its end; <paramref name="onState"/> sees each state
+        /// change first (as the controller's state callback). Returns the devices as last reported.
+        /// </summary>
+        public static List<TargetDeviceInfo> Run(ProcessBaseModel run, Action<TargetDeviceInfo> onState = null)
+        {
+            List<TargetDeviceInfo> reported = new List<TargetDeviceInfo>();
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            run.CallbackChangedExecuteState = d =>
+            {
+                onState?.Invoke(d);
+                lock (reported)
+                {
+                    reported.Remove(d);
+                    reported.Add(d);
+                }
+            };
+            run.CallbackEndProcess = () => done.Set();
+            run.ProcessStart();
+            Assert.True(done.Wait(60000), "the job did not end");
+            return reported;
+        }
+    }
+}

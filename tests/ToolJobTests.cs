@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Xml.Linq;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.AcForms.ConsoleCoop;
+using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
+using Lorvolin.Bus.AdminConsole.AcWpfControl;
+using Lorvolin.Bus.AdminConsole.DeviceStandIn;
+using Lorvolin.Bus.AdminConsole.TORVEZA;
+using Lorvolin.Bus.AdminConsole.TORVEZA.Model;
+using Xunit;
+
+namespace Lorvolin.Bus.AdminConsole.Tests
+{
+    /// <summary>
+    /// The tool's own jobs, run through MainModel as MainController calls it: start-up checks
+    /// (jobs 1-2), the re-setup wizard (46), the options dialog (47), the tool-version notification
+    /// (49) and the usage report on exit (50).
+    /// </summary>
+    public class ToolJobTests
+    {
+        #region Start-up (jobs 1-2)
+
+        [Fact]
+        public void BrokenOptionFileIsReportedKeptAndTheToolStartsWithDefaults()
+        {
+            TestEnvironment.Prepare();
+            string optionFile = Path.Combine(SharedInstance.AppDataPath, OptionDataClass.FILENAME);
+            File.WriteAllText(optionFile, "<OptionDataClass><ParallelCnt>x</Paral");
+
+            // The MainController constructor: load (fails), font size, DB file; with the load
+            // failure it warns with the reason and does not save over the file.
+            MainModel model = new MainModel();
+            string err = string.Empty;
+            Assert.False(model.LoadOption(ref err));
+            Assert.StartsWith(OptionDataClass.FILENAME, err);
+            Assert.Equal(8, model.OptionData.ParallelCnt);
+            model.AdjustFontSize();
+            Assert.True(model.CreateDb_IfDbNotExist());
+            Assert.Equal("<OptionDataClass><ParallelCnt>x</Paral", File.ReadAllText(optionFile));
+
+            // Run and Initialize: authentication, then the database task.
+            Assert.True(model.IsAuthenticate());
+            Assert.True(model.InitializeDB());
+        }
+
+        #endregion
+
+        #region Options (job 47)
+
+        [Fact]
+        public void OptionPagesAreSavedAndReloadedAndOutOfRangeValuesAreCorrected()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            string output = model.OptionData.OutputDirPath;
+
+            // OpenInfoSave: SetSaveOptionInfo once per page, with what each page's GetItemData gives.
+            model.SetSaveOptionInfo(new List<ViewItemData>
+            {
+                Item((int)DatasetItem.ItemOption.LanguageSelId, (int)WordingCtrl.LanguageType.JAPANESE),
+                Item((int)DatasetItem.ItemOption.CoopBrowserSelId, 1),
+                Item((int)DatasetItem.ItemOption.FontSizeSelId, 7),
+                Item((int)DatasetItem.ItemOption.ThemeColorSelId, 0),
+            });
+            Assert.True(model.OptionChange_FontSize);
+            Assert.False(model.OptionChange_ThemeColor);
+            model.SetSaveOptionInfo(new List<ViewItemData>
+            {
+                Item((int)CategoryID.Transinfo_ConnectedWorkNo, 0),
+                Item((int)CategoryID.NwSearchTime, 12),
+                Item((int)CategoryID.PingBootCheck, false),
+                Item((int)CategoryID.Cu980AreaVisible, 1),
+            });
+            Assert.True(model.OptionChange_Cu980AreaVisible);
+            Assert.False(model.OptionChange_FontSize);
+            model.SetSaveOptionInfo(new List<ViewItemData>
+            {
+                Item(UserItemID.ImageSaveFolderPath, string.Empty),
+                Item(UserItemID.RecordSavedResolution, 1),
+            });
+
+            // The next start reads the saved file.
+            MainModel next = new MainModel();
+            string err = string.Empty;
+            Assert.True(next.LoadOption(ref err));
+            OptionDataClass saved = next.OptionData;
+            Assert.Equal((int)WordingCtrl.LanguageType.JAPANESE, saved.Language);
+            Assert.Equal(1, saved.CoopBrowser);
+            Assert.Equal(1, saved.FontSizeType);          // 7 is no font size: standard
+            Assert.Equal(1, saved.ParallelCnt);           // at least one device at a time
+            Assert.Equal(12, saved.DetectTime);
+            Assert.False(saved.PingCheck);
+            Assert.Equal(1, saved.CU980VerUp);
+            Assert.Equal(output, saved.OutputDirPath);    // an empty folder keeps the last one
+            Assert.True(saved.JPEGDownload640Fixed);
+        }
+
+        #endregion
+
+        #region Re-setup wizard (job 46)
+
+        [Fact]
+        public void ReworkSendsTheFirmwareToTheReplacedCameraAndRefusesAnUnknownConnectMode()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            // The connect mode comes from the desktop file Rework.txt (MainModel.Initialize);
+            // OpenReworkWizard refuses any but DHCP and ADVANCED (RW_NETWORK_CONFIGURATION_ERROR).
+            Assert.Equal("STATIC", ConnectModeFromDesktop(model, "static"));
+            Assert.Equal(AC.PSS.ReworkConnectMode.DHCP, ConnectModeFromDesktop(model, "dhcp"));
+
+            // The wizard's choice: one firmware file.
+            string firmware = Path.Combine(Path.GetDirectoryName(model.OptionData.OutputDirPath), "firm.img");
+            File.WriteAllText(firmware, "version=2.00\nmodel=" + SettingJobDevices.CameraModel + "\n");
+            model.SetItemData_ReworkWizardView(new List<ViewItemData>
+            {
+                Item(10348, Path.GetDirectoryName(firmware)),
+                Item(10349, firmware),
+                Item(10350, true),
+            });
+
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice replaced = cameras.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:00:00:46");
+                lock (replaced)
+                {
+                    replaced.AdminRegistered = false;   // a new device in its factory state
+                }
+
+                // StartReworkDeviceDetect (BootP only) and its completion, then StartReworkWizard.
+                model.UpdatePCNicData();
+                DeviceDetectModel detect = model.MakeDeviceDetect();
+                using (ManualResetEventSlim found = new ManualResetEventSlim())
+                {
+                    detect.DeviceDetectionCompleted += (sender, e) => found.Set();
+                    detect.ProcessStart(DeviceDetectModel.IDeviceDetectMode.BootP);
+                    Assert.True(found.Wait(TimeSpan.FromSeconds(30)));
+                }
+                Assert.Equal(AC.Result.OK, detect.Result);
+                model.SetDetectData(detect.DetectDeviceList);
+                CancellationTokenSource cancel = new CancellationTokenSource();
+                ReworkWizardModel run = model.MakeReworkWizardModel(model.MakeTargetDeviceListForRework(), cancel);
+
+                // The model then waits ReworkReStart seconds (90; only the settings file, which
+                // Mono can't read, changes it) for the restart: the user cancels once the
+                // firmware has arrived.
+                TargetDeviceInfo end = SettingJobDevices.Run(run, d =>
+                {
+                    lock (replaced)
+                    {
+                        if (replaced.FirmwareVersion == "2.00")
+                        {
+                            cancel.Cancel();
+                        }
+                    }
+                }).Single();
+
+                Assert.Equal(SystemAdmin.eProgressDeviceStates.Failed, end.DeviceState);
+                Assert.Equal((int)DllRetCodeDltail.REBOOT_CONFIRM_CANCEL, DeviceDataInfo.GetDllErrDetail(end.Result));
+                string log = Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "WorkLog"), "ReworkWizard_*.log", SearchOption.AllDirectories).Single();
+                Assert.Contains("00-80-45-00-00-46", File.ReadAllText(log));
+            }
+        }
+
+        /// <summary>
+        /// MainModel.Initialize with a desktop (a new test folder, through XDG_DESKTOP_DIR) holding
+        /// Rework.txt with <paramref name="mode"/>; returns the connect mode the wizard view gets (as
+        /// OpenReworkWizard reads it).
+        /// </summary>
+        private static string ConnectModeFromDesktop(MainModel model, string mode)
+        {
+            string desktop = Path.Combine(Path.GetDirectoryName(model.OptionData.OutputDirPath), "Desktop-" + mode);
+            Directory.CreateDirectory(desktop);
+            File.WriteAllText(Path.Combine(desktop, "Rework.txt"), mode + "\n");
+            string before = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
+            try
+            {
+                Assert.Equal(desktop, Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
+                model.Initialize();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", before);
+            }
+            return (string)model.GetItemData_ReworkWizardView().Single(i => i.ItemID == (int)DataItem.ReworkConnectMode).Value;
+        }
+
+        #endregion
+
+        #region Usage report on exit (job 50)
+
+        [Fact]
+        public void ExitKeepsTheUsageCountsAndAnUnreadableCountFileIsReplaced()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            model.Initialize();
+            string countFile = Path.Combine(SharedInstance.AppDataPath, UserDataClass.FILENAME);
+            Assert.True(File.Exists(countFile));
+
+            // The dispatch counts clicks (CountEventClick, CountNaviMenuClick); ConfirmCloseWindow
+            // saves them, then MakeUserInfo builds the report (it lists the screens through
+            // WinForms, which needs a display under Mono) and RunIctux hands the userdata folder and
+            // the upload address to Ictux.exe beside the program.
+            model.CountEventClick(1012);
+            model.CountEventClick(1012);
+            model.CountNaviMenuClick(10);
+            string err = string.Empty;
+            Assert.True(model.SaveUserInfo(ref err));
+            object[] ictux = model.MakeUserInfoParam();
+            Assert.Equal(Path.Combine(Path.GetDirectoryName(typeof(MainModel).Assembly.Location), "Ictux.exe"), ictux[0]);
+            Assert.Equal("\"" + Path.Combine(SharedInstance.AppDataPath, "userdata") + "\"", ictux[1]);
+
+            MainModel next = new MainModel();
+            next.Initialize();
+            Assert.Equal(2, next.UserData.ButtonClicked.CommandBar_Detect);
+            Assert.Equal(1, next.UserData.MenuClicked.FirmVerUp);
+
+            // A count file that can't be read is replaced by fresh counts at the next start.
+            File.WriteAllText(countFile, "<UserDataClass><ButtonClicked>");
+            MainModel third = new MainModel();
+            third.Initialize();
+            Assert.Equal(0, third.UserData.ButtonClicked.CommandBar_Detect);
+            Assert.True(new UserDataClass().Load(SharedInstance.AppDataPath));
+        }
+
+        #endregion
+
+        #region Helpers
+
+        private static ViewItemData Item(int id, object value)
+        {
+            return new ViewItemData { ItemID = id, Value = value };
+        }
+
+        #endregion
+    }
+}
