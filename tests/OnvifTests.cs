@@ -75,7 +75,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region Camera batch setting (job 18, ONVIF devices)
 
         [Fact]
-        public void SettingSendRenamesTheCameraAFaultIsReportedPerDevice()
+        public void SettingSendRenamesTheCameraAndResizesItsJpegAFaultIsReportedPerDevice()
         {
             MainModel model = TestEnvironment.StartMainModel();
             using (CameraStandIn cam = new CameraStandIn())
@@ -94,6 +94,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.True(exists);
                 var edited = (Dictionary<int, DevSettingData>)view.Single(v => v.ItemID == (int)ConstantValueDefine.CAMERASERCH_MODEL).Value;
                 edited[id].SetItemValue(DevSettingData.DeviceProperty.DISPLAY_NAME, "Gate 2");
+                // JPEG image size: dropdown position 1 is 1280x720.
+                edited[id].SetItemValue(DevSettingData.DeviceProperty.JPEG_IMAGE_SIZE_NUM, 1);
                 edited[otherId].SetItemValue(DevSettingData.DeviceProperty.DISPLAY_NAME, "Gate 3");
                 lock (other)
                 {
@@ -109,6 +111,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 lock (dev)
                 {
                     Assert.Equal("Gate 2", dev.Name);
+                    Assert.Equal(1280, dev.Settings.FindVideoEncoder("VideoEncoder_2").Width);
                 }
                 int refused = ends.Single(d => d.Id == otherId).Result;
                 Assert.Equal((int)RetValErr.eErrDetails.CODE_EXECUTESETING_NG_NAME_SET, DeviceDataInfo.GetDllErrDetail(refused));
