@@ -753,6 +753,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 		/// <returns></returns>
 		public async void SetDataConvert(TargetDeviceInfo devInfo)
 		{
+			ConnectDeviceProc(devInfo);
 		}
 		#endregion
 
