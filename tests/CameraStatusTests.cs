@@ -33,8 +33,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 dev.OperatingHours = 1200;
                 StandInDevice other = cam.AddDevice("admin", "pass1234", "NX-WV1D", "00:80:45:12:34:57");
                 cam.Start();
-                int id = JobDevices.AddCgi(model, dev, dev.Password);
-                int otherId = JobDevices.AddCgi(model, other, "pass12345");
+                int id = JobDevices.Add(model, dev);
+                int otherId = JobDevices.Add(model, other, "pass12345");
 
                 // Log-analysis (PLAT) mode: the platform log of each camera is saved for the tools.
                 model._CameraStatusDispInitMode = 1;
@@ -51,10 +51,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 ok = ends.Single(d => d.Id == id);
                 Assert.True(DeviceDataInfo.IsSuccess(ok.Result));
                 Assert.Equal("1200", ok.ActiveTime);
-                Assert.Equal("1200", CertJob.Value(model.DevDataDic[id], DevSettingData.DeviceProperty.E_SETTINGCHANGE_STATUS));
+                Assert.Equal("1200", JobDevices.Value(model.DevDataDic[id], DevSettingData.DeviceProperty.E_SETTINGCHANGE_STATUS));
                 // The refused login reflects nothing in either mode, so only that camera is asked again.
                 Assert.False(DeviceDataInfo.IsSuccess(ends.Single(d => d.Id == otherId).Result));
-                Assert.Null(CertJob.Value(model.DevDataDic[otherId], DevSettingData.DeviceProperty.E_SETTINGCHANGE_STATUS));
+                Assert.Null(JobDevices.Value(model.DevDataDic[otherId], DevSettingData.DeviceProperty.E_SETTINGCHANGE_STATUS));
                 Assert.Equal(new[] { otherId }, CamStatus.Start(model).Select(d => d.Id));
             }
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security;
 using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
@@ -69,7 +68,7 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
             {
                 StandInDevice dev = cam.AddDevice("admin", "pass1234", "NX-WV1D", "00:80:45:12:34:56");
                 cam.Start();
-                int id = JobDevices.AddCgi(model, dev, dev.Password);
+                int id = JobDevices.Add(model, dev);
                 TargetDeviceInfo d = CertJob.Targets(model).Single();
 
                 // Step 1 (CreateCrtKeyByHttps): key and self-signed certificate, then its confirmation.
@@ -102,7 +101,7 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
                         DevSettingData.DeviceProperty.CRT_CERT_STATUS_KIKAKU_TEKI, DevSettingData.DeviceProperty.ALGORITHM_TYPE_OBJECT1,
                         DevSettingData.DeviceProperty.ISSUED_TO_OBJECT2, DevSettingData.DeviceProperty.ISSUED_BY_OBJECT2,
                         DevSettingData.DeviceProperty.SERIAL_NUMBER_OBJECT2, DevSettingData.DeviceProperty.VALID_UNTIL_OBJECT2 }
-                    .Select(p => CertJob.Value(info, p)));
+                    .Select(p => JobDevices.Value(info, p)));
 
                 // CertificateSetHttps with HTTPS (item 1) on the CA certificate (item 1), port 443.
                 Assert.True(DeviceCtrl.CertificateMngSetHttps(d.IpAddress, d.HttpPort, d.UserName, d.Password, d.Https, "&live=HTTPS&cert_type=ca&https_port=443"));
@@ -129,7 +128,7 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
             {
                 StandInDevice dev = cam.AddDevice("admin", "pass1234", "NX-WV1D", "00:80:45:12:34:56");
                 cam.Start();
-                JobDevices.AddCgi(model, dev, dev.Password);
+                JobDevices.Add(model, dev);
                 TargetDeviceInfo d = CertJob.Targets(model).Single();
                 string mac = ConvertMAC.ToString(d.MacAddr, "");
 
@@ -192,8 +191,8 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
                 new ViewItemData { ItemID = 10191, Value = caFile },
                 new ViewItemData { ItemID = 10192, Value = onOff },
                 new ViewItemData { ItemID = 10193, Value = user },
-                new ViewItemData { ItemID = 10194, Value = Secure(password) },
-                new ViewItemData { ItemID = 10195, Value = Secure(password) },
+                new ViewItemData { ItemID = 10194, Value = JobDevices.Secure(password) },
+                new ViewItemData { ItemID = 10195, Value = JobDevices.Secure(password) },
                 new ViewItemData { ItemID = 10196, Value = eapMethod },
                 new ViewItemData { ItemID = 10197, Value = "JP" },
                 new ViewItemData { ItemID = 10198, Value = "Osaka" },
@@ -209,24 +208,6 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
             string path = Path.Combine(folder, name);
             File.WriteAllText(path, text);
             return path;
-        }
-
-        /// <summary>A value of the certificate information as text.</summary>
-        public static string Value(DevSettingData data, DevSettingData.DeviceProperty property)
-        {
-            object value = null;
-            data.GetItemValue(property, ref value);
-            return value == null ? null : value.ToString();
-        }
-
-        private static SecureString Secure(string text)
-        {
-            SecureString secure = new SecureString();
-            foreach (char c in text)
-            {
-                secure.AppendChar(c);
-            }
-            return secure;
         }
     }
 }

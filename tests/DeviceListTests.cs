@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Security;
 using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
@@ -46,6 +44,18 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.Equal(onvif.SerialNumber, onvifEnd.SerialNo);
                 Assert.False(DeviceDataInfo.IsSuccess(ends.Single(d => d.HttpPort == locked.Port).Result));
                 Assert.Equal(string.Empty, DeviceJobs.Record(model, locked).SetDataBefore);
+
+                // The camera's answer in its record's items; the MAC keeps the list's form, which
+                // the duplicate check of a later detection compares.
+                DevSettingData record = DeviceJobs.Record(model, cgi);
+                Assert.Equal("Gate", JobDevices.Value(record, DevSettingData.DeviceProperty.DISPLAY_NAME));
+                lock (cgi)
+                {
+                    Assert.Equal(cgi.Settings.NtpServers.Single(), JobDevices.Value(record, DevSettingData.DeviceProperty.NTPSERVER_ADDR));
+                    Assert.Equal(cgi.FirmwareVersion, JobDevices.Value(record, DevSettingData.DeviceProperty.VERSION));
+                }
+                Assert.Equal("SC-NAVI101", JobDevices.Value(record, DevSettingData.DeviceProperty.MODEL_NAME));
+                Assert.Equal("00-80-45-00-00-01", JobDevices.Value(record, DevSettingData.DeviceProperty.MAC));
             }
         }
 
@@ -64,11 +74,11 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             DeviceJobs.ManualAdd(model, "127.0.0.1", "0.0.0.0");
 
             Assert.Equal(new[] { "198.51.100.10", "198.51.100.11", "198.51.100.12", "198.51.100.13" },
-                model.DevDataDic.Values.Select(d => DeviceJobs.Text(d, DevSettingData.DeviceProperty.IP)).OrderBy(ip => ip));
+                model.DevDataDic.Values.Select(d => JobDevices.Value(d, DevSettingData.DeviceProperty.IP)).OrderBy(ip => ip));
             DevSettingData first = model.DevDataDic.Values.First();
-            Assert.Equal("80", DeviceJobs.Text(first, DevSettingData.DeviceProperty.HTTP));
-            Assert.Equal("admin", DeviceJobs.Text(first, DevSettingData.DeviceProperty.USERNAME));
-            Assert.Equal("SC-NAVI101", DeviceJobs.Text(first, DevSettingData.DeviceProperty.MODEL_NAME));
+            Assert.Equal("80", JobDevices.Value(first, DevSettingData.DeviceProperty.HTTP));
+            Assert.Equal("admin", JobDevices.Value(first, DevSettingData.DeviceProperty.USERNAME));
+            Assert.Equal("SC-NAVI101", JobDevices.Value(first, DevSettingData.DeviceProperty.MODEL_NAME));
         }
 
         #endregion
@@ -106,13 +116,13 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
                 // StartThumbnail: checked devices of the list, then the thumbnail model (as
                 // MakeThumbnailModel makes it; its thumbnail-list update needs WPF images).
-                model.ReflectDevListStatus(DeviceJobs.Grid(model), string.Empty, new List<int>());
+                JobDevices.CheckAll(model);
                 List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(true, true, true, 0, false);
                 ThumbnailModel run = new ThumbnailModel();
                 run.InitializeBasic(targets, model.OptionData.ParallelCnt, new CancellationTokenSource());
                 string folder = System.IO.Path.Combine(SharedInstance.AppDataPath, "Tmp", "Thumbnail");
                 run.InitializeThumbnail(model.OptionData.PingCheck, folder);
-                List<TargetDeviceInfo> ends = DeviceJobs.Run(run);
+                List<TargetDeviceInfo> ends = JobDevices.Run(run);
 
                 Assert.True(DeviceDataInfo.IsSuccess(ends.Single(d => d.HttpPort == cgi.Port).Result));
                 Assert.False(DeviceDataInfo.IsSuccess(ends.Single(d => d.HttpPort == locked.Port).Result));
@@ -134,16 +144,24 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 StandInDevice good = cameras.AddDevice("admin", "pass1234", "SC-NAVI101", "00:80:45:00:00:01");
                 StandInDevice locked = cameras.AddDevice("admin", "other999", "SC-NAVI101", "00:80:45:00:00:03");
                 DeviceJobs.DetectAndGetData(model);
-                model.ReflectDevListStatus(DeviceJobs.Grid(model), string.Empty, new List<int>());
+                JobDevices.CheckAll(model);
                 int goodId = DeviceJobs.Id(model, good);
                 int lockedId = DeviceJobs.Id(model, locked);
 
-                // "Fix all" on the list tab (tab 1): the refused device, by re-running the last job (8).
+                // "Fix all" on the list tab (tab 1): the refused device, by entering its login again
+                // (3, the detection result window).
                 int kind = 0;
                 List<int> ids = new List<int>();
                 model.ErrCorrectionDeviceListData(goodId, false, ref kind, ref ids, 1);
-                Assert.Equal(8, kind);
+                Assert.Equal(3, kind);
                 Assert.Equal(new[] { lockedId }, ids);
+
+                // OpenSubwindowDetectResult(false, ids): OK with the device's login, then
+                // StartSetDataRequest(false, ids); the device answers and needs no fixing any more.
+                model.SetItemData_DetectResultView(DeviceJobs.Login("admin", "other999"), model.MakeTargetDeviceList(ids), false);
+                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.GetDeviceData(model, model.MakeTargetDeviceList(ids), false).Single().Result));
+                model.ErrCorrectionDeviceListData(lockedId, true, ref kind, ref ids, 1);
+                Assert.Equal(0, kind);
 
                 // "Fix selected" on a device without error: nothing to do.
                 model.ErrCorrectionDeviceListData(goodId, true, ref kind, ref ids, 1);
@@ -182,51 +200,38 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// <summary>What DetectResultViewModel.GetItemData gives for a camera login.</summary>
         internal static List<ViewItemData> Login(string user, string password)
         {
-            SecureString secure = new SecureString();
-            foreach (char c in password)
-            {
-                secure.AppendChar(c);
-            }
             return new List<ViewItemData>
             {
                 new ViewItemData { ItemID = 10311, Value = user },
-                new ViewItemData { ItemID = 10312, Value = secure },
+                new ViewItemData { ItemID = 10312, Value = JobDevices.Secure(password) },
             };
         }
 
         /// <summary>
         /// Job 6 as StartSetDataRequest runs it: the model, the state callback
         /// (SetDataRequestStateCallBack: progress message, then SetDataConvert) and the end callback
-        /// (SetDataRequestEndCallBack: temporary data becomes official). Returns the devices as
-        /// last reported.
+        /// (SetDataRequestEndCallBack: temporary data becomes official). SetDataConvert's work,
+        /// ConnectDeviceProc, reads App.Controller (App is a WPF Application), so Mono can't compile
+        /// it: its normalization of each answered record (the setdata text into the items, as their
+        /// baseline) runs here as it runs it. Returns the devices as last reported.
         /// </summary>
         internal static List<TargetDeviceInfo> GetDeviceData(MainModel model, List<TargetDeviceInfo> targets, bool isTmp)
         {
             SetDataRequestModel run = model.MakeSetDataRequestModel(targets, new CancellationTokenSource(), isTmp);
-            List<TargetDeviceInfo> reported = new List<TargetDeviceInfo>();
-            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            List<TargetDeviceInfo> reported = JobDevices.Run(run, devInfo =>
             {
-                run.CallbackChangedExecuteState = devInfo =>
+                int level = 1;
+                model.GetProgressMessage(devInfo, ref level);
+            });
+            model.SetTmpToOfficial();
+            foreach (TargetDeviceInfo devInfo in reported.Where(d => d.DevType != 5 && new SetDataRequestModel().IsSetDataTargetModel(d)))
+            {
+                DevSettingData record;
+                if (model.DevDataDic.TryGetValue(devInfo.Id, out record) && model.ObjSetdataConversion.Clone().SetdataConversionProc(ref record))
                 {
-                    int level = 1;
-                    model.GetProgressMessage(devInfo, ref level);
-                    if (devInfo.DevType != 5)
-                    {
-                        model.SetDataConvert(devInfo);
-                    }
-                    lock (reported)
-                    {
-                        reported.Remove(devInfo);
-                        reported.Add(devInfo);
-                    }
-                };
-                run.CallbackEndProcess = () =>
-                {
-                    model.SetTmpToOfficial();
-                    done.Set();
-                };
-                run.ProcessStart();
-                Assert.True(done.Wait(TimeSpan.FromSeconds(60)));
+                    record.ValueChangeFlagClear();
+                    record.DiffErrorDevicePropertyClear();
+                }
             }
             return reported;
         }
@@ -261,48 +266,6 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             Detect(model);
             model.SetItemData_DetectResultView(Login("admin", "pass1234"), model.MakeTargetDeviceListForTmp(false, false, false), true);
             return GetDeviceData(model, model.MakeTargetDeviceListForTmp(true, true, true), true);
-        }
-
-        /// <summary>The device-list table as the list tab hands it (Index, Check), every row checked.</summary>
-        internal static System.Data.DataTable Grid(MainModel model)
-        {
-            System.Data.DataTable table = new System.Data.DataTable();
-            table.Columns.Add(Define.DataGridColumnName.Index, typeof(int));
-            table.Columns.Add(Define.DataGridColumnName.Check, typeof(bool));
-            foreach (int id in model.DevDataDic.Keys)
-            {
-                table.Rows.Add(id, true);
-            }
-            return table;
-        }
-
-        /// <summary>Runs a process model to its end; returns the devices as last reported.</summary>
-        internal static List<TargetDeviceInfo> Run(ProcessBaseModel run)
-        {
-            List<TargetDeviceInfo> reported = new List<TargetDeviceInfo>();
-            using (ManualResetEventSlim done = new ManualResetEventSlim())
-            {
-                run.CallbackChangedExecuteState = devInfo =>
-                {
-                    lock (reported)
-                    {
-                        reported.Remove(devInfo);
-                        reported.Add(devInfo);
-                    }
-                };
-                run.CallbackEndProcess = () => done.Set();
-                run.ProcessStart();
-                Assert.True(done.Wait(TimeSpan.FromSeconds(60)));
-            }
-            return reported;
-        }
-
-        /// <summary>A text item of a record ("" when unset).</summary>
-        internal static string Text(DevSettingData record, DevSettingData.DeviceProperty property)
-        {
-            object value = null;
-            record.GetItemValue(property, ref value);
-            return value as string ?? string.Empty;
         }
 
         /// <summary>The list id of the record that points at a stand-in device.</summary>

@@ -1,6 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -28,16 +26,16 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             MainModel model = TestEnvironment.StartMainModel();
             using (CameraStandIn cam = new CameraStandIn())
             {
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
                 cam.Start();
-                SettingJobDevices.AddDevice(model, dev);
+                JobDevices.Add(model, dev);
                 string root = Path.GetDirectoryName(model.OptionData.OutputDirPath);
 
                 // StartSendCGIList: list status, view data, targets, file, model, run.
                 string badFile = Path.Combine(root, "bad.txt");
                 // The file check takes the characters of a device user name: no blank, no '&'.
                 File.WriteAllText(badFile, "/cgi-bin/setdata?display_name=Gate\n/cgi-bin/setdata?display_name=Front Gate\n");
-                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                JobDevices.CheckAll(model);
                 model.SetItemData_SendCgiListView(SendCgiListView(badFile));
                 List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(true, true, true, 0, false);
                 string msg = string.Empty;
@@ -49,7 +47,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 model.SetItemData_SendCgiListView(SendCgiListView(file));
                 Assert.True(model.ReadSetCGIList(ref msg));
                 SendCGIListModel run = model.MakeSendCGIListModel(targets, new CancellationTokenSource());
-                List<TargetDeviceInfo> ends = SettingJobDevices.Run(run);
+                List<TargetDeviceInfo> ends = JobDevices.Run(run);
 
                 Assert.True(DeviceDataInfo.IsSuccess(ends.Single().Result));
                 lock (dev)
@@ -84,30 +82,30 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             MainModel model = TestEnvironment.StartMainModel();
             using (CameraStandIn cam = new CameraStandIn())
             {
-                StandInDevice fresh = cam.AddDevice("", "", SettingJobDevices.CameraModel, "00:80:45:12:34:01");
+                StandInDevice fresh = cam.AddDevice("", "", JobDevices.CameraModel, "00:80:45:12:34:01");
                 fresh.AdminRegistered = false;
-                StandInDevice owned = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:02");
+                StandInDevice owned = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:02");
                 cam.Start();
                 // A camera read from a device-list file is in state 3: ask the device first.
-                int freshId = SettingJobDevices.AddDevice(model, fresh);
-                int ownedId = SettingJobDevices.AddDevice(model, owned);
+                int freshId = JobDevices.Add(model, fresh);
+                int ownedId = JobDevices.Add(model, owned);
                 model.DevDataDic[freshId].UserAuthState = 3;
                 model.DevDataDic[ownedId].UserAuthState = 3;
 
                 // OpenSubwindowAdminInitialSet → OK → StartUserAuthConfig.
-                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                JobDevices.CheckAll(model);
                 List<TargetDeviceInfo> targets = model.MakeAdminInitialSetDevList(null);
                 Assert.Equal(2, targets.Count);
                 model.SetItemData_AdminInitialSetView(new List<ViewItemData>
                 {
                     new ViewItemData { ItemID = (int)Itemdefine.IDGROUP_ADMIN_INITIAL_SET_VIEW.AdminInitCamUser, Value = "camadmin" },
-                    new ViewItemData { ItemID = (int)Itemdefine.IDGROUP_ADMIN_INITIAL_SET_VIEW.AdminInitCamPass, Value = SettingJobDevices.Secure("Cam-pass-01") },
+                    new ViewItemData { ItemID = (int)Itemdefine.IDGROUP_ADMIN_INITIAL_SET_VIEW.AdminInitCamPass, Value = JobDevices.Secure("Cam-pass-01") },
                     new ViewItemData { ItemID = (int)Itemdefine.IDGROUP_ADMIN_INITIAL_SET_VIEW.AdminInitRecUser, Value = "recadmin" },
-                    new ViewItemData { ItemID = (int)Itemdefine.IDGROUP_ADMIN_INITIAL_SET_VIEW.AdminInitRecPass, Value = SettingJobDevices.Secure("Rec-pass-01") },
+                    new ViewItemData { ItemID = (int)Itemdefine.IDGROUP_ADMIN_INITIAL_SET_VIEW.AdminInitRecPass, Value = JobDevices.Secure("Rec-pass-01") },
                 });
                 model.SetAdminUserToData(targets);
                 UserAuthConfigModel run = model.MakeUserAuthConfigModel(targets, new CancellationTokenSource());
-                List<TargetDeviceInfo> ends = SettingJobDevices.Run(run, model.PostProcessUserAuth);
+                List<TargetDeviceInfo> ends = JobDevices.Run(run, model.PostProcessUserAuth);
 
                 Assert.True(DeviceDataInfo.IsSuccess(ends.Single(d => d.Id == freshId).Result));
                 TargetDeviceInfo refused = ends.Single(d => d.Id == ownedId);
@@ -135,11 +133,11 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             MainModel model = TestEnvironment.StartMainModel();
             using (CameraStandIn cam = new CameraStandIn())
             {
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
-                StandInDevice onvif = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:57");
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice onvif = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:57");
                 cam.Start();
-                SettingJobDevices.AddDevice(model, dev);
-                int onvifId = SettingJobDevices.AddDevice(model, onvif);
+                JobDevices.Add(model, dev);
+                int onvifId = JobDevices.Add(model, onvif);
                 model.DevDataDic[onvifId].SetItemValue(DevSettingData.DeviceProperty.ONVIF_SERVICE_URI, onvif.DeviceServiceUri.ToString());
                 string factoryName;
                 lock (dev)
@@ -182,10 +180,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// <summary>StartInitializeSetting (after the confirmation): targets, model, run.</summary>
         private static List<TargetDeviceInfo> Initialize(MainModel model, int maintMode)
         {
-            model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+            JobDevices.CheckAll(model);
             List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(true, true, true);
             InitializeSettingModel run = model.MakeInitializeSettingModel(targets, new CancellationTokenSource(), maintMode);
-            return SettingJobDevices.Run(run, model.AfterMaintenanceMode);
+            return JobDevices.Run(run, model.AfterMaintenanceMode);
         }
 
         #endregion
@@ -198,18 +196,18 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             MainModel model = TestEnvironment.StartMainModel();
             using (CameraStandIn cam = new CameraStandIn())
             {
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
-                StandInDevice same = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:57");
-                StandInDevice locked = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:58");
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice same = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:57");
+                StandInDevice locked = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:58");
                 cam.Start();
-                int id = SettingJobDevices.AddDevice(model, dev);
-                int sameId = SettingJobDevices.AddDevice(model, same);
-                int lockedId = SettingJobDevices.AddDevice(model, locked);
+                int id = JobDevices.Add(model, dev);
+                int sameId = JobDevices.Add(model, same);
+                int lockedId = JobDevices.Add(model, locked);
                 // The last login to this camera was refused.
                 model.DevDataDic[lockedId].UserAuthState = (int)DevSettingData.UserAuthStateValue.STATE_ERROR;
 
                 // OpenSubwindowCamCollectiveSet: the screen edits clones of the offered cameras.
-                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                JobDevices.CheckAll(model);
                 bool exists = false;
                 List<ViewItemData> view = model.GetItemData_CameraSettingMainView(ref exists, false);
                 Assert.True(exists);
@@ -226,7 +224,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 SendCameraCGIModel run = model.MakeSendCameraCGIModel(targets, new CancellationTokenSource());
                 run.SetdataConvert = model.ObjSetdataConversion;
                 run.CgiCreate = model.ObjCgiCreate;
-                Assert.True(DeviceDataInfo.IsSuccess(SettingJobDevices.Run(run).Single().Result));
+                Assert.True(DeviceDataInfo.IsSuccess(JobDevices.Run(run).Single().Result));
                 model.SendCameraCGIDiffCheck();
 
                 lock (dev)
@@ -242,88 +240,5 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         #endregion
-    }
-
-    /// <summary>
-    /// Puts stand-in devices into MainModel's device list as the device-list tab holds them, and runs
-    /// a process model to its end.
-    /// </summary>
-    internal static class SettingJobDevices
-    {
-        /// <summary>A camera model of the shipped model table that the setting jobs accept.</summary>
-        public const string CameraModel = "SC-NAVI101";
-
-        /// <summary>
-        /// Adds a device record (created by MainModel for the model) that points at the stand-in, as
-        /// the device list holds it after the device was read; returns its id. The list's check
-        /// column reaches the record through ReflectDevListStatus (<see cref="CheckedGrid"/>).
-        /// </summary>
-        public static int AddDevice(MainModel model, StandInDevice dev)
-        {
-            int devType = -1;
-            int modelNo = -1;
-            DeviceInfoBasic.ChangeModelNo(dev.Model, ref devType, ref modelNo);
-            DevSettingData data = model.DevSettingDataInstanceCreate(devType, modelNo, "");
-            int id = model.DevDataDic.Count == 0 ? 1 : model.DevDataDic.Keys.Max() + 1;
-            data.SetItemValue(DevSettingData.DeviceProperty.ID, id);
-            data.SetItemValue(DevSettingData.DeviceProperty.IP, "127.0.0.1");
-            data.SetItemValue(DevSettingData.DeviceProperty.HTTP, dev.Port.ToString());
-            data.SetItemValue(DevSettingData.DeviceProperty.USERNAME, dev.UserName);
-            data.SetItemValue(DevSettingData.DeviceProperty.PASSWORD, dev.Password);
-            data.SetItemValue(DevSettingData.DeviceProperty.MODEL_NAME, dev.Model);
-            data.SetItemValue(DevSettingData.DeviceProperty.MAC, dev.MacAddress);
-            data.SetItemValue(DevSettingData.DeviceProperty.SERIAL_NUMBER, dev.SerialNumber);
-            // Read from the device: these values are its baseline, not edits.
-            data.SetItemBeforeValue();
-            model.DevDataDic.Add(id, data);
-            return id;
-        }
-
-        /// <summary>A password as the view hands it over.</summary>
-        public static System.Security.SecureString Secure(string text)
-        {
-            System.Security.SecureString secure = new System.Security.SecureString();
-            foreach (char c in text)
-            {
-                secure.AppendChar(c);
-            }
-            return secure;
-        }
-
-        /// <summary>The device-list table with every row checked (Index, Check).</summary>
-        public static DataTable CheckedGrid(MainModel model)
-        {
-            DataTable dt = new DataTable();
-            dt.Columns.Add(Define.DataGridColumnName.Index, typeof(int));
-            dt.Columns.Add(Define.DataGridColumnName.Check, typeof(bool));
-            foreach (int id in model.DevDataDic.Keys)
-            {
-                dt.Rows.Add(id, true);
-            }
-            return dt;
-        }
-
-        /// <summary>
-        /// Starts a process model with the two callbacks and waits for its end; returns the devices
-        /// as last reported (by the state callback, in report order).
-        /// </summary>
-        public static List<TargetDeviceInfo> Run(ProcessBaseModel run, Action<TargetDeviceInfo> onState = null)
-        {
-            List<TargetDeviceInfo> reported = new List<TargetDeviceInfo>();
-            ManualResetEventSlim done = new ManualResetEventSlim();
-            run.CallbackChangedExecuteState = d =>
-            {
-                onState?.Invoke(d);
-                lock (reported)
-                {
-                    reported.Remove(d);
-                    reported.Add(d);
-                }
-            };
-            run.CallbackEndProcess = () => done.Set();
-            run.ProcessStart();
-            Assert.True(done.Wait(60000), "the job did not end");
-            return reported;
-        }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -92,7 +91,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.Single(model.MakeTargetDeviceListForTmp(true, true, true));
 
                 // OpenExtensionSoftware -> StartExtensionSoftwareUpdate(checked ids of the sub-window).
-                List<int> ids = model.GetTargetExtSoft(scene.Grid, "", new List<int>());
+                List<int> ids = model.GetTargetExtSoft(JobDevices.Grid(model), "", new List<int>());
                 List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(ids);
                 List<TargetDeviceInfo> states = scene.Run(model.MakeExtensionSoftwareModel(targets, new CancellationTokenSource()),
                     model.CopyExtSoft_TmpToMain);
@@ -103,7 +102,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.Equal("1.10", app.AplVersion);
 
                 // Nothing checked in the sub-window: no target (MsgDeviceNone).
-                Assert.Empty(model.MakeTargetDeviceList(model.GetTargetExtSoft(scene.MakeGrid(false), "", new List<int>())));
+                Assert.Empty(model.MakeTargetDeviceList(model.GetTargetExtSoft(JobDevices.Grid(model, false), "", new List<int>())));
             }
         }
 
@@ -157,7 +156,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.False(model.ExistsExtDir());
                 model.SetItemData_ExtSoftInstallView(ExtScene.InstallView(folder));
                 Assert.True(model.ExistsExtDir());
-                model.ReflectDevListStatus(scene.Grid, "", new List<int>());
+                JobDevices.CheckAll(model);
                 List<TargetDeviceInfo> devInfos = model.FilterTargetExtSoftDevList(model.MakeTargetDeviceList(true, true, true, 0, false));
                 model.SetDevInfoFromExtAppInfo(ref devInfos, (int)SelectExtFileType.installFileType);
                 model.MakeExtSoftSearchExtModel(devInfos, new CancellationTokenSource()).ProcessStartAsync().Wait();
@@ -399,48 +398,33 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         public LicenceServerStandIn Licence { get; private set; }
         public int DeviceId { get; private set; }
         public string Root { get; private set; }
-        public DataTable Grid { get; private set; }
 
         #endregion
 
         #region Start
 
         /// <summary>
-        /// Starts MainModel as MainController does (options, font size, database, words, Initialize),
-        /// with the output folder set through the options, then the stand-in camera.
+        /// Starts MainModel as MainController does, then Initialize with the test's data folder (the
+        /// shipped one and the catalogue), then the stand-in camera.
         /// </summary>
         public static ExtScene Start(Action<StandInDevice> setupDevice = null)
         {
             ExtScene scene = new ExtScene();
             scene.Licence = new LicenceServerStandIn();
             scene.Licence.Start();
-            scene.Root = TestEnvironment.Prepare();
-            string shipped = SharedInstance.DataPath;
+            MainModel model = TestEnvironment.StartMainModel();
+            scene.Root = Path.GetDirectoryName(model.OptionData.OutputDirPath);
             string data = Path.Combine(scene.Root, "Data");
             Directory.CreateDirectory(data);
-            foreach (string file in Directory.GetFiles(shipped))
+            foreach (string file in Directory.GetFiles(SharedInstance.DataPath))
             {
                 File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
             }
             WriteCatalogue(data);
             SharedInstance.DataPath = data;
-
-            MainModel model = new MainModel();
-            string err = string.Empty;
-            model.LoadOption(ref err);
-            model.AdjustFontSize();
-            model.CreateDb_IfDbNotExist();
-            SharedInstance.Wording = new WordingCtrl();
-            SharedInstance.Language = (WordingCtrl.LanguageType)model.OptionData.Language;
-            SharedInstance.Wording.LoadFile(model.OptionData.Language, new[]
-            {
-                Path.Combine(data, "words_TORVEZA.csv"),
-                Path.Combine(data, "words_Common.csv"),
-            });
-            model.InitializeDB();
             model.Initialize();
-            // The options dialog sets the output folder.
-            model.SetSaveOptionInfo(new List<ViewItemData> { new ViewItemData { ItemID = UserItemID.ImageSaveFolderPath, Value = Path.Combine(scene.Root, "Output") } });
+            // The options dialog sets the output folder (and the people-count folders below it).
+            model.SetSaveOptionInfo(new List<ViewItemData> { new ViewItemData { ItemID = UserItemID.ImageSaveFolderPath, Value = model.OptionData.OutputDirPath } });
             // The key-issue server setting, as the settings file (AdminConsoleConfig.xml) sets it; the
             // reader of that file can't run under Mono (it also sets WPF text box statics).
             object itemValue = typeof(MainModel).GetField("_itemValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model);
@@ -454,9 +438,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 setupDevice(scene.Device);
             }
             scene.Cameras.Start();
-            scene.DeviceId = scene.AddToList(scene.Device);
-            scene.Grid = scene.MakeGrid(true);
-            model.ReflectDevListStatus(scene.Grid, "", new List<int>());
+            scene.DeviceId = JobDevices.Add(model, scene.Device);
+            JobDevices.CheckAll(model);
             return scene;
         }
 
@@ -498,46 +481,6 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             {
                 config.AppSettings.Settings.Add(key, value);
             }
-        }
-
-        #endregion
-
-        #region Device list
-
-        /// <summary>
-        /// Adds a stand-in camera to the device list with what the device list holds of a found camera.
-        /// </summary>
-        public int AddToList(StandInDevice dev)
-        {
-            int devType = -1, modelNo = -1;
-            DeviceInfoBasic.ChangeModelNo(dev.Model, ref devType, ref modelNo);
-            DevSettingData data = Model.DevSettingDataInstanceCreate(devType, modelNo, "");
-            int id = Model.DevDataDic.Count == 0 ? 1 : Model.DevDataDic.Keys.Max() + 1;
-            data.SetItemValue(DevSettingData.DeviceProperty.ID, id);
-            data.SetItemValue(DevSettingData.DeviceProperty.IP, "127.0.0.1");
-            data.SetItemValue(DevSettingData.DeviceProperty.HTTP, dev.Port.ToString());
-            data.SetItemValue(DevSettingData.DeviceProperty.USERNAME, dev.UserName);
-            data.SetItemValue(DevSettingData.DeviceProperty.PASSWORD, dev.Password);
-            data.SetItemValue(DevSettingData.DeviceProperty.MODEL_NAME, dev.Model);
-            data.SetItemValue(DevSettingData.DeviceProperty.MAC, dev.MacAddress);
-            data.SetItemValue(DevSettingData.DeviceProperty.SERIAL_NUMBER, dev.SerialNumber);
-            data.SetItemValue(DevSettingData.DeviceProperty.CameraState, true);
-            data.SetItemValue(DevSettingData.DeviceProperty.IsSelect, true);
-            Model.DevDataDic.Add(id, data);
-            return id;
-        }
-
-        /// <summary>The device grid as the device-list tab hands it over (Index, Check).</summary>
-        public DataTable MakeGrid(bool check)
-        {
-            DataTable dt = new DataTable();
-            dt.Columns.Add(Define.DataGridColumnName.Index, typeof(int));
-            dt.Columns.Add(Define.DataGridColumnName.Check, typeof(bool));
-            foreach (int id in Model.DevDataDic.Keys)
-            {
-                dt.Rows.Add(id, check);
-            }
-            return dt;
         }
 
         #endregion
@@ -587,7 +530,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         public List<TargetDeviceInfo> InstallTargets(string file)
         {
             Model.SetItemData_ExtSoftInstallView(InstallView(file));
-            Model.ReflectDevListStatus(Grid, "", new List<int>());
+            JobDevices.CheckAll(Model);
             List<TargetDeviceInfo> list = Model.FilterTargetExtSoftDevList(Model.MakeTargetDeviceList(true, true, true, 0, false));
             Model.SetDevInfoFromExtAppInfo(ref list, (int)SelectExtFileType.installFileType);
             Model.SetDirectInstallPath(ref list);
@@ -597,7 +540,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// <summary>ExtSoftOpenLoginWindow / ExtKeyEntry_StartKeyEntry up to the target list (iPRO app key).</summary>
         public List<TargetDeviceInfo> KeyTargets(SelectExtFileType fileType, MainController.ProcessID process)
         {
-            Model.ReflectDevListStatus(Grid, "", new List<int>());
+            JobDevices.CheckAll(Model);
             List<TargetDeviceInfo> list = Model.FilterTargetExtSoftDevList(Model.MakeTargetDeviceList(true, true, true, 0, false));
             list = Model.FilterTargetExtSoftInfoChangegd(list, (int)fileType, process, -1, false, -1);
             Model.SetDevInfoFromExtAppInfo(ref list, (int)fileType);
@@ -608,7 +551,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         public List<TargetDeviceInfo> UninstallTargets(MainController.ProcessID process)
         {
             Model.SetItemData_ExtSoftUninstallView(new List<ViewItemData> { new ViewItemData { ItemID = 10247, Value = PeopleCountKindId } });
-            Model.ReflectDevListStatus(Grid, "", new List<int>());
+            JobDevices.CheckAll(Model);
             List<TargetDeviceInfo> list = Model.FilterTargetExtSoftDevList(Model.MakeTargetDeviceList(true, true, true, 0, false));
             int selectApp = process == MainController.ProcessID.ExtensionUnInstall ? PeopleCountKindId : -1;
             Model.SetDevInfoFromExtAppInfo(ref list, (int)SelectExtFileType.uninstallFileType);
@@ -625,7 +568,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 new ViewItemData { ItemID = 10301, Value = useSet },
                 new ViewItemData { ItemID = 10299, Value = file },
             });
-            Model.ReflectDevListStatus(Grid, "", new List<int>());
+            JobDevices.CheckAll(Model);
             MainController.WordIds? word = null;
             List<TargetDeviceInfo> list = Model.FilterTargetExtModuleDevList(Model.MakeTargetDeviceList(true, true, true, 0, false), ref word);
             if (list.Count > 0)
@@ -647,7 +590,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         public void Refresh()
         {
             Model.SetExtensionSoftwareTargetDataToTmp(null);
-            List<TargetDeviceInfo> targets = Model.MakeTargetDeviceList(Model.GetTargetExtSoft(Grid, "", new List<int>()));
+            List<TargetDeviceInfo> targets = Model.MakeTargetDeviceList(Model.GetTargetExtSoft(JobDevices.Grid(Model), "", new List<int>()));
             Run(Model.MakeExtensionSoftwareModel(targets, new CancellationTokenSource()), Model.CopyExtSoft_TmpToMain);
         }
 
@@ -702,42 +645,14 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             return notified;
         }
 
-        /// <summary>Runs a process model as MainController does and waits for its end callback.</summary>
+        /// <summary>Runs a process model as MainController does (each state's progress message first).</summary>
         public List<TargetDeviceInfo> Run(ProcessBaseModel process, Action<TargetDeviceInfo> onState = null)
         {
-            List<TargetDeviceInfo> states = new List<TargetDeviceInfo>();
-            Exception failure = null;
-            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            return JobDevices.Run(process, d =>
             {
-                process.CallbackChangedExecuteState = d =>
-                {
-                    try
-                    {
-                        int level = 1;
-                        Model.GetProgressMessage(d, ref level);
-                        if (onState != null)
-                        {
-                            onState(d);
-                        }
-                        lock (states)
-                        {
-                            states.Add(d.Clone());
-                        }
-                    }
-                    catch (Exception e)
-                    {
-                        failure = e;
-                    }
-                };
-                process.CallbackEndProcess = () => done.Set();
-                process.ProcessStart();
-                Assert.True(done.Wait(30000), "the process did not end");
-            }
-            if (failure != null)
-            {
-                throw new InvalidOperationException("state callback failed", failure);
-            }
-            return states;
+                Message(d);
+                onState?.Invoke(d);
+            });
         }
 
         #endregion

@@ -70,17 +70,17 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             MainModel model = TestEnvironment.StartMainModel();
             using (CameraStandIn cam = new CameraStandIn())
             {
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
                 cam.Start();
-                SettingJobDevices.AddDevice(model, dev);
+                JobDevices.Add(model, dev);
                 // A setup folder is named after the model and holds its files.
-                string setup = Path.Combine(SharedInstance.AppDataPath, SettingJobDevices.CameraModel);
+                string setup = Path.Combine(SharedInstance.AppDataPath, JobDevices.CameraModel);
                 Directory.CreateDirectory(setup);
                 string file = Path.Combine(setup, "a_setting.pcs");
                 File.WriteAllText(file, "camtitle=Gate\n");
                 File.WriteAllText(Path.Combine(setup, "b_group.grp"), "group=1\n");
 
-                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                JobDevices.CheckAll(model);
                 model.SetItemData_UploadFileView(new List<ViewItemData>
                 {
                     new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_cb_UploadCategory_SelectedValue, Value = (int)SystemAdmin.UpFileCategory.Camera },
@@ -99,7 +99,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.True(model.IsUpdateUsableFile(ref error));
                 FileUploadModel run = model.MakeFileUploadModel(devInfos, new CancellationTokenSource());
                 Assert.True(model.ExistsUploadFile());
-                List<TargetDeviceInfo> ends = SettingJobDevices.Run(run);
+                List<TargetDeviceInfo> ends = JobDevices.Run(run);
 
                 Assert.True(DeviceDataInfo.IsSuccess(ends.Single().Result));
                 lock (dev)
@@ -129,15 +129,15 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             MainModel model = TestEnvironment.StartMainModel();
             using (CameraStandIn cam = new CameraStandIn())
             {
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
                 StandInDevice locked = cam.AddDevice("admin", "other999", "WV-X1", "00:80:45:12:34:57");
                 dev.SystemLog.Add("2024-05-01 10:00:00 power on");
                 cam.Start();
-                int devId = SettingJobDevices.AddDevice(model, dev);
-                int lockedId = SettingJobDevices.AddDevice(model, locked);
+                int devId = JobDevices.Add(model, dev);
+                int lockedId = JobDevices.Add(model, locked);
                 model.DevDataDic[lockedId].SetItemValue(DevSettingData.DeviceProperty.PASSWORD, dev.Password);
 
-                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                JobDevices.CheckAll(model);
                 model.SetItemData_DownloadConfigView(new List<ViewItemData>
                 {
                     new ViewItemData { ItemID = (int)ConstantValueDefine.DNLOADCONFIG_LOGFILE, Value = true },
@@ -147,7 +147,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 });
                 List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(true, true, true, 0, false);
                 LogDownloadModel run = model.MakeLogDownloadModel(targets, new CancellationTokenSource());
-                List<TargetDeviceInfo> ends = SettingJobDevices.Run(run);
+                List<TargetDeviceInfo> ends = JobDevices.Run(run);
 
                 Assert.True(DeviceDataInfo.IsSuccess(ends.Single(d => d.Id == devId).Result));
                 Assert.False(DeviceDataInfo.IsSuccess(ends.Single(d => d.Id == lockedId).Result));
@@ -175,15 +175,13 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         public void ExcelReportHoldsTheCoverAndTheCheckedDevicesAndNoCheckedDeviceGivesNoTarget()
         {
             MainModel model = TestEnvironment.StartMainModel();
-            StandInDevice dev = new StandInDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
-            SettingJobDevices.AddDevice(model, dev);
+            StandInDevice dev = new StandInDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+            JobDevices.Add(model, dev);
             model.DevDataDic.Values.Single().SetItemValue(DevSettingData.DeviceProperty.VERSION, "1.00");
-            System.Data.DataTable grid = SettingJobDevices.CheckedGrid(model);
-            grid.Rows[0][Define.DataGridColumnName.Check] = false;
-            model.ReflectDevListStatus(grid, "", new List<int>());
+            model.ReflectDevListStatus(JobDevices.Grid(model, false), "", new List<int>());
             Assert.Empty(model.MakeTargetDeviceList(true, true, true, 0, false));
 
-            model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+            JobDevices.CheckAll(model);
             model.SetSaveReportSetting(new List<ViewItemData>
             {
                 new ViewItemData { ItemID = 10184, Value = "North gate works" },
@@ -210,7 +208,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             string text = File.ReadAllText(report.SavedFilePath);
             Assert.Contains("North gate works", text);
             Assert.Contains(">127.0.0.1<", text);
-            Assert.Contains(">" + SettingJobDevices.CameraModel + "<", text);
+            Assert.Contains(">" + JobDevices.CameraModel + "<", text);
         }
 
         #endregion
@@ -227,8 +225,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         public void MacIpCsvAssignsTheAddressByMacAndAnInvalidAddressIsRefused()
         {
             MainModel model = TestEnvironment.StartMainModel();
-            StandInDevice dev = new StandInDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
-            int id = SettingJobDevices.AddDevice(model, dev);
+            StandInDevice dev = new StandInDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+            int id = JobDevices.Add(model, dev);
             // The list keeps the MAC as detection stores it, and the LAN mode (set nowhere in the
             // program; MacIpCheckError unboxes it).
             DevSettingData data = model.DevDataDic[id];
@@ -252,7 +250,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// <summary>The steps of OpenMacIpSettingConfirm up to the read; returns its result.</summary>
         private static int AssignMacIp(MainModel model, string csv)
         {
-            model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+            JobDevices.CheckAll(model);
             model.MakeMacIpSetting_DevData(string.Empty, new List<int>());
             Assert.NotEmpty(model.MakeTargetDeviceListForTmp(false, false, false));
             model.SetItemData_MacIpAssign(new List<ViewItemData> { new ViewItemData { ItemID = 10230, Value = csv } });

@@ -38,11 +38,11 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             MainModel model = TestEnvironment.StartMainModel();
             using (CameraStandIn cam = new CameraStandIn())
             {
-                StandInDevice good = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
-                StandInDevice locked = cam.AddDevice("admin", "other999", SettingJobDevices.CameraModel, "00:80:45:12:34:57");
+                StandInDevice good = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice locked = cam.AddDevice("admin", "other999", JobDevices.CameraModel, "00:80:45:12:34:57");
                 cam.Start();
-                int goodId = SettingJobDevices.AddDevice(model, good);
-                SettingJobDevices.AddDevice(model, locked);
+                int goodId = JobDevices.Add(model, good);
+                JobDevices.Add(model, locked);
                 // The running version, as "get device data" (job 6) stores it.
                 foreach (DevSettingData data in model.DevDataDic.Values)
                 {
@@ -54,7 +54,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Directory.CreateDirectory(folder);
                 File.WriteAllText(Path.Combine(folder, good.Model + "_2.00.bin"), "model=" + good.Model + "\nversion=2.00\n");
 
-                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                JobDevices.CheckAll(model);
                 List<TargetDeviceInfo> devInfos = model.FilterTargetFirmUpDevList(model.MakeTargetDeviceList(true, true, true, 0, false));
                 Assert.Equal(2, devInfos.Count);
                 model.GetFirmUploadType(devInfos);
@@ -81,7 +81,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 try
                 {
                     FirmVerupModel run = model.MakeFirmVerupModel(targets, new CancellationTokenSource(), 0);
-                    ends = SettingJobDevices.Run(run, d =>
+                    ends = JobDevices.Run(run, d =>
                     {
                         // FirmVerupStateCallBack; the model checks the restart 15 minutes after the
                         // transfer, which the test brings forward once the transfer is reported.
@@ -150,21 +150,21 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 maker.Start();
                 MainModel model = TestEnvironment.StartMainModel();
                 string hash = string.Concat(SHA256.Create().ComputeHash(File.ReadAllBytes(Path.Combine(makerFolder, "NAVI_300.zip"))).Select(b => b.ToString("x2")));
-                SetCatalog(model, SettingJobDevices.CameraModel,
+                SetCatalog(model, JobDevices.CameraModel,
                     FirmEntry("3.00", maker.UriOf("NAVI_300.zip"), hash, "2.00"),
                     FirmEntry("2.00", maker.UriOf("NAVI_200.zip"), "0badhash", ""));
-                int id = SettingJobDevices.AddDevice(model, new StandInDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56"));
+                int id = JobDevices.Add(model, new StandInDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56"));
                 // The download list reads the running version under VERSION and BeforeUpgradeFirmVer
                 // (FirmUpComplete keeps it there), as a version-up leaves them.
                 DevSettingData data = model.DevDataDic[id];
                 data.SetItemValue(DevSettingData.DeviceProperty.VERSION, "1.00");
                 data.SetItemValue(DevSettingData.DeviceProperty.BeforeUpgradeFirmVer, "1.00");
 
-                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                JobDevices.CheckAll(model);
                 List<TargetDeviceInfo> rows = model.MakeFirmDownloadDevDispList(model.MakeFirmDownloadDevList(true));
                 Assert.Equal(new[] { "3.00", "2.00" }, rows.Select(r => r.AfterVersion));
                 FirmDownloadModel run = model.MakeFirmDownloadModel(model.MakeFirmDownloadDevList(rows), new CancellationTokenSource());
-                List<TargetDeviceInfo> ends = SettingJobDevices.Run(run);
+                List<TargetDeviceInfo> ends = JobDevices.Run(run);
 
                 string folder = model.GetFirmDownloadPath();
                 Assert.Equal("version=3.00", File.ReadAllText(Path.Combine(folder, "NAVI_300", "firm.bin")));

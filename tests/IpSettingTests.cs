@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.DeviceStandIn;
 using Lorvolin.Bus.AdminConsole.TORVEZA;
@@ -24,18 +21,16 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         public void EditedAddressIsSetByBootpAndAnUnchangedRowIsNotSent()
         {
             MainModel model = TestEnvironment.StartMainModel();
-            using (CameraStandIn cam = new CameraStandIn())
+            using (CameraStandIn cam = DeviceJobs.StartCameras())
             {
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
-                StandInDevice same = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:57");
-                cam.Start();
-                PointBootpAt(cam);
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice same = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:57");
                 model.OptionData.DetectTime = 3;
                 int id = AddDetected(model, dev);
                 int sameId = AddDetected(model, same);
 
                 // OpenIpSettingEdit: the checked devices are copied, the dialog edits the copy's row.
-                model.ReflectDevListStatus(SettingJobDevices.CheckedGrid(model), "", new List<int>());
+                JobDevices.CheckAll(model);
                 model.SetIPSetTargetDataToTmp(null);
                 Assert.Equal(2, model.MakeTargetDeviceListForTmp(false, false, false).Count);
                 DataTable edited = EditTable();
@@ -48,7 +43,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.Equal(new[] { id }, targets.Select(t => t.Id));
                 model.UpdatePCNicData();
                 IPAddrSettingModel run = model.MakeIPAddrSettingModel(targets, new CancellationTokenSource());
-                TargetDeviceInfo end = SettingJobDevices.Run(run, model.IpSendCompletedWork).Single();
+                TargetDeviceInfo end = JobDevices.Run(run, model.IpSendCompletedWork).Single();
 
                 Assert.True(DeviceDataInfo.IsSuccess(end.Result));
                 Assert.True(model.IsDoneAllDevIpAddrChanging());
@@ -67,24 +62,13 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
-        /// <summary>The BOOTP packets go to the stand-in; the tool side listens on a free port.</summary>
-        private static void PointBootpAt(CameraStandIn cam)
-        {
-            ProtocolBootP.DestinationAddress = IPAddress.Loopback;
-            ProtocolBootP.DevicePort = cam.BootpPort;
-            using (UdpClient probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
-            {
-                ProtocolBootP.LocalPort = ((IPEndPoint)probe.Client.LocalEndPoint).Port;
-            }
-        }
-
         /// <summary>
         /// A camera as BOOTP detection leaves it (MainModel.3: the detected network data), checked in
         /// the list and logged in.
         /// </summary>
         private static int AddDetected(MainModel model, StandInDevice dev)
         {
-            int id = SettingJobDevices.AddDevice(model, dev);
+            int id = JobDevices.Add(model, dev);
             DevSettingData data = model.DevDataDic[id];
             data.InfoIpAddress = new InfoIpAddr
             {

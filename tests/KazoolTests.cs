@@ -39,7 +39,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.Empty(model.MakeTargetDeviceListForTmp(true, true, true));
 
                 scene.Refresh();
-                model.ReflectDevListStatus(scene.Grid, "", new List<int>());
+                JobDevices.CheckAll(model);
                 model.SetKazoolTargetDataToTmp(null, ref isOutKO);
                 Assert.Single(model.MakeTargetDeviceListForTmp(true, true, true));
 

@@ -26,9 +26,9 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             MainModel model = TestEnvironment.StartMainModel();
             using (CameraStandIn cam = new CameraStandIn())
             {
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice dev = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
                 cam.Start();
-                int id = SettingJobDevices.AddDevice(model, dev);
+                int id = JobDevices.Add(model, dev);
 
                 // StartCapture: ping and availability of the first camera; without a recognition
                 // area the controller opens the offline view instead of capturing.
@@ -52,7 +52,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 CancellationTokenSource stop = new CancellationTokenSource();
                 model.SetResultModelProjectName("Gate");
                 LprResultModel run = model.MakeLprResultModel(model.MakeTargetDeviceList(new List<int> { id }), stop);
-                TargetDeviceInfo end = SettingJobDevices.Run(run, d =>
+                TargetDeviceInfo end = JobDevices.Run(run, d =>
                 {
                     lock (dev)
                     {
@@ -75,7 +75,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 // Review (OpenNumberCatchConfirm): the newest result of this camera in the project,
                 // its Result.csv, the plates per area and the advice for the chosen plate.
                 string project = Path.Combine(model.OptionData.OutputDirPath, "NumberCatch", "Gate");
-                string folder = model.GetTheAddrModeLastResultPath(project, "127.0.0.1_" + SettingJobDevices.CameraModel.Substring(3));
+                string folder = model.GetTheAddrModeLastResultPath(project, "127.0.0.1_" + JobDevices.CameraModel.Substring(3));
                 Assert.True(File.Exists(Path.Combine(folder, "Result.csv")));
                 Assert.Empty(model.LoadLprResultFile_NumberCatchConfirmView(project));   // not a result folder
                 List<LprResultInfo> results = model.LoadLprResultFile_NumberCatchConfirmView(folder);

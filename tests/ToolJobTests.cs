@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Xml.Linq;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcForms.ConsoleCoop;
-using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.DeviceStandIn;
 using Lorvolin.Bus.AdminConsole.TORVEZA;
@@ -103,7 +103,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region Re-setup wizard (job 46)
 
         [Fact]
-        public void ReworkSendsTheFirmwareToTheReplacedCameraAndRefusesAnUnknownConnectMode()
+        public void ReworkSendsTheFirmwareAndTheConnectModeToTheReplacedCameraAndRefusesAnUnknownMode()
         {
             MainModel model = TestEnvironment.StartMainModel();
             // The connect mode comes from the desktop file Rework.txt (MainModel.Initialize);
@@ -113,7 +113,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
             // The wizard's choice: one firmware file.
             string firmware = Path.Combine(Path.GetDirectoryName(model.OptionData.OutputDirPath), "firm.img");
-            File.WriteAllText(firmware, "version=2.00\nmodel=" + SettingJobDevices.CameraModel + "\n");
+            File.WriteAllText(firmware, "version=2.00\nmodel=" + JobDevices.CameraModel + "\n");
             model.SetItemData_ReworkWizardView(new List<ViewItemData>
             {
                 Item(10348, Path.GetDirectoryName(firmware)),
@@ -123,7 +123,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
             using (CameraStandIn cameras = DeviceJobs.StartCameras())
             {
-                StandInDevice replaced = cameras.AddDevice("admin", "pass1234", SettingJobDevices.CameraModel, "00:80:45:00:00:46");
+                StandInDevice replaced = cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:00:00:46");
                 lock (replaced)
                 {
                     replaced.AdminRegistered = false;   // a new device in its factory state
@@ -140,25 +140,21 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 }
                 Assert.Equal(AC.Result.OK, detect.Result);
                 model.SetDetectData(detect.DetectDeviceList);
-                CancellationTokenSource cancel = new CancellationTokenSource();
-                ReworkWizardModel run = model.MakeReworkWizardModel(model.MakeTargetDeviceListForRework(), cancel);
+                // The wait for the restart, ReworkReStart (90 s), as the settings file sets it (its
+                // reader, for AdminConsoleConfig.xml, can't run under Mono): the stand-in restarts at once.
+                object itemValue = typeof(MainModel).GetField("_itemValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model);
+                ((ItemInitValueDataClass)itemValue).ReworkReStart = 0;
+                ReworkWizardModel run = model.MakeReworkWizardModel(model.MakeTargetDeviceListForRework(), new CancellationTokenSource());
 
-                // The model then waits ReworkReStart seconds (90; only the settings file, which
-                // Mono can't read, changes it) for the restart: the user cancels once the
-                // firmware has arrived.
-                TargetDeviceInfo end = SettingJobDevices.Run(run, d =>
+                // Firmware, the restart check, then the connect mode by the setting CGI.
+                TargetDeviceInfo end = JobDevices.Run(run).Single();
+
+                Assert.True(DeviceDataInfo.IsSuccess(end.Result));
+                lock (replaced)
                 {
-                    lock (replaced)
-                    {
-                        if (replaced.FirmwareVersion == "2.00")
-                        {
-                            cancel.Cancel();
-                        }
-                    }
-                }).Single();
-
-                Assert.Equal(SystemAdmin.eProgressDeviceStates.Failed, end.DeviceState);
-                Assert.Equal((int)DllRetCodeDltail.REBOOT_CONFIRM_CANCEL, DeviceDataInfo.GetDllErrDetail(end.Result));
+                    Assert.Equal("2.00", replaced.FirmwareVersion);
+                    Assert.True(replaced.Settings.Dhcp);
+                }
                 string log = Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "WorkLog"), "ReworkWizard_*.log", SearchOption.AllDirectories).Single();
                 Assert.Contains("00-80-45-00-00-46", File.ReadAllText(log));
             }

@@ -418,7 +418,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 RaisePropertyChanged("SelectConfirm");
                 if (value == true)
                 {
-                    _torvezaEventId = 1012;
+                    _torvezaEventId = 1064;
                     CertificateVisibility = Visibility.Collapsed;
                     AreaCsrVisibility = Visibility.Collapsed;
                     AreaInsatallCaVisbility = Visibility.Collapsed;

@@ -283,17 +283,19 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         }
         
         /// <summary>
-        /// 拡張アプリ設定画面（ExtSoftSettingViewModel）が上げるイベント。確定の3つは 0 から順。
+        /// 拡張アプリ設定画面（ExtSoftSettingViewModel）が上げるイベント。確定（i-PROアプリ、AIリレー）は
+        /// 選択中の拡張アプリの設定を開く MainController.ExtApp_OpenBrowser の番号。選択ID 98 / 99 の確定を
+        /// 受ける処理は MainController に無い。
         /// </summary>
         public enum AdminConsoleEventType {
             /// <summary>確定（i-PROアプリ、AIリレー）</summary>
-            ProAppConfirm,
+            ProAppConfirm = 1092, // TORVEZA_EventID.ExtApp_OpenBrowser
             
             /// <summary>確定（選択ID 98）</summary>
-            AiCameraConfirm,
+            AiCameraConfirm = 1,
             
             /// <summary>確定（選択ID 99）</summary>
-            EyeAppConfirm,
+            EyeAppConfirm = 2,
             
             /// <summary>
             /// 切り替え表示用Boxの位置合わせ（拡張アプリ設定の欄へスクロール）。
@@ -312,10 +314,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// <summary>
         /// 機器付き処理中画面（ProgressDevListWindowViewModel）が上げるイベント。OK とキャンセルは
         /// 処理中画面の TORVEZA_EventID（1001 / 1002）。MainController は OK でメイン画面を戻し、
-        /// キャンセルで処理を取り消す。フライアウトのボタンは番号が無いため 0。
+        /// キャンセルで処理を取り消す。フライアウトのボタン（ファームのダウンロード完了後だけ表示）は
+        /// ダウンロード確認画面のフォルダでバージョンアップする TORVEZA_EventID.FirmVersionUp_Confirm_FromDownload。
         /// </summary>
         public enum eAdminConsoleEventID {
-            FlyoutBtnCommandProcess = 0,
+            FlyoutBtnCommandProcess = 1070, // MessageEventID.FirmFolderPathUpdate2
             
             OkCommandProcess = 1001, // TORVEZA_EventID.ProgressWindow_Ok
             

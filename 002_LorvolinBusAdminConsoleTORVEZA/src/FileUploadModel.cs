@@ -304,40 +304,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <returns>保存結果(TRUE=成功,FALSE=失敗)</returns>
         private bool SaveResultLogFile()
         {
-            try
-            {
-                Directory.CreateDirectory(Path.GetDirectoryName(_logSaveFile));
-                using (StreamWriter sw = new StreamWriter(_logSaveFile, false, System.Text.Encoding.Unicode))
-                {
-                    sw.WriteLine(_dateStart.ToString("yyyy/MM/dd HH:mm:ss") + "\t" + _dateEnd.ToString("yyyy/MM/dd HH:mm:ss") + "\t" + _myIPAddr);
-                    sw.WriteLine(string.Join("\t", new[]
-                    {
-                        SharedInstance.Wording.GetWord(11130031),
-                        SharedInstance.Wording.GetWord(11140025),
-                        SharedInstance.Wording.GetWord(11140026),
-                        SharedInstance.Wording.GetWord(11130039),
-                        SharedInstance.Wording.GetWord(11130042),
-                    }));
-                    foreach (TargetDeviceInfo devInfo in _devInfoList)
-                    {
-                        sw.WriteLine(string.Join("\t", new[]
-                        {
-                            devInfo.IpAddress != null ? ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()) : string.Empty,
-                            devInfo.ModelName,
-                            ConvertMAC.ToString(devInfo.MacAddr, "-"),
-                            devInfo.Version,
-                            devInfo.Message,
-                        }));
-                    }
-                }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                SharedInstance.AppLog.Write(AppLogCtrl.LogLevel.Error, string.Empty, string.Empty, string.Empty,
-                    "SaveResultLogFile", ex.GetType().Name, ex.Message, string.Empty);
-                return false;
-            }
+            return WorkLogFile.Save(Path.GetDirectoryName(_logSaveFile), Path.GetFileName(_logSaveFile), WorkLogFile.Times(_dateStart, _dateEnd, _myIPAddr),
+                new[] { 11130039, 11130042 }, _devInfoList, d => new[] { d.Version, d.Message }, string.Empty);
         }
     }
 }

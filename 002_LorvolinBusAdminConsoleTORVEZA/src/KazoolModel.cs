@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Threading.Tasks;
 
 using Lorvolin.Bus.AdminConsole.AcCommon;
@@ -357,42 +356,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// </summary>
         private void SaveResultLogFile()
         {
-            try
-            {
-                if (string.IsNullOrEmpty(_pathWorkingLog))
-                {
-                    return;
-                }
-                Directory.CreateDirectory(_pathWorkingLog);
-                string fileName = SharedInstance.Wording.GetWord(WORD_LOG_NAME) + "_" + _dateStart.ToString("yyyyMMdd_HHmmss") + ".log";
-                using (StreamWriter sw = new StreamWriter(Path.Combine(_pathWorkingLog, fileName), false, Encoding.Unicode))
-                {
-                    sw.WriteLine(string.Join("\t", new[]
-                    {
-                        SharedInstance.Wording.GetWord(11130031),
-                        SharedInstance.Wording.GetWord(11140025),
-                        SharedInstance.Wording.GetWord(11140026),
-                        string.Empty,
-                        SharedInstance.Wording.GetWord(11130042),
-                    }));
-                    foreach (TargetDeviceInfo devInfo in _devInfoList)
-                    {
-                        sw.WriteLine(string.Join("\t", new[]
-                        {
-                            devInfo.IpAddress != null ? ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()) : string.Empty,
-                            devInfo.ModelName,
-                            ConvertMAC.ToString(devInfo.MacAddr, "-"),
-                            devInfo.Quantity.ToString(),
-                            string.Format("{0}/{1}", DeviceCtrl.GetDllErrClass(devInfo.Result), DeviceCtrl.GetDllErrDetail(devInfo.Result)),
-                        }));
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                SharedInstance.AppLog.Write(AppLogCtrl.LogLevel.Error, string.Empty, string.Empty, "人数カウント(Kazool)",
-                    "SaveResultLogFile", "作業ログ保存エラー", ex.Message, string.Empty);
-            }
+            string fileName = SharedInstance.Wording.GetWord(WORD_LOG_NAME) + "_" + _dateStart.ToString("yyyyMMdd_HHmmss") + ".log";
+            WorkLogFile.Save(_pathWorkingLog, fileName, null, new[] { 0, 11130042 }, _devInfoList,
+                d => new[] { d.Quantity.ToString(), WorkLogFile.ResultCode(d) }, "人数カウント(Kazool)");
         }
 
         #endregion

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text;
 using System.Threading.Tasks;
 
 using Lorvolin.Bus.AdminConsole.AcCommon;
@@ -203,47 +202,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <returns>保存できたか</returns>
         private bool SaveResultLogFile()
         {
-            try
-            {
-                if (string.IsNullOrEmpty(_pathWorkingLog))
-                {
-                    return false;
-                }
-                Directory.CreateDirectory(_pathWorkingLog);
-                string fileName = SharedInstance.Wording.GetWord(WORD_LOG_NAME) + "_" + _dateStart.ToString("yyyyMMdd_HHmmss") + ".log";
-                using (StreamWriter sw = new StreamWriter(Path.Combine(_pathWorkingLog, fileName), false, Encoding.Unicode))
-                {
-                    sw.WriteLine(_dateStart.ToString("yyyy/MM/dd HH:mm:ss") + "\t" + _dateEnd.ToString("yyyy/MM/dd HH:mm:ss") + "\t" + _myIp + "\t" + _pathDeviceInfo);
-                    sw.WriteLine(string.Join("\t", new[]
-                    {
-                        SharedInstance.Wording.GetWord(11130031),
-                        SharedInstance.Wording.GetWord(11140025),
-                        SharedInstance.Wording.GetWord(11140026),
-                        SharedInstance.Wording.GetWord(11130039),
-                        SharedInstance.Wording.GetWord(11130042),
-                        string.Empty,
-                    }));
-                    foreach (TargetDeviceInfo devInfo in _devInfoList)
-                    {
-                        sw.WriteLine(string.Join("\t", new[]
-                        {
-                            devInfo.IpAddress != null ? ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()) : string.Empty,
-                            devInfo.ModelName,
-                            ConvertMAC.ToString(devInfo.MacAddr, "-"),
-                            devInfo.Version,
-                            string.Format("{0}/{1}", DeviceCtrl.GetDllErrClass(devInfo.Result), DeviceCtrl.GetDllErrDetail(devInfo.Result)),
-                            devInfo.Message,
-                        }));
-                    }
-                }
-                return true;
-            }
-            catch (Exception ex)
-            {
-                SharedInstance.AppLog.Write(AppLogCtrl.LogLevel.Error, string.Empty, string.Empty, "ファイルのダウンロード",
-                    "SaveResultLogFile", "作業ログ保存エラー", ex.Message, string.Empty);
-                return false;
-            }
+            string fileName = SharedInstance.Wording.GetWord(WORD_LOG_NAME) + "_" + _dateStart.ToString("yyyyMMdd_HHmmss") + ".log";
+            return WorkLogFile.Save(_pathWorkingLog, fileName, WorkLogFile.Times(_dateStart, _dateEnd, _myIp, _pathDeviceInfo),
+                new[] { 11130039, 11130042, 0 }, _devInfoList, d => new[] { d.Version, WorkLogFile.ResultCode(d), d.Message }, "ファイルのダウンロード");
         }
 
         #endregion

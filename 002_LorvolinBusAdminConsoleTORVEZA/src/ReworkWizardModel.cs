@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -331,44 +330,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// </summary>
         private void SaveResultLogFile()
         {
-            try
-            {
-                if (string.IsNullOrEmpty(_workLogDir))
-                {
-                    return;
-                }
-                Directory.CreateDirectory(_workLogDir);
-                string fileName = LOG_NAME + "_" + _dateStart.ToString("yyyyMMdd_HHmmss") + ".log";
-                using (StreamWriter sw = new StreamWriter(Path.Combine(_workLogDir, fileName), false, Encoding.Unicode))
-                {
-                    sw.WriteLine(string.Join("\t", new[]
-                    {
-                        SharedInstance.Wording.GetWord(11130031),
-                        SharedInstance.Wording.GetWord(11140025),
-                        SharedInstance.Wording.GetWord(11140026),
-                        SharedInstance.Wording.GetWord(11130039),
-                        SharedInstance.Wording.GetWord(11130026),
-                        SharedInstance.Wording.GetWord(11130042),
-                    }));
-                    foreach (TargetDeviceInfo devInfo in _devInfoList)
-                    {
-                        sw.WriteLine(string.Join("\t", new[]
-                        {
-                            devInfo.IpAddress != null ? ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()) : string.Empty,
-                            devInfo.ModelName,
-                            ConvertMAC.ToString(devInfo.MacAddr, "-"),
-                            devInfo.Version,
-                            devInfo.AfterVersion,
-                            string.Format("{0}/{1}", DeviceCtrl.GetDllErrClass(devInfo.Result), DeviceCtrl.GetDllErrDetail(devInfo.Result)),
-                        }));
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                SharedInstance.AppLog.Write(AppLogCtrl.LogLevel.Error, string.Empty, string.Empty, "リワークウィザード",
-                    "SaveResultLogFile", "作業ログ保存エラー", ex.Message, string.Empty);
-            }
+            WorkLogFile.Save(_workLogDir, LOG_NAME + "_" + _dateStart.ToString("yyyyMMdd_HHmmss") + ".log", null, new[] { 11130039, 11130026, 11130042 },
+                _devInfoList, d => new[] { d.Version, d.AfterVersion, WorkLogFile.ResultCode(d) }, "リワークウィザード");
         }
 
         #endregion

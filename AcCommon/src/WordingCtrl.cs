@@ -220,9 +220,9 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
         }
 
         /// <summary>
-        /// CSVの1行を項目に分ける（ダブルクォート対応）
+        /// CSVの1行を項目に分ける（"..." の引用と "" のエスケープに対応）
         /// </summary>
-        private static List<string> SplitCsvLine(string line)
+        public static List<string> SplitCsvLine(string line)
         {
             List<string> fields = new List<string>();
             StringBuilder sb = new StringBuilder();

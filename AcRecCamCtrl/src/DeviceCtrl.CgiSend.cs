@@ -48,6 +48,18 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// <summary>[8]応答を保存するか（1:保存）</summary>
         private const int P12_SAVERESP = 8;
 
+        /// <summary>
+        /// 12要素の引数の処理を共通の流れ（RunDevice）で実行する。設定構造体が無ければ何もしない
+        /// </summary>
+        private static void RunCgiWorker(object threadParm, string name, Func<TargetDeviceInfo, DevSettingData, CancellationTokenSource, int> body)
+        {
+            DevSettingData devData = Arg<DevSettingData>(threadParm, P12_SETDATA);
+            if (devData != null)
+            {
+                RunDevice(threadParm, name, P12_DEVINFO, P12_CALLBACK, P12_PING, P12_CANCEL, (devInfo, cb, cts) => body(devInfo, devData, cts));
+            }
+        }
+
         #endregion
 
         #region CGI送信
@@ -62,21 +74,9 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// </summary>
         public static void ThreadNormalCgiSend(object threadParm)
         {
-            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, P12_DEVINFO);
-            DevSettingData devData = Arg<DevSettingData>(threadParm, P12_SETDATA);
-            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, P12_CALLBACK);
-            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, P12_CANCEL);
             string savePath = Arg<string>(threadParm, P12_SAVEPATH);
-            if (devInfo == null || devData == null)
+            RunCgiWorker(threadParm, "ThreadNormalCgiSend", (devInfo, devData, cts) =>
             {
-                return;
-            }
-            try
-            {
-                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, P12_PING), cts))
-                {
-                    return;
-                }
                 ProtocolHttp http = MakeHttp(devInfo, HTTP_TIMEOUT_MS);
                 StringBuilder log = new StringBuilder();
                 int result = SendCgiTable(http, devInfo, devData.CgiSendTable, cts, log);
@@ -92,12 +92,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                         devData.SaveFilePath = savePath;
                     }
                 }
-                Finish(devInfo, cb, result);
-            }
-            catch (Exception ex)
-            {
-                FinishByException(devInfo, cb, "ThreadNormalCgiSend", ex);
-            }
+                return result;
+            });
         }
 
         /// <summary>
@@ -108,23 +104,11 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// </summary>
         public static void ThreadCGIListCgiSend(object threadParm)
         {
-            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, P12_DEVINFO);
-            DevSettingData devData = Arg<DevSettingData>(threadParm, P12_SETDATA);
-            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, P12_CALLBACK);
-            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, P12_CANCEL);
             string savePath = Arg<string>(threadParm, P12_SAVEPATH);
             bool https = Arg<int>(threadParm, P12_HTTPMETHOD) == 1;
             bool saveResp = Arg<int>(threadParm, P12_SAVERESP) == 1;
-            if (devInfo == null || devData == null)
+            RunCgiWorker(threadParm, "ThreadCGIListCgiSend", (devInfo, devData, cts) =>
             {
-                return;
-            }
-            try
-            {
-                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, P12_PING), cts))
-                {
-                    return;
-                }
                 ProtocolHttp http = MakeHttp(devInfo.IpAddress, devInfo.HttpPort, devInfo.UserName, devInfo.Password, https, HTTP_TIMEOUT_MS);
                 StringBuilder log = new StringBuilder();
                 int result = RetOk;
@@ -146,12 +130,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                 {
                     SaveResponseLog(savePath, DeviceFileKey(devInfo) + ".txt", log);
                 }
-                Finish(devInfo, cb, result);
-            }
-            catch (Exception ex)
-            {
-                FinishByException(devInfo, cb, "ThreadCGIListCgiSend", ex);
-            }
+                return result;
+            });
         }
 
         /// <summary>
@@ -162,20 +142,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// </summary>
         public static void ThreadIEEE802CgiSend(object threadParm)
         {
-            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, P12_DEVINFO);
-            DevSettingData devData = Arg<DevSettingData>(threadParm, P12_SETDATA);
-            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, P12_CALLBACK);
-            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, P12_CANCEL);
-            if (devInfo == null || devData == null)
+            RunCgiWorker(threadParm, "ThreadIEEE802CgiSend", (devInfo, devData, cts) =>
             {
-                return;
-            }
-            try
-            {
-                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, P12_PING), cts))
-                {
-                    return;
-                }
                 ProtocolHttp http = MakeHttp(devInfo, HTTP_TIMEOUT_MS);
                 int result = RetOk;
                 string caPath = devData.IEEE802_1x != null ? devData.IEEE802_1x.CaCertificatePath : null;
@@ -188,12 +156,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                     new CgiCreate().CreateCgiIEEE802_1x(ref devData);
                     result = SendCgiTable(http, devInfo, devData.CgiSendTable, cts, new StringBuilder());
                 }
-                Finish(devInfo, cb, result);
-            }
-            catch (Exception ex)
-            {
-                FinishByException(devInfo, cb, "ThreadIEEE802CgiSend", ex);
-            }
+                return result;
+            });
         }
 
         #endregion
@@ -204,27 +168,25 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// 全設定値（setdata）の取得。
         /// Slots as ThreadNormalCgiSend ([7]..[11] unused). On success the reply text goes to
         /// DevSettingData.SetDataBefore, with SaveFilePath = [6] and SetDataFileName =
-        /// "&lt;model&gt;_&lt;ip&gt;.txt"; an empty reply gives 2005/3021.
+        /// "&lt;model&gt;_&lt;ip&gt;.txt"; an empty reply gives 2005/3021. A refused login marks the record
+        /// "auth NG" (UserAuthState STATE_ERROR, which the device list and its error correction read);
+        /// a later accepted one lifts the mark (Success).
         /// </summary>
         public static void ThreadSetDataCgiSend(object threadParm)
         {
-            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, P12_DEVINFO);
-            DevSettingData devData = Arg<DevSettingData>(threadParm, P12_SETDATA);
-            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, P12_CALLBACK);
-            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, P12_CANCEL);
             string savePath = Arg<string>(threadParm, P12_SAVEPATH);
-            if (devInfo == null || devData == null)
+            RunCgiWorker(threadParm, "ThreadSetDataCgiSend", (devInfo, devData, cts) =>
             {
-                return;
-            }
-            try
-            {
-                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, P12_PING), cts))
-                {
-                    return;
-                }
                 string text;
                 int result = GetSetData(devInfo, out text);
+                if (GetDllErrDetail(result) == RetValErr.RESPONSE_ERROR_USER_AUTHENTICATION_FAIL)
+                {
+                    devData.UserAuthState = (int)DevSettingData.UserAuthStateValue.STATE_ERROR;
+                }
+                else if (IsSuccess(result) && devData.UserAuthState == (int)DevSettingData.UserAuthStateValue.STATE_ERROR)
+                {
+                    devData.UserAuthState = (int)DevSettingData.eUserAuthState.Success;
+                }
                 if (IsSuccess(result))
                 {
                     if (string.IsNullOrWhiteSpace(text))
@@ -238,12 +200,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                         devData.SetDataFileName = DeviceFileKey(devInfo) + ".txt";
                     }
                 }
-                Finish(devInfo, cb, result);
-            }
-            catch (Exception ex)
-            {
-                FinishByException(devInfo, cb, "ThreadSetDataCgiSend", ex);
-            }
+                return result;
+            });
         }
 
         /// <summary>

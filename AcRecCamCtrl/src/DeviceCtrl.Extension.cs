@@ -57,25 +57,10 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// </summary>
         public static void ThreadExtensionApiInfo(object threadParm)
         {
-            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, 0);
             DevSettingData devData = Arg<DevSettingData>(threadParm, 1);
-            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, 2);
-            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, 4);
-            if (devInfo == null || devData == null)
+            if (devData != null)
             {
-                return;
-            }
-            try
-            {
-                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, 3), cts))
-                {
-                    return;
-                }
-                Finish(devInfo, cb, RefreshAppList(devInfo, devData));
-            }
-            catch (Exception ex)
-            {
-                FinishByException(devInfo, cb, "ThreadExtensionApiInfo", ex);
+                RunDevice(threadParm, "ThreadExtensionApiInfo", 0, 2, 3, 4, (devInfo, cb, cts) => RefreshAppList(devInfo, devData));
             }
         }
 
@@ -411,30 +396,12 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         #region 内部処理
 
         /// <summary>
-        /// 9要素の引数の拡張処理を共通の流れ（開始・Ping・キャンセル・終了通知）で実行する
+        /// 9要素の引数の拡張処理を共通の流れ（RunDevice）で実行する
         /// </summary>
         private static void RunExtensionWorker(object threadParm, string name, Func<TargetDeviceInfo, DevSettingData, object, int> body)
         {
-            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, P9_DEVINFO);
             DevSettingData devData = Arg<DevSettingData>(threadParm, P9_SETDATA) ?? new DevSettingData();
-            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, P9_CALLBACK);
-            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, P9_CANCEL);
-            if (devInfo == null)
-            {
-                return;
-            }
-            try
-            {
-                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, P9_PING), cts))
-                {
-                    return;
-                }
-                Finish(devInfo, cb, body(devInfo, devData, threadParm));
-            }
-            catch (Exception ex)
-            {
-                FinishByException(devInfo, cb, name, ex);
-            }
+            RunDevice(threadParm, name, P9_DEVINFO, P9_CALLBACK, P9_PING, P9_CANCEL, (devInfo, cb, cts) => body(devInfo, devData, threadParm));
         }
 
         /// <summary>

@@ -255,43 +255,28 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// </summary>
         public static void ThreadPropUploadSub(object threadParm)
         {
-            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, 0);
             int modelNo = Arg<int>(threadParm, 2);
-            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, 3);
             string filePath = Arg<string>(threadParm, 5);
             int category = Arg<int>(threadParm, 6);
-            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, 7);
-            if (devInfo == null)
+            RunDevice(threadParm, "ThreadPropUploadSub", 0, 3, 4, 7, (devInfo, cb, cts) =>
             {
-                return;
-            }
-            try
-            {
-                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, 4), cts))
-                {
-                    return;
-                }
                 string ext = Path.GetExtension(filePath ?? string.Empty).ToLowerInvariant();
                 if (ext != ".pcs" && ext != ".csv")
                 {
-                    Finish(devInfo, cb, UploadError(ModuleDevice.ErrCode.LE_DEV_COM_FILE_EXTNAME));
-                    return;
+                    return UploadError(ModuleDevice.ErrCode.LE_DEV_COM_FILE_EXTNAME);
                 }
                 if (!File.Exists(filePath))
                 {
-                    Finish(devInfo, cb, UploadError(ModuleDevice.ErrCode.LE_DEV_FILE_DATAERR));
-                    return;
+                    return UploadError(ModuleDevice.ErrCode.LE_DEV_FILE_DATAERR);
                 }
                 byte[] data = File.ReadAllBytes(filePath);
                 if (data.Length == 0)
                 {
-                    Finish(devInfo, cb, UploadError(ModuleDevice.ErrCode.LE_DEV_FILE_FORMATERR));
-                    return;
+                    return UploadError(ModuleDevice.ErrCode.LE_DEV_FILE_FORMATERR);
                 }
                 if (modelNo >= 0 && devInfo.ModelNo != modelNo)
                 {
-                    Finish(devInfo, cb, UploadError(ModuleDevice.ErrCode.LE_DEV_COM_FILE_PROPERTY));
-                    return;
+                    return UploadError(ModuleDevice.ErrCode.LE_DEV_COM_FILE_PROPERTY);
                 }
 
                 bool[] flags = UploadCam ?? new bool[0];
@@ -299,12 +284,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                     CGI_UPLOAD, category, Flag(flags, 0), Flag(flags, 1), Flag(flags, 2), Esc(Path.GetFileName(filePath)));
                 ProtocolHttp.Response res = MakeHttp(devInfo, TimeoutSendVersionUpFile).Post(query, BINARY_CONTENT_TYPE, data, p => Progress(devInfo, cb, p));
                 KeepCertExpiration(devInfo, res);
-                Finish(devInfo, cb, UploadReplyToRetCode(res, devInfo.Https));
-            }
-            catch (Exception ex)
-            {
-                FinishByException(devInfo, cb, "ThreadPropUploadSub", ex);
-            }
+                return UploadReplyToRetCode(res, devInfo.Https);
+            });
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
@@ -32,22 +31,11 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// </summary>
         public static void ThreadKazoolDataGetSub(object threadParm)
         {
-            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, 0);
             string savePath = Arg<string>(threadParm, 1);
-            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, 2);
-            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, 4);
             string appId = Arg<string>(threadParm, 5) ?? string.Empty;
             string installId = Arg<string>(threadParm, 6) ?? string.Empty;
-            if (devInfo == null)
+            RunDevice(threadParm, "ThreadKazoolDataGetSub", 0, 2, 3, 4, (devInfo, cb, cts) =>
             {
-                return;
-            }
-            try
-            {
-                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, 3), cts))
-                {
-                    return;
-                }
                 string query = CGI_APP_FILE_GET + Esc(appId) + "&installId=" + Esc(installId) + "&mode=";
                 ProtocolHttp http = MakeHttp(devInfo, TimeoutGetSetdata);
                 ProtocolHttp.Response list = http.Get(query + "getall");
@@ -84,12 +72,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                     }
                 }
                 devInfo.Quantity = saved;
-                Finish(devInfo, cb, result);
-            }
-            catch (Exception ex)
-            {
-                FinishByException(devInfo, cb, "ThreadKazoolDataGetSub", ex);
-            }
+                return result;
+            });
         }
 
         /// <summary>

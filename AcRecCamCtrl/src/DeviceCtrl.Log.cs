@@ -1,9 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
@@ -41,20 +39,9 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// </summary>
         public static void ThreadLogDownloadSub(object threadParm)
         {
-            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, 0);
             string outPath = Arg<string>(threadParm, 1);
-            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, 3);
-            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, 9);
-            if (devInfo == null)
+            RunDevice(threadParm, "ThreadLogDownloadSub", 0, 3, 4, 9, (devInfo, cb, cts) =>
             {
-                return;
-            }
-            try
-            {
-                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, 4), cts))
-                {
-                    return;
-                }
                 string ip = ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes());
                 string folder = Path.Combine(outPath ?? string.Empty, SafeFileName(string.Format("{0}_{1}_v{2}", devInfo.ModelName, ip, devInfo.Version)));
                 string key = SafeFileName(string.Format("{0}_{1}", devInfo.ModelName, ip));
@@ -99,12 +86,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                 {
                     result = GetLogFile(http, devInfo, "scene", Path.Combine(folder, key + "_scene.dat"), true);
                 }
-                Finish(devInfo, cb, result);
-            }
-            catch (Exception ex)
-            {
-                FinishByException(devInfo, cb, "ThreadLogDownloadSub", ex);
-            }
+                return result;
+            });
         }
 
         /// <summary>
@@ -166,20 +149,9 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// </summary>
         public static void ThreadCamLogAnalysisSub(object threadParm)
         {
-            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, 0);
-            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, 1);
             string savePath = Arg<string>(threadParm, 3);
-            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, 4);
-            if (devInfo == null)
+            RunDevice(threadParm, "ThreadCamLogAnalysisSub", 0, 1, 2, 4, (devInfo, cb, cts) =>
             {
-                return;
-            }
-            try
-            {
-                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, 2), cts))
-                {
-                    return;
-                }
                 ProtocolHttp.Response res = MakeHttp(devInfo, HTTP_TIMEOUT_MS).Get(CGI_STATUS);
                 KeepCertExpiration(devInfo, res);
                 if (res.IsOk)
@@ -190,12 +162,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                         WriteFile(Path.Combine(savePath, DeviceFileKey(devInfo) + "_status.txt"), res.Body);
                     }
                 }
-                Finish(devInfo, cb, ToRetCode(res, devInfo.Https));
-            }
-            catch (Exception ex)
-            {
-                FinishByException(devInfo, cb, "ThreadCamLogAnalysisSub", ex);
-            }
+                return ToRetCode(res, devInfo.Https);
+            });
         }
 
         /// <summary>
@@ -206,20 +174,9 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// </summary>
         public static void ThreadCamLogAnalysisPlatSub(object threadParm)
         {
-            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, 0);
-            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, 1);
             string savePath = Arg<string>(threadParm, 3);
-            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, 4);
-            if (devInfo == null)
+            RunDevice(threadParm, "ThreadCamLogAnalysisPlatSub", 0, 1, 2, 4, (devInfo, cb, cts) =>
             {
-                return;
-            }
-            try
-            {
-                if (!BeginDevice(devInfo, cb, Arg<bool>(threadParm, 2), cts))
-                {
-                    return;
-                }
                 ((DeviceInfoBasic)devInfo).Result3 = false;
                 ProtocolHttp.Response res = MakeHttp(devInfo, TimeoutGetSetdata).Get(CGI_LOG + "platform");
                 KeepCertExpiration(devInfo, res);
@@ -230,12 +187,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                     devInfo.DownloadLogPath = Path.Combine(savePath, key);
                     ((DeviceInfoBasic)devInfo).Result3 = true;
                 }
-                Finish(devInfo, cb, ToRetCode(res, devInfo.Https));
-            }
-            catch (Exception ex)
-            {
-                FinishByException(devInfo, cb, "ThreadCamLogAnalysisPlatSub", ex);
-            }
+                return ToRetCode(res, devInfo.Https);
+            });
         }
 
         #endregion

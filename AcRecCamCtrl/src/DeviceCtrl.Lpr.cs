@@ -182,14 +182,14 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                 string[] lines = File.ReadAllLines(path, Encoding.UTF8);
                 if (lines.Length > 0)
                 {
-                    List<string> header = SplitCsvLine(lines[0]);
+                    List<string> header = WordingCtrl.SplitCsvLine(lines[0]);
                     for (int i = 1; i < lines.Length; i++)
                     {
                         if (string.IsNullOrWhiteSpace(lines[i]))
                         {
                             continue;
                         }
-                        List<string> cells = SplitCsvLine(lines[i]);
+                        List<string> cells = WordingCtrl.SplitCsvLine(lines[i]);
                         LprResultInfo info = new LprResultInfo();
                         for (int c = 0; c < header.Count && c < cells.Count; c++)
                         {
@@ -402,51 +402,6 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                 .OrderByDescending(d => d.LastWriteTimeUtc)
                 .Select(d => d.FullName)
                 .ToList();
-        }
-
-        /// <summary>
-        /// CSVの1行を分割する（"..." の引用と "" のエスケープに対応）
-        /// </summary>
-        private static List<string> SplitCsvLine(string line)
-        {
-            List<string> cells = new List<string>();
-            StringBuilder sb = new StringBuilder();
-            bool quoted = false;
-            for (int i = 0; i < line.Length; i++)
-            {
-                char c = line[i];
-                if (quoted)
-                {
-                    if (c == '"' && i + 1 < line.Length && line[i + 1] == '"')
-                    {
-                        sb.Append('"');
-                        i++;
-                    }
-                    else if (c == '"')
-                    {
-                        quoted = false;
-                    }
-                    else
-                    {
-                        sb.Append(c);
-                    }
-                }
-                else if (c == '"')
-                {
-                    quoted = true;
-                }
-                else if (c == ',')
-                {
-                    cells.Add(sb.ToString());
-                    sb.Clear();
-                }
-                else
-                {
-                    sb.Append(c);
-                }
-            }
-            cells.Add(sb.ToString());
-            return cells;
         }
 
         /// <summary>

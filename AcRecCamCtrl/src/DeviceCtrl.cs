@@ -430,6 +430,34 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         }
 
         /// <summary>
+        /// 装置1台のスレッド処理の共通の流れ：引数の位置から装置情報・状態変更通知・キャンセルを取り出し、
+        /// 開始時の共通処理（BeginDevice）の後、<paramref name="body"/> の結果で終了を通知する。
+        /// 装置情報が無ければ何もしない。例外はログに残して結果にする
+        /// </summary>
+        internal static void RunDevice(object threadParm, string name, int devSlot, int cbSlot, int pingSlot, int cancelSlot,
+            Func<TargetDeviceInfo, DelegateCallbackChangedExecuteState, CancellationTokenSource, int> body)
+        {
+            TargetDeviceInfo devInfo = Arg<TargetDeviceInfo>(threadParm, devSlot);
+            DelegateCallbackChangedExecuteState cb = Arg<DelegateCallbackChangedExecuteState>(threadParm, cbSlot);
+            CancellationTokenSource cts = Arg<CancellationTokenSource>(threadParm, cancelSlot);
+            if (devInfo == null)
+            {
+                return;
+            }
+            try
+            {
+                if (BeginDevice(devInfo, cb, Arg<bool>(threadParm, pingSlot), cts))
+                {
+                    Finish(devInfo, cb, body(devInfo, cb, cts));
+                }
+            }
+            catch (Exception ex)
+            {
+                FinishByException(devInfo, cb, name, ex);
+            }
+        }
+
+        /// <summary>
         /// 例外をログに残して結果にする
         /// </summary>
         internal static void FinishByException(TargetDeviceInfo devInfo, DelegateCallbackChangedExecuteState cb, string process, Exception ex)

@@ -9,45 +9,76 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
 
         /// <summary>
         /// Names under which the program writes and reads one and the same item of a device record.
-        /// DeviceProperty keeps one value per name (no aliases), but the callers name the record's
-        /// identity items in several ways: detection writes (DeviceProperty)3 / 6 / 13 ..., the
-        /// target list reads IP / MAC / HTTP ..., the duplicate check reads IP_ADDRESS, manual add and
-        /// the IP-range search write IpAddr / IP_ADDRESS / HTTP_PORT, the result windows write
-        /// BasicUser / SettingUserId, the list's check column is written as CHECKED and read as LBFLAG
-        /// (by the IP setting as DEV_CHECK and IsChecked, the administrator setup as CheckBox, the CGI
-        /// list as GlobalLoad, the people-count setting as CheckDg, which also reads the MAC as
-        /// ETH_MAC_ADDRESS), the IP setting dialog edits the address, mask, gateway, port and mode
-        /// (detected as IP / SubnetMask / DefaultGateway / HTTP) as SET_IPADDR / SET_SUBNET /
-        /// SET_GATEWAY / SET_HTTP_PORT / SET_IP_MODE, the address change reads their flags as InfoIP /
-        /// InfoSubnet / InfoGateway / InfoDHCP and the finished change puts the edited copy in the list,
-        /// the per-kind extension app list is written as EXTENSION_APP_INFO_LIST and read as EXTAPP /
-        /// ExtAppInfoList.
-        /// A value stored under one name of a group is stored under all of them.
+        /// DeviceProperty keeps one value per name (no aliases); a name is in a group only where the
+        /// program writes the item under one name and reads it under another (evidence beside each
+        /// group: "write → read", MainModel.N = 002 src/MainModel.N.cs). A value stored under one name
+        /// of a group is stored under all of them. Not the same item: HTTPPort (the MAC-IP import's new port, an int,
+        /// written and read only as HTTPPort) and DEVICE_IP (the certificate check's own record).
         /// </summary>
         private static readonly DeviceProperty[][] SameItemNames =
         {
+            // ID: SetDetectData (MainModel.3) writes ID → SetIPRangeDetectData (MainModel.4) reads DeviceIndex;
+            // ConnectDeviceProc (MainModel.32) writes Id on a rebuilt record → MakeTargetDeviceInfo (MainModel.23) reads ID.
             new[] { DeviceProperty.ID, DeviceProperty.DeviceIndex, DeviceProperty.Id },
+            // IP address: SetDetectData writes IPAddress → MakeTargetDeviceInfo reads IP, FindDeviceData (MainModel.24)
+            // IP_ADDRESS, LoadCameraList (MainModel.31) IPAddr, UpdateDevListAndCamBase (CameraSettingMainViewModelOnvif)
+            // IpAddress, CamSettingCanExecute (MainController.5) ip_address, ReflectIPSetting (MainModel.5) SET_IPADDR;
+            // IPRangeSearchModel writes IP_ADDRESS → SetIPRangeDetectData (MainModel.4) reads IpAddr; ManualAddDevice
+            // (MainModel.4) writes IpAddr, ConnectDeviceProc DeviceIpAddress, OnvifDeviceCtrl.MakeDevSettingData IP_ADDR (the
+            // service URI host, as SetDetectOnvifData writes IPAddress) → MakeTargetDeviceInfo reads IP; ReflectIPSetting
+            // flags SET_IPADDR → IPAddrSettingModel.IsTargetDataIPSend reads the flag of InfoIP.
             new[] { DeviceProperty.IPAddress, DeviceProperty.IP, DeviceProperty.IP_ADDRESS, DeviceProperty.IpAddr, DeviceProperty.IPAddr,
-                    DeviceProperty.IP_ADDR, DeviceProperty.IpAddress, DeviceProperty.DeviceIpAddress, DeviceProperty.ip_address, DeviceProperty.DEVICE_IP,
+                    DeviceProperty.IP_ADDR, DeviceProperty.IpAddress, DeviceProperty.DeviceIpAddress, DeviceProperty.ip_address,
                     DeviceProperty.SET_IPADDR, DeviceProperty.InfoIP },
+            // Model: SetDetectData writes ModelName → MakeTargetDeviceInfo reads MODEL_NAME, SetKazoolTargetDataToTmp
+            // (MainModel.17) MODELNAME; IPRangeSearchModel writes MODEL_NAME → ConnectDeviceProc reads ModelName.
             new[] { DeviceProperty.ModelName, DeviceProperty.MODEL_NAME, DeviceProperty.MODELNAME },
-            new[] { DeviceProperty.MacAddress, DeviceProperty.MAC, DeviceProperty.MAC_ADDRESS, DeviceProperty.MacAddr, DeviceProperty.MAC_ADDR, DeviceProperty.ETH_MAC_ADDRESS },
-            new[] { DeviceProperty.HttpPort, DeviceProperty.HTTP, DeviceProperty.HTTP_PORT, DeviceProperty.HTTP_PORT_1, DeviceProperty.HTTPPort, DeviceProperty.HttpPortNo,
+            // MAC: SetDetectData writes MacAddress → MakeTargetDeviceInfo reads MAC, FindDeviceData MAC_ADDRESS,
+            // SetKazoolTargetDataToTmp ETH_MAC_ADDRESS, the list's MAC column (DGDataManagerCGI) MAC_ADDR;
+            // IPRangeSearchModel writes MAC_ADDRESS → SetIPRangeDetectData reads MacAddr.
+            new[] { DeviceProperty.MacAddress, DeviceProperty.MAC, DeviceProperty.MAC_ADDRESS, DeviceProperty.MacAddr, DeviceProperty.MAC_ADDR,
+                    DeviceProperty.ETH_MAC_ADDRESS },
+            // HTTP port: SetDetectData writes HttpPort → MakeTargetDeviceInfo reads HTTP, ReMakeIPDupliData (MainModel.24)
+            // HTTP_PORT_1, IPAddrAutoSetModel.ApplyAutoIpAddress HttpPortNo, ReflectIPSetting SET_HTTP_PORT;
+            // IPRangeSearchModel writes HTTP_PORT → MakeTargetDeviceInfo reads HTTP.
+            new[] { DeviceProperty.HttpPort, DeviceProperty.HTTP, DeviceProperty.HTTP_PORT, DeviceProperty.HTTP_PORT_1, DeviceProperty.HttpPortNo,
                     DeviceProperty.SET_HTTP_PORT },
+            // Login: SetItemData_DetectResultView (MainModel.2) writes BasicUser/BasicPass, ManualAddDevice
+            // SettingUserId/SettingPassword, SetDetectData UserName/Password → MakeTargetDeviceInfo reads USERNAME/PASSWORD.
             new[] { DeviceProperty.UserName, DeviceProperty.USERNAME, DeviceProperty.BasicUser, DeviceProperty.SettingUserId },
             new[] { DeviceProperty.Password, DeviceProperty.PASSWORD, DeviceProperty.BasicPass, DeviceProperty.SettingPassword },
+            // Version: SetDetectData writes Version, IPRangeSearchModel FIRMWARE, ConnectDeviceProc Firmware →
+            // MakeTargetDeviceInfo reads VERSION.
             new[] { DeviceProperty.Version, DeviceProperty.VERSION, DeviceProperty.FIRMWARE, DeviceProperty.Firmware },
+            // Serial: SetDetectData writes SerialNo, IPRangeSearchModel SERIAL_NO → MakeTargetDeviceInfo reads SERIAL_NUMBER.
             new[] { DeviceProperty.SerialNo, DeviceProperty.SERIAL_NUMBER, DeviceProperty.SERIAL_NO },
+            // Camera title: SetDetectData writes CamTitle → the list's title column (DGDataManagerCGI) reads CAM_TITLE.
             new[] { DeviceProperty.CamTitle, DeviceProperty.CAM_TITLE },
+            // Function bits: SetDetectData and ConnectDeviceProc write FunctionBits (the device's TargetDeviceInfo.FunctionBits)
+            // → MakeTargetDeviceInfo reads FUNCTION_BITes into TargetDeviceInfo.FunctionBits.
             new[] { DeviceProperty.FunctionBits, DeviceProperty.FUNCTION_BITes },
+            // ONVIF access URI: IPRangeSearchModel.VerifyOnvifDevice writes it as SCHEME (GetONVIFAccessURI(), which
+            // SetDetectOnvifData writes as ONVIF_SERVICE_URI) → MakeTargetDeviceInfo reads ONVIF_SERVICE_URI.
             new[] { DeviceProperty.ONVIF_SERVICE_URI, DeviceProperty.SCHEME },
+            // The list's check box: ReflectDevListStatus (MainModel.24) writes CHECKED → MakeTargetDeviceList (MainModel.23)
+            // reads LBFLAG, SetIPSetTargetDataToTmp (MainModel.5) DEV_CHECK, MakeAdminInitialSetDevList (MainModel.6)
+            // CheckBox, ReadSetCGIList (MainModel.7) GlobalLoad, SetKazoolTargetDataToTmp CheckDg; ReflectIPSetting writes
+            // DEV_CHECK → IPAddrSettingModel.IsTargetDataIPSend reads IsChecked.
             new[] { DeviceProperty.CHECKED, DeviceProperty.LBFLAG, DeviceProperty.DEV_CHECK, DeviceProperty.IsChecked, DeviceProperty.CheckBox, DeviceProperty.GlobalLoad,
                     DeviceProperty.CheckDg },
+            // Network of the IP setting: GetIpAddressInfo (MainModel.4) writes SubnetMask/DefaultGateway → ReflectIPSetting
+            // reads SET_SUBNET/SET_GATEWAY; ReflectIPSetting flags SET_SUBNET/SET_GATEWAY/SET_IP_MODE →
+            // IsTargetDataIPSend reads the flags of InfoSubnet/InfoGateway/InfoDHCP.
             new[] { DeviceProperty.SubnetMask, DeviceProperty.SET_SUBNET, DeviceProperty.InfoSubnet },
             new[] { DeviceProperty.DefaultGateway, DeviceProperty.SET_GATEWAY, DeviceProperty.InfoGateway },
             new[] { DeviceProperty.SET_IP_MODE, DeviceProperty.InfoDHCP },
+            // Last error: GetProgressMessage (MainModel.25) writes DETAIL_ERROR_ID/DETAIL_ERROR_MESSAGE → SetDevDataState
+            // (MainModel.4) reads ErrorDetailNo (the word id) and ErrorDetailNoBefore (the text).
             new[] { DeviceProperty.ErrorDetailNo, DeviceProperty.DETAIL_ERROR_ID },
             new[] { DeviceProperty.ErrorDetailNoBefore, DeviceProperty.DETAIL_ERROR_MESSAGE },
+            // Extension apps: SetExtAppDataToDevSetting (MainModel.18) writes EXTENSION_APP_INFO_LIST →
+            // SetKazoolTargetDataToTmp reads EXTAPP, GetExtSet_IProConfiglStartUpClass (MainModel.NumberCatchConfirmView)
+            // ExtAppInfoList.
             new[] { DeviceProperty.EXTENSION_APP_INFO_LIST, DeviceProperty.EXTAPP, DeviceProperty.ExtAppInfoList },
         };
 

@@ -178,16 +178,16 @@ namespace Lorvolin.Bus.AdminConsole.AcWpfControl
 
             /// <summary>Firmware version-up: confirm.</summary>
             OpenUpdateConfirm = 1069,
-            /// <summary>Firmware version-up from the download folder.</summary>
-            OpenDownloadPathFirmUp = 1070,
+            /// <summary>Firmware version-up with the folder of the download confirm view (progress window flyout after the download).</summary>
+            FirmFolderPathUpdate2 = 1070,
             /// <summary>CU980 firmware version-up.</summary>
             OpenBatchFirmVersionSet = 1071,
             /// <summary>Firmware version-up number limit check (the handler sets Result_Bool).</summary>
             FirmvUpNumLimit = 1072,
             /// <summary>Notice: download new firmware.</summary>
             OpenDownloadFirm = 1073,
-            /// <summary>Notice: firmware version-up with the folder of the confirm view.</summary>
-            FirmFolderPathUpdate2 = 1074,
+            /// <summary>Notice: firmware version-up from the download folder.</summary>
+            OpenDownloadPathFirmUp = 1074,
             /// <summary>Notice: download the new tool version.</summary>
             OpenDownload = 1075,
             /// <summary>Notice: notification shown (stores the display time).</summary>
@@ -211,17 +211,17 @@ namespace Lorvolin.Bus.AdminConsole.AcWpfControl
 
             #region Initialise (1086-1091)
 
-            /// <summary>Initialise: system settings.</summary>
+            /// <summary>Initialise page: settings data (maintenance mode 1, see AdReqSetMgr.InitializeSetKind).</summary>
             InitializeCameraSettingsStart = 1086,
-            /// <summary>Initialise: factory default.</summary>
+            /// <summary>Initialise page: HTML files / web cache (mode 2).</summary>
             InitializeFactoryDefaultStart = 1087,
-            /// <summary>Initialise: delete all alarm logs.</summary>
+            /// <summary>Initialise page: settings data and HTML (mode 3).</summary>
             InitializeDelAllAlarmLogsStart = 1088,
-            /// <summary>Initialise: delete all logs.</summary>
+            /// <summary>Initialise page: auto focus (mode 0, back focus).</summary>
             DeleteAllLogsStart = 1089,
-            /// <summary>Initialise: delete the logs per user.</summary>
+            /// <summary>Initialise page: position refresh (mode 6, reset).</summary>
             DeleteAllByUsrLogsStart = 1090,
-            /// <summary>Initialise: delete the layout.</summary>
+            /// <summary>Initialise page: camera restart (mode 5).</summary>
             DeleteAllLayoutStart = 1091,
 
             #endregion

@@ -134,8 +134,9 @@ INSERT INTO t_model_info (id_model, model_name, model_value, model_types, model_
     (104, 'NX-16CH', 'ModelRecorder::NX_16CH', 2, 1, 0, 900, 900, 0, 1, 1, 4, -1),
     (105, 'NX-32CH', 'ModelRecorder::NX_32CH', 2, 1, 0, 900, 900, 0, 1, 1, 4, -1);
 
--- Setting items sent and read back through the setdata CGI (1-6, free text: an empty value word means
--- "any value, sent as text"), the list state of a record (7, a number) and the time zone (8). itemtype:
+-- Setting items sent and read back through the setdata CGI (1-5, free text: an empty value word means
+-- "any value, sent as text"), the MAC address (6, text), the list state of a record (7, a number) and the
+-- time zone (8). itemtype:
 -- DevicePropertyInputType (0 list, 1 text).
 INSERT INTO t_deviceproperty_id (id_deviceproperty, deviceproperty_value, itemtype) VALUES
     (1, 'DeviceProperty::DISPLAY_NAME',   1),
@@ -152,7 +153,8 @@ INSERT INTO t_deviceproperty_id (id_deviceproperty, deviceproperty_value, itemty
 INSERT INTO t_cgi_kinds (cgi_kinds_value, cgi_kinds_name) VALUES
     ('CgiKinds::SETDATA', 'setdata');
 
--- CGI parameter n belongs to item n (the parameter key is the item's DeviceProperty word).
+-- CGI parameter n belongs to item n (the parameter key is the item's DeviceProperty word); items 3-5 are
+-- only read back.
 INSERT INTO t_cgiparamkinds_id (id_cgi_param_kinds, cgi_param_kinds_value) VALUES
     (1, 'CgiKinds::SETDATA'),
     (2, 'CgiKinds::SETDATA');
@@ -161,22 +163,22 @@ INSERT INTO t_item_relevance (id_deviceproperty, id_cgi_param, cgi_param_value) 
     (2, 2, 'DeviceProperty::NTPSERVER_ADDR'),
     (3, 3, 'DeviceProperty::MODEL_NAME'),
     (4, 4, 'DeviceProperty::FIRMWARE'),
-    (5, 5, 'DeviceProperty::SERIAL_NO'),
-    (6, 6, 'DeviceProperty::MAC_ADDRESS');
+    (5, 5, 'DeviceProperty::SERIAL_NO');
 
 -- Sent parameters (only the settable items).
 INSERT INTO t_cgi_param (id_cgi_param, cgi_param_name, cgi_param_value, cgi_value_name) VALUES
     (1, 'display_name', '', ''),
     (2, 'ntp_server',   '', '');
 
--- Keys of the setdata reply read into the items (channel 0: the device itself).
+-- Keys of the setdata reply read into the items (channel 0: the device itself). The MAC address (6) is
+-- not read back: the list keeps it as detection wrote it ("-"-separated), the form the duplicate check of
+-- a later detection compares.
 INSERT INTO t_setdata_item_get (id_cgi_param, setdata_param_name, setdata_value, cgi_value_name, channel) VALUES
     (1, 'display_name',     '', '', 0),
     (2, 'ntp_server',       '', '', 0),
     (3, 'model_name',       '', '', 0),
     (4, 'firmware_version', '', '', 0),
-    (5, 'serial_no',        '', '', 0),
-    (6, 'mac_address',      '', '', 0);
+    (5, 'serial_no',        '', '', 0);
 
 -- Initial values of a new device record: the list state (State, ConstSetCommon.DeviceSearchStatus)
 -- starts at 0 "not found" for every model.
@@ -221,3 +223,24 @@ INSERT INTO t_cgi_param (id_cgi_param, cgi_param_name, cgi_param_value, cgi_valu
     (25, 'all_syslog', '', ''),
     (26, 'restart',    '', ''),
     (27, 'reset',      '', '');
+
+-- Network connect mode and address of a camera, sent through setdata (the re-setup wizard applies DHCP or
+-- a fixed address): ChkNetwork (list item: 0 fixed address, 1 DHCP, sent as its number), IpAddr,
+-- SubnetMask, Gateway. They are not read back: the list keeps the address it reaches the device at.
+INSERT INTO t_deviceproperty_id (id_deviceproperty, deviceproperty_value, itemtype) VALUES
+    (31, 'DeviceProperty::ChkNetwork', 0),
+    (32, 'DeviceProperty::IpAddr',     1),
+    (33, 'DeviceProperty::SubnetMask', 1),
+    (34, 'DeviceProperty::Gateway',    1);
+INSERT INTO t_cgiparamkinds_id (id_cgi_param_kinds, cgi_param_kinds_value) VALUES
+    (31, 'CgiKinds::SETDATA'), (32, 'CgiKinds::SETDATA'), (33, 'CgiKinds::SETDATA'), (34, 'CgiKinds::SETDATA');
+INSERT INTO t_item_relevance (id_deviceproperty, id_cgi_param, cgi_param_value) VALUES
+    (31, 31, 'DeviceProperty::ChkNetwork'),
+    (32, 32, 'DeviceProperty::IpAddr'),
+    (33, 33, 'DeviceProperty::SubnetMask'),
+    (34, 34, 'DeviceProperty::Gateway');
+INSERT INTO t_cgi_param (id_cgi_param, cgi_param_name, cgi_param_value, cgi_value_name) VALUES
+    (31, 'dhcp',        '', ''),
+    (32, 'ip_address',  '', ''),
+    (33, 'subnet_mask', '', ''),
+    (34, 'gateway',     '', '');

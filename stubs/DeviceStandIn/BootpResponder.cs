@@ -11,7 +11,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 
 namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
 {
@@ -19,7 +18,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
     /// Answers BOOTP discovery and IP-change packets for the devices of a <see cref="CameraStandIn"/>.
     /// Replies go back to the endpoint the packet came from.
     /// </summary>
-    internal sealed class BootpResponder : IDisposable
+    internal sealed class BootpResponder : UdpResponder
     {
         #region Constants
         private const byte OpRequest = 1;
@@ -43,78 +42,19 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
         private const byte SubResult = 11;
         #endregion
 
-        #region Fields
-        private readonly Func<List<StandInDevice>> _devices;
-        private readonly UdpClient _socket;
-        private readonly Thread _thread;
-        private volatile bool _stopped;
-        #endregion
-
         #region Constructor
         /// <summary>
         /// Opens a UDP socket on 127.0.0.1 (a free port) and starts answering for the devices
         /// <paramref name="devices"/> returns at the time of each packet.
         /// </summary>
         internal BootpResponder(Func<List<StandInDevice>> devices)
+            : base(devices, "BOOTP stand-in")
         {
-            _devices = devices;
-            _socket = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
-            Port = ((IPEndPoint)_socket.Client.LocalEndPoint).Port;
-            _thread = new Thread(Run) { IsBackground = true, Name = "BOOTP stand-in" };
-            _thread.Start();
         }
         #endregion
 
-        #region Properties
-        /// <summary>UDP port the packets are answered on.</summary>
-        internal int Port { get; private set; }
-        #endregion
-
-        #region Public methods
-        /// <summary>Closes the socket.</summary>
-        public void Dispose()
-        {
-            _stopped = true;
-            _socket.Close();
-            _thread.Join(1000);
-        }
-        #endregion
-
-        #region Private methods
-        private void Run()
-        {
-            while (!_stopped)
-            {
-                IPEndPoint from = null;
-                byte[] data;
-                try
-                {
-                    data = _socket.Receive(ref from);
-                }
-                catch (SocketException)
-                {
-                    if (_stopped)
-                    {
-                        return;
-                    }
-                    continue;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-                try
-                {
-                    Answer(data, from);
-                }
-                catch (SocketException)
-                {
-                    // The sender went away.
-                }
-            }
-        }
-
-        private void Answer(byte[] packet, IPEndPoint from)
+        #region Methods
+        protected override void Answer(byte[] packet, IPEndPoint from)
         {
             if (packet.Length < FixedLength + MagicCookie.Length || packet[0] != OpReply
                 || !packet.Skip(FixedLength).Take(MagicCookie.Length).SequenceEqual(MagicCookie))
@@ -125,7 +65,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
             Dictionary<byte, byte[]> vendor = options.ContainsKey(43) ? ReadSubOptions(options[43]) : new Dictionary<byte, byte[]>();
             byte command = vendor.ContainsKey(SubCommand) && vendor[SubCommand].Length == 1 ? vendor[SubCommand][0] : (byte)0;
 
-            foreach (StandInDevice device in _devices())
+            foreach (StandInDevice device in Devices())
             {
                 byte[] reply = null;
                 lock (device)
@@ -145,7 +85,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
                 }
                 if (reply != null)
                 {
-                    _socket.Send(reply, reply.Length, from);
+                    Send(reply, from);
                 }
             }
         }

@@ -5,8 +5,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
     /// </summary>
     public enum AdminConsoleEventIDPublicDefine
     {
-        /// <summary>OK（画面を閉じる通知、TORVEZA_EventID.ProgressWindow_Ok）</summary>
-        WindowClose = 1001,
+        /// <summary>OK（画面を閉じる通知。検出結果画面の『次へ』が上げる TORVEZA_EventID.DetectResultView_Next）</summary>
+        WindowClose = 1082,
         /// <summary>選択の変更で上部の説明文を更新（TORVEZA_EventID.DeviceListSubWindow_ChangeTopText）</summary>
         DeviceSelect = 1048,
     }

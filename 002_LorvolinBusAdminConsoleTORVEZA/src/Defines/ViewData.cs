@@ -20,7 +20,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
         /// <summary>新しいファームのダウンロード（MessageEventID.OpenDownloadFirm）</summary>
         public const int FirmDownload = 1073;
-        /// <summary>ファームのバージョンアップ（MessageEventID.FirmFolderPathUpdate2）</summary>
+        /// <summary>ファームのバージョンアップ（MessageEventID.OpenDownloadPathFirmUp: ダウンロードフォルダのファームで更新）</summary>
         public const int FirmVerUp = 1074;
         /// <summary>ツールのダウンロード（MessageEventID.OpenDownload）</summary>
         public const int ToolDownload = 1075;

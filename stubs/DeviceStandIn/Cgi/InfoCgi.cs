@@ -4,6 +4,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Globalization;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 
 namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
@@ -29,6 +31,9 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
         #region Constants
         /// <summary>Keys of the setdata listing that a set request cannot change.</summary>
         private static readonly string[] ReadOnlyKeys = { "model_name", "firmware_version", "serial_no", "mac_address" };
+
+        /// <summary>Keys of the network settings whose value must be an IPv4 address.</summary>
+        private static readonly string[] AddressKeys = { "ip_address", "subnet_mask", "gateway" };
         #endregion
 
         #region Handlers
@@ -63,10 +68,12 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
 
         /// <summary>
         /// GET setdata?FILE=1: every setting value as a "key=value" line (display_name, ntp_server,
-        /// model_name, firmware_version, serial_no, mac_address, then the other stored settings).
+        /// model_name, firmware_version, serial_no, mac_address, dhcp, ip_address, subnet_mask, gateway,
+        /// then the other stored settings).
         /// GET setdata?key=value&amp;...: sets display_name (the name scope), ntp_server (the first
-        /// manual NTP server) or any other stored setting; the identity keys are read-only and
-        /// refused with 400 (nothing is changed then).
+        /// manual NTP server), the network (dhcp 1/0, ip_address, subnet_mask, gateway) or any other
+        /// stored setting; the identity keys are read-only, and they and a network address that is
+        /// not IPv4 are refused with 400 (nothing is changed then).
         /// </summary>
         private static CgiReply SetData(StandInDevice device, CgiRequest request)
         {
@@ -89,6 +96,11 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
             {
                 return CgiReply.Text(400, "result=read only: " + readOnly);
             }
+            string badAddress = keys.FirstOrDefault(k => AddressKeys.Contains(k) && ToIPv4(request.Query[k]) == null);
+            if (badAddress != null || (keys.Contains("dhcp") && request.Query["dhcp"] != "0" && request.Query["dhcp"] != "1"))
+            {
+                return CgiReply.Text(400, "result=invalid: " + (badAddress ?? "dhcp"));
+            }
             foreach (string key in keys)
             {
                 string value = request.Query[key] ?? "";
@@ -103,6 +115,18 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
                         {
                             device.Settings.NtpServers.Add(value);
                         }
+                        break;
+                    case "dhcp":
+                        device.Settings.Dhcp = value == "1";
+                        break;
+                    case "ip_address":
+                        device.Settings.IPv4Address = value;
+                        break;
+                    case "subnet_mask":
+                        device.Settings.PrefixLength = ToIPv4(value).GetAddressBytes().Sum(b => System.Convert.ToString(b, 2).Count(c => c == '1'));
+                        break;
+                    case "gateway":
+                        device.Settings.DefaultGateway = value;
                         break;
                     default:
                         device.Settings.Parameters[key] = value;
@@ -126,6 +150,10 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
                 new KeyValuePair<string, string>("firmware_version", device.FirmwareVersion),
                 new KeyValuePair<string, string>("serial_no", device.SerialNumber),
                 new KeyValuePair<string, string>("mac_address", device.MacAddress),
+                new KeyValuePair<string, string>("dhcp", device.Settings.Dhcp ? "1" : "0"),
+                new KeyValuePair<string, string>("ip_address", device.Settings.IPv4Address ?? ""),
+                new KeyValuePair<string, string>("subnet_mask", MaskText(device.Settings.PrefixLength)),
+                new KeyValuePair<string, string>("gateway", device.Settings.DefaultGateway ?? ""),
             };
             values.AddRange(device.Settings.Parameters.Where(p => values.All(v => v.Key != p.Key)));
             return values;
@@ -184,6 +212,22 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
                 default:
                     return CgiReply.Text(400, "result=mode");
             }
+        }
+        #endregion
+
+        #region Helpers
+        /// <summary>The IPv4 address a text holds, or null.</summary>
+        private static IPAddress ToIPv4(string text)
+        {
+            IPAddress ip;
+            return IPAddress.TryParse(text ?? "", out ip) && ip.AddressFamily == AddressFamily.InterNetwork ? ip : null;
+        }
+
+        /// <summary>A prefix length as a dotted subnet mask ("255.0.0.0" for 8).</summary>
+        private static string MaskText(int prefixLength)
+        {
+            uint mask = prefixLength <= 0 ? 0u : uint.MaxValue << (32 - System.Math.Min(32, prefixLength));
+            return new IPAddress(new[] { (byte)(mask >> 24), (byte)(mask >> 16), (byte)(mask >> 8), (byte)mask }).ToString();
         }
         #endregion
     }

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Xml;
@@ -17,14 +16,10 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Onvif
     /// <summary>
     /// Answers WS-Discovery probes for the devices of a <see cref="CameraStandIn"/>.
     /// </summary>
-    internal sealed class WsDiscoveryResponder : IDisposable
+    internal sealed class WsDiscoveryResponder : UdpResponder
     {
         #region Fields
-        private readonly Func<List<StandInDevice>> _devices;
-        private readonly UdpClient _socket;
-        private readonly Thread _thread;
         private int _messageNumber;
-        private volatile bool _stopped;
         #endregion
 
         #region Constructor
@@ -33,78 +28,32 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Onvif
         /// <paramref name="devices"/> returns at the time of each probe.
         /// </summary>
         internal WsDiscoveryResponder(Func<List<StandInDevice>> devices)
+            : base(devices, "WS-Discovery stand-in")
         {
-            _devices = devices;
-            _socket = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
-            Port = ((IPEndPoint)_socket.Client.LocalEndPoint).Port;
-            _thread = new Thread(Run) { IsBackground = true, Name = "WS-Discovery stand-in" };
-            _thread.Start();
         }
         #endregion
 
         #region Properties
-        /// <summary>UDP port probes are answered on.</summary>
-        internal int Port { get; private set; }
-
         /// <summary>Number of probes received.</summary>
         internal int ProbeCount { get; private set; }
         #endregion
 
-        #region Public methods
-        /// <summary>Closes the socket.</summary>
-        public void Dispose()
-        {
-            _stopped = true;
-            _socket.Close();
-            _thread.Join(1000);
-        }
-        #endregion
-
-        #region Private methods
-        private void Run()
-        {
-            while (!_stopped)
-            {
-                IPEndPoint from = null;
-                byte[] data;
-                try
-                {
-                    data = _socket.Receive(ref from);
-                }
-                catch (SocketException)
-                {
-                    if (_stopped)
-                    {
-                        return;
-                    }
-                    continue;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-                try
-                {
-                    Answer(data, from);
-                }
-                catch (XmlException)
-                {
-                    // Not a SOAP message: ignored, as a device ignores it.
-                }
-                catch (SocketException)
-                {
-                    // The prober went away.
-                }
-            }
-        }
-
-        private void Answer(byte[] data, IPEndPoint from)
+        #region Methods
+        protected override void Answer(byte[] data, IPEndPoint from)
         {
             XDocument document;
             XmlReaderSettings settings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
-            using (XmlReader reader = XmlReader.Create(new MemoryStream(data), settings))
+            try
             {
-                document = XDocument.Load(reader);
+                using (XmlReader reader = XmlReader.Create(new MemoryStream(data), settings))
+                {
+                    document = XDocument.Load(reader);
+                }
+            }
+            catch (XmlException)
+            {
+                // Not a SOAP message: ignored, as a device ignores it.
+                return;
             }
             XElement envelope = document.Root;
             XElement probe = OnvifXml.Child(OnvifXml.Child(envelope, "Body"), "Probe");
@@ -132,14 +81,14 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Onvif
                 return;
             }
 
-            foreach (StandInDevice device in _devices())
+            foreach (StandInDevice device in Devices())
             {
                 byte[] reply;
                 lock (device)
                 {
                     reply = BuildProbeMatch(device, messageId);
                 }
-                _socket.Send(reply, reply.Length, from);
+                Send(reply, from);
             }
         }
 
