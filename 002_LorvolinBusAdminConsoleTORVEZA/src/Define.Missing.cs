@@ -248,7 +248,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
             public const int EXT_APP_AICAM_AIRELAY = 13600252;
             
             /// <summary>
-            /// i-PROアプリの編集エリアを出すタブ。拡張アプリ設定画面と同じ5つの見出し（全機器
+            /// 自社カメラ用の拡張アプリの編集エリアを出すタブ。拡張アプリ設定画面と同じ5つの見出し（全機器
             /// 13050003、接続不可機器 13050004、拡張ソフトウェア 13600214、ONVIF対応機器 20000000、
             /// ONVIF接続不可機器 20000014）で、名前はこの順に割り当てる。
             /// </summary>
@@ -283,12 +283,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         }
         
         /// <summary>
-        /// 拡張アプリ設定画面（ExtSoftSettingViewModel）が上げるイベント。確定（i-PROアプリ、AIリレー）は
+        /// 拡張アプリ設定画面（ExtSoftSettingViewModel）が上げるイベント。確定（自社カメラ用の拡張アプリ、AIリレー）は
         /// 選択中の拡張アプリの設定を開く MainController.ExtApp_OpenBrowser の番号。選択ID 98 / 99 の確定を
         /// 受ける処理は MainController に無い。
         /// </summary>
         public enum AdminConsoleEventType {
-            /// <summary>確定（i-PROアプリ、AIリレー）</summary>
+            /// <summary>確定（自社カメラ用の拡張アプリ、AIリレー）</summary>
             ProAppConfirm = 1092, // TORVEZA_EventID.ExtApp_OpenBrowser
             
             /// <summary>確定（選択ID 98）</summary>
