@@ -377,7 +377,17 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             XmlCtrl adminXmlCtrl = new XmlCtrl();
             if (adminXmlCtrl.Load(Path.Combine(SharedInstance.DataPath, ADMIN_CONSOLE_CONFIG_FILENAME)))
             {
-                LoadAdminConsoleConfigMain(adminXmlCtrl);
+                // An entry that does not parse ends the reading there (see LoadAdminConsoleConfigMain);
+                // the entries read so far stay and the rest keep their defaults.
+                try
+                {
+                    LoadAdminConsoleConfigMain(adminXmlCtrl);
+                }
+                catch (System.Exception ex)
+                {
+                    SharedInstance.AppLog.Write(AppLogCtrl.LogLevel.Error, string.Empty, string.Empty, ADMIN_CONSOLE_CONFIG_FILENAME,
+                        "LoadAdminConsoleConfigMain", ex.GetType().Name, ex.Message, string.Empty);
+                }
             }
             if (_firmVerData == null)
             {
