@@ -4,6 +4,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using System.Xml.Serialization;
+using Lorvolin.Bus.AdminConsole.AcCommon;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {
@@ -68,25 +69,18 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             /// <returns>読み込めたら true。失敗したら false（値は変えず、ErrMessage に理由）</returns>
             public bool Load(string dir)
             {
-                ErrMessage = string.Empty;
-                try
+                string errMessage;
+                AuthDataClass data = XmlSettingFile.Read<AuthDataClass>(dir, FILENAME, out errMessage);
+                ErrMessage = errMessage;
+                if (data == null)
                 {
-                    AuthDataClass data;
-                    using (FileStream stream = new FileStream(Path.Combine(dir, FILENAME), FileMode.Open, FileAccess.Read, FileShare.Read))
-                    {
-                        data = (AuthDataClass)new XmlSerializer(typeof(AuthDataClass)).Deserialize(stream);
-                    }
-                    Camera = data.Camera ?? new UserPass();
-                    RecNX = data.RecNX ?? new UserPass();
-                    Others = data.Others ?? new UserPass();
-                    ExtKeyIssue = data.ExtKeyIssue ?? new UserPass();
-                    return true;
-                }
-                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is InvalidOperationException)
-                {
-                    ErrMessage = ex.Message;
                     return false;
                 }
+                Camera = data.Camera ?? new UserPass();
+                RecNX = data.RecNX ?? new UserPass();
+                Others = data.Others ?? new UserPass();
+                ExtKeyIssue = data.ExtKeyIssue ?? new UserPass();
+                return true;
             }
 
             /// <summary>
@@ -96,21 +90,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             /// <returns>保存できたら true。失敗したら false（ErrMessage に理由）</returns>
             public bool Save(string dir)
             {
-                ErrMessage = string.Empty;
-                try
-                {
-                    Directory.CreateDirectory(dir);
-                    using (FileStream stream = new FileStream(Path.Combine(dir, FILENAME), FileMode.Create, FileAccess.Write, FileShare.None))
-                    {
-                        new XmlSerializer(typeof(AuthDataClass)).Serialize(stream, this);
-                    }
-                    return true;
-                }
-                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is InvalidOperationException)
-                {
-                    ErrMessage = ex.Message;
-                    return false;
-                }
+                string errMessage;
+                bool saved = XmlSettingFile.Write(dir, FILENAME, this, out errMessage);
+                ErrMessage = errMessage;
+                return saved;
             }
         }
 

@@ -297,22 +297,15 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <returns>読み込めたら true。失敗したら false（値は変えず、ErrMessage に理由）</returns>
         public bool Load(string dir)
         {
-            ErrMessage = string.Empty;
-            try
+            string errMessage;
+            OptionDataClass data = XmlSettingFile.Read<OptionDataClass>(dir, FILENAME, out errMessage);
+            ErrMessage = errMessage;
+            if (data == null)
             {
-                OptionDataClass data;
-                using (FileStream stream = new FileStream(Path.Combine(dir, FILENAME), FileMode.Open, FileAccess.Read, FileShare.Read))
-                {
-                    data = (OptionDataClass)new XmlSerializer(typeof(OptionDataClass)).Deserialize(stream);
-                }
-                CopyFrom(data);
-                return true;
-            }
-            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is InvalidOperationException)
-            {
-                ErrMessage = ex.Message;
                 return false;
             }
+            CopyFrom(data);
+            return true;
         }
 
         /// <summary>
@@ -322,21 +315,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <returns>保存できたら true。失敗したら false（ErrMessage に理由）</returns>
         public bool Save(string dir)
         {
-            ErrMessage = string.Empty;
-            try
-            {
-                Directory.CreateDirectory(dir);
-                using (FileStream stream = new FileStream(Path.Combine(dir, FILENAME), FileMode.Create, FileAccess.Write, FileShare.None))
-                {
-                    new XmlSerializer(typeof(OptionDataClass)).Serialize(stream, this);
-                }
-                return true;
-            }
-            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is InvalidOperationException)
-            {
-                ErrMessage = ex.Message;
-                return false;
-            }
+            string errMessage;
+            bool saved = XmlSettingFile.Write(dir, FILENAME, this, out errMessage);
+            ErrMessage = errMessage;
+            return saved;
         }
 
         /// <summary>

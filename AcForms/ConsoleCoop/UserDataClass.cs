@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
+using Lorvolin.Bus.AdminConsole.AcCommon;
 
 namespace Lorvolin.Bus.AdminConsole.AcForms.ConsoleCoop
 {
@@ -135,23 +136,16 @@ namespace Lorvolin.Bus.AdminConsole.AcForms.ConsoleCoop
         /// <returns>読み込めたら true。失敗したら false(回数は変えず、ErrMessage に理由)</returns>
         public bool Load(string dir)
         {
-            ErrMessage = string.Empty;
-            try
+            string errMessage;
+            UserDataClass data = XmlSettingFile.Read<UserDataClass>(dir, FILENAME, out errMessage);
+            ErrMessage = errMessage;
+            if (data == null)
             {
-                UserDataClass data;
-                using (FileStream stream = new FileStream(Path.Combine(dir, FILENAME), FileMode.Open, FileAccess.Read, FileShare.Read))
-                {
-                    data = (UserDataClass)new XmlSerializer(typeof(UserDataClass)).Deserialize(stream);
-                }
-                ButtonClicked = data.ButtonClicked ?? new ButtonClickedCount();
-                MenuClicked = data.MenuClicked ?? new MenuClickedCount();
-                return true;
-            }
-            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is InvalidOperationException)
-            {
-                ErrMessage = ex.Message;
                 return false;
             }
+            ButtonClicked = data.ButtonClicked ?? new ButtonClickedCount();
+            MenuClicked = data.MenuClicked ?? new MenuClickedCount();
+            return true;
         }
 
         /// <summary>
@@ -161,21 +155,10 @@ namespace Lorvolin.Bus.AdminConsole.AcForms.ConsoleCoop
         /// <returns>保存できたら true。失敗したら false(ErrMessage に理由)</returns>
         public bool Save(string dir)
         {
-            ErrMessage = string.Empty;
-            try
-            {
-                Directory.CreateDirectory(dir);
-                using (FileStream stream = new FileStream(Path.Combine(dir, FILENAME), FileMode.Create, FileAccess.Write, FileShare.None))
-                {
-                    new XmlSerializer(typeof(UserDataClass)).Serialize(stream, this);
-                }
-                return true;
-            }
-            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException || ex is InvalidOperationException)
-            {
-                ErrMessage = ex.Message;
-                return false;
-            }
+            string errMessage;
+            bool saved = XmlSettingFile.Write(dir, FILENAME, this, out errMessage);
+            ErrMessage = errMessage;
+            return saved;
         }
         #endregion
     }
