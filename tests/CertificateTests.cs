@@ -75,14 +75,19 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
                 Assert.True(DeviceCtrl.CreateHttpsCrtKeyByHttps(d.IpAddress, d.HttpPort, d.UserName, d.Password, d.Https));
                 Assert.True(DeviceCtrl.ConfirmationCrtKeyByHttps(d.IpAddress, d.HttpPort, d.UserName, d.Password, d.Https));
 
-                // Step 2 (CreateCaProcessByHttps): the CSR of the screen's subject, saved under <out>\CSR\<time>.
+                // Step 2 (CreateCaProcessByHttps): the CSR of the screen's subject, its values as typed
+                // ("+" included), arrives intact and is saved under <out>\CSR\<time>.
                 model.SetItemData_CertManagementView(CertJob.View(1, "", 0, "", "", 0));
-                string post = string.Format("&common_name={0}&country=JP&state=Osaka&locality=Kadoma&organization=Tests&organization_unit=Dev", d.IpAddress);
+                string post = string.Format("&common_name={0}&country=JP&state=Osaka&locality=Kadoma&organization=Smith+Sons&organization_unit=Dev", d.IpAddress);
                 string csrFolder = Path.Combine(model.OptionData.OutputDirPath, "CSR", DateTime.Now.ToString("yyyyMMdd_HHmmss"));
                 Directory.CreateDirectory(csrFolder);
                 Assert.True(DeviceCtrl.CreateCaProcessByHttps(d.IpAddress, d.HttpPort, d.UserName, d.Password, d.Https, post));
                 Assert.True(DeviceCtrl.ConfirmationCaProcessByHttps(d.IpAddress, ConvertMAC.ToString(d.MacAddr, ""), d.HttpPort, d.UserName, d.Password, csrFolder, d.Https));
                 Assert.Contains("BEGIN CERTIFICATE REQUEST", File.ReadAllText(Path.Combine(csrFolder, "008045123456.csr")));
+                lock (dev)
+                {
+                    Assert.Equal("CN=127.0.0.1,C=JP,ST=Osaka,L=Kadoma,O=Smith+Sons,OU=Dev", dev.Certificates.CsrSubject);
+                }
 
                 // Step 3 (InstallCaCertificateProcessByHttps): no file chosen installs nothing; the
                 // certificate signed for the CSR is installed and confirmed.
@@ -132,11 +137,8 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
                 TargetDeviceInfo d = CertJob.Targets(model).Single();
                 string mac = ConvertMAC.ToString(d.MacAddr, "");
 
-                // InstallCaCertificateProcessByIEEE802, InstallPrikeyProcessByIEEE802 (key file and
-                // its password), InstallSignedProcessByIEEE802: each install, then its confirmation.
-                string ca = CertJob.Write(folder, "ca.pem", CaCertificate);
-                Assert.True(DeviceCtrl.InstallCaCertificateByIEEE802(d.IpAddress, mac, d.HttpPort, d.UserName, d.Password, d.Https, ca));
-                Assert.True(DeviceCtrl.ConfirmationInstallCaCertificateByIEEE802(d.IpAddress, mac, d.HttpPort, d.UserName, d.Password, d.Https));
+                // InstallPrikeyProcessByIEEE802 (key file and its password), InstallSignedProcessByIEEE802:
+                // each install, then its confirmation.
                 string key = CertJob.Write(folder, "client.key", PrivateKey);
                 Assert.True(DeviceCtrl.InstallPortauthInstallPrikeyByIEEE802(d.IpAddress, mac, d.HttpPort, d.UserName, d.Password, d.Https, key, "keypass1"));
                 Assert.True(DeviceCtrl.ConfirmationInstallPortauthInstallPrikeyByIEEE802(d.IpAddress, mac, d.HttpPort, d.UserName, d.Password, d.Https));
@@ -148,8 +150,11 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
                 model.SetItemData_CertManagementView(CertJob.View(1, Path.Combine(folder, "none.pem"), 1, "user1", "secret1", 0));
                 Assert.False(model.ExistsCertMngCaFileFile());
 
-                // 802.1X on with EAP-TLS from the 802.1X page: view data, device data, model, run.
-                model.SetItemData_CertManagementView(CertJob.View(0, "", 1, "user1", "secret1", 0));
+                // 802.1X on with EAP-TLS from the 802.1X page: view data, device data, model, run. The
+                // send installs the CA file chosen on the 802.1X page (the device refuses 802.1X
+                // without one), not the CA page's stale file.
+                string ca = CertJob.Write(folder, "ca.pem", CaCertificate);
+                model.SetItemData_CertManagementView(CertJob.View(0, Path.Combine(folder, "none.pem"), 1, "user1", "secret1", 0, ca));
                 Assert.True(model.ExistsCertMngCaFileFile());
                 List<TargetDeviceInfo> targets = CertJob.Targets(model);
                 model.SetCertificateData(targets);
@@ -160,7 +165,12 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
                 {
                     Assert.Equal(new object[] { true, 0, "user1", "keypass1" },
                         new object[] { dev.Certificates.Ieee8021xEnabled, dev.Certificates.EapMethod, dev.Certificates.Ieee8021xUser, dev.Certificates.Ieee802KeyPassword });
+                    Assert.Equal(File.ReadAllBytes(ca), dev.Certificates.Installed["ieee802_ca"]);
                 }
+
+                // InstallCaCertificateProcessByIEEE802: the install, then its confirmation.
+                Assert.True(DeviceCtrl.InstallCaCertificateByIEEE802(d.IpAddress, mac, d.HttpPort, d.UserName, d.Password, d.Https, ca));
+                Assert.True(DeviceCtrl.ConfirmationInstallCaCertificateByIEEE802(d.IpAddress, mac, d.HttpPort, d.UserName, d.Password, d.Https));
             }
         }
 
@@ -180,10 +190,11 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
         }
 
         /// <summary>
-        /// What CertManagementViewModel.GetItemData gives: page (1 CA, 0 802.1X), CA file, 802.1X
-        /// on/off, user, password typed twice, EAP method, and the CSR subject of the CA page.
+        /// What CertManagementViewModel.GetItemData gives: page (1 CA, 0 802.1X), CA file of the CA
+        /// page, 802.1X on/off, user, password typed twice, EAP method, the CSR subject of the CA
+        /// page and the CA file of the 802.1X page.
         /// </summary>
-        public static List<ViewItemData> View(int caPage, string caFile, int onOff, string user, string password, int eapMethod)
+        public static List<ViewItemData> View(int caPage, string caFile, int onOff, string user, string password, int eapMethod, string ieeeCaFile = "")
         {
             return new List<ViewItemData>
             {
@@ -197,8 +208,9 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
                 new ViewItemData { ItemID = 10197, Value = "JP" },
                 new ViewItemData { ItemID = 10198, Value = "Osaka" },
                 new ViewItemData { ItemID = 10199, Value = "Kadoma" },
-                new ViewItemData { ItemID = 10200, Value = "Tests" },
+                new ViewItemData { ItemID = 10200, Value = "Smith+Sons" },
                 new ViewItemData { ItemID = 10201, Value = "Dev" },
+                new ViewItemData { ItemID = 10205, Value = ieeeCaFile },
             };
         }
 

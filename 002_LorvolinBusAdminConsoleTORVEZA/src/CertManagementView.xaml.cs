@@ -29,14 +29,19 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             AcWpfUtility.SetBindControl(pnlBaseLayer, UserControl.MarginProperty, "Margin_PnlBaseLayer", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
 
             AcWpfUtility.SetBindControl(lblIEEE8021x, TextBlock.TextProperty, "WordModel.IEEE8021x", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
-            // This only pushes focus from the view-model to this radio button. Its checked state
-            // is not bound here.
+            // Focus is pushed from the view-model to this radio button; its checked state binds
+            // TwoWay to SelectIEEE8021x, which switches the page. The operation radio buttons below
+            // bind the same way to the Select* property whose setter stores the id Start raises.
             AcWpfUtility.SetBindControl(rbIEEE8021x, FocusExtension.IsFocusedProperty, "IsFocus", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(rbIEEE8021x, UserControl.MarginProperty, "Margin_RadioButton", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(rbIEEE8021x, RadioButton.IsCheckedProperty, "SelectIEEE8021x", System.Windows.Data.BindingMode.TwoWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(pnlIEEE8021x, UserControl.VisibilityProperty, "VisibleIEEE8021x", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
 
 
             AcWpfUtility.SetBindControl(lblCaCert, TextBlock.TextProperty, "WordModel.Https", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(rbCaCert, UserControl.MarginProperty, "Margin_RadioButton", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(rbCaCert, RadioButton.IsCheckedProperty, "SelectCaCert", System.Windows.Data.BindingMode.TwoWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(pnlCaCert, UserControl.VisibilityProperty, "VisibleCaCert", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
 
 
             // The password boxes start masked, so the check box has to start unchecked to match
@@ -167,8 +172,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             AcWpfUtility.SetBindControl(CardAreaInsallByIeeeDown, UserControl.MarginProperty, "Margin_CardArea", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(AreaIeee, UserControl.MarginProperty, "Margin_CardArea", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
 
-            // All operation radio buttons share Margin_RadioButtonCrt. Their checked states are
-            // not bound here.
+            // All operation radio buttons share Margin_RadioButtonCrt; each option's card or
+            // area shows only while that option is selected.
             AcWpfUtility.SetBindControl(rbCsrByIeee, UserControl.MarginProperty, "Margin_RadioButtonCrt", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(rbCrtByIeeeSecret, UserControl.MarginProperty, "Margin_RadioButtonCrt", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(rbIeeeDown, UserControl.MarginProperty, "Margin_RadioButtonCrt", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
@@ -176,6 +181,27 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             AcWpfUtility.SetBindControl(rbCrt, UserControl.MarginProperty, "Margin_RadioButtonCrt", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(rbCsr, UserControl.MarginProperty, "Margin_RadioButtonCrt", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(rbInstall, UserControl.MarginProperty, "Margin_RadioButtonCrt", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(rbCsrByIeee, RadioButton.IsCheckedProperty, "SelectCaInstallByIeee", System.Windows.Data.BindingMode.TwoWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(rbCrtByIeeeSecret, RadioButton.IsCheckedProperty, "SelectSecretCreatByIeee", System.Windows.Data.BindingMode.TwoWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(rbIeeeDown, RadioButton.IsCheckedProperty, "SelectIeeeDown", System.Windows.Data.BindingMode.TwoWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(rbIeee, RadioButton.IsCheckedProperty, "SelectIeee", System.Windows.Data.BindingMode.TwoWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(rbCrt, RadioButton.IsCheckedProperty, "SelectCrtKeyCreat", System.Windows.Data.BindingMode.TwoWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(rbInstall, RadioButton.IsCheckedProperty, "SelectCaInstall", System.Windows.Data.BindingMode.TwoWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(rbDel, RadioButton.IsCheckedProperty, "SelectDel", System.Windows.Data.BindingMode.TwoWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(rbCsr, RadioButton.IsCheckedProperty, "SelectCsrKeyConfirm", System.Windows.Data.BindingMode.TwoWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(rbHttps, RadioButton.IsCheckedProperty, "SelectHttps", System.Windows.Data.BindingMode.TwoWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(CardAreaInsallByIeee, UserControl.VisibilityProperty, "AreaInsatallVisbility", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(CardAreaInsallByIeeeSecret, UserControl.VisibilityProperty, "AreaSecretVisbility", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(CardAreaInsallByIeeeDown, UserControl.VisibilityProperty, "AreaDownVisbility", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(AreaIeee, UserControl.VisibilityProperty, "AreaIeeeVisbility", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(TabControl, UserControl.VisibilityProperty, "CertificateVisibility", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(CardAreaInsall, UserControl.VisibilityProperty, "AreaInsatallCaVisbility", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(CardAreaDel, UserControl.VisibilityProperty, "AreaDelVisibility", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(txtConfirmationMsg, UserControl.VisibilityProperty, "AreaCsrVisibility", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(cmbHttps, UserControl.VisibilityProperty, "AreaHttpsVisibility", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(cmbCaCertificate, UserControl.VisibilityProperty, "AreaHttpsVisibility", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(txtHostNo, UserControl.VisibilityProperty, "AreaHttpsVisibility", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
+            AcWpfUtility.SetBindControl(btnStart, UserControl.VisibilityProperty, "SetButtonVisibility", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
 
             AcWpfUtility.SetBindControl(txtCsrByIeee, UserControl.MarginProperty, "Margin_TextBox", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(txtCsrByIeee, TextBlock.FontSizeProperty, "FontSize", System.Windows.Data.BindingMode.OneWay, System.Windows.Data.UpdateSourceTrigger.Default);

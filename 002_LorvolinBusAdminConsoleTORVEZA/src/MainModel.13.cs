@@ -175,7 +175,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     devData.IEEE802_1x.Password = _itemValue.CertMngPassword;
                     devData.IEEE802_1x.RePassword = _itemValue.CertMngRePassword;
                     devData.IEEE802_1x.EAPMethods = _itemValue.CertMngEAPMethods;
-                    devData.IEEE802_1x.CaCertificatePath = _itemValue.CertMngCaFilePath;
+                    devData.IEEE802_1x.CaCertificatePath = _itemValue.CertMngCertSelectFilePathInstall;
 
                     // Passed by ref so that CGI creation can update the device data in place.
                     _objCgiCreate.CreateCgiIEEE802_1x(ref devData);

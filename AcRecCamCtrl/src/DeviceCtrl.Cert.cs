@@ -80,10 +80,17 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// <summary>
         /// CSRを作成させる
         /// </summary>
-        /// <param name="postValue">"&amp;common_name=..&amp;country=..&amp;..." のフォーム値</param>
+        /// <param name="postValue">"&amp;common_name=..&amp;country=..&amp;..." のフォーム値（値は入力のまま。ここでエンコードする）</param>
         public static bool CreateCaProcessByHttps(IPAddress ip, int port, string user, string pass, bool https, string postValue)
         {
-            byte[] body = Encoding.UTF8.GetBytes((postValue ?? string.Empty).TrimStart('&'));
+            List<string> keyValues = new List<string>();
+            foreach (string field in (postValue ?? string.Empty).Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int eq = field.IndexOf('=');
+                keyValues.Add(eq < 0 ? field : field.Substring(0, eq));
+                keyValues.Add(eq < 0 ? string.Empty : field.Substring(eq + 1));
+            }
+            byte[] body = FormBody(keyValues.ToArray());
             return MakeHttp(ip, port, user, pass, https, HTTP_TIMEOUT_MS).Post(CGI_CERT_CREATE_CSR, FORM_CONTENT_TYPE, body, null).IsOk;
         }
 
