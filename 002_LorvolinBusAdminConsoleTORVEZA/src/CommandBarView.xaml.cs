@@ -66,6 +66,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // All six buttons share IsCamSettingRestEnable, so they are enabled and disabled
             // together.
             AcWpfUtility.SetBindControl(this.btnDetect, IsEnabledProperty, "IsCamSettingRestEnable", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            // ドロップダウンの項目（機器検出 / IPアドレス範囲指定検出、各項目がコマンドを持つ）
+            AcWpfUtility.SetBindControl(this.btnDetect, MahApps.Metro.Controls.DropDownButton.ItemsSourceProperty, "SelectListItemDetectDevice", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(this.contentDetect, HeightProperty, "IconSize", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(this.contentDetect, WidthProperty, "IconSize", BindingMode.OneWay, UpdateSourceTrigger.Default);
 
@@ -83,6 +85,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             AcWpfUtility.SetBindControl(this.btnUpdate, WidthProperty, "BtnSize", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(this.btnUpdate, HeightProperty, "BtnSize", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(this.btnUpdate, IsEnabledProperty, "IsCamSettingRestEnable", BindingMode.OneWay, UpdateSourceTrigger.Default);
+            // ドロップダウンの項目（機器情報の更新 / 画像の更新、各項目がコマンドを持つ）
+            AcWpfUtility.SetBindControl(this.btnUpdate, MahApps.Metro.Controls.DropDownButton.ItemsSourceProperty, "SelectListItemUpdate", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(this.contentUpdate, HeightProperty, "IconSize", BindingMode.OneWay, UpdateSourceTrigger.Default);
             AcWpfUtility.SetBindControl(this.contentUpdate, WidthProperty, "IconSize", BindingMode.OneWay, UpdateSourceTrigger.Default);
 
