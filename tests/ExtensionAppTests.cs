@@ -213,6 +213,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
                 ReceivedRequest request = Assert.Single(scene.Licence.Requests);
                 Assert.Contains("funcId=" + ExtScene.PeopleCountFuncId, Encoding.UTF8.GetString(request.Body));
+                // The AK and encryption numbers typed into the grid go to the server.
+                Assert.Contains("akNo=1A2B&cryptNo=3C4D", Encoding.UTF8.GetString(request.Body));
                 TargetDeviceInfo result = states.Last();
                 Assert.Equal(RetValErr.RESPONSE_OTHER_ERR_KMS_INVALID_USER, DeviceDataInfo.GetDllErrDetail(result.Result));
                 Assert.True(string.IsNullOrEmpty(result.RegKey));
@@ -318,6 +320,20 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        [Fact]
+        public void ConfirmOfThePeopleCountDataItemRaisesThePeopleCountSettingCase()
+        {
+            using (ExtScene scene = ExtScene.Start())
+            {
+                // The setting page's app list (item 10248) offers the people-count data check as kind 98;
+                // its Confirm (ExtSoftSettingViewModel, WPF) raises AiCameraConfirm, which must be the id
+                // of the dispatch case that opens the people-count setting (MainController.2, WPF).
+                List<ComboItemInfo> apps = (List<ComboItemInfo>)scene.Model.GetItemData_ExtSoftSettingView().Single(i => i.ItemID == 10248).Value;
+                Assert.Contains(apps, a => a.Value == (int)Define.ExtAppIDs.ConfirmPeopleCountData);
+                Assert.Equal((int)ViewModelBase.MessageEventID.OpenKazoolSetting, (int)Define.AdminConsoleEventType.AiCameraConfirm);
+            }
+        }
+
         #endregion
 
         #region 40 edge container
@@ -325,37 +341,50 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         [Fact]
         public void EdgeContainerUseStartInstallKeyEntryAndUninstall()
         {
-            using (ExtScene scene = ExtScene.Start(d => d.ExtensionModule = new ExtensionModule { Name = "Container", Status = 1, ContainerMode = 0 }))
+            using (ExtScene scene = ExtScene.Start(d =>
+            {
+                d.ExtensionModule = new ExtensionModule { Name = "Container", Status = 1, ContainerMode = 0 };
+                d.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10"));
+            }))
             {
                 MainModel model = scene.Model;
+                scene.Refresh();
                 DevSettingData record = model.DevDataDic[scene.DeviceId];
                 // A camera with the edge container, as a loaded device list marks it (MainModel.31).
                 record.IsSupportEdgeContainer = true;
                 string module = Path.Combine(scene.Root, "module.ext");
                 File.WriteAllText(module, "name=EdgeModule\r\n");
+                // The set types below are those ExtEdgeContainerViewModel.GetItemData hands on.
                 // Its container state is unknown yet: no install target (MsgDeviceNone).
-                Assert.Empty(scene.EdgeTargets(DeviceCtrlIot.eInstallAPL, 0, module));
+                Assert.Empty(scene.EdgeTargets(DeviceCtrlIot.Install, 0, module));
 
-                // Use-start setting (ExtEdgeContainer_ExtModuleSet) reads the container state.
-                List<TargetDeviceInfo> targets = scene.EdgeTargets(DeviceCtrlIot.EXTEDGE_CONTAINER_SETTING, 0, null);
+                // Use-start setting (ExtEdgeContainer_ExtModuleSet), "user set": the chosen mode reaches
+                // the container, whose state is read back.
+                List<TargetDeviceInfo> targets = scene.EdgeTargets(DeviceCtrlIot.UserSet, 1, null);
                 Assert.True(DeviceDataInfo.IsSuccess(scene.Run(scene.EdgeModel(targets, ExtSoftManagementModel.MODE.ExtModuleSet)).Last().Result));
+                Assert.Equal(1, scene.Device.ExtensionModule.ContainerMode);
                 Assert.Equal("Container", record.IotExtName);
-                Assert.Equal(0, record.IotExtContainerMode);
+                Assert.Equal(1, record.IotExtContainerMode);
+
+                // Software setting of the installed app (ExtEdgeContainer_ExtModuleExtSoftwareSetting): its
+                // function id, which opens its page.
+                targets = scene.EdgeTargets(DeviceCtrlIot.AppSetting, 0, null, ExtScene.PeopleCountKindId);
+                Assert.Equal(int.Parse(ExtScene.PeopleCountFuncId), model.GetFuncID(null, Assert.Single(targets).ExtKind, DevSettingData.DeviceProperty.ExtPageDispFlg));
 
                 // Install
-                targets = scene.EdgeTargets(DeviceCtrlIot.eInstallAPL, 0, module);
+                targets = scene.EdgeTargets(DeviceCtrlIot.Install, 0, module);
                 Assert.Equal(module, Assert.Single(targets).FirmwarePath1);
                 Assert.True(DeviceDataInfo.IsSuccess(scene.Run(scene.EdgeModel(targets, ExtSoftManagementModel.MODE.ExtModuleInstall)).Last().Result));
                 Assert.Equal("EdgeModule", scene.Device.ExtensionModule.Name);
 
                 // Key entry: the key typed into the grid reaches the device, which refuses it.
                 model.ExtIotEdgeContainerReflectChangeToDevData(scene.DeviceId, ExtScene.PeopleCountKind.ToLower() + "_KeyNum", "WRONG-KEY");
-                targets = scene.EdgeTargets(DeviceCtrlIot.eInstallAPL, 0, module);
+                targets = scene.EdgeTargets(DeviceCtrlIot.SerialAuth, 0, null);
                 Assert.False(DeviceDataInfo.IsSuccess(scene.Run(scene.EdgeModel(targets, ExtSoftManagementModel.MODE.ExtModuleKeyEntry)).Last().Result));
                 Assert.Contains(scene.Device.SystemLog, l => l.Contains("WRONGKEY"));
 
                 // Uninstall
-                targets = scene.EdgeTargets(DeviceCtrlIot.eInstallAPL, 0, module);
+                targets = scene.EdgeTargets(DeviceCtrlIot.UnInstall, 0, null);
                 Assert.True(DeviceDataInfo.IsSuccess(scene.Run(scene.EdgeModel(targets, ExtSoftManagementModel.MODE.ExtModuleUninstall)).Last().Result));
                 Assert.Null(scene.Device.ExtensionModule);
             }
@@ -445,7 +474,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         /// <summary>
         /// The extension-app catalogue as the program reads it from its data folder (plain CSV that it
-        /// encrypts itself with the configured pass phrase): one people-count app for HD951A-1.
+        /// encrypts itself with the configured pass phrase): a people-count and a number recognition app for HD951A-1.
         /// </summary>
         private static void WriteCatalogue(string data)
         {
@@ -454,10 +483,12 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             // KindName, KindId, ExtKind, WordId, 9 function flags, 3 destinations, 9 languages, built-in, setting display.
             File.WriteAllText(Path.Combine(data, "KmsAppData.csv"),
                 "KmsAppData\r\nKindName,KindId,ExtKind,WordId,...\r\n" +
-                "PeopleCount," + PeopleCountKindId + "," + PeopleCountKind + ",13600608,1,1,1,1,1,1,0,1,0,1,1,1,1,1,1,1,1,1,1,1,1,0,0\r\n", sjis);
+                "PeopleCount," + PeopleCountKindId + "," + PeopleCountKind + ",13600608,1,1,1,1,1,1,0,1,0,1,1,1,1,1,1,1,1,1,1,1,1,0,0\r\n" +
+                "Lpr,2," + Define.ExtKinds.XAE202W + ",13600608,1,1,1,1,1,1,0,1,0,1,1,1,1,1,1,1,1,1,1,1,1,0,0\r\n", sjis);
             // Model, getinfo model, AK number (hex), function id (hex), kind, type.
             File.WriteAllText(Path.Combine(data, "KmsFirmKindInfo.csv"),
-                "Model,GetInfoModel,AkNo,FuncId,Kind,Type\r\nHD951A-1,HD951A-1,1A,3E9," + PeopleCountKind + ",\r\n", sjis);
+                "Model,GetInfoModel,AkNo,FuncId,Kind,Type\r\nHD951A-1,HD951A-1,1A,3E9," + PeopleCountKind + ",\r\n" +
+                "HD951A-1,HD951A-1,1B,3EA," + Define.ExtKinds.XAE202W + ",\r\n", sjis);
         }
 
         /// <summary>
@@ -560,13 +591,14 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         /// <summary>The IoT edge-container handlers of MainController.8 up to the parameters.</summary>
-        public List<TargetDeviceInfo> EdgeTargets(AcRecCamCtrl.DeviceCtrl.eThreadCamIotSetType type, int useSet, string file)
+        public List<TargetDeviceInfo> EdgeTargets(AcRecCamCtrl.DeviceCtrl.eThreadCamIotSetType type, int useSet, string file, int settingKind = -1)
         {
             Model.SetItemData_ExtEdgeContainerView(new List<ViewItemData>
             {
                 new ViewItemData { ItemID = 10306, Value = type },
                 new ViewItemData { ItemID = 10301, Value = useSet },
                 new ViewItemData { ItemID = 10299, Value = file },
+                new ViewItemData { ItemID = 10302, Value = settingKind },
             });
             JobDevices.CheckAll(Model);
             MainController.WordIds? word = null;

@@ -14,7 +14,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
     /// Plate capture (job 42) and the review of its results (job 43), run through MainModel and
-    /// LprResultModel as MainController joins them, against a camera stand-in that reads plates.
+    /// LprResultModel as MainController joins them, against a camera stand-in that reads plates and
+    /// has the number recognition app installed.
     /// </summary>
     public class NumberCatchTests
     {
@@ -23,17 +24,24 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         [Fact]
         public void CaptureKeepsEachNewPlateAndTheReviewRatesThemACameraWithoutAreaIsRefused()
         {
-            MainModel model = TestEnvironment.StartMainModel();
-            using (CameraStandIn cam = new CameraStandIn())
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(new ExtensionApp("lpr1", "Lpr") { FuncId = "1002", ExtKind = "XAE202" })))
             {
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
-                cam.Start();
-                int id = JobDevices.Add(model, dev);
+                MainModel model = scene.Model;
+                StandInDevice dev = scene.Device;
+                int id = scene.DeviceId;
 
-                // StartCapture: ping and availability of the first camera; without a recognition
-                // area the controller opens the offline view instead of capturing.
-                List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(new List<int> { id });
+                // StartCapture takes the cameras with the number recognition app: none until the
+                // extension refresh has read the installed apps, then this one with its install id.
+                Assert.Empty(model.GetNumCatchTargetId());
+                scene.Refresh();
+                List<int> ids = model.GetNumCatchTargetId();
+                Assert.Equal(new List<int> { id }, ids);
                 var app = model.GetIntstallIdAndIotMode(id, Define.ExtKinds.XAE202W);
+                Assert.Equal("lpr1", app.Item2);
+
+                // Ping and availability of the first camera; without a recognition area the
+                // controller opens the offline view instead of capturing.
+                List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(ids);
                 Assert.True(model.IsPingCheckIpaddress(targets[0].IpAddress.ToString()));
                 lock (dev)
                 {
@@ -51,7 +59,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 // reads one more plate each time the capture has caught up.
                 CancellationTokenSource stop = new CancellationTokenSource();
                 model.SetResultModelProjectName("Gate");
-                LprResultModel run = model.MakeLprResultModel(model.MakeTargetDeviceList(new List<int> { id }), stop);
+                LprResultModel run = model.MakeLprResultModel(model.MakeTargetDeviceList(ids), stop);
                 TargetDeviceInfo end = JobDevices.Run(run, d =>
                 {
                     lock (dev)
@@ -75,7 +83,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 // Review (OpenNumberCatchConfirm): the newest result of this camera in the project,
                 // its Result.csv, the plates per area and the advice for the chosen plate.
                 string project = Path.Combine(model.OptionData.OutputDirPath, "NumberCatch", "Gate");
-                string folder = model.GetTheAddrModeLastResultPath(project, "127.0.0.1_" + JobDevices.CameraModel.Substring(3));
+                string folder = model.GetTheAddrModeLastResultPath(project, "127.0.0.1_" + dev.Model.Substring(3));
                 Assert.True(File.Exists(Path.Combine(folder, "Result.csv")));
                 Assert.Empty(model.LoadLprResultFile_NumberCatchConfirmView(project));   // not a result folder
                 List<LprResultInfo> results = model.LoadLprResultFile_NumberCatchConfirmView(folder);

@@ -284,18 +284,18 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         
         /// <summary>
         /// 拡張アプリ設定画面（ExtSoftSettingViewModel）が上げるイベント。確定（自社カメラ用の拡張アプリ、AIリレー）は
-        /// 選択中の拡張アプリの設定を開く MainController.ExtApp_OpenBrowser の番号。選択ID 98 / 99 の確定を
-        /// 受ける処理は MainController に無い。
+        /// 選択中の拡張アプリの設定を開く MainController.ExtApp_OpenBrowser の番号。選択ID 98 / 99（ExtAppIDs）の確定は
+        /// その項目の処理（人流計数データ確認、LPR調整アシスト）の番号。
         /// </summary>
         public enum AdminConsoleEventType {
             /// <summary>確定（自社カメラ用の拡張アプリ、AIリレー）</summary>
             ProAppConfirm = 1092, // TORVEZA_EventID.ExtApp_OpenBrowser
             
-            /// <summary>確定（選択ID 98）</summary>
-            AiCameraConfirm = 1,
+            /// <summary>確定（選択ID 98 人流計数データ確認）</summary>
+            AiCameraConfirm = 1118, // TORVEZA_EventID.ExtApp_OpenKazoolSetting
             
-            /// <summary>確定（選択ID 99）</summary>
-            EyeAppConfirm = 2,
+            /// <summary>確定（選択ID 99 LPR調整アシスト）</summary>
+            EyeAppConfirm = 1108, // TORVEZA_EventID.ExtApp_NumCatchOpenConfirm
             
             /// <summary>
             /// 切り替え表示用Boxの位置合わせ（拡張アプリ設定の欄へスクロール）。

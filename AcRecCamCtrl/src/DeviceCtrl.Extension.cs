@@ -22,6 +22,9 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// <summary>拡張アプリのCGI（methodName などを続ける）</summary>
         internal const string CGI_ADAM = "/cgi-bin/adam.cgi?methodName=";
 
+        /// <summary>ナンバー認識アプリの拡張種別（TORVEZA の Define.ExtKinds.XAE202W）</summary>
+        private const string LPR_EXT_KIND = "xae202";
+
         #endregion
 
         #region 9要素の引数の位置
@@ -71,7 +74,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// record is made): each entry takes the install state of the installed app of its kind
         /// (kind compared without case) or is marked not installed, and the device's key when it
         /// has one (the program looks every entry up in its catalogue, so apps of other kinds are
-        /// not added). Without such a list it is the device's list.
+        /// not added). Without such a list it is the device's list. LprInfo_OnOff (plate capture's
+        /// camera) tells whether the number recognition app (LPR_EXT_KIND) is installed.
         /// </summary>
         private static int RefreshAppList(TargetDeviceInfo devInfo, DevSettingData devData)
         {
@@ -84,6 +88,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                 object value = null;
                 devData.GetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO_LIST, ref value);
                 devData.SetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO_LIST, MergeAppList(value as ExtensionAppInfo[], apps));
+                devData.SetItemValue(DevSettingData.DeviceProperty.LprInfo_OnOff, apps.Any(a => string.Equals(a.ExtKind, LPR_EXT_KIND, StringComparison.OrdinalIgnoreCase)));
             }
             return result;
         }
@@ -248,7 +253,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
 
         /// <summary>
         /// ライセンスキーの発行をライセンスサーバーに依頼する。
-        /// The request goes by POST (form: serial, mac, model, funcId, mprId) to the server URL in
+        /// The request goes by POST (form: serial, mac, model, funcId, mprId, and akNo / cryptNo: the AK
+        /// and encryption numbers typed for the app, in its EXTENSION_APP_INFO_LIST entry) to the server URL in
         /// slot [6], or [7] when [6] cannot be reached, with the user and password in the device
         /// record as the server account. A reply "key=..." is stored in RegKey; any refusal is a
         /// failure (401/403: the account is refused, RESPONSE_OTHER_ERR_KMS_INVALID_USER). No key is
@@ -259,8 +265,11 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             RunExtensionWorker(threadParm, "ThreadExtensionApiKeyGet", (devInfo, devData, p) =>
             {
                 string[] urls = { Arg<string>(p, P9_SERVER_URL), Arg<string>(p, P9_SERVER_URL2) };
+                object kinds = null;
+                devData.GetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO_LIST, ref kinds);
+                ExtensionAppInfo typed = (kinds as ExtensionAppInfo[] ?? new ExtensionAppInfo[0]).FirstOrDefault(a => a != null && a.FuncId == devInfo.KMS_FuncID) ?? new ExtensionAppInfo();
                 byte[] body = FormBody("serial", devInfo.SerialNo, "mac", ConvertMAC.ToString(devInfo.MacAddr, "-"),
-                    "model", devInfo.ModelName, "funcId", devInfo.KMS_FuncID, "mprId", devInfo.MprId);
+                    "model", devInfo.ModelName, "funcId", devInfo.KMS_FuncID, "mprId", devInfo.MprId, "akNo", typed.AkNo, "cryptNo", typed.CryptNo);
                 int result = MakeDllRetCode(SystemAdmin.RESPONSE_CLASS_NOTHING_HOST, RetValErr.RESPONSE_OTHER_ERR_KMS_INVALID_CONFIG);
                 foreach (string url in urls)
                 {
@@ -337,7 +346,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
 
         /// <summary>
         /// IoT・エッジコンテナ（拡張モジュール）の操作。Slots as ThreadExtensionApiInstall; [8] picks:
-        /// GetExtData (methodName=getExtData; extName/status/containerMode go to IotExtName,
+        /// GetExtData (the use-start setting: setModuleMode&amp;mode= the chosen IotExtContainerMode, then
+        /// methodName=getExtData; extName/status/containerMode go to IotExtName,
         /// IotExtStatus, IotExtContainerMode), ExtModuleInstall (POST installModule, file
         /// FirmwarePath1), ExtModuleKeyEntry (registerModuleKey&amp;key=, see ModuleKey), ExtModuleSpecificSetting
         /// (POST setModuleSetting, file FirmwarePath1), ExtModuleUninstall (uninstallModule),
@@ -355,6 +365,11 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                 {
                     case eThreadCamIotSetType.GetExtData:
                         {
+                            int set = ToRetCode(http.Get(CGI_ADAM + "setModuleMode&mode=" + devInfo.IotExtContainerMode), devInfo.Https);
+                            if (!IsSuccess(set))
+                            {
+                                return set;
+                            }
                             ProtocolHttp.Response res = http.Get(CGI_ADAM + "getExtData");
                             if (res.IsOk)
                             {

@@ -65,7 +65,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         }
 
         /// <summary>
-        /// IoT・エッジコンテナ（拡張モジュール）操作の種類
+        /// IoT・エッジコンテナ（拡張モジュール）操作の種類。画面が渡す種類（UserSet～UnInstall）と、同じ操作を
+        /// MainModel が比べる名前は同じ値
         /// </summary>
         public enum eThreadCamIotSetType
         {
@@ -96,23 +97,23 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             /// <summary>アンインストール</summary>
             UnInstall,
             /// <summary>モジュールのセット</summary>
-            eSetMoudle,
+            eSetMoudle = UserSet,
             /// <summary>アプリのインストール</summary>
-            eInstallAPL,
+            eInstallAPL = Install,
             /// <summary>固有設定のセット</summary>
-            eSetSpecificSetting,
+            eSetSpecificSetting = SpecificSetting,
             /// <summary>拡張設定画面の起動</summary>
-            eStartExtForm,
+            eStartExtForm = AppSetting,
             /// <summary>エッジコンテナ設定</summary>
-            EXTEDGE_CONTAINER_SETTING,
+            EXTEDGE_CONTAINER_SETTING = UserSet,
             /// <summary>ユーティリティアプリの削除</summary>
-            REMOVE_UTILITY_APP,
+            REMOVE_UTILITY_APP = UnInstall,
             /// <summary>AI人物検知の停止</summary>
             AI_PERSON_DETECTION_STOP,
             /// <summary>拡張ソフト設定</summary>
-            EXT_SOFT_SETTING,
+            EXT_SOFT_SETTING = AppSetting,
             /// <summary>キー登録の追加</summary>
-            ADD_KEY_ENTRY,
+            ADD_KEY_ENTRY = SerialAuth,
         }
 
         /// <summary>
