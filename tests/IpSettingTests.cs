@@ -1,52 +1,51 @@
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
+using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.DeviceStandIn;
 using Lorvolin.Bus.AdminConsole.TORVEZA;
 using Xunit;
+using static Lorvolin.Bus.AdminConsole.AcSettingCtrl.DevSettingData;
 
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// Set IP addresses of selected devices (job 16), the edit path: OpenIpSettingEdit's target copy,
-    /// the edited table reflected, then StartIPAddrSetting's BOOTP change against the stand-in's
-    /// BOOTP responder on 127.0.0.1.
+    /// Set IP addresses of selected devices on the records that detection and get-data build: the
+    /// edit, auto and MAC-IP CSV paths of the IP-setting page as MainController runs them, ending in
+    /// StartIPAddrSetting's BOOTP change against the stand-in's BOOTP responder on 127.0.0.1.
     /// </summary>
     public class IpSettingTests
     {
+        #region Edit individually
+
         [Fact]
         public void EditedAddressIsSetByBootpAndAnUnchangedRowIsNotSent()
         {
-            MainModel model = TestEnvironment.StartMainModel();
-            using (CameraStandIn cam = DeviceJobs.StartCameras())
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
             {
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
-                StandInDevice same = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:57");
-                model.OptionData.DetectTime = 3;
-                int id = AddDetected(model, dev);
-                int sameId = AddDetected(model, same);
+                StandInDevice dev = cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice same = cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:57");
+                DeviceJobs.DetectAndGetData(model);
+                int id = DeviceJobs.Id(model, dev);
 
-                // OpenIpSettingEdit: the checked devices are copied, the dialog edits the copy's row.
+                // OpenIpSettingEdit: the checked, logged-in cameras are copied; OK on the dialog
+                // with one row edited.
                 JobDevices.CheckAll(model);
                 model.SetIPSetTargetDataToTmp(null);
                 Assert.Equal(2, model.MakeTargetDeviceListForTmp(false, false, false).Count);
-                DataTable edited = EditTable();
-                edited.Rows.Add(id, true, "", "127.0.0.5", "255.255.255.0", "127.0.0.254", dev.Port.ToString());
-                edited.Rows.Add(sameId, true, "", "127.0.0.1", "255.0.0.0", "127.0.0.254", same.Port.ToString());
+                DataTable edited = Table(model.DevDataDic, DeviceProperty.DEV_CHECK,
+                    DeviceProperty.IP, DeviceProperty.SET_SUBNET, DeviceProperty.SET_GATEWAY, DeviceProperty.HTTP);
+                DataRow row = edited.Rows.Cast<DataRow>().Single(r => (int)r[Define.DataGridColumnName.Index] == id);
+                row[Define.DataGridColumnName.IPAddr] = "127.0.0.5";
+                row[Define.DataGridColumnName.SubNet] = "255.255.255.0";
                 model.ReflectIPSetting(edited, "", new List<int>(), true);
 
-                // StartIPAddrSetting.
-                List<TargetDeviceInfo> targets = model.MakeIPChangeTargetDeviceList();
-                Assert.Equal(new[] { id }, targets.Select(t => t.Id));
-                model.UpdatePCNicData();
-                IPAddrSettingModel run = model.MakeIPAddrSettingModel(targets, new CancellationTokenSource());
-                TargetDeviceInfo end = JobDevices.Run(run, model.IpSendCompletedWork).Single();
-
-                Assert.True(DeviceDataInfo.IsSuccess(end.Result));
-                Assert.True(model.IsDoneAllDevIpAddrChanging());
+                Assert.Equal(new[] { id }, SetAddresses(model).Select(d => d.Id));
                 lock (dev)
                 {
                     Assert.Equal("127.0.0.5", dev.Settings.IPv4Address);
@@ -56,50 +55,174 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 {
                     Assert.Equal("127.0.0.1", same.Settings.IPv4Address);
                 }
-                object ip = null;
-                model.DevDataDic[id].GetItemValue(DevSettingData.DeviceProperty.IP, ref ip);
-                Assert.Equal("127.0.0.5", ip);
+                Assert.Equal("127.0.0.5", JobDevices.Value(model.DevDataDic[id], DeviceProperty.IP));
+            }
+        }
+
+        #endregion
+
+        #region Auto
+
+        [Fact]
+        public void AutoGivesTheCameraAFreeAddressOfThePcNetworkAndTheListKeepsWhatWasSent()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice dev = cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+                DeviceJobs.DetectAndGetData(model);
+                int id = DeviceJobs.Id(model, dev);
+
+                // StartIPAutoSet: the page's values with the camera's HTTP port typed in, the
+                // checked cameras, the ping sweep of the PC's network.
+                JobDevices.CheckAll(model);
+                List<ViewItemData> page = model.GetItemData_IpSetting();
+                page.Single(v => v.ItemID == 10222).Value = dev.Port;
+                model.SetItemData_IpSetting(page);
+                model.SetIPSetTargetDataToTmp(null);
+                IPAddrAutoSetModel auto = model.MakeIPAddrAutoSetModel();
+                using (ManualResetEventSlim done = new ManualResetEventSlim())
+                {
+                    auto.CallbackEndProcess = () => done.Set();
+                    auto.ProcessStart();
+                    Assert.True(done.Wait(60000), "the address search did not end");
+                }
+
+                // OpenIpAutoSetConfirm: OK on the proposal, then StartIPAddrSetting.
+                model.ReflectIPSetting(JobDevices.Grid(model), "", new List<int>(), false);
+                Assert.Equal(new[] { id }, SetAddresses(model).Select(d => d.Id));
+                DevSettingData record = model.DevDataDic[id];
+                lock (dev)
+                {
+                    Assert.Equal(JobDevices.Value(record, DeviceProperty.IP), dev.Settings.IPv4Address);
+                    Assert.NotEqual("127.0.0.1", dev.Settings.IPv4Address);
+                    Assert.Equal(JobDevices.Value(record, DeviceProperty.SET_GATEWAY), dev.Settings.DefaultGateway);
+                }
+            }
+        }
+
+        #endregion
+
+        #region MAC-IP CSV
+
+        [Fact]
+        public void MacCsvSetsTheAddressOfItsRowAndAMissingFileGivesTheOpenError()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice dev = cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice other = cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:57");
+                DeviceJobs.DetectAndGetData(model);
+                int id = DeviceJobs.Id(model, dev), otherId = DeviceJobs.Id(model, other);
+                string csv = Path.Combine(SharedInstance.AppDataPath, "macip.csv");
+
+                // A file that is not there: the code the page shows as the open error, and the log.
+                Assert.Equal((int)Define.ErrCode.MacIpAssign_FileOpenErr, AssignMacIp(model, csv));
+                string log = Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "WorkLog"), "*.log", SearchOption.AllDirectories).Single();
+                Assert.Contains(csv, File.ReadAllText(log));
+
+                // A row for one of the two checked cameras; OK on the confirm table
+                // (ReflectMacIpSetting, ReflectIPSetting), then StartIPAddrSetting.
+                File.WriteAllText(csv, "MAC,IP,Subnet mask,Default gateway\n00:80:45:12:34:56,192.168.0.10,255.255.255.0,192.168.0.1\n");
+                Dictionary<int, DevSettingData> confirmed = new Dictionary<int, DevSettingData>();
+                Assert.Equal(0, AssignMacIp(model, csv, confirmed));
+                DataTable table = Table(confirmed, DeviceProperty.CheckBox,
+                    DeviceProperty.IP, DeviceProperty.SET_SUBNET, DeviceProperty.SET_GATEWAY, DeviceProperty.HTTP,
+                    DeviceProperty.IPAddressAfterChange, DeviceProperty.Netmask, DeviceProperty.DG_GATEWAY_AFTER_CHANGE, DeviceProperty.HTTPPort);
+                // The camera without a row has no new address; its row is left unchecked on the table.
+                Assert.Equal("", JobDevices.Value(confirmed[otherId], DeviceProperty.IPAddressAfterChange));
+                table.Rows.Cast<DataRow>().Single(r => (int)r[Define.DataGridColumnName.Index] == otherId)[Define.DataGridColumnName.Check] = false;
+                model.ReflectMacIpSetting(table);
+                model.ReflectIPSetting(table, "", new List<int>(), true);
+
+                Assert.Equal(new[] { id }, SetAddresses(model).Select(d => d.Id));
+                lock (dev)
+                {
+                    Assert.Equal("192.168.0.10", dev.Settings.IPv4Address);
+                    Assert.Equal(24, dev.Settings.PrefixLength);
+                    Assert.Equal("192.168.0.1", dev.Settings.DefaultGateway);
+                }
+                lock (other)
+                {
+                    Assert.Equal("127.0.0.1", other.Settings.IPv4Address);
+                }
             }
         }
 
         /// <summary>
-        /// A camera as BOOTP detection leaves it (MainModel.3: the detected network data), checked in
-        /// the list and logged in.
+        /// OpenMacIpSettingConfirm up to the read (the page's file path); on an error the working
+        /// list is dropped. <paramref name="confirmed"/> gets the records the confirm table shows.
         /// </summary>
-        private static int AddDetected(MainModel model, StandInDevice dev)
+        private static int AssignMacIp(MainModel model, string csv, Dictionary<int, DevSettingData> confirmed = null)
         {
-            int id = JobDevices.Add(model, dev);
-            DevSettingData data = model.DevDataDic[id];
-            data.InfoIpAddress = new InfoIpAddr
+            JobDevices.CheckAll(model);
+            Dictionary<int, DevSettingData> records = model.MakeMacIpSetting_DevData(string.Empty, new List<int>());
+            foreach (KeyValuePair<int, DevSettingData> pair in records)
             {
-                IpAddr = ConvertIp.ToInt("127.0.0.1"),
-                SubnetIpAddr = ConvertIp.ToInt("255.0.0.0"),
-                GatewayIpAddr = ConvertIp.ToInt("127.0.0.254"),
-                MacAddr = ConvertMAC.ToByteArry(dev.MacAddress),
-                HttpPortNo = dev.Port,
-            };
-            // Read by the IP setting path, written by no step before it (see the report).
-            data.SetItemValue(DevSettingData.DeviceProperty.DEV_AUTH_STATE, 1);
-            data.SetItemValue(DevSettingData.DeviceProperty.SET_IP_MODE, 0);
-            // As GetIpAddressInfo stores the detected network data.
-            data.SetItemValue(DevSettingData.DeviceProperty.SubnetMask, "255.0.0.0");
-            data.SetItemValue(DevSettingData.DeviceProperty.DefaultGateway, "127.0.0.254");
-            data.SetItemBeforeValue();
-            return id;
+                confirmed?.Add(pair.Key, pair.Value);
+            }
+            model.SetItemData_MacIpAssign(new List<ViewItemData> { new ViewItemData { ItemID = 10230, Value = csv } });
+            int result = model.MakeMacIpAssignData();
+            if (result != 0)
+            {
+                model.DeleteAllTmpDevData();
+            }
+            return result;
         }
 
-        /// <summary>The edit dialog's table (DeviceListSubWindowViewModel.DeviceDataTable) columns ReflectIPSetting reads.</summary>
-        private static DataTable EditTable()
+        #endregion
+
+        #region Shared steps
+
+        /// <summary>
+        /// A dialog's table (DeviceListSubWindowViewModel / DeviceListConfirmViewModel.DeviceDataTable)
+        /// as the grid fills it from the records (the grid's column data needs WPF): Index, Check
+        /// from the first item, then the address columns in the order IP, subnet, gateway, HTTP
+        /// (and their after-change columns), and the connect mode as its word (the shipped word
+        /// table has none).
+        /// </summary>
+        private static DataTable Table(IDictionary<int, DevSettingData> records, DeviceProperty check, params DeviceProperty[] items)
         {
+            string[] columns =
+            {
+                Define.DataGridColumnName.IPAddr, Define.DataGridColumnName.SubNet, Define.DataGridColumnName.Gateway, Define.DataGridColumnName.Http,
+                Define.DataGridColumnName.IPAddrAfterChange, Define.DataGridColumnName.SubNetAfterChange,
+                Define.DataGridColumnName.GatewayAfterChange, Define.DataGridColumnName.HttpAfterChange,
+            };
             DataTable dt = new DataTable();
             dt.Columns.Add(Define.DataGridColumnName.Index, typeof(int));
             dt.Columns.Add(Define.DataGridColumnName.Check, typeof(bool));
-            foreach (string column in new[] { Define.DataGridColumnName.ConnectMode, Define.DataGridColumnName.IPAddr, Define.DataGridColumnName.SubNet,
-                Define.DataGridColumnName.Gateway, Define.DataGridColumnName.Http })
+            dt.Columns.Add(Define.DataGridColumnName.ConnectMode, typeof(string));
+            foreach (string column in columns.Take(items.Length))
             {
                 dt.Columns.Add(column, typeof(string));
             }
+            foreach (KeyValuePair<int, DevSettingData> pair in records)
+            {
+                object isChecked = false;
+                pair.Value.GetItemValue(check, ref isChecked);
+                object[] values = new object[] { pair.Key, isChecked, "" }
+                    .Concat(items.Select(i => (object)JobDevices.Value(pair.Value, i))).ToArray();
+                dt.Rows.Add(values);
+            }
             return dt;
         }
+
+        /// <summary>
+        /// StartIPAddrSetting: the changed devices of the working list, BOOTP, and the state
+        /// callback's IpSendCompletedWork; returns the devices as last reported, each a success.
+        /// </summary>
+        private static List<TargetDeviceInfo> SetAddresses(MainModel model)
+        {
+            List<TargetDeviceInfo> targets = model.MakeIPChangeTargetDeviceList();
+            model.UpdatePCNicData();
+            List<TargetDeviceInfo> ends = JobDevices.Run(model.MakeIPAddrSettingModel(targets, new CancellationTokenSource()), model.IpSendCompletedWork);
+            Assert.All(ends, d => Assert.True(DeviceDataInfo.IsSuccess(d.Result)));
+            Assert.True(model.IsDoneAllDevIpAddrChanging());
+            return ends;
+        }
+
+        #endregion
     }
 }

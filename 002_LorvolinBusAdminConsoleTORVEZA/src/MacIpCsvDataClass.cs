@@ -21,13 +21,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA.MacIp
         public const int RESULT_OK = 0;
 
         /// <summary>ファイルを開けない</summary>
-        public const int RESULT_ERR_OPEN_FILE = 1;
+        public const int RESULT_ERR_OPEN_FILE = (int)Define.ErrCode.MacIpAssign_FileOpenErr;
 
         /// <summary>ファイルの形式が不正（列数不足・データなし）</summary>
-        public const int RESULT_ERR_FILE_FORMAT = 2;
+        public const int RESULT_ERR_FILE_FORMAT = (int)Define.ErrCode.MacIpAssign_FileFormatErr;
 
         /// <summary>値が不正・重複している</summary>
-        public const int RESULT_ERR_INVALID_VALUE = 3;
+        public const int RESULT_ERR_INVALID_VALUE = (int)Define.ErrCode.MacIpAssign_IllegalValue;
 
         /// <summary>1行の列数</summary>
         private const int COLUMN_COUNT = 4;

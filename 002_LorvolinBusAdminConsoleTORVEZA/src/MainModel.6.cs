@@ -33,10 +33,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			// チェックボックスをクリアする
 			foreach (DevSettingData tmpDevData in _tmpDevDataDic.Values)
 			{
-				// Checkboxes and error text are reset first so that each import starts clean.
+				// Checkboxes, error text and new address are reset first so that each import starts clean.
 				// Otherwise marks left by an earlier import would survive into this one.
 				tmpDevData.SetItemValue(DevSettingData.DeviceProperty.CheckBox, false);
 				tmpDevData.SetItemValue(DevSettingData.DeviceProperty.AllErrorMessage, string.Empty);
+				tmpDevData.SetItemValue(DevSettingData.DeviceProperty.IPAddressAfterChange, string.Empty);
 			}
 
 			// macアドレス一致するデータを反映する
@@ -59,7 +60,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 					// is still on.
 					tmpDevData.SetItemValue(DevSettingData.DeviceProperty.IPAddressAfterChange, ConvertIp.ToString(macIpData.NwInfo.IpAddr));
 					tmpDevData.SetItemValue(DevSettingData.DeviceProperty.Netmask, ConvertIp.ToString(macIpData.NwInfo.SubnetIpAddr));
-					tmpDevData.SetItemValue(DevSettingData.DeviceProperty.Gateway, ConvertIp.ToString(macIpData.NwInfo.GatewayIpAddr));
+					tmpDevData.SetItemValue(DevSettingData.DeviceProperty.DG_GATEWAY_AFTER_CHANGE, ConvertIp.ToString(macIpData.NwInfo.GatewayIpAddr));
 					tmpDevData.SetItemValue(DevSettingData.DeviceProperty.HTTPPort, macIpData.NwInfo.HttpPortNo);
 
 					// 成功とする
@@ -172,7 +173,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			int nNewSubNet = ConvertIp.ToInt((string)obj);
 			// デフォルトゲートウェイ
 			obj = null;
-			devData.GetItemValue(DevSettingData.DeviceProperty.Gateway, ref obj);
+			devData.GetItemValue(DevSettingData.DeviceProperty.DG_GATEWAY_AFTER_CHANGE, ref obj);
 			int nNewGateway = ConvertIp.ToInt((string)obj);
 			// IPアドレッシング値
 			int nNewIpAssignmentMode = (int)CheckParam.IpAssignmentMode.Manual;

@@ -13,7 +13,8 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         /// program writes the item under one name and reads it under another (evidence beside each
         /// group: "write → read", MainModel.N = 002 src/MainModel.N.cs). A value stored under one name
         /// of a group is stored under all of them. Not the same item: HTTPPort (the MAC-IP import's new port, an int,
-        /// written and read only as HTTPPort) and DEVICE_IP (the certificate check's own record).
+        /// written and read only as HTTPPort), DG_GATEWAY_AFTER_CHANGE (its new gateway, as DGDataManagerOnvif's
+        /// after-change column reads it) and DEVICE_IP (the certificate check's own record).
         /// </summary>
         private static readonly DeviceProperty[][] SameItemNames =
         {
@@ -67,11 +68,20 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             new[] { DeviceProperty.CHECKED, DeviceProperty.LBFLAG, DeviceProperty.DEV_CHECK, DeviceProperty.IsChecked, DeviceProperty.CheckBox, DeviceProperty.GlobalLoad,
                     DeviceProperty.CheckDg },
             // Network of the IP setting: GetIpAddressInfo (MainModel.4) writes SubnetMask/DefaultGateway → ReflectIPSetting
-            // reads SET_SUBNET/SET_GATEWAY; ReflectIPSetting flags SET_SUBNET/SET_GATEWAY/SET_IP_MODE →
-            // IsTargetDataIPSend reads the flags of InfoSubnet/InfoGateway/InfoDHCP.
+            // reads SET_SUBNET/SET_GATEWAY, IPAddrAutoSetModel.ApplyAutoIpAddress and the list's gateway column
+            // (DGDataManagerCGI) Gateway; ReflectIPSetting flags SET_SUBNET/SET_GATEWAY/SET_IP_MODE, ApplyAutoIpAddress
+            // Gateway/ChkNetwork → IsTargetDataIPSend reads the flags of InfoSubnet/InfoGateway/InfoDHCP.
             new[] { DeviceProperty.SubnetMask, DeviceProperty.SET_SUBNET, DeviceProperty.InfoSubnet },
-            new[] { DeviceProperty.DefaultGateway, DeviceProperty.SET_GATEWAY, DeviceProperty.InfoGateway },
-            new[] { DeviceProperty.SET_IP_MODE, DeviceProperty.InfoDHCP },
+            new[] { DeviceProperty.DefaultGateway, DeviceProperty.SET_GATEWAY, DeviceProperty.InfoGateway, DeviceProperty.Gateway },
+            // Connect mode (0 fixed address, 1 DHCP): get-data's setdata conversion writes ChkNetwork (the setdata key
+            // dhcp) → ReflectIPSetting reads SET_IP_MODE (0 Manual), ApplyAutoIpAddress ChkNetwork (0 = DHCP flags
+            // off, as SET_IP_MODE 0), MacIpCheckError (MainModel.6) NWConnectMode (Manual = 0); ReflectMacIpSetting
+            // fills the connect-mode column from NWConnectMode's words, ReflectIPSetting reads it with SET_IP_MODE's.
+            new[] { DeviceProperty.SET_IP_MODE, DeviceProperty.InfoDHCP, DeviceProperty.ChkNetwork, DeviceProperty.NWConnectMode },
+            // Login state (1 OK, 2 refused): GetProgressMessage (MainModel.25) writes CERTIFICATION_STATUS from the
+            // device's answer to get-data, IpSendCompletedWork (MainModel.5) AUTH_STATE (2 認証不可, 1 認証OKに戻す) →
+            // SetIPSetTargetDataToTmp (MainModel.5) reads DEV_AUTH_STATE (1 認証完了).
+            new[] { DeviceProperty.CERTIFICATION_STATUS, DeviceProperty.AUTH_STATE, DeviceProperty.DEV_AUTH_STATE },
             // Last error: GetProgressMessage (MainModel.25) writes DETAIL_ERROR_ID/DETAIL_ERROR_MESSAGE → SetDevDataState
             // (MainModel.4) reads ErrorDetailNo (the word id) and ErrorDetailNoBefore (the text).
             new[] { DeviceProperty.ErrorDetailNo, DeviceProperty.DETAIL_ERROR_ID },

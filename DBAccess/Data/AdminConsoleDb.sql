@@ -226,7 +226,8 @@ INSERT INTO t_cgi_param (id_cgi_param, cgi_param_name, cgi_param_value, cgi_valu
 
 -- Network connect mode and address of a camera, sent through setdata (the re-setup wizard applies DHCP or
 -- a fixed address): ChkNetwork (list item: 0 fixed address, 1 DHCP, sent as its number), IpAddr,
--- SubnetMask, Gateway. They are not read back: the list keeps the address it reaches the device at.
+-- SubnetMask, Gateway. Only the connect mode is read back (get-data); the list keeps the address it reaches
+-- the device at.
 INSERT INTO t_deviceproperty_id (id_deviceproperty, deviceproperty_value, itemtype) VALUES
     (31, 'DeviceProperty::ChkNetwork', 0),
     (32, 'DeviceProperty::IpAddr',     1),
@@ -244,3 +245,5 @@ INSERT INTO t_cgi_param (id_cgi_param, cgi_param_name, cgi_param_value, cgi_valu
     (32, 'ip_address',  '', ''),
     (33, 'subnet_mask', '', ''),
     (34, 'gateway',     '', '');
+INSERT INTO t_setdata_item_get (id_cgi_param, setdata_param_name, setdata_value, cgi_value_name, channel) VALUES
+    (31, 'dhcp', '', '', 0);
