@@ -14,13 +14,13 @@ using Xunit;
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// Camera status display (job 31, CamStatusDispModel as StartCamStatusDisp runs it) and the
-    /// offline log analysis (job 32: the PLAT tools started on saved logs). The PLAT tools are
+    /// Camera status display (CamStatusDispModel as StartCamStatusDisp runs it) and the
+    /// offline log analysis (the PLAT tools started on saved logs). The PLAT tools are
     /// outside programs; small scripts stand in for them and record how they were started.
     /// </summary>
     public class CameraStatusTests
     {
-        #region Camera status (job 31)
+        #region Camera status
 
         [Fact]
         public void PlatModeSavesTheLogStatusModeReadsOperatingTimeOnceARefusedLoginReflectsNothing()
@@ -61,7 +61,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Offline log analysis (job 32)
+        #region Offline log analysis
 
         [Fact]
         public void OfflineAnalysisStartsTheToolsOnTheChosenFolderAMissingFolderStartsThemEmpty()

@@ -14,8 +14,8 @@ using Xunit;
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// Certificate management (job 25, HTTPS) and IEEE 802.1X (job 26) against the camera stand-in.
-    /// The MainModel steps of job 25 and of the 802.1X installs (CreateCrtKeyByHttps ...
+    /// Certificate management (HTTPS) and IEEE 802.1X against the camera stand-in.
+    /// The MainModel steps of the HTTPS certificate jobs and of the 802.1X installs (CreateCrtKeyByHttps ...
     /// InstallSignedProcessByIEEE802) open WPF progress windows, so their DeviceCtrl calls are made
     /// here with the arguments those methods pass; the 802.1X send runs MainModel's own chain.
     /// </summary>
@@ -57,7 +57,7 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
 
         #endregion
 
-        #region HTTPS certificates (job 25)
+        #region HTTPS certificates
 
         [Fact]
         public void HttpsStepsMakeKeyAndCsrInstallConfirmAndSwitchAMissingCaFileInstallsNothing()
@@ -117,7 +117,7 @@ HcMlUs9dHJqznVdVx4zTv8V5hu0IB6tDazjNwV4JcvKOcjRlKK3qBTmx
 
         #endregion
 
-        #region IEEE 802.1X (job 26)
+        #region IEEE 802.1X
 
         [Fact]
         public void Ieee8021xInstallsCertificatesAndKeyThenSendsTheSettingAMissingCaFileStopsTheSend()

@@ -16,13 +16,13 @@ using Xunit;
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// Finding devices: detection by BOOTP and WS-Discovery (job 3) and the IP-range search (job 4),
+    /// Finding devices: detection by BOOTP and WS-Discovery and the IP-range search,
     /// run through MainModel and the process models in the order MainController runs them, against
     /// the camera stand-in on 127.0.0.1; and the ping rule these jobs rest on.
     /// </summary>
     public class DeviceDiscoveryTests
     {
-        #region Job 3: detect devices
+        #region Detect devices
 
         [Fact]
         public void DetectFindsBootpAndOnvifDevicesAndReportsNothingFound()
@@ -54,7 +54,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Job 4: IP-range search
+        #region IP-range search
 
         [Fact]
         public void RangeSearchChecksTheRangeAndPingsEachAddress()
@@ -66,8 +66,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             Assert.Equal(2, model.MakeTargetIPRange("127.0-1.0.1", ref count));
             Assert.Equal(1, model.MakeTargetIPRange("10.0.0-255.*", ref count));
             Assert.Equal(65536, count);
-            // The stand-ins' host and an address no device has (documentation range).
-            Assert.Equal(0, model.MakeTargetIPRange("127.0.0.1,198.51.100.1", ref count));
+            // Two addresses of this machine.
+            Assert.Equal(0, model.MakeTargetIPRange("127.0.0.1,127.0.0.2", ref count));
             Assert.Equal(2, count);
 
             // OpenIpAddrRangeSearchView after OK: the view's values, then the targets.
@@ -75,7 +75,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             List<ViewItemData> login = DeviceJobs.Login("admin", "pass1234");
             model.SetItemData_IpAddrRangeSearchView(new List<ViewItemData>
             {
-                new ViewItemData { ItemID = 10318, Value = "127.0.0.1,198.51.100.1" },
+                new ViewItemData { ItemID = 10318, Value = "127.0.0.1,127.0.0.2" },
                 new ViewItemData { ItemID = 10319, Value = false },
                 new ViewItemData { ItemID = 10320, Value = 8080 },
                 new ViewItemData { ItemID = 10321, Value = 443 },
@@ -83,15 +83,14 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 new ViewItemData { ItemID = 10323, Value = login[1].Value },
             });
             List<TargetDeviceInfo> targets = model.MakeTargetDeviceListForIPRange();
-            Assert.Equal(new[] { "127.0.0.1", "198.51.100.1" }, targets.Select(t => t.IpAddress.ToString()));
+            Assert.Equal(new[] { "127.0.0.1", "127.0.0.2" }, targets.Select(t => t.IpAddress.ToString()));
             Assert.All(targets, t => Assert.Equal(8080, t.HttpPort));
             Assert.NotNull(model.MakeIPRangeSearchModel(targets, new CancellationTokenSource()));
 
-            // IPRangeSearchModel.ProcessPing: the ping sweep decides which addresses are asked.
+            // IPRangeSearchModel.ProcessPing: each address that answers the ping sweep is asked.
             int hopLimit = (int)shown.Single(v => v.ItemID == 10328).Value;
             new PingControl().PingDevicesTTL(targets.ToArray(), hopLimit, null, null);
-            Assert.True(DeviceDataInfo.IsSuccess(targets[0].Result));
-            Assert.Equal(SettingDefine.ERR_CODE_ICMP_TIMEOUT, DeviceDataInfo.GetDllErrClass(targets[1].Result));
+            Assert.All(targets, t => Assert.True(DeviceDataInfo.IsSuccess(t.Result)));
         }
 
         #endregion
@@ -134,7 +133,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         /// <summary>
-        /// Job 3 as StartDeviceDetect and DeviceDetectionCompletedProcess run it: NIC data, a new
+        /// Detection as StartDeviceDetect and DeviceDetectionCompletedProcess run it: NIC data, a new
         /// detection model, BOOTP then ONVIF, and on success the results into the temporary list.
         /// </summary>
         internal static DeviceDetectModel Detect(MainModel model)

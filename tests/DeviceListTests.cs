@@ -17,7 +17,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
     /// </summary>
     public class DeviceListTests
     {
-        #region Job 6: get device data
+        #region Get device data
 
         [Fact]
         public void GetDeviceDataFillsTheRecordsAndAWrongPasswordIsRefused()
@@ -61,7 +61,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Job 5: manual add
+        #region Manual add
 
         [Fact]
         public void ManualAddListsTheRangeAndSkipsListedAndLoopbackAddresses()
@@ -83,7 +83,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Job 7: new list
+        #region New list
 
         [Fact]
         public void NewListEmptiesTheListAfterTheSaveQuestion()
@@ -102,7 +102,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Job 12: thumbnails
+        #region Thumbnails
 
         [Fact]
         public void ThumbnailsAreFetchedIntoTheThumbnailFolderAndALockedDeviceGivesNone()
@@ -133,7 +133,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Job 15: error-device correction
+        #region Error-device correction
 
         [Fact]
         public void ErrorCorrectionPicksTheRefusedDeviceAndNothingForAGoodOne()
@@ -172,7 +172,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Database rule (issue 6)
+        #region Database rule
 
         [Fact]
         public void SelectDbReadsTheShippedModelsAndABadQueryGivesAnEmptyTable()
@@ -208,7 +208,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         /// <summary>
-        /// Job 6 as StartSetDataRequest runs it: the model, the state callback
+        /// Get device data as StartSetDataRequest runs it: the model, the state callback
         /// (SetDataRequestStateCallBack: progress message, then SetDataConvert) and the end callback
         /// (SetDataRequestEndCallBack: temporary data becomes official). SetDataConvert's work,
         /// ConnectDeviceProc, reads App.Controller (App is a WPF Application), so Mono can't compile
@@ -237,7 +237,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         /// <summary>
-        /// Job 5 as DeviceAddManual runs it after OK: the view's values (what
+        /// Manual add as DeviceAddManual runs it after OK: the view's values (what
         /// ManualAddViewModel.GetItemData gives: model SC-NAVI101, addresses, HTTP port 80, camera
         /// login admin/pass1234), then ManualAddDevice.
         /// </summary>
@@ -258,7 +258,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         /// <summary>
-        /// Jobs 3 and 6 in a row: detection, the result window's OK with the camera login
+        /// Detection and get device data in a row: detection, the result window's OK with the camera login
         /// admin/pass1234, and the device data of the found devices into the list.
         /// </summary>
         internal static List<TargetDeviceInfo> DetectAndGetData(MainModel model)

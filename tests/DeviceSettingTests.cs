@@ -18,7 +18,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
     /// </summary>
     public class DeviceSettingTests
     {
-        #region Send a CGI list (job 21)
+        #region Send a CGI list
 
         [Fact]
         public void CgiListIsReadAndEachLineReachesTheDeviceAnInvalidFileIsRefused()
@@ -74,7 +74,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Administrator initial setup (job 17)
+        #region Administrator initial setup
 
         [Fact]
         public void AdminIsRegisteredOnADeviceWithoutOneAndRefusedWhereOneExists()
@@ -125,7 +125,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Initialize devices (job 30)
+        #region Initialize devices
 
         [Fact]
         public void InitializeSendsTheChosenModeOnlyAndSkipsOnvifDevices()
@@ -188,7 +188,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Camera batch settings, CGI cameras (job 18; the ONVIF tab: OnvifTests)
+        #region Camera batch settings, CGI cameras (the ONVIF tab: OnvifTests)
 
         [Fact]
         public void ChangedCameraValueIsSentAndReadBackCamerasWithARefusedLoginAreNotOffered()

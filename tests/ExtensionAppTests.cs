@@ -175,7 +175,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region 36 key issue
+        #region Key issue
 
         [Fact]
         public void KeyIssueRefusedByTheLicenceServerMarksTheDeviceAsErrorAndMakesNoKey()
@@ -586,7 +586,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             return model;
         }
 
-        /// <summary>Job 34 on the checked devices (refresh of the extension-app info).</summary>
+        /// <summary>Refresh of the extension-app info on the checked devices.</summary>
         public void Refresh()
         {
             Model.SetExtensionSoftwareTargetDataToTmp(null);

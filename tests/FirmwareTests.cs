@@ -43,7 +43,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 cam.Start();
                 int goodId = JobDevices.Add(model, good);
                 JobDevices.Add(model, locked);
-                // The running version, as "get device data" (job 6) stores it.
+                // The running version, as "get device data" stores it.
                 foreach (DevSettingData data in model.DevDataDic.Values)
                 {
                     data.SetItemValue(DevSettingData.DeviceProperty.VERSION, "1.00");

@@ -11,7 +11,7 @@ using Xunit;
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// Set IP addresses of selected devices (job 16), the edit path: OpenIpSettingEdit's target copy,
+    /// Set IP addresses of selected devices, the edit path: OpenIpSettingEdit's target copy,
     /// the edited table reflected, then StartIPAddrSetting's BOOTP change against the stand-in's
     /// BOOTP responder on 127.0.0.1.
     /// </summary>

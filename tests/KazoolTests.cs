@@ -12,7 +12,7 @@ using Xunit;
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// People-count package (job 41, "get data") through MainModel and KazoolModel in the order of
+    /// People-count package ("get data") through MainModel and KazoolModel in the order of
     /// MainController.OpenKazoolSetting / StartKazoolCalc. The setting sub-window, its grid edits
     /// (ReflectKazoolData takes a WPF ItemCollection) and the report workbook are left out.
     /// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// Plate capture (job 42) and the review of its results (job 43), run through MainModel and
+    /// Plate capture and the review of its results, run through MainModel and
     /// LprResultModel as MainController joins them, against a camera stand-in that reads plates.
     /// </summary>
     public class NumberCatchTests

@@ -15,15 +15,15 @@ using Xunit;
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// ONVIF cameras through 001's OnvifDeviceCtrl as the program calls it: registration (job 6 for
-    /// ONVIF devices, SetDataRequestModel), the camera batch setting send (job 18, SendCameraOnvifModel),
-    /// the IP setting window (job 45) and the maintenance window (job 44). The two windows are WPF
+    /// ONVIF cameras through 001's OnvifDeviceCtrl as the program calls it: registration (get device
+    /// data for ONVIF devices, SetDataRequestModel), the camera batch setting send (SendCameraOnvifModel),
+    /// the IP setting window and the maintenance window. The two windows are WPF
     /// (IctConsole ONVIFIPSettingSub / ONVIFMainteSub), so their OnvifDeviceCtrl calls are made here
     /// with the arguments the windows pass.
     /// </summary>
     public class OnvifTests
     {
-        #region Registration (job 6, ONVIF devices)
+        #region Registration (get device data, ONVIF devices)
 
         [Fact]
         public void RegisteringReadsInformationProfilesAndEncodersARefusedLoginIsAnError()
@@ -72,7 +72,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Camera batch setting (job 18, ONVIF devices)
+        #region Camera batch setting (ONVIF devices)
 
         [Fact]
         public void SettingSendRenamesTheCameraAndResizesItsJpegAFaultIsReportedPerDevice()
@@ -124,7 +124,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region IP setting (job 45)
+        #region IP setting
 
         [Fact]
         public void IpSettingReadsTheInterfaceAndChangesAddressOrPortAMissingPasswordSendsNothing()
@@ -183,7 +183,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Maintenance: reboot and factory defaults (job 44)
+        #region Maintenance: reboot and factory defaults
 
         [Fact]
         public void ResetRebootsOrRestoresDefaultsDespiteAClockOffsetAWrongPasswordResetsNothing()

@@ -10,7 +10,7 @@ using RecView = Lorvolin.Bus.AdminConsole.TORVEZA.AcGlobalDefine.IDGROUP.REC_SET
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// Recorder settings, offline editor (job 19): the page's data at start-up and RunPropEditor's
+    /// Recorder settings, offline editor: the page's data at start-up and RunPropEditor's
     /// steps up to the editor's command line. The editor itself (PropEditor.exe, started by
     /// LaunchPropEditorExe) is an outside program that does not ship with the repo.
     /// </summary>

@@ -16,13 +16,13 @@ using Xunit;
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// The tool's own jobs, run through MainModel as MainController calls it: start-up checks
-    /// (jobs 1-2), the re-setup wizard (46), the options dialog (47), the tool-version notification
-    /// (49) and the usage report on exit (50).
+    /// The tool's own jobs, run through MainModel as MainController calls it: start-up checks,
+    /// the re-setup wizard, the options dialog, the tool-version notification and the usage report
+    /// on exit.
     /// </summary>
     public class ToolJobTests
     {
-        #region Start-up (jobs 1-2)
+        #region Start-up
 
         [Fact]
         public void BrokenOptionFileIsReportedKeptAndTheToolStartsWithDefaults()
@@ -49,7 +49,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Options (job 47)
+        #region Options
 
         [Fact]
         public void OptionPagesAreSavedAndReloadedAndOutOfRangeValuesAreCorrected()
@@ -100,7 +100,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Re-setup wizard (job 46)
+        #region Re-setup wizard
 
         [Fact]
         public void ReworkSendsTheFirmwareAndTheConnectModeToTheReplacedCameraAndRefusesAnUnknownMode()
@@ -186,7 +186,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region Usage report on exit (job 50)
+        #region Usage report on exit
 
         [Fact]
         public void ExitKeepsTheUsageCountsAndAnUnreadableCountFileIsReplaced()

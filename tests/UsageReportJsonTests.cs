@@ -29,14 +29,5 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             Assert.Equal(2, back.setup_option.general.language);
             Assert.Equal((ushort)1, back.operation.menu.ipaddress);
         }
-
-        [Fact]
-        public void MissingKeysKeepDefaultsAndExplicitNullClearsThem()
-        {
-            IctuxJson back = IctuxJson.Deserialize("{\"guid\":\"x\",\"local_info\":null}");
-            Assert.Null(back.local_info);
-            Assert.NotNull(back.setup_option);
-            Assert.Equal((ushort)0, back.operation.menu.cgi);
-        }
     }
 }

@@ -39,7 +39,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
         /// <summary>
         /// ウィンドウアイコン（初回に作る ImageSource）。
-        /// Kept as object so that the class loads where WPF is missing (the model tests run under Mono).
+        /// Kept as object so that the class loads where WPF is missing; the ImageSource is made only
+        /// when a window asks for its icon.
         /// </summary>
         private static object _windowIcon;
 

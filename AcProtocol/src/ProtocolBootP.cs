@@ -120,7 +120,7 @@ namespace Lorvolin.Bus.AdminConsole.AcProtocol
 
         #region 設定
 
-        /// <summary>送信先アドレス（既定はブロードキャスト。試験では 127.0.0.1 などを設定する）</summary>
+        /// <summary>送信先アドレス（既定はブロードキャスト。特定の装置や同じPC上の装置にだけ送るときはそのアドレスを設定する）</summary>
         public static IPAddress DestinationAddress { get; set; } = IPAddress.Broadcast;
 
         /// <summary>送信先（装置側）ポート（既定 68：BOOTPクライアント）</summary>

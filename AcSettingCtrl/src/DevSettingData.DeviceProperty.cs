@@ -1,4 +1,4 @@
-// Generated from the DeviceProperty name list (one name a line, 1,980 names). The numbers fixed by
+// Generated from the DeviceProperty name list (one name a line, 1,973 names). The numbers fixed by
 // the callers (casts such as (DeviceProperty)3 and numbered tables) are placed first; every other
 // name follows in list order, except the names that share a switch with numbered column cases or
 // with Define.DataGridColumnID (403..529): those come last, above every such number. The data-grid
@@ -6,7 +6,8 @@
 // AI_*, plate/LPR, *_AFTER, STATUS_DISP_*, LICENSE_*, KAZOOL_*, FWFILE, CERT_*) carry the value of
 // the Define.DataGridColumnID column they build (464, 448, ... 529, as DGDataManagerOnvif's literal
 // switch does); the names they displaced take their former places. Values run from 0 without gaps
-// or aliases, so the index of a name in Enum.GetNames equals its value.
+// or aliases, so the index of a name in Enum.GetNames equals its value. Seven names no code uses were
+// dropped; DeviceGroup, manage_number and the highest names took their places to keep that rule.
 namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
 {
     public partial class DevSettingData
@@ -483,9 +484,9 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             DevID = 1763,
             DevName = 1821,
             DeviceAvailable = 1924,
-            DeviceConnectState = 1975,
+            DeviceConnectState = 1734,
             DeviceFirmDownloadFolderErr = 1781,
-            DeviceGroup = 1705,
+            DeviceGroup = 519,
             DeviceIndex = 1706,
             DeviceIpAddress = 1704,
             DeviceName = 1708,
@@ -510,7 +511,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             DscpAudio = 1845,
             DscpMetadata = 1847,
             DscpVideo = 1726,
-            DstMode = 1973,
+            DstMode = 1705,
             DtctStatusNotifyFlg = 1701,
             ENABLE_CHANGE_FLAG = 495,
             ERROR_FLAG = 1791,
@@ -536,14 +537,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             EXTENSION_APP_INFO_LIST_CH1 = 516,
             EXTENSION_INFO_ARRAY = 517,
             EXT_APP_ATTRIBUTE = 518,
-            E_IP_FILTER_MODE = 519,
-            E_LAPSE_NOTIF_MODE = 520,
-            E_LOG_NOTIF_MODE = 1734,
-            E_R_MAINTENANCEMODE = 1737,
             E_SETTINGCHANGE_STATUS = 1738,
-            E_TIME_CONNECTMODE = 1736,
-            E_TIME_STAMP_DELETE_FLAG = 1735,
-            E_WIRELESS_MODE = 1742,
             ErrorDetailNo = 1739,
             ErrorDetailNoBefore = 1740,
             ErrorNotice = 1741,
@@ -1705,7 +1699,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             kazool_GroupName = 1685,
             kazool_MultiLine = 1686,
             kazool_Nickname = 1687,
-            manage_number = 1688,
+            manage_number = 520,
             mirror_mode = 1689,
             videobitrate1 = 1690,
             videobitrate2 = 1691,
@@ -1991,12 +1985,12 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             UpnpMode = 1971,
             UserAuthMode = 1972,
             VEHICLEID = 493,
-            VENDOR = 1974,
+            VENDOR = 1688,
             VERSION_H = 466,
-            Washer = 1976,
-            WhiteBalance = 1977,
-            Wiper = 1978,
-            ZoomMode = 1979
+            Washer = 1735,
+            WhiteBalance = 1736,
+            Wiper = 1737,
+            ZoomMode = 1742
         }
     }
 }

@@ -20,7 +20,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
     ///     // dev.DeviceServiceUri, dev.Port, cam.DiscoveryPort ...
     /// }
     /// </code>
-    /// CGI handlers are looked up by path in <see cref="CgiHandlers"/>; a test may add or replace one.
+    /// CGI handlers are looked up by path.
     /// </summary>
     public class CameraStandIn : IDisposable
     {
@@ -42,6 +42,8 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
         private readonly HttpHost _host;
         private readonly HttpAuthentication _authentication = new HttpAuthentication();
         private readonly Dictionary<int, StandInDevice> _byPort = new Dictionary<int, StandInDevice>();
+        /// <summary>CGI handlers by path (case-insensitive), e.g. "/cgi-bin/getinfo".</summary>
+        private readonly Dictionary<string, CgiHandler> _cgiHandlers = new Dictionary<string, CgiHandler>(StringComparer.OrdinalIgnoreCase);
         private WsDiscoveryResponder _discovery;
         private BootpResponder _bootp;
         private bool _started;
@@ -55,24 +57,20 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
         {
             _host = new HttpHost(Handle);
             Devices = new List<StandInDevice>();
-            CgiHandlers = new Dictionary<string, CgiHandler>(StringComparer.OrdinalIgnoreCase);
-            InfoCgi.Register(CgiHandlers);
-            CertificateCgi.Register(CgiHandlers);
-            Ieee8021xCgi.Register(CgiHandlers);
-            FileCgi.Register(CgiHandlers);
-            AdamCgi.Register(CgiHandlers);
-            AppFileCgi.Register(CgiHandlers);
-            LprCgi.Register(CgiHandlers);
-            InitializeCgi.Register(CgiHandlers);
+            InfoCgi.Register(_cgiHandlers);
+            CertificateCgi.Register(_cgiHandlers);
+            Ieee8021xCgi.Register(_cgiHandlers);
+            FileCgi.Register(_cgiHandlers);
+            AdamCgi.Register(_cgiHandlers);
+            AppFileCgi.Register(_cgiHandlers);
+            LprCgi.Register(_cgiHandlers);
+            InitializeCgi.Register(_cgiHandlers);
         }
         #endregion
 
         #region Properties
         /// <summary>The devices, in the order they were added.</summary>
         public List<StandInDevice> Devices { get; private set; }
-
-        /// <summary>CGI handlers by path (case-insensitive), e.g. "/cgi-bin/getinfo".</summary>
-        public Dictionary<string, CgiHandler> CgiHandlers { get; private set; }
 
         /// <summary>Port of the first device.</summary>
         public int Port
@@ -268,10 +266,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
         private void HandleCgi(StandInDevice device, HttpListenerContext context, string path)
         {
             CgiHandler handler;
-            lock (CgiHandlers)
-            {
-                CgiHandlers.TryGetValue(path, out handler);
-            }
+            _cgiHandlers.TryGetValue(path, out handler);
             if (handler == null)
             {
                 HttpHost.ReplyText(context.Response, 404, "Not found: " + path);

@@ -13,8 +13,8 @@ using System.Threading;
 namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
 {
     /// <summary>
-    /// One CU980 unit taking firmware images over TCP; its state is the last image written and the
-    /// address of the PC that sent it. Read the state after the sender got its answer.
+    /// One CU980 unit taking firmware images over TCP; its state is the last image written.
+    /// Read the state after the sender got its answer.
     /// </summary>
     public sealed class Cu980StandIn : IDisposable
     {
@@ -37,8 +37,6 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
         private readonly object _lock = new object();
         private volatile bool _stopped;
         private byte[] _firmware;
-        private string _senderAddress;
-        private int _updateCount;
         #endregion
 
         #region Constructor
@@ -60,18 +58,6 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
         public byte[] Firmware
         {
             get { lock (_lock) { return _firmware; } }
-        }
-
-        /// <summary>PC address given in the header of the last complete image.</summary>
-        public string SenderAddress
-        {
-            get { lock (_lock) { return _senderAddress; } }
-        }
-
-        /// <summary>Number of complete images written.</summary>
-        public int UpdateCount
-        {
-            get { lock (_lock) { return _updateCount; } }
         }
         #endregion
 
@@ -125,9 +111,8 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
             stream.ReadTimeout = 5000;
             byte status = StatusTransferError;
             byte[] header = ReadExactly(stream, HeaderLength);
-            string sender;
             int length;
-            if (header != null && TryParseHeader(header, out sender, out length))
+            if (header != null && TryParseHeader(header, out length))
             {
                 byte[] image = ReadExactly(stream, length);
                 if (image != null)
@@ -135,8 +120,6 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
                     lock (_lock)
                     {
                         _firmware = image;
-                        _senderAddress = sender;
-                        _updateCount++;
                     }
                     status = StatusWritten;
                 }
@@ -144,9 +127,8 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
             stream.Write(new[] { Stx, Answer, status, Etx }, 0, 4);
         }
 
-        private static bool TryParseHeader(byte[] header, out string sender, out int length)
+        private static bool TryParseHeader(byte[] header, out int length)
         {
-            sender = null;
             length = 0;
             if (header[0] != Stx || header[1] != CommandUpdate || header[HeaderLength - 1] != Etx)
             {
@@ -154,15 +136,14 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
             }
             // Each part is three decimal digits ("192.168.000.010"), not octal.
             string[] parts = Encoding.ASCII.GetString(header, 2, 15).Split('.');
-            byte[] address = new byte[4];
+            byte part;
             for (int i = 0; i < 4; i++)
             {
-                if (parts.Length != 4 || !byte.TryParse(parts[i], NumberStyles.None, CultureInfo.InvariantCulture, out address[i]))
+                if (parts.Length != 4 || !byte.TryParse(parts[i], NumberStyles.None, CultureInfo.InvariantCulture, out part))
                 {
                     return false;
                 }
             }
-            sender = new IPAddress(address).ToString();
             return int.TryParse(Encoding.ASCII.GetString(header, 17, 8), NumberStyles.None, CultureInfo.InvariantCulture, out length) && length > 0;
         }
 

@@ -24,9 +24,6 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
 
         /// <summary>Body bytes.</summary>
         public byte[] Body { get; set; }
-
-        /// <summary>When the request arrived (UTC).</summary>
-        public DateTime ReceivedUtc { get; set; }
         #endregion
 
         #region Internal methods
@@ -40,7 +37,6 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
                 Query = request.Url.Query,
                 ContentType = request.ContentType,
                 Body = HttpHost.ReadBody(request),
-                ReceivedUtc = DateTime.UtcNow,
             };
         }
         #endregion

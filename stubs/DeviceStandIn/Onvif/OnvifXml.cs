@@ -23,8 +23,6 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Onvif
         internal static readonly XNamespace Tptz = "http://www.onvif.org/ver20/ptz/wsdl";
         internal static readonly XNamespace Ter = "http://www.onvif.org/ver10/error";
         internal static readonly XNamespace Dn = "http://www.onvif.org/ver10/network/wsdl";
-        internal static readonly XNamespace Wsse = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-secext-1.0.xsd";
-        internal static readonly XNamespace Wsu = "http://docs.oasis-open.org/wss/2004/01/oasis-200401-wss-wssecurity-utility-1.0.xsd";
         internal static readonly XNamespace Wsa = "http://schemas.xmlsoap.org/ws/2004/08/addressing";
         internal static readonly XNamespace Wsd = "http://schemas.xmlsoap.org/ws/2005/04/discovery";
         #endregion
