@@ -11,9 +11,9 @@ using Xunit;
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// The device list: get device data (6), manual add (5), new list (7), thumbnails (12) and
-    /// error-device correction (15), run through MainModel and the process models in the order
-    /// MainController runs them, against the camera stand-in; and the database rule (SelectDB).
+    /// The device list: get device data (6), manual add (5), new list (7), filter (10), thumbnails
+    /// (12) and error-device correction (15), run through MainModel and the process models in the
+    /// order MainController runs them, against the camera stand-in; and the database rule (SelectDB).
     /// </summary>
     public class DeviceListTests
     {
@@ -102,6 +102,38 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
+        #region Job 10: filter
+
+        [Fact]
+        public void ATypedFilterLeavesOnlyTheCheckedDevicesStillShownToTheJobs()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice gate = cameras.AddDevice("admin", "pass1234", "SC-NAVI101", "00:80:45:00:00:01");
+                StandInDevice yard = cameras.AddDevice("admin", "pass1234", "SC-NAVI101", "00:80:45:00:00:02");
+                lock (gate)
+                {
+                    gate.Name = "Gate";
+                }
+                lock (yard)
+                {
+                    yard.Name = "Yard";
+                }
+                DeviceJobs.DetectAndGetData(model);
+
+                // "Gate" typed in the filter box: the grid hands over the ids of the rows it still
+                // shows (the name holds the word), both rows being checked.
+                List<int> shown = model.DevDataDic.Where(p => JobDevices.Value(p.Value, DevSettingData.DeviceProperty.DISPLAY_NAME).Contains("Gate"))
+                    .Select(p => p.Key).ToList();
+                Assert.True(model.ReflectDevListStatus(JobDevices.Grid(model), "Gate", shown));
+
+                Assert.Equal(new[] { DeviceJobs.Id(model, gate) }, model.MakeTargetDeviceList(true, true, true, 0, false).Select(d => d.Id));
+            }
+        }
+
+        #endregion
+
         #region Job 12: thumbnails
 
         [Fact]
@@ -112,22 +144,38 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             {
                 StandInDevice cgi = cameras.AddDevice("admin", "pass1234", "SC-NAVI101", "00:80:45:00:00:01");
                 StandInDevice locked = cameras.AddDevice("admin", "other999", "SC-NAVI101", "00:80:45:00:00:03");
+                StandInDevice onvif = cameras.AddDevice("admin", "pass1234", "OtherCam", "00:11:22:00:00:02");
+                onvif.AnswersBootp = false;
                 DeviceJobs.DetectAndGetData(model);
 
                 // StartThumbnail: checked devices of the list, then the thumbnail model (as
-                // MakeThumbnailModel makes it; its thumbnail-list update needs WPF images).
+                // MakeThumbnailModel makes it, with MainModel's thumbnail folder; its thumbnail-list
+                // update needs WPF images).
                 JobDevices.CheckAll(model);
                 List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(true, true, true, 0, false);
                 ThumbnailModel run = new ThumbnailModel();
                 run.InitializeBasic(targets, model.OptionData.ParallelCnt, new CancellationTokenSource());
-                string folder = System.IO.Path.Combine(SharedInstance.AppDataPath, "Tmp", "Thumbnail");
+                string folder = System.IO.Path.Combine(SharedInstance.AppDataPath, "ThumbnailTmp");
                 run.InitializeThumbnail(model.OptionData.PingCheck, folder);
                 List<TargetDeviceInfo> ends = JobDevices.Run(run);
 
                 Assert.True(DeviceDataInfo.IsSuccess(ends.Single(d => d.HttpPort == cgi.Port).Result));
                 Assert.False(DeviceDataInfo.IsSuccess(ends.Single(d => d.HttpPort == locked.Port).Result));
-                string jpeg = System.IO.Directory.GetFiles(folder, "*.jpg", System.IO.SearchOption.AllDirectories).Single();
-                Assert.Equal(new byte[] { 0xFF, 0xD8 }, System.IO.File.ReadAllBytes(jpeg).Take(2));
+                // The ONVIF camera's snapshot lies where ReadJpegFile looks for it (model, address, version).
+                TargetDeviceInfo onvifEnd = ends.Single(d => d.HttpPort == onvif.Port);
+                string onvifJpeg = System.IO.Path.Combine(folder, string.Format("{0}_{1}_v{2}", onvifEnd.ModelName, onvifEnd.IpAddress, onvifEnd.Version),
+                    string.Format("{0}_{1}.jpg", onvifEnd.ModelName, onvifEnd.IpAddress));
+                string[] jpegs = System.IO.Directory.GetFiles(folder, "*.jpg", System.IO.SearchOption.AllDirectories);
+                Assert.Equal(2, jpegs.Length);
+                Assert.Contains(onvifJpeg, jpegs);
+                foreach (string jpeg in jpegs)
+                {
+                    Assert.Equal(new byte[] { 0xFF, 0xD8 }, System.IO.File.ReadAllBytes(jpeg).Take(2));
+                }
+
+                // A new list empties MainModel's thumbnail folder, the ONVIF snapshot with it.
+                model.DeleteAllDeviceData();
+                Assert.False(System.IO.File.Exists(onvifJpeg));
             }
         }
 

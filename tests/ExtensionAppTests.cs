@@ -466,7 +466,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// Mono, System.Web (used by the HTTP code) replaces the process's configuration system with
         /// its own, which has no exe settings; the client one is put back first.
         /// </summary>
-        private static void SetPassPhrase(string key, string value)
+        internal static void SetPassPhrase(string key, string value)
         {
             FieldInfo field = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
             Type clientType = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");

@@ -60,9 +60,9 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         /// <summary>
         /// StartUploadFile (MainController_Discovery): the upload view's category and file, the
-        /// checked devices, the setup-folder check (a group file is refused for cameras, message
-        /// 900306104), then FileUploadModel: the device stores the file with the view's flags and
-        /// the result log is written.
+        /// checked devices, the check of the one-file setup folder (a group file is refused for
+        /// cameras, message 900306104), then FileUploadModel: the device stores the file with the
+        /// view's flags and the result log is written.
         /// </summary>
         [Fact]
         public void SettingFileIsUploadedAndAGroupFileIsRefusedForCameras()
@@ -73,29 +73,32 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 StandInDevice dev = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
                 cam.Start();
                 JobDevices.Add(model, dev);
-                // A setup folder is named after the model and holds its files.
+                // A setup folder is named after the model and holds its file.
                 string setup = Path.Combine(SharedInstance.AppDataPath, JobDevices.CameraModel);
                 Directory.CreateDirectory(setup);
+                string group = Path.Combine(setup, "a_setting.grp");
+                File.WriteAllText(group, "group=1\n");
                 string file = Path.Combine(setup, "a_setting.pcs");
-                File.WriteAllText(file, "camtitle=Gate\n");
-                File.WriteAllText(Path.Combine(setup, "b_group.grp"), "group=1\n");
 
                 JobDevices.CheckAll(model);
-                model.SetItemData_UploadFileView(new List<ViewItemData>
+                System.Action<string> pick = path => model.SetItemData_UploadFileView(new List<ViewItemData>
                 {
                     new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_cb_UploadCategory_SelectedValue, Value = (int)SystemAdmin.UpFileCategory.Camera },
-                    new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_txt_UploadFilePath, Value = file },
+                    new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_txt_UploadFilePath, Value = path },
                     new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_chk_IsCamTitle, Value = true },
                     new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_chk_IsH264MLADD, Value = false },
                     new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_chk_IsRecNetwork, Value = false },
                 });
+                pick(group);
                 List<TargetDeviceInfo> devInfos = model.MakeTargetDeviceList(true, true, true, 0, false);
                 Assert.True(model.SetDevInfoFromUpdata(ref devInfos));
                 string error = string.Empty;
                 Assert.False(model.IsUpdateUsableFile(ref error));
                 Assert.Equal(model.GetWord(900306104), error);
 
-                File.Move(Path.Combine(setup, "b_group.grp"), Path.Combine(setup, "b_title.csv"));
+                File.Delete(group);
+                File.WriteAllText(file, "camtitle=Gate\n");
+                pick(file);
                 Assert.True(model.IsUpdateUsableFile(ref error));
                 FileUploadModel run = model.MakeFileUploadModel(devInfos, new CancellationTokenSource());
                 Assert.True(model.ExistsUploadFile());

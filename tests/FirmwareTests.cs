@@ -131,8 +131,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region Download from the maker's server
 
         /// <summary>
-        /// FirmDownloadConfirm and StartFirmDownload against the maker's server: a device at 1.00
-        /// needs 3.00 and, first, 2.00 (the catalog's minimum version); both zips are fetched into
+        /// FirmDownloadConfirm and StartFirmDownload against the maker's server, with the catalog the
+        /// program read at start-up: a device at 1.00 needs 3.00 and, first, 2.00 (the catalog's minimum version); both zips are fetched into
         /// the download folder, the one matching its catalog hash is unpacked and the damaged one is
         /// deleted with message 11150097.
         /// </summary>
@@ -150,9 +150,14 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 maker.Start();
                 MainModel model = TestEnvironment.StartMainModel();
                 string hash = string.Concat(SHA256.Create().ComputeHash(File.ReadAllBytes(Path.Combine(makerFolder, "NAVI_300.zip"))).Select(b => b.ToString("x2")));
-                SetCatalog(model, JobDevices.CameraModel,
+                WriteCatalog(makerFolder, JobDevices.CameraModel,
                     FirmEntry("3.00", maker.UriOf("NAVI_300.zip"), hash, "2.00"),
                     FirmEntry("2.00", maker.UriOf("NAVI_200.zip"), "0badhash", ""));
+                // The catalog's address, as the settings file sets it (its reader can't run under
+                // Mono); the start-up load (MainController.Initialize) reads the catalog.
+                object itemValue = typeof(MainModel).GetField("_itemValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model);
+                ((ItemInitValueDataClass)itemValue).FirmVerDataURL = maker.UriOf("catalog.json").ToString();
+                model.Initialize();
                 int id = JobDevices.Add(model, new StandInDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56"));
                 // The download list reads the running version under VERSION and BeforeUpgradeFirmVer
                 // (FirmUpComplete keeps it there), as a version-up leaves them.
@@ -176,21 +181,27 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         /// <summary>
-        /// The maker's catalog as FirmVerDataClass.Load leaves it (plain text, the program's
-        /// destination). Load reads it with DataContractJsonSerializer, which under Mono can't read
-        /// TORVEZA's assembly attributes (the WPF content-file attribute of the SQLite library), so
-        /// the test puts the parsed entries in place of the download.
+        /// The maker's catalog (catalog.json in the server's folder) for one model: the firmware
+        /// address and id of each entry encrypted with the firmware-information key (pass phrase set
+        /// as the program's settings set it).
         /// </summary>
-        private static void SetCatalog(MainModel model, string modelName, params FirmInfoData[] entries)
+        private static void WriteCatalog(string folder, string modelName, params FirmInfoData[] entries)
         {
-            BindingFlags member = BindingFlags.Instance | BindingFlags.NonPublic;
-            FirmVerDataClass catalog = new FirmVerDataClass(true);
+            ExtScene.SetPassPhrase(AESCryptographyManager.KEY_SETTING_PREFIX + "3", "catalogue of the tests");
+            AESCryptographyManager aes = new AESCryptographyManager(3);
             FirmVerData data = new FirmVerData();
             data.ModelList.Add(modelName);
-            data.FirmInfo.AddRange(entries);
-            typeof(FirmVerDataClass).GetProperty("_firmDataList", member).SetValue(catalog, new List<FirmVerData> { data });
-            typeof(FirmVerDataClass).GetField("_destination", member).SetValue(catalog, SharedInstance.CountryDestinationType.ToString());
-            typeof(MainModel).GetField("_firmVerData", member).SetValue(model, catalog);
+            foreach (FirmInfoData entry in entries)
+            {
+                entry.FwUri = aes.EncodeHash(entry.FwUri);
+                entry.FirmID = aes.EncodeHash(entry.FirmID);
+                data.FirmInfo.Add(entry);
+            }
+            using (MemoryStream list = new MemoryStream())
+            {
+                new System.Runtime.Serialization.Json.DataContractJsonSerializer(typeof(List<FirmVerData>)).WriteObject(list, new List<FirmVerData> { data });
+                File.WriteAllText(Path.Combine(folder, "catalog.json"), "{\"devFwInfo\":" + Encoding.UTF8.GetString(list.ToArray()) + "}");
+            }
         }
 
         /// <summary>One catalog entry for the program's destination.</summary>

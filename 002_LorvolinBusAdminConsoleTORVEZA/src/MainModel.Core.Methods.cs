@@ -307,7 +307,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         }
 
         /// <summary>
-        /// 起動時の初期化：リワーク・ポート競合確認の有無、拡張アプリ情報、利用統計を読み込み、サムネイルの一時フォルダを作る
+        /// 起動時の初期化：リワーク・ポート競合確認の有無、拡張アプリ情報、利用統計、ファーム情報を読み込み、サムネイルの一時フォルダを作る
         /// </summary>
         public void Initialize()
         {
@@ -337,6 +337,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // 利用統計
             string errMessage = string.Empty;
             LoadUserInfo(ref errMessage);
+
+            // ファーム情報（新ファームの通知・ファームダウンロードの一覧）
+            LoadFirmVerData();
 
             // サムネイルの一時フォルダ（終了時に DeleteThumbnailTmpDir で消す）
             try

@@ -368,7 +368,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             _projectName = string.Empty;
             _reworkConnectMode = string.Empty;
             string tmpTop = Path.Combine(SharedInstance.AppDataPath, "Tmp");
-            _thumbnailTmpPath = Path.Combine(tmpTop, "Thumbnail");
+            // ONVIF の取得（001 OnvifDeviceCtrl）と同じフォルダ
+            _thumbnailTmpPath = Path.Combine(SharedInstance.AppDataPath, "ThumbnailTmp");
             _camStatusLogTmpPath = Path.Combine(tmpTop, "CamStatusLog");
             _lprResultTmpPath = Path.Combine(tmpTop, "LprResult");
 

@@ -109,6 +109,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
             // TwoWay so the grid's checked-row count flows back into CheckNum.
             this.dgDeviceList.SetBindControl(DataGridCustom.CheckCountProperty, "CheckNum", BindingMode.TwoWay, UpdateSourceTrigger.Default);
+            // The ids of the rows the filter leaves shown flow back into FilteringUniqueIdList.
+            this.dgDeviceList.SetBindControl(DataGridCustom.FilteringUniqueIdListProperty, "FilteringUniqueIdList", BindingMode.TwoWay, UpdateSourceTrigger.Default);
             this.pnl_SelectCount.SetBindControl(FrameworkElement.MarginProperty, "Margin_SelectDeviceCnt", BindingMode.OneWay, UpdateSourceTrigger.Default);
             this.lbl_SelectOrRegist.SetBindControl(TextBlock.TextProperty, "WordModel.SelectOrRegist", BindingMode.OneWay, UpdateSourceTrigger.Default);
             this.lbl_DevCount.SetBindControl(TextBlock.TextProperty, "DevCount", BindingMode.OneWay, UpdateSourceTrigger.Default);

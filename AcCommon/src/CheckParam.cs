@@ -178,7 +178,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 
         /// <summary>
         /// セットアップフォルダの形式か。フォルダにファイルが1つ以上あれば正しい。
-        /// setupFileNames[0] はフォルダ名（機種名）、以降はフォルダ直下のファイル名（序数順）。
+        /// setupFileNames[0] はフォルダ名（機種名）、[1] はフォルダのパス、[2] 以降はフォルダ直下のファイル名（序数順）。
         /// </summary>
         /// <param name="path">セットアップフォルダ</param>
         /// <param name="setupFileNames">セットアップ名の一覧</param>
@@ -226,7 +226,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
         #region 内部処理
 
         /// <summary>
-        /// フォルダ名とフォルダ直下のファイル名（序数順）。フォルダがない・ファイルがない場合は null。
+        /// フォルダ名、フォルダのパス、フォルダ直下のファイル名（序数順）。フォルダがない・ファイルがない場合は null。
         /// </summary>
         private static string[] GetSetupNames(string dir)
         {
@@ -240,7 +240,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
                 return null;
             }
             string dirName = Path.GetFileName(dir.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
-            return new[] { dirName }.Concat(files).ToArray();
+            return new[] { dirName, dir }.Concat(files).ToArray();
         }
 
         /// <summary>ConvertIp の int 形式をホストバイト順の数値にする</summary>

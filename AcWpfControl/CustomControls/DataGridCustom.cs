@@ -16,7 +16,8 @@ namespace Lorvolin.Bus.AdminConsole.AcWpfControl
 {
     /// <summary>
     /// Data grid of a DataTable whose columns are built from ColumnList. It applies FilterSetting
-    /// as a row filter, keeps CheckCount equal to the number of checked rows shown and draws the
+    /// as a row filter, hands the ids of the rows shown back through FilteringUniqueIdList, keeps
+    /// CheckCount equal to the number of checked rows shown and draws the
     /// "&lt;column&gt;_CellStyleInfo" flags (CELLSTYLE_*). Without explicit bindings it binds
     /// ItemsSource to "DeviceDataTable", ColumnList to "ColumnList" and FilterSetting to
     /// "FilterSet" of its DataContext.
@@ -94,6 +95,18 @@ namespace Lorvolin.Bus.AdminConsole.AcWpfControl
         {
             get { return (List<DataGridCustomColumnData>)GetValue(ColumnListProperty); }
             set { SetValue(ColumnListProperty, value); }
+        }
+
+        /// <summary>Ids of the rows shown after filtering, from the Index or UniqID column (binds two way by default).</summary>
+        public static readonly DependencyProperty FilteringUniqueIdListProperty =
+            DependencyProperty.Register(nameof(FilteringUniqueIdList), typeof(List<int>), typeof(DataGridCustom),
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
+        /// <summary>Ids of the rows shown after filtering.</summary>
+        public List<int> FilteringUniqueIdList
+        {
+            get { return (List<int>)GetValue(FilteringUniqueIdListProperty); }
+            set { SetValue(FilteringUniqueIdListProperty, value); }
         }
 
         /// <summary>Row filter.</summary>
@@ -238,6 +251,14 @@ namespace Lorvolin.Bus.AdminConsole.AcWpfControl
             if (view.CustomFilter != expression)
             {
                 view.CustomFilter = expression;
+            }
+            // The ids of the rows left shown go back to the DataContext.
+            string idColumn = this.ColumnList?.FirstOrDefault(d => d != null &&
+                (d.Type == DataGridCustomColumnData.ColumnType.Index || d.Type == DataGridCustomColumnData.ColumnType.UniqID))?.ColumnName;
+            if (!string.IsNullOrEmpty(idColumn))
+            {
+                this.SetCurrentValue(FilteringUniqueIdListProperty, this.ShownRows()
+                    .Where(row => row.Row.Table.Columns.Contains(idColumn)).Select(row => ToInt(row[idColumn])).ToList());
             }
             this.UpdateCheckCount();
         }
