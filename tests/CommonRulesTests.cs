@@ -62,13 +62,13 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         public void GetWordGivesTheLanguageTextOrFallsBackAndEmptyForUnknownIds()
         {
             TestEnvironment.StartMainModel();
-            Assert.Equal("処理選択エラー", SharedInstance.Wording.GetWord(11130050));
+            Assert.Equal("Error", SharedInstance.Wording.GetWord(11130050));
             Assert.Equal(string.Empty, SharedInstance.Wording.GetWord(987654321));
 
             // A language whose column is empty shows the Japanese text rather than nothing.
-            WordingCtrl english = new WordingCtrl();
-            english.LoadFile((int)WordingCtrl.LanguageType.ENGLISH, new[] { System.IO.Path.Combine(SharedInstance.DataPath, "words_Common.csv") });
-            Assert.Equal("処理選択エラー", english.GetWord(11130050));
+            WordingCtrl french = new WordingCtrl();
+            french.LoadFile((int)WordingCtrl.LanguageType.FRENCH, new[] { System.IO.Path.Combine(SharedInstance.DataPath, "words_Common.csv") });
+            Assert.Equal("エラー", french.GetWord(11130050));
         }
 
         #endregion

@@ -113,9 +113,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         [Fact]
         public void DirectInstallSendsThePackageAndAMissingFileIsRefusedBeforeAnyRequest()
         {
-            using (ExtScene scene = ExtScene.Start())
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10"))))
             {
                 MainModel model = scene.Model;
+                scene.Refresh();
                 string package = scene.WritePackage("PeopleCount_V120.ext", "1.20");
 
                 // ExtInstall_StartDirectInstall with the iPRO app panel shown.
@@ -135,9 +136,12 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.Equal(ExtScene.PeopleCountFuncId, installed.FuncId);
                 Assert.Equal("1.20", installed.Version);
                 Assert.Equal(installed.InstallId, scene.ListedApp().InstallId);
-                // The result log of the run (UTF-16 TSV) names the device.
-                string log = scene.WaitForResultLog();
-                Assert.Contains("127.0.0.1", File.ReadAllText(log, Encoding.Unicode));
+                // The result log of the run (UTF-16 TSV): each column named, and the device's app
+                // version before and after the install.
+                string[] log = File.ReadAllLines(scene.WaitForResultLog(), Encoding.Unicode);
+                Assert.Equal("\tIP address\tModel\tMAC address\t" + model.GetWord(170200401) + "\tVersion\tVersion after update\tMessage", log[0]);
+                Assert.Contains("\t127.0.0.1\t", log[1]);
+                Assert.EndsWith("\t1.10\t1.20\t" + states.Last().Message, log[1]);
             }
         }
 

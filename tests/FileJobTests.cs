@@ -61,8 +61,9 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// <summary>
         /// StartUploadFile (MainController_Discovery): the upload view's category and file, the
         /// checked devices, the setup-folder check (a group file is refused for cameras, message
-        /// 900306104), then FileUploadModel: the device stores the file with the view's flags and
-        /// the result log is written.
+        /// 900306104), then FileUploadModel: the device stores the file with the view's flags, a
+        /// device whose password is wrong fails, and the result log names each column and gives the
+        /// failed device's result code and reason.
         /// </summary>
         [Fact]
         public void SettingFileIsUploadedAndAGroupFileIsRefusedForCameras()
@@ -71,8 +72,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             using (CameraStandIn cam = new CameraStandIn())
             {
                 StandInDevice dev = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice locked = cam.AddDevice("admin", "other999", JobDevices.CameraModel, "00:80:45:12:34:57");
                 cam.Start();
                 JobDevices.Add(model, dev);
+                int lockedId = JobDevices.Add(model, locked, dev.Password);
                 // A setup folder is named after the model and holds its files.
                 string setup = Path.Combine(SharedInstance.AppDataPath, JobDevices.CameraModel);
                 Directory.CreateDirectory(setup);
@@ -99,9 +102,14 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.True(model.IsUpdateUsableFile(ref error));
                 FileUploadModel run = model.MakeFileUploadModel(devInfos, new CancellationTokenSource());
                 Assert.True(model.ExistsUploadFile());
-                List<TargetDeviceInfo> ends = JobDevices.Run(run);
+                // Each state change gets its progress message, as UploadFileStateCallBack does.
+                int level = 2;
+                List<TargetDeviceInfo> ends = JobDevices.Run(run, d => model.GetProgressMessage(d, ref level));
 
-                Assert.True(DeviceDataInfo.IsSuccess(ends.Single().Result));
+                Assert.True(DeviceDataInfo.IsSuccess(ends.Single(d => d.Id != lockedId).Result));
+                TargetDeviceInfo refused = ends.Single(d => d.Id == lockedId);
+                Assert.False(DeviceDataInfo.IsSuccess(refused.Result));
+                Assert.NotEmpty(refused.Message);
                 lock (dev)
                 {
                     UploadedFile stored = dev.Uploads.Single();
@@ -109,7 +117,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                     Assert.Equal((int)SystemAdmin.UpFileCategory.Camera, stored.Category);
                     Assert.StartsWith("camtitle=1&h264add=0", stored.Flags);
                 }
-                Assert.Single(Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "WorkLog"), "*.log", SearchOption.AllDirectories));
+                string[] log = File.ReadAllLines(Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "WorkLog"), "*.log", SearchOption.AllDirectories).Single(), Encoding.Unicode);
+                Assert.Equal("IP address\tModel\tMAC address\tVersion\t\tMessage", log[1]);
+                string code = DeviceDataInfo.GetDllErrClass(refused.Result) + "/" + DeviceDataInfo.GetDllErrDetail(refused.Result);
+                Assert.EndsWith("\t" + code + "\t" + refused.Message, log.Single(l => l.Contains("00-80-45-12-34-57")));
             }
         }
 

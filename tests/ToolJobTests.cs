@@ -155,8 +155,9 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                     Assert.Equal("2.00", replaced.FirmwareVersion);
                     Assert.True(replaced.Settings.Dhcp);
                 }
-                string log = Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "WorkLog"), "ReworkWizard_*.log", SearchOption.AllDirectories).Single();
-                Assert.Contains("00-80-45-00-00-46", File.ReadAllText(log));
+                string[] log = File.ReadAllLines(Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "WorkLog"), "ReworkWizard_*.log", SearchOption.AllDirectories).Single());
+                Assert.Equal("IP address\tModel\tMAC address\tVersion\tVersion after update\t\tMessage", log[0]);
+                Assert.Contains("00-80-45-00-00-46", log[1]);
             }
         }
 

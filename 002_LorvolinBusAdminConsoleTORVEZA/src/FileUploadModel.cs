@@ -299,13 +299,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <summary>
         /// 結果をログファイルに保存する（タブ区切り UTF-16）。
         /// The first line holds the start and end time and the PC address, then a header line and
-        /// one line per device.
+        /// one line per device: IP address, model, MAC address, version, result code, message.
         /// </summary>
         /// <returns>保存結果(TRUE=成功,FALSE=失敗)</returns>
         private bool SaveResultLogFile()
         {
             return WorkLogFile.Save(Path.GetDirectoryName(_logSaveFile), Path.GetFileName(_logSaveFile), WorkLogFile.Times(_dateStart, _dateEnd, _myIPAddr),
-                new[] { 11130039, 11130042 }, _devInfoList, d => new[] { d.Version, d.Message }, string.Empty);
+                new[] { 11130039, 0, 11130042 }, _devInfoList, d => new[] { d.Version, WorkLogFile.ResultCode(d), d.Message }, string.Empty);
         }
     }
 }

@@ -204,7 +204,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         {
             string fileName = SharedInstance.Wording.GetWord(WORD_LOG_NAME) + "_" + _dateStart.ToString("yyyyMMdd_HHmmss") + ".log";
             return WorkLogFile.Save(_pathWorkingLog, fileName, WorkLogFile.Times(_dateStart, _dateEnd, _myIp, _pathDeviceInfo),
-                new[] { 11130039, 11130042, 0 }, _devInfoList, d => new[] { d.Version, WorkLogFile.ResultCode(d), d.Message }, "ファイルのダウンロード");
+                new[] { 11130039, 0, 11130042 }, _devInfoList, d => new[] { d.Version, WorkLogFile.ResultCode(d), d.Message }, "ファイルのダウンロード");
         }
 
         #endregion

@@ -326,12 +326,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         }
 
         /// <summary>
-        /// 作業ログ（タブ区切り UTF-16）：IPアドレス、機種、MACアドレス、版数、更新後の版数、結果コード
+        /// 作業ログ（タブ区切り UTF-16）：IPアドレス、機種、MACアドレス、版数、更新後の版数、結果コード、メッセージ
         /// </summary>
         private void SaveResultLogFile()
         {
-            WorkLogFile.Save(_workLogDir, LOG_NAME + "_" + _dateStart.ToString("yyyyMMdd_HHmmss") + ".log", null, new[] { 11130039, 11130026, 11130042 },
-                _devInfoList, d => new[] { d.Version, d.AfterVersion, WorkLogFile.ResultCode(d) }, "リワークウィザード");
+            WorkLogFile.Save(_workLogDir, LOG_NAME + "_" + _dateStart.ToString("yyyyMMdd_HHmmss") + ".log", null, new[] { 11130039, 11130026, 0, 11130042 },
+                _devInfoList, d => new[] { d.Version, d.AfterVersion, WorkLogFile.ResultCode(d), d.Message }, "リワークウィザード");
         }
 
         #endregion

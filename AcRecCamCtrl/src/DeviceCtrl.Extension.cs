@@ -416,7 +416,6 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             int result = PostFile(http, query, devInfo.FirmwarePath1, pct => Progress(devInfo, cb, pct));
             if (IsSuccess(result))
             {
-                devInfo.VersionExt = devInfo.AfterVersion;
                 RefreshAppList(devInfo, devData);
             }
             return result;
