@@ -138,7 +138,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.Equal(installed.InstallId, scene.ListedApp().InstallId);
                 // The result log of the run (UTF-16 TSV): each column named, and the device's app
                 // version before and after the install.
-                string[] log = File.ReadAllLines(scene.WaitForResultLog(), Encoding.Unicode);
+                string[] log = File.ReadAllLines(scene.ResultLog(), Encoding.Unicode);
                 Assert.Equal("\tIP address\tModel\tMAC address\t" + model.GetWord(170200401) + "\tVersion\tVersion after update\tMessage", log[0]);
                 Assert.Contains("\t127.0.0.1\t", log[1]);
                 Assert.EndsWith("\t1.10\t1.20\t" + states.Last().Message, log[1]);
@@ -641,20 +641,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             return Model.GetProgressMessage(devInfo, ref level);
         }
 
-        /// <summary>The result log of an ExtSoftManagementModel run (written after its end callback).</summary>
-        public string WaitForResultLog()
+        /// <summary>The result log of the last ExtSoftManagementModel run.</summary>
+        public string ResultLog()
         {
-            string folder = Path.Combine(Model.OptionData.OutputDirPath, "WorkLog");
-            for (int i = 0; i < 50; i++)
-            {
-                string log = Directory.Exists(folder) ? Directory.GetFiles(folder, "*.log", SearchOption.AllDirectories).FirstOrDefault() : null;
-                if (log != null)
-                {
-                    return log;
-                }
-                Thread.Sleep(100);
-            }
-            throw new TimeoutException("no result log");
+            return Directory.GetFiles(Path.Combine(Model.OptionData.OutputDirPath, "WorkLog"), "*.log", SearchOption.AllDirectories).Single();
         }
 
         /// <summary>
@@ -684,11 +674,32 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// <summary>Runs a process model as MainController does (each state's progress message first).</summary>
         public List<TargetDeviceInfo> Run(ProcessBaseModel process, Action<TargetDeviceInfo> onState = null)
         {
-            return JobDevices.Run(process, d =>
+            List<TargetDeviceInfo> states = JobDevices.Run(process, d =>
             {
                 Message(d);
                 onState?.Invoke(d);
             });
+            if (process is ExtSoftManagementModel)
+            {
+                // The model writes its result log after the end callback: wait until it is written
+                // and closed, as the next job would find it a second later.
+                string log = (string)typeof(ExtSoftManagementModel).GetField("_logSaveFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(process);
+                for (int i = 0; ; i++)
+                {
+                    try
+                    {
+                        using (new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.None))
+                        {
+                            break;
+                        }
+                    }
+                    catch (IOException) when (i < 100)
+                    {
+                        Thread.Sleep(100);
+                    }
+                }
+            }
+            return states;
         }
 
         #endregion
