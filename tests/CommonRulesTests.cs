@@ -71,6 +71,24 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             Assert.Equal("処理選択エラー", english.GetWord(11130050));
         }
 
+        [Fact]
+        public void ShippedWordTableKeepsQuotedCommasPlaceholdersAndResetFailureTexts()
+        {
+            TestEnvironment.StartMainModel();
+            WordingCtrl words = SharedInstance.Wording;
+
+            // A quoted field with a comma comes back whole, not cut at the comma.
+            Assert.Contains("192.168.1.*", words.GetWord(13190012));
+            // The report cover label keeps the {0}/{1} the screen fills in.
+            Assert.Contains("30", string.Format(words.GetWord(13090012), "30", 3));
+            Assert.NotEqual(string.Empty, words.GetWord(13070001));
+            // ONVIFCameraReset reports failures with these; an empty text reads as success.
+            foreach (int failure in new[] { 20000023, 20000025, 20000036 })
+            {
+                Assert.NotEqual(string.Empty, words.GetWord(failure));
+            }
+        }
+
         #endregion
 
         #region Models
