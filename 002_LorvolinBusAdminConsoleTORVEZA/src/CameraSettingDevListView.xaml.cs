@@ -26,6 +26,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // label then shows.
             AcWpfUtility.SetBindControl(this.dgDeviceList, DataGridCustom.CheckCountProperty,
                  "DevCount", BindingMode.TwoWay);
+            // The ids of the rows the filter leaves shown flow back into FilterUniqueIdList.
+            AcWpfUtility.SetBindControl(this.dgDeviceList, DataGridCustom.FilteringUniqueIdListProperty,
+                 "FilterUniqueIdList", BindingMode.TwoWay);
             AcWpfUtility.SetBindControl(this.pnl_SelectCount, StackPanel.MarginProperty,
                  "Margin_SelectDeviceCnt", BindingMode.OneWay);
             AcWpfUtility.SetBindControl(this.lbl_DeviceNum, TextBlock.TextProperty,

@@ -49,6 +49,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // Two-way so the grid can report whether a check column is present as well as receive
             // it.
             this.dgDeviceList.SetBindControl(DataGridCustom.IsCheckColumnProperty, "IsCheckCol", System.Windows.Data.BindingMode.TwoWay);
+            // The ids of the rows the filter leaves shown flow back into FilterUniqueIdList.
+            this.dgDeviceList.SetBindControl(DataGridCustom.FilteringUniqueIdListProperty, "FilterUniqueIdList", System.Windows.Data.BindingMode.TwoWay);
 
             //機器数
             this.pnlSelectCount.SetBindControl(FrameworkElement.MarginProperty, "Margin_pnlSelectCount");

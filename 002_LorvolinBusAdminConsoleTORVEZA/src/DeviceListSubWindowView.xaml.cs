@@ -33,6 +33,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             this.dg_DeviceList.SetBindControl(DataGridCustom.CheckCountProperty, "DevCount", System.Windows.Data.BindingMode.TwoWay);
             // Two-way lets the grid push the check column state back to the view model.
             this.dg_DeviceList.SetBindControl(DataGridCustom.IsCheckColumnProperty, "IsCheckCol", System.Windows.Data.BindingMode.TwoWay);
+            // The ids of the rows the filter leaves shown flow back into FilterUniqueIdList.
+            this.dg_DeviceList.SetBindControl(DataGridCustom.FilteringUniqueIdListProperty, "FilterUniqueIdList", System.Windows.Data.BindingMode.TwoWay);
 
             //機器数
             this.lbl_DeviceNum.SetBindControl(TextBlock.TextProperty, "WordModel.DeviceNum");
