@@ -83,7 +83,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             Assert.Contains("30", string.Format(words.GetWord(13090012), "30", 3));
             Assert.NotEqual(string.Empty, words.GetWord(13070001));
             // ONVIFCameraReset reports failures with these; an empty text reads as success.
-            foreach (int failure in new[] { 20000023, 20000025, 20000036 })
+            foreach (int failure in new[] { 20000023, 20000025, 20000024 })
             {
                 Assert.NotEqual(string.Empty, words.GetWord(failure));
             }

@@ -241,8 +241,9 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             MainModel model = TestEnvironment.StartMainModel();
             StandInDevice dev = new StandInDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
             int id = JobDevices.Add(model, dev);
-            // The list keeps the MAC as detection stores it, and the LAN mode (set nowhere in the
-            // program; MacIpCheckError unboxes it).
+            // The record as detection and get-data leave it: the MAC as detection stores it, and the
+            // LAN mode get-data writes for a camera with a fixed address (setdata dhcp 0, one item
+            // with NWConnectMode, which MacIpCheckError unboxes).
             DevSettingData data = model.DevDataDic[id];
             data.SetItemValue(DevSettingData.DeviceProperty.MacAddress, "00-80-45-12-34-56");
             data.SetItemValue(DevSettingData.DeviceProperty.NWConnectMode, (int)DevSettingData.eNWSettingMode.Manual);

@@ -130,9 +130,15 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 DataTable table = Table(confirmed, DeviceProperty.CheckBox,
                     DeviceProperty.IP, DeviceProperty.SET_SUBNET, DeviceProperty.SET_GATEWAY, DeviceProperty.HTTP,
                     DeviceProperty.IPAddressAfterChange, DeviceProperty.Netmask, DeviceProperty.DG_GATEWAY_AFTER_CHANGE, DeviceProperty.HTTPPort);
-                // The camera without a row has no new address; its row is left unchecked on the table.
+                // The camera without a row has no new address: the check leaves it unchecked with
+                // the message that says so, while the camera with a row passes every check.
                 Assert.Equal("", JobDevices.Value(confirmed[otherId], DeviceProperty.IPAddressAfterChange));
-                table.Rows.Cast<DataRow>().Single(r => (int)r[Define.DataGridColumnName.Index] == otherId)[Define.DataGridColumnName.Check] = false;
+                string error = JobDevices.Value(confirmed[otherId], DeviceProperty.AllErrorMessage);
+                Assert.NotEmpty(error);
+                Assert.Equal(SharedInstance.Wording.GetWord((int)Define.WORDID.STR_INITIAL_INF_LAN055), error);
+                Assert.Equal("", JobDevices.Value(confirmed[id], DeviceProperty.AllErrorMessage));
+                Assert.Equal(new[] { true, false }, new[] { id, otherId }.Select(i => (bool)table.Rows.Cast<DataRow>()
+                    .Single(r => (int)r[Define.DataGridColumnName.Index] == i)[Define.DataGridColumnName.Check]));
                 model.ReflectMacIpSetting(table);
                 model.ReflectIPSetting(table, "", new List<int>(), true);
 

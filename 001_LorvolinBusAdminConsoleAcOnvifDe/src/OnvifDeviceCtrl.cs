@@ -2494,7 +2494,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                         s = AcCommon.SharedInstance.Wording.GetWord(20000025);
                         break;
                     case 3:
-                        s = AcCommon.SharedInstance.Wording.GetWord(20000036);
+                        s = AcCommon.SharedInstance.Wording.GetWord(20000024);
                         break;
                     default:
                         break;

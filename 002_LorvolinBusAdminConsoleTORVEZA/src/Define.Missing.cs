@@ -444,94 +444,96 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         #region 文言ID
         
         /// <summary>
-        /// ファイル更新画面（UploadFileViewModel）と MAC/IP一括設定のチェック（MainModel）の文言ID。
-        /// 番号はコードに無いため 0 から順。
+        /// ファイル更新画面（UploadFileViewModel）、MAC/IP一括設定のチェック（MainModel）、ファーム
+        /// ダウンロード一覧と再設定ウィザードの文言ID。同じ意味の文言を他の画面が使う番号はその番号、
+        /// 無いものはその画面の範囲の空き番号（ファイル更新 1314xxxx、IPアドレス設定 1307xxxx、
+        /// ファーム更新 1316xxxx、手配り直し 1350xxxx）で、文言表（words_TORVEZA.csv）に行がある。
         /// </summary>
         public enum WORDID {
             /// <summary>ファイル更新画面の案内・ラベル・ファイル選択の絞込み</summary>
-            MsgInfomationUpload,
+            MsgInfomationUpload = 13140002,
             
-            LblNetworkOverWrite,
+            LblNetworkOverWrite = 13140003,
             
-            LblBasicCamTitleOverWrite,
+            LblBasicCamTitleOverWrite = 13140004,
             
-            LblStreamMulticastOverWrite,
+            LblStreamMulticastOverWrite = 13140005,
             
-            LblCategory,
+            LblCategory = 13140006,
             
-            LblFile,
+            LblFile = 11130004, // ファイル名
             
-            LblDirectory,
+            LblDirectory = 13160011, // フォルダ
             
-            MsgFilterRecFirm,
+            MsgFilterRecFirm = 11160009, // ファームウェアファイル (*.*)|*.*
             
-            MsgFilterCameraFirm,
+            MsgFilterCameraFirm = 11160009,
             
-            MsgFilterAutoSetup,
+            MsgFilterAutoSetup = 13140014,
             
-            MsgFilterNewSetting,
+            MsgFilterNewSetting = 13140015,
             
-            MsgFilterAerialCameraFirmware,
+            MsgFilterAerialCameraFirmware = 11160009,
             
-            MsgFilterCertificateFile,
+            MsgFilterCertificateFile = 11160010, // 証明書ファイル (*.*)|*.*
             
-            MsgFilterExtApp,
+            MsgFilterExtApp = 13140016,
             
-            LblBtnFileSelect,
+            LblBtnFileSelect = 11140016, // 参照（証明書管理のファイルを開く）
             
-            LblBtnFolderSelect,
+            LblBtnFolderSelect = 11140016, // 参照（ファームウェア更新のフォルダ選択）
             
-            LblBtnStart,
+            LblBtnStart = 11140005, // 開始
             
-            LblUploadStartTooltip,
+            LblUploadStartTooltip = 13050015, // ファイルを機器に送信して更新します（ナビメニューの説明）
             
-            LblSelectKMS,
+            LblSelectKMS = 13140017,
             
-            ChkCameraSupport,
+            ChkCameraSupport = 13980118, // カメラ（番号を続けるチェックボックス）
             
             /// <summary>MAC/IPアドレス一括設定のエラー文言と管理者初期化設定の案内</summary>
-            STR_INITIAL_INF_LAN055,
+            STR_INITIAL_INF_LAN055 = 13070030,
             
-            STR_MacAddressErr01,
+            STR_MacAddressErr01 = 13070031,
             
-            STR_MacAddressErr02,
+            STR_MacAddressErr02 = 13070035, // 値が正しくありません（WordModel_MacIpCsvData.Msg_ErrInvalidValue）
             
-            STR_MacAddressErr03,
+            STR_MacAddressErr03 = 13070032,
             
-            STR_MacAddressErr04,
+            STR_MacAddressErr04 = 13070010, // 他の機器またはこのPCで使用されているIPアドレス
             
-            STR_MacAddressErrHTTP,
+            STR_MacAddressErrHTTP = 11150054, // 予約ポート（CameraSettingManagerCGI.ErrMes_ReservePort）
             
-            constwindows_failureipaddressduplicated,
+            constwindows_failureipaddressduplicated = 13070010, // IPアドレスの重複（WordModel_MacIpCsvData.Msg_ErrDupAnother）
             
-            STR_InitCmdSettingIni,
+            STR_InitCmdSettingIni = 13050009, // カメラとレコーダーの管理者アカウントを初期設定します
             
             /// <summary>ファームウェアダウンロード一覧（MainModel.10）と再設定ウィザード（ReworkWizardViewModel）の文言</summary>
-            INF_SETTING_FIRM_DL_27,
+            INF_SETTING_FIRM_DL_27 = 11150032, // 待機中（ファームダウンロード一覧の開始前の行）
             
-            INF_SETTING_FIRM_DL_30,
+            INF_SETTING_FIRM_DL_30 = 11150085, // 最新バージョン（V9.99）を先に適用してください（FirmVerupModel）
             
-            BTN_FIRM_VERSION_1,
+            BTN_FIRM_VERSION_1 = 13160010,
             
-            BTN_SETTING_FIRM_DL_1,
+            BTN_SETTING_FIRM_DL_1 = 13160007,
             
-            TEXT_FIRM_SELECT_PATH,
+            TEXT_FIRM_SELECT_PATH = 13160005, // ファームウェアフォルダ
             
-            BUTTON_FOLDER_SELECT,
+            BUTTON_FOLDER_SELECT = 11140016, // 参照
             
-            BUTTON_START,
+            BUTTON_START = 11140005, // 開始
             
-            TEXT_FIRM_SELECT_FILE,
+            TEXT_FIRM_SELECT_FILE = 13161002, // ファームウェアファイル
             
-            BUTTON_FILE_SELECT,
+            BUTTON_FILE_SELECT = 11140015, // ファイルを選択
             
-            FIRM_FILE_SELECT_FILTER,
+            FIRM_FILE_SELECT_FILTER = 11160009, // ファームウェアファイル (*.*)|*.*
             
-            TXT_NETWORK_CONNECTMODE,
+            TXT_NETWORK_CONNECTMODE = 11130041, // 接続モード
             
-            TXT_NETWORK_DHCP,
+            TXT_NETWORK_DHCP = 13500007,
             
-            TXT_NETWORK_ADVANCEDSETING,
+            TXT_NETWORK_ADVANCEDSETING = 13500008,
         }
         
         /// <summary>

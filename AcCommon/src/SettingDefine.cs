@@ -57,7 +57,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 
         #endregion
 
-        #region 証明書状態（DeviceProperty.CERTIFICATION_STATUS）
+        #region 認証状態（DeviceProperty.CERTIFICATION_STATUS: 機器情報取得のログイン結果、成功 1・失敗 2）
 
         /// <summary>未設定</summary>
         public const int CERTIFICATION_UNSET = 0;
