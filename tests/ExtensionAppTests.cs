@@ -282,6 +282,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.True(DeviceDataInfo.IsSuccess(result.Result), scene.Message(result));
                 Assert.Empty(scene.Device.ExtensionApps);
                 Assert.Equal(string.Empty, scene.ListedApp().InstallId);
+                // The result log's Version column holds the version the app had before the run.
+                Assert.Equal("1.10", File.ReadAllLines(scene.ResultLog(), Encoding.Unicode)[1].Split('\t')[5]);
             }
         }
 
@@ -347,28 +349,30 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         {
             using (ExtScene scene = ExtScene.Start(d =>
             {
-                d.ExtensionModule = new ExtensionModule { Name = "Container", Status = 1, ContainerMode = 0 };
+                d.ExtensionModule = new ExtensionModule { Name = "Container", Status = 1, ContainerMode = 1 };
                 d.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10"));
             }))
             {
                 MainModel model = scene.Model;
                 scene.Refresh();
                 DevSettingData record = model.DevDataDic[scene.DeviceId];
-                // A camera with the edge container, as a loaded device list marks it (MainModel.31).
-                record.IsSupportEdgeContainer = true;
+                // The refresh reads the container's state: the camera has the edge container, which is on,
+                // and the app list of a camera whose container is on gives the app's install id.
+                Assert.True(record.IsSupportEdgeContainerEqualsOn());
+                Assert.Equal((true, "install1"), model.GetIntstallIdAndIotMode(scene.DeviceId, ExtScene.PeopleCountKind.ToLower()));
                 string module = Path.Combine(scene.Root, "module.ext");
                 File.WriteAllText(module, "name=EdgeModule\r\n");
                 // The set types below are those ExtEdgeContainerViewModel.GetItemData hands on.
-                // Its container state is unknown yet: no install target (MsgDeviceNone).
-                Assert.Empty(scene.EdgeTargets(DeviceCtrlIot.Install, 0, module));
+                // Use-start "all on" (1) leaves out a camera whose container is already on.
+                Assert.Empty(scene.EdgeTargets(DeviceCtrlIot.UserSet, 1, null));
 
                 // Use-start setting (ExtEdgeContainer_ExtModuleSet), "user set": the chosen mode reaches
                 // the container, whose state is read back.
-                List<TargetDeviceInfo> targets = scene.EdgeTargets(DeviceCtrlIot.UserSet, 1, null);
+                List<TargetDeviceInfo> targets = scene.EdgeTargets(DeviceCtrlIot.UserSet, 0, null);
                 Assert.True(DeviceDataInfo.IsSuccess(scene.Run(scene.EdgeModel(targets, ExtSoftManagementModel.MODE.ExtModuleSet)).Last().Result));
-                Assert.Equal(1, scene.Device.ExtensionModule.ContainerMode);
+                Assert.Equal(0, scene.Device.ExtensionModule.ContainerMode);
                 Assert.Equal("Container", record.IotExtName);
-                Assert.Equal(1, record.IotExtContainerMode);
+                Assert.Equal(0, record.IotExtContainerMode);
 
                 // Software setting of the installed app (ExtEdgeContainer_ExtModuleExtSoftwareSetting): its
                 // function id, which opens its page.

@@ -62,6 +62,13 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                     Utility.GetKazoolIdentifyID(scene.Device.Model, scene.Device.MacAddress), "data");
                 Assert.Equal(new[] { "20240105.csv", "20240106.csv" }, Directory.GetFiles(storage).Select(Path.GetFileName).OrderBy(f => f));
                 Assert.Equal("time,in,out\r\n10:00,5,2\r\n", File.ReadAllText(Path.Combine(storage, "20240106.csv")));
+                // The work log names its columns: the file count and the result code have no word, the
+                // message is under "Message".
+                string[] log = File.ReadAllLines(scene.ResultLog(), Encoding.Unicode);
+                Assert.Equal("IP address\tModel\tMAC address\t\t\tMessage", log[0]);
+                string[] row = log[1].Split('\t');
+                Assert.Equal("2", row[3]);
+                Assert.Equal(result.Message, row[5]);
             }
         }
     }

@@ -452,15 +452,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 if (this._mode == MODE.Install
                     || this._mode == MODE.InstallDirect)
                 {
-                    // 更新後のバージョン：処理後に機器から読み直した拡張アプリ一覧の、同じ機能IDのアプリのバージョン
-                    // （インストールできなかった機器は処理前のまま）
-                    object apps = null;
-                    if (this._devDataDic.TryGetValue(deviceInfo.Id, out AcSettingCtrl.DevSettingData devData))
-                    {
-                        devData.GetItemValue(AcSettingCtrl.DevSettingData.DeviceProperty.EXTENSION_APP_INFO_LIST, ref apps);
-                    }
-                    AcSettingCtrl.ExtensionAppInfo app = (apps as AcSettingCtrl.ExtensionAppInfo[])?.FirstOrDefault(a => a != null && a.FuncId == deviceInfo.KMS_FuncID);
-                    sb.Append(app != null ? app.AplVersion : string.Empty);
+                    sb.Append(deviceInfo.AfterVersion);
                     sb.Append("\t");
                 }
                 sb.Append(deviceInfo.Message);

@@ -352,13 +352,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         }
 
         /// <summary>
-        /// 作業ログ（タブ区切り UTF-16）を保存する：IPアドレス、機種、MACアドレス、取得ファイル数、結果コード
+        /// 作業ログ（タブ区切り UTF-16）を保存する：IPアドレス、機種、MACアドレス、取得ファイル数、結果コード、メッセージ
         /// </summary>
         private void SaveResultLogFile()
         {
             string fileName = SharedInstance.Wording.GetWord(WORD_LOG_NAME) + "_" + _dateStart.ToString("yyyyMMdd_HHmmss") + ".log";
-            WorkLogFile.Save(_pathWorkingLog, fileName, null, new[] { 0, 11130042 }, _devInfoList,
-                d => new[] { d.Quantity.ToString(), WorkLogFile.ResultCode(d) }, "人数カウント(Kazool)");
+            WorkLogFile.Save(_pathWorkingLog, fileName, null, new[] { 0, 0, 11130042 }, _devInfoList,
+                d => new[] { d.Quantity.ToString(), WorkLogFile.ResultCode(d), d.Message }, "人数カウント(Kazool)");
         }
 
         #endregion

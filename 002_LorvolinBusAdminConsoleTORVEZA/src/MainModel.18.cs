@@ -417,7 +417,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
 
         /// <summary>
-        /// 拡張アプリケーションのインストールパス法を設定する
+        /// 拡張アプリケーションのインストールパス法を設定する（更新後のバージョンはフォルダ指定と同じくファイル名から）
         /// </summary>
         /// <param name="devInfos">対象機器情報</param>
         public void SetDirectInstallPath(ref List<TargetDeviceInfo> devInfos)
@@ -425,6 +425,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             foreach (var info in devInfos)
             {
                 info.FirmwarePath1 = _itemValue.ExtInstExtPath;
+                info.AfterVersion = this.GetVerFromExt(info.FirmwarePath1);
             }
         }
 

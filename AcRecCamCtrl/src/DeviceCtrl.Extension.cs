@@ -75,15 +75,18 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// (kind compared without case) or is marked not installed, and the device's key when it
         /// has one (the program looks every entry up in its catalogue, so apps of other kinds are
         /// not added). Without such a list it is the device's list. LprInfo_OnOff (plate capture's
-        /// camera) tells whether the number recognition app (LPR_EXT_KIND) is installed.
+        /// camera) tells whether the number recognition app (LPR_EXT_KIND) is installed. The state of
+        /// the extension module (edge container) is read with it (ReadExtData).
         /// </summary>
         private static int RefreshAppList(TargetDeviceInfo devInfo, DevSettingData devData)
         {
             int maxApps;
             List<ExtensionAppInfo> apps;
-            int result = GetAppList(MakeHttp(devInfo, HTTP_TIMEOUT_MS), out apps, out maxApps);
+            ProtocolHttp http = MakeHttp(devInfo, HTTP_TIMEOUT_MS);
+            int result = GetAppList(http, out apps, out maxApps);
             if (IsSuccess(result))
             {
+                ReadExtData(http, devData);
                 devData.SetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO, apps.ToArray());
                 object value = null;
                 devData.GetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO_LIST, ref value);
@@ -244,7 +247,6 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                 int result = ToRetCode(http.Get(CGI_ADAM + "uninstallApplication&installId=" + Esc(installId)), devInfo.Https);
                 if (IsSuccess(result))
                 {
-                    devInfo.VersionExt = string.Empty;
                     RefreshAppList(devInfo, devData);
                 }
                 return result;
@@ -370,15 +372,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                             {
                                 return set;
                             }
-                            ProtocolHttp.Response res = http.Get(CGI_ADAM + "getExtData");
-                            if (res.IsOk)
-                            {
-                                Dictionary<string, string> v = ParseKeyValues(res.Text);
-                                devData.IotExtName = Value(v, "extName");
-                                devData.IotExtStatus = IntValue(v, "status");
-                                devData.IotExtContainerMode = IntValue(v, "containerMode", -1);
-                            }
-                            return ToRetCode(res, devInfo.Https);
+                            return ToRetCode(ReadExtData(http, devData), devInfo.Https);
                         }
                     case eThreadCamIotSetType.ExtModuleInstall:
                         return PostFile(http, CGI_ADAM + "installModule&fileName=" + Esc(Path.GetFileName(devInfo.FirmwarePath1 ?? string.Empty)),
@@ -434,6 +428,25 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                 RefreshAppList(devInfo, devData);
             }
             return result;
+        }
+
+        /// <summary>
+        /// 拡張モジュールの状態（methodName=getExtData）を設定構造体に入れる: extName/status/containerMode を
+        /// IotExtName/IotExtStatus/IotExtContainerMode に。containerMode が -1 でなければエッジコンテナ対応
+        /// （IsSupportEdgeContainer、機器一覧ファイルの読み込みと同じ判定）。
+        /// </summary>
+        private static ProtocolHttp.Response ReadExtData(ProtocolHttp http, DevSettingData devData)
+        {
+            ProtocolHttp.Response res = http.Get(CGI_ADAM + "getExtData");
+            if (res.IsOk)
+            {
+                Dictionary<string, string> v = ParseKeyValues(res.Text);
+                devData.IotExtName = Value(v, "extName");
+                devData.IotExtStatus = IntValue(v, "status");
+                devData.IotExtContainerMode = IntValue(v, "containerMode", -1);
+                devData.IsSupportEdgeContainer = devData.IotExtContainerMode != -1;
+            }
+            return res;
         }
 
         /// <summary>

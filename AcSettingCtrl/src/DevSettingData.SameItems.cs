@@ -89,10 +89,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // Extension apps: SetExtAppDataToDevSetting (MainModel.18) writes EXTENSION_APP_INFO_LIST →
             // SetKazoolTargetDataToTmp reads EXTAPP, GetExtSet_IProConfiglStartUpClass (MainModel.NumberCatchConfirmView)
             // ExtAppInfoList, GetIntstallIdAndIotMode (MainModel.16; plate capture) and LprResultModel CH0_EXT_APP_INFO_BASICS,
+            // or CH0_EXT_APP_INFO_BASICS_SP_ENV_ON when the camera's edge container is on (the same app list of the device),
             // ExtEdgeContainer_ExtModuleExtSoftwareSetting (MainController.8) ExtPageDispFlg; the extension refresh
             // (DeviceCtrl.ThreadExtensionApiInfo) writes EXTENSION_APP_INFO_LIST.
             new[] { DeviceProperty.EXTENSION_APP_INFO_LIST, DeviceProperty.EXTAPP, DeviceProperty.ExtAppInfoList,
-                    DeviceProperty.CH0_EXT_APP_INFO_BASICS, DeviceProperty.ExtPageDispFlg },
+                    DeviceProperty.CH0_EXT_APP_INFO_BASICS, DeviceProperty.CH0_EXT_APP_INFO_BASICS_SP_ENV_ON, DeviceProperty.ExtPageDispFlg },
         };
 
         /// <summary>For each name of a group, the slots of every name of the group (its own first).</summary>
