@@ -220,6 +220,58 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
+        #region Device-list file
+
+        [Fact]
+        public void TheListFileColumnsTheExportCastsHoldTheirTypesAfterDetectionGetDataAndExtensionRefresh()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice camera = cameras.AddDevice("admin", "pass1234", "HD951A-1", "00:80:45:12:34:56");
+                camera.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10"));
+                DeviceJobs.DetectAndGetData(model);
+                // The extension refresh (StartExtensionSoftwareUpdate) of the checked camera, its working
+                // copy made from the checked ids.
+                JobDevices.CheckAll(model);
+                List<int> ids = model.GetTargetExtSoft(JobDevices.Grid(model), "", new List<int>());
+                model.SetExtensionSoftwareTargetDataToTmp(ids);
+                JobDevices.Run(model.MakeExtensionSoftwareModel(model.MakeTargetDeviceList(ids), new CancellationTokenSource()), model.CopyExtSoft_TmpToMain);
+                DevSettingData record = DeviceJobs.Record(model, camera);
+                Assert.Contains((ExtensionAppInfo[])Slot(record, 353), a => a.InstallId == "install1");
+
+                // SaveCameraList's data row casts these columns by number: the user/password pairs it
+                // hashes and the MPR columns to string, column 2 to bool, the bit rates to int, 365 to
+                // DateTime; a value of another type fails the whole save.
+                List<int> text = new List<int> { 15, 16, 278, 279, 349, 350 };
+                for (int user = 0; user < 18; user++)
+                {
+                    text.Add(214 + 3 * user);
+                    text.Add(215 + 3 * user);
+                }
+                foreach (int slot in text)
+                {
+                    Assert.True(Slot(record, slot) == null || Slot(record, slot) is string, slot + " holds " + Slot(record, slot));
+                }
+                Assert.IsType<bool>(Slot(record, 2));
+                foreach (int slot in new[] { 69, 101, 120, 139 })
+                {
+                    Assert.True(Slot(record, slot) == null || Slot(record, slot) is int, slot + " holds " + Slot(record, slot));
+                }
+                Assert.True(Slot(record, 365) == null || Slot(record, 365) is System.DateTime);
+            }
+        }
+
+        /// <summary>The value of a record's item by the number the export reads it with.</summary>
+        private static object Slot(DevSettingData record, int number)
+        {
+            object value = null;
+            record.GetItemValue((DevSettingData.DeviceProperty)number, ref value);
+            return value;
+        }
+
+        #endregion
+
         #region Database rule
 
         [Fact]
