@@ -2,20 +2,20 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
 {
     #region enum宣言
     /// <summary>
-    /// 設定値の表示項目ID(ViewItemData.ItemID)
+    /// 設定値の表示項目ID(ViewItemData.ItemID)。カメラ一括設定画面へ渡す4項目は、その画面が読む AcCommon.ItemID の番号。
     /// </summary>
     public enum ConstantValueDefine
     {
         /// <summary>カメラ検索のモデル</summary>
-        CAMERASERCH_MODEL = 1,
+        CAMERASERCH_MODEL = AcCommon.ItemID.CameraMasterList,
         /// <summary>設定のモデル</summary>
-        SETTING_MODEL,
+        SETTING_MODEL = AcCommon.ItemID.SelectedDataGrid,
         /// <summary>設定のモード</summary>
-        SETTING_MODE,
+        SETTING_MODE = AcCommon.ItemID.CamSetFlyoutClose,
         /// <summary>テーマ(ライト/ダーク)</summary>
-        SETTING_SET_THEMELIGHTORDARK,
+        SETTING_SET_THEMELIGHTORDARK = AcCommon.ItemID.DarkTheme,
         /// <summary>ダウンロード設定: 機器フィルター</summary>
-        DNLOADCONFIG_DEVICEFILTER,
+        DNLOADCONFIG_DEVICEFILTER = 5,
         /// <summary>ダウンロード設定: カメラ設定</summary>
         DNLOADCONFIG_CAMERASET,
         /// <summary>ダウンロード設定: ログファイル</summary>

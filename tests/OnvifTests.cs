@@ -88,11 +88,16 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 int otherId = JobDevices.AddOnvif(model, other, other.Password);
                 Assert.All(OnvifJob.Register(model), d => Assert.True(DeviceDataInfo.IsSuccess(d.Result)));
 
-                // OpenCameraSettingOnvif: the screen edits clones of the listed ONVIF devices.
+                // OpenSubwindowCamCollectiveSet: the screen edits clones of the listed ONVIF devices,
+                // got under the ids its SetItemData reads. Its list's select column starts from each
+                // clone's select flag (the main list's check); its error icons find a row's camera by DevID.
                 bool exists = false;
                 List<ViewItemData> view = model.GetItemData_CameraSettingMainView(ref exists, true);
                 Assert.True(exists);
-                var edited = (Dictionary<int, DevSettingData>)view.Single(v => v.ItemID == (int)ConstantValueDefine.CAMERASERCH_MODEL).Value;
+                var edited = (Dictionary<int, DevSettingData>)view.Single(v => v.ItemID == AcCommon.ItemID.CameraMasterList).Value;
+                Assert.IsType<ItemWordCtrl>(view.Single(v => v.ItemID == AcCommon.ItemID.SelectedDataGrid).Value);
+                Assert.All(edited, e => Assert.Equal(new object[] { true, e.Key }, new[] {
+                    e.Value.PropertyValue[(int)DevSettingData.DeviceProperty.IsSelect], e.Value.PropertyValue[(int)DevSettingData.DeviceProperty.DevID] }));
                 edited[id].SetItemValue(DevSettingData.DeviceProperty.DISPLAY_NAME, "Gate 2");
                 // JPEG image size: dropdown position 1 is 1280x720.
                 edited[id].SetItemValue(DevSettingData.DeviceProperty.JPEG_IMAGE_SIZE_NUM, 1);

@@ -2466,7 +2466,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 if (tempRow != null)
                 {
 
-                    if ((int)tempRow[DevSettingData.DeviceProperty.DevID.ToString()] == id)
+                    if ((int)tempRow[((int)DevSettingData.DeviceProperty.DevID).ToString()] == id)
                     {
                         tempRow[colName] = newData;
                         tempRow[cellStyleKey] = DataGridCustom.CELLSTYLE_BOLD;
@@ -2486,7 +2486,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         if (tempRow != null)
                         {
 
-                            if ((int)tempRow[DevSettingData.DeviceProperty.DevID.ToString()] == id)
+                            if ((int)tempRow[((int)DevSettingData.DeviceProperty.DevID).ToString()] == id)
                             {
                                 tempRow[colName] = newData;
                                 tempRow[cellStyleKey] = DataGridCustom.CELLSTYLE_BOLD;

@@ -145,11 +145,15 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
         /// <summary>
         /// Returns the property IDs shown for a page. Event IDs that have no case here, such as
-        /// SdMemory and Ntp, still get the six common identity fields and nothing more.
+        /// SdMemory and Ntp, still get the row's device ID and select flag and the six common
+        /// identity fields and nothing more.
         /// </summary>
         public List<int> MakeIDList(int eventId)
         {
             List<int> idList = new List<int>();
+            // 行の機器ID（先頭列）と選択（ReflectDevListStatus が読む）
+            idList.Add((int)DevSettingData.DeviceProperty.DevID);
+            idList.Add((int)DevSettingData.DeviceProperty.IsSelect);
             idList.Add((int)DevSettingData.DeviceProperty.ProductName);
             idList.Add((int)DevSettingData.DeviceProperty.IpAddress);
             idList.Add((int)DevSettingData.DeviceProperty.PortNumber);

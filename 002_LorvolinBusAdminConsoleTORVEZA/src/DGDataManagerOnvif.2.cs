@@ -53,6 +53,15 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     // this key.
                     dt.PrimaryKey = new DataColumn[] { oCol };
                     break;
+                // カメラ設定画面の機器ID（列名は項目番号）と、選択行を探し直す行の番号
+                case (int)DevSettingData.DeviceProperty.DevID:
+                    dt.Columns.Add(new DataColumn(iColId.ToString(), typeof(int)));
+                    dt.Columns.Add(new DataColumn(DevSettingData.DeviceProperty.DeviceTreeColNumber.ToString(), typeof(int)));
+                    break;
+                // カメラ設定画面の選択（列名は項目番号）
+                case (int)DevSettingData.DeviceProperty.IsSelect:
+                    dt.Columns.Add(new DataColumn(iColId.ToString(), typeof(bool)));
+                    break;
                 // 設定を行うか
                 case (int)DevSettingData.DeviceProperty.IsSend:
                     // This is the only DeviceProperty value stored as bool, so it can bind to a

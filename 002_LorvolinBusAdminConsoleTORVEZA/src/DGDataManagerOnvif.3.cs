@@ -137,6 +137,15 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     switch (i)
                     {
                         #region preAction
+                        // カメラ設定画面の行：機器ID（一覧のキー）と選択
+                        case (int)DevSettingData.DeviceProperty.DevID:
+                            row[i.ToString()] = key;
+                            row[DevSettingData.DeviceProperty.DeviceTreeColNumber.ToString()] = key;
+                            break;
+                        case (int)DevSettingData.DeviceProperty.IsSelect:
+                            readData.GetItemValue(DevSettingData.DeviceProperty.IsSelect, ref objVal);
+                            row[i.ToString()] = objVal;
+                            break;
                         case (int)DevSettingData.DeviceProperty.DG_INDEX:
                             {
                                 readData.GetItemValue(DevSettingData.DeviceProperty.DG_INDEX, ref objVal);

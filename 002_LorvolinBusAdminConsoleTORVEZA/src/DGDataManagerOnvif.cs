@@ -30,8 +30,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // リストの作成
                 colData = new AcWpfControl.DataGridCustomColumnData();
                 // This default name is the numeric column ID, for example "520". It survives only
-                // when no case below matches. Every matching case replaces colData with a new
-                // object, so this name is discarded.
+                // when no case below matches, or for the camera settings' DevID and IsSelect
+                // columns, which only set the type. Every other matching case replaces colData
+                // with a new object, so this name is discarded.
                 colData.ColumnName = _colIDList[colID].ToString();
 
                 // デバイス設定項目
@@ -47,6 +48,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         break;
                     case (int)DevSettingData.DeviceProperty.CHK: // チェックボックス
                         colData = MakeCheckBoxColumn_DevData();
+                        break;
+                    // カメラ設定画面の機器ID・選択の列（列名は項目番号のまま）
+                    case (int)DevSettingData.DeviceProperty.DevID:
+                        colData.Type = AcWpfControl.DataGridCustomColumnData.ColumnType.UniqID;
+                        break;
+                    case (int)DevSettingData.DeviceProperty.IsSelect:
+                        colData.Type = AcWpfControl.DataGridCustomColumnData.ColumnType.CheckBox;
+                        colData.HeaderType = AcWpfControl.DataGridCustomColumnData.HeaderColumnType.CheckBox;
                         break;
                     case (int)DevSettingData.DeviceProperty.IPADDR: // IPアドレス
                         colData = MakeIPaddrColumn_DevData();

@@ -19,8 +19,9 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         private static readonly DeviceProperty[][] SameItemNames =
         {
             // ID: SetDetectData (MainModel.3) writes ID → SetIPRangeDetectData (MainModel.4) reads DeviceIndex;
-            // ConnectDeviceProc (MainModel.32) writes Id on a rebuilt record → MakeTargetDeviceInfo (MainModel.23) reads ID.
-            new[] { DeviceProperty.ID, DeviceProperty.DeviceIndex, DeviceProperty.Id },
+            // ConnectDeviceProc (MainModel.32) writes Id on a rebuilt record → MakeTargetDeviceInfo (MainModel.23) reads ID,
+            // the camera settings' error icons (CameraSettingMainViewModelOnvif.IsErrDispClass) DevID.
+            new[] { DeviceProperty.ID, DeviceProperty.DeviceIndex, DeviceProperty.Id, DeviceProperty.DevID },
             // IP address: SetDetectData writes IPAddress → MakeTargetDeviceInfo reads IP, FindDeviceData (MainModel.24)
             // IP_ADDRESS, LoadCameraList (MainModel.31) IPAddr, UpdateDevListAndCamBase (CameraSettingMainViewModelOnvif)
             // IpAddress, CamSettingCanExecute (MainController.5) ip_address, ReflectIPSetting (MainModel.5) SET_IPADDR;
@@ -63,10 +64,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             new[] { DeviceProperty.ONVIF_SERVICE_URI, DeviceProperty.SCHEME },
             // The list's check box: ReflectDevListStatus (MainModel.24) writes CHECKED → MakeTargetDeviceList (MainModel.23)
             // reads LBFLAG, SetIPSetTargetDataToTmp (MainModel.5) DEV_CHECK, MakeAdminInitialSetDevList (MainModel.6)
-            // CheckBox, ReadSetCGIList (MainModel.7) GlobalLoad, SetKazoolTargetDataToTmp CheckDg; ReflectIPSetting writes
+            // CheckBox, ReadSetCGIList (MainModel.7) GlobalLoad, SetKazoolTargetDataToTmp CheckDg, the camera settings' list
+            // (DGDataManagerOnvif's select column; its ReflectDevListStatus writes it back) IsSelect; ReflectIPSetting writes
             // DEV_CHECK → IPAddrSettingModel.IsTargetDataIPSend reads IsChecked.
             new[] { DeviceProperty.CHECKED, DeviceProperty.LBFLAG, DeviceProperty.DEV_CHECK, DeviceProperty.IsChecked, DeviceProperty.CheckBox, DeviceProperty.GlobalLoad,
-                    DeviceProperty.CheckDg },
+                    DeviceProperty.CheckDg, DeviceProperty.IsSelect },
             // Network of the IP setting: GetIpAddressInfo (MainModel.4) writes SubnetMask/DefaultGateway → ReflectIPSetting
             // reads SET_SUBNET/SET_GATEWAY, IPAddrAutoSetModel.ApplyAutoIpAddress and the list's gateway column
             // (DGDataManagerCGI) Gateway; ReflectIPSetting flags SET_SUBNET/SET_GATEWAY/SET_IP_MODE, ApplyAutoIpAddress
