@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Text;
 using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
@@ -260,6 +263,45 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 }
                 Assert.True(Slot(record, 365) == null || Slot(record, 365) is System.DateTime);
             }
+        }
+
+        /// <summary>
+        /// A new list, then LoadCameraList's rows read the device-list file of a manually added camera (the
+        /// loader refuses a stand-in's loopback address) with the columns SaveCameraList writes for it: names and
+        /// labels by number, the user name hashed with key 3, the password with key 4. The camera is back with
+        /// the login and HTTP port it was saved with. SaveCameraList's rows come from the thumbnail list, whose
+        /// WPF images Mono can't make, and LoadCameraList(file) sets up the words with a WPF FontSizeConverter:
+        /// the format line it reads first is read here.
+        /// </summary>
+        [Fact]
+        public void AListFileRowLoadsBackWithTheLoginAndHttpPortItWasSavedWith()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            ExtScene.SetPassPhrase(AESCryptographyManager.KEY_SETTING_PREFIX + "3", "device list of the tests");
+            ExtScene.SetPassPhrase(AESCryptographyManager.KEY_SETTING_PREFIX + "4", "device list of the tests");
+            DeviceJobs.ManualAdd(model, "198.51.100.10", "198.51.100.10");
+            DevSettingData saved = model.DevDataDic.Values.Single();
+            int[] columns = { 0, 3, 4, 13, 15, 16 };
+            string[] cells = columns.Select(n => n == 15 ? new AESCryptographyManager(3).EncodeHash((string)Slot(saved, n))
+                : n == 16 ? new AESCryptographyManager(4).EncodeHash((string)Slot(saved, n)) : Slot(saved, n).ToString()).ToArray();
+            string file = Path.Combine(SharedInstance.AppDataPath, "DeviceConfig.csv");
+            File.WriteAllText(file, string.Format("CameraConfig2\t1\tLanguage\t{0}\n{1}\n{2}\n{3}\n", SharedInstance.Language,
+                string.Join("\t", columns.Select(n => ((DevSettingData.DeviceProperty)n).ToString())),
+                string.Join("\t", columns.Select(n => DGDataManager.GetWordDevProp((DevSettingData.DeviceProperty)n))),
+                string.Join("\t", cells)), Encoding.Unicode);
+
+            model.DeleteAllDeviceData();
+            using (StreamReader reader = new StreamReader(file, Encoding.Unicode))
+            {
+                reader.ReadLine();
+                StreamWriter log = new StreamWriter(file + ".log", false, Encoding.Unicode);
+                Assert.True((bool)typeof(MainModel).GetMethod("LoadCameraList", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(model, new object[] { reader, log }));
+            }
+
+            DevSettingData loaded = model.DevDataDic.Values.Single();
+            Assert.Equal(new[] { "198.51.100.10", "80", "admin", "pass1234" }, new[] { DevSettingData.DeviceProperty.IP, DevSettingData.DeviceProperty.HTTP,
+                DevSettingData.DeviceProperty.USERNAME, DevSettingData.DeviceProperty.PASSWORD }.Select(p => JobDevices.Value(loaded, p)));
         }
 
         /// <summary>The value of a record's item by the number the export reads it with.</summary>

@@ -363,10 +363,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                 case 263:
                                 case 266:
                                 case 279:
-                                    // Each user-ID column is exported as a hash, never as plain
-                                    // text. User IDs use AESCryptographyManager mode 4 and
-                                    // passwords use mode 3. An empty or null value stays an empty
-                                    // column.
+                                    // Each password column (the label switch's MachinePassword,
+                                    // SecurityPasswordN, MqttPassword) is exported as a hash, never
+                                    // as plain text, with AESCryptographyManager mode 4; user names
+                                    // use mode 3. An empty or null value stays an empty column.
                                     object objUserID = null;
                                     data.GetItemValue((DevSettingData.DeviceProperty)ncnt, ref objUserID);
                                     if (!string.IsNullOrEmpty((string)objUserID))
@@ -394,8 +394,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                 case 262:
                                 case 265:
                                 case 278:
-                                    // Passwords use mode 3, unlike user IDs. Swapping the two
-                                    // modes would change the hashes in exported files.
+                                    // User names (MachineUser, SecurityUserNameN, MqttUserName) use
+                                    // mode 3, unlike passwords. Swapping the two modes would change
+                                    // the hashes in exported files.
                                     object objPassword = null;
                                     data.GetItemValue((DevSettingData.DeviceProperty)ncnt, ref objPassword);
                                     if (!string.IsNullOrEmpty((string)objPassword))

@@ -569,6 +569,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                         }
                                         devData.SetItemValue(checkColumn, id);
                                         break;
+                                    // 2: SaveCameraList writes IsSend as the ON/OFF words (11130014/11130015) read here
+                                    case DevSettingData.DeviceProperty.IsSend:
                                     case DevSettingData.DeviceProperty.RecConnect:
                                         setData = csv[i].ToString();
                                         if (String.IsNullOrEmpty(setData))
@@ -937,6 +939,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                         // check.
                                         devData.SetItemValue(checkColumn, csv[i]);
                                         break;
+                                    // 13: SaveCameraList writes the HTTP port under HttpPort (DevSettingData.SameItems: PortNum)
+                                    case DevSettingData.DeviceProperty.HttpPort:
                                     case DevSettingData.DeviceProperty.PortNum:
                                     case DevSettingData.DeviceProperty.HttpsPortNum:
                                         // An invalid HTTP or HTTPS port aborts the whole import,
@@ -1412,6 +1416,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                             devData.SetItemValue(DevSettingData.DeviceProperty.RegistDateTime, null);
                                         }
                                         break;
+                                    // 314/315: SaveCameraList's DayTimeInfo columns (StartDateTimeDispay/EndDateTimeDispay)
+                                    case DevSettingData.DeviceProperty.CMN_L_SUMMER_TIME_START:
+                                    case DevSettingData.DeviceProperty.CMN_L_SUMMER_TIME_END:
                                     case DevSettingData.DeviceProperty.ScheduleStart:
                                     case DevSettingData.DeviceProperty.ScheduleEnd:
                                         // ファイルから文字を取得

@@ -38,11 +38,17 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <summary>MPR ID・登録キーの桁数（ハイフンを除く）</summary>
         private const int EXT_TEXT_LENGTH = 16;
 
-        /// <summary>カメラ設定管理ファイルの暗号化：ユーザー名の鍵種別（SaveCameraList と同じ）</summary>
-        private const int FILE_USER_KEY_TYPE = 4;
+        /// <summary>
+        /// カメラ設定管理ファイルの暗号化：ユーザー名の鍵種別。SaveCameraList はユーザー名の列
+        /// （15 UserName、214 User01Name … 265 User18Name、278 MQTTUser）を 3 で暗号化する。
+        /// </summary>
+        private const int FILE_USER_KEY_TYPE = 3;
 
-        /// <summary>カメラ設定管理ファイルの暗号化：パスワードの鍵種別（SaveCameraList と同じ）</summary>
-        private const int FILE_PASSWORD_KEY_TYPE = 3;
+        /// <summary>
+        /// カメラ設定管理ファイルの暗号化：パスワードの鍵種別。SaveCameraList はパスワードの列
+        /// （16 Password、215 User01Password … 266 User18Password、279 MQTTPassword）を 4 で暗号化する。
+        /// </summary>
+        private const int FILE_PASSWORD_KEY_TYPE = 4;
 
         #endregion
 

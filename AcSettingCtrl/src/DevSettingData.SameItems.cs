@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -16,7 +17,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         /// written and read only as HTTPPort), DG_GATEWAY_AFTER_CHANGE (its new gateway, as DGDataManagerOnvif's
         /// after-change column reads it) and DEVICE_IP (the certificate check's own record).
         /// </summary>
-        private static readonly DeviceProperty[][] SameItemNames =
+        private static readonly DeviceProperty[][] SameItemNames = new[]
         {
             // ID: SetDetectData (MainModel.3) writes ID → SetIPRangeDetectData (MainModel.4) reads DeviceIndex;
             // ConnectDeviceProc (MainModel.32) writes Id on a rebuilt record → MakeTargetDeviceInfo (MainModel.23) reads ID,
@@ -42,9 +43,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                     DeviceProperty.ETH_MAC_ADDRESS },
             // HTTP port: SetDetectData writes HttpPort → MakeTargetDeviceInfo reads HTTP, ReMakeIPDupliData (MainModel.24)
             // HTTP_PORT_1, IPAddrAutoSetModel.ApplyAutoIpAddress HttpPortNo, ReflectIPSetting SET_HTTP_PORT;
-            // IPRangeSearchModel writes HTTP_PORT → MakeTargetDeviceInfo reads HTTP.
+            // IPRangeSearchModel writes HTTP_PORT → MakeTargetDeviceInfo reads HTTP. LoadCameraList (MainModel.31) stores the
+            // file's port (SaveCameraList's 13) and reads PortNum for _ipDuplicateMgr.AddIpAndPortData with the IP, as
+            // ReMakeIPDupliData reads HTTP_PORT_1.
             new[] { DeviceProperty.HttpPort, DeviceProperty.HTTP, DeviceProperty.HTTP_PORT, DeviceProperty.HTTP_PORT_1, DeviceProperty.HttpPortNo,
-                    DeviceProperty.SET_HTTP_PORT },
+                    DeviceProperty.SET_HTTP_PORT, DeviceProperty.PortNum },
             // Login: SetItemData_DetectResultView (MainModel.2) writes BasicUser/BasicPass, ManualAddDevice
             // SettingUserId/SettingPassword, SetDetectData UserName/Password → MakeTargetDeviceInfo reads USERNAME/PASSWORD.
             new[] { DeviceProperty.UserName, DeviceProperty.USERNAME, DeviceProperty.BasicUser, DeviceProperty.SettingUserId },
@@ -96,7 +99,35 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // (DeviceCtrl.ThreadExtensionApiInfo) writes EXTENSION_APP_INFO_LIST.
             new[] { DeviceProperty.EXTENSION_APP_INFO_LIST, DeviceProperty.EXTAPP, DeviceProperty.ExtAppInfoList,
                     DeviceProperty.CH0_EXT_APP_INFO_BASICS, DeviceProperty.CH0_EXT_APP_INFO_BASICS_SP_ENV_ON, DeviceProperty.ExtPageDispFlg },
-        };
+            // Recorder PC port: GetIpAddressInfo (MainModel.4) writes the recorder's IpAddr_Rec_Pc/SubnetIpAddr_Rec_Pc as
+            // IpAddrRecPc/SubnetMaskRecPc, and the new-device path 0.0.0.0 for NX recorders and decoders → LoadCameraList reads
+            // PcPortIPAddr/PcPortSubnetMask, required for those same models (SaveCameraList's 10/11, labels IP address /
+            // subnet mask (PC port)).
+            new[] { DeviceProperty.PcPortIPAddr, DeviceProperty.IpAddrRecPc },
+            new[] { DeviceProperty.PcPortSubnetMask, DeviceProperty.SubnetMaskRecPc },
+        }.Concat(UserAccountItems()).ToArray();
+
+        /// <summary>
+        /// User accounts: the camera-settings page (CameraSettingManagerCGI, menu UserAuth) writes and reads them as AE_METHOD,
+        /// AE_WIDTH, AE_DISTANCE/AE_HEIGHT/AE_POSITION and _1.._17, labelled 11260001, 11260002, 11260003+n, 11260021+n,
+        /// 11260039+n → the device-list file's label switch (DGDataManagerCGI.5) gives those words, in that order, to
+        /// SaveCameraList's 212..267, which LoadCameraList reads as UserAuth, User01Name/User01Password/User01Level …
+        /// User18Level.
+        /// </summary>
+        private static IEnumerable<DeviceProperty[]> UserAccountItems()
+        {
+            yield return new[] { DeviceProperty.UserAuth, DeviceProperty.AE_METHOD };
+            yield return new[] { DeviceProperty.UserAuthMode, DeviceProperty.AE_WIDTH };
+            string[][] parts = { new[] { "Name", "AE_DISTANCE" }, new[] { "Password", "AE_HEIGHT" }, new[] { "Level", "AE_POSITION" } };
+            for (int n = 0; n < 18; n++)
+            {
+                foreach (string[] part in parts)
+                {
+                    yield return new[] { (DeviceProperty)Enum.Parse(typeof(DeviceProperty), string.Format("User{0:00}{1}", n + 1, part[0])),
+                                         (DeviceProperty)Enum.Parse(typeof(DeviceProperty), n == 0 ? part[1] : part[1] + "_" + n) };
+                }
+            }
+        }
 
         /// <summary>For each name of a group, the slots of every name of the group (its own first).</summary>
         private static readonly Dictionary<int, int[]> SameItemSlots = SameItemNames
