@@ -85,16 +85,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10"))))
             {
                 MainModel model = scene.Model;
-                // OpenSubwindowExtensionSoftware: the checked cameras go to the working copy.
-                model.DeleteAllTmpDevData();
-                model.SetExtensionSoftwareTargetDataToTmp(null);
-                Assert.Single(model.MakeTargetDeviceListForTmp(true, true, true));
-
-                // OpenExtensionSoftware -> StartExtensionSoftwareUpdate(checked ids of the sub-window).
-                List<int> ids = model.GetTargetExtSoft(JobDevices.Grid(model), "", new List<int>());
-                List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(ids);
-                List<TargetDeviceInfo> states = scene.Run(model.MakeExtensionSoftwareModel(targets, new CancellationTokenSource()),
-                    model.CopyExtSoft_TmpToMain);
+                // The page lists the checked camera; its refresh reads the installed app into the record.
+                List<TargetDeviceInfo> states = scene.Refresh();
 
                 Assert.True(DeviceDataInfo.IsSuccess(states.Last().Result));
                 ExtensionAppInfo app = scene.ListedApp();
@@ -117,6 +109,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             {
                 MainModel model = scene.Model;
                 scene.Refresh();
+                // The install page opened with the camera selected (UpdateExtSoftDevData): its model and its app.
+                List<ViewItemData> card = model.GetItemData_ExtSoftDevData(scene.DeviceId, (int)Define.MenuId.ExtensionInstall);
+                Assert.Equal("HD951A-1", ((ExtSoftwareDevData)card.Single(i => i.ItemID == 10244).Value).Model);
+                Assert.Contains((List<ExtensionAppInfo>)card.Single(i => i.ItemID == 10249).Value, a => a.InstallId == "install1");
                 string package = scene.WritePackage("PeopleCount_V120.ext", "1.20");
 
                 // ExtInstall_StartDirectInstall with the iPRO app panel shown.
@@ -403,7 +399,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
     /// <summary>
     /// A started MainModel with the test's extension-app catalogue and settings, one stand-in camera
-    /// and that camera in the device list (checked in the grid).
+    /// and that camera in the device list as detection and get-data put it (checked in the grid).
     /// </summary>
     internal sealed class ExtScene : IDisposable
     {
@@ -442,14 +438,14 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         /// <summary>
         /// Starts MainModel as MainController does, then Initialize with the test's data folder (the
-        /// shipped one and the catalogue), then the stand-in camera.
+        /// shipped one and the catalogue), then the stand-in camera, found by detection and read by get-data.
         /// </summary>
         public static ExtScene Start(Action<StandInDevice> setupDevice = null)
         {
             ExtScene scene = new ExtScene();
             scene.Licence = new LicenceServerStandIn();
             scene.Licence.Start();
-            MainModel model = TestEnvironment.StartMainModel();
+            MainModel model = DeviceJobs.StartMainModel();
             scene.Root = Path.GetDirectoryName(model.OptionData.OutputDirPath);
             string data = Path.Combine(scene.Root, "Data");
             Directory.CreateDirectory(data);
@@ -468,14 +464,11 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             ((ItemInitValueDataClass)itemValue).ExtSoftServerURL = scene.Licence.BaseUri + "issue";
             scene.Model = model;
 
-            scene.Cameras = new CameraStandIn();
+            scene.Cameras = DeviceJobs.StartCameras();
             scene.Device = scene.Cameras.AddDevice("admin", "pass1234", "HD951A-1", "00:80:45:12:34:56");
-            if (setupDevice != null)
-            {
-                setupDevice(scene.Device);
-            }
-            scene.Cameras.Start();
-            scene.DeviceId = JobDevices.Add(model, scene.Device);
+            setupDevice?.Invoke(scene.Device);
+            DeviceJobs.DetectAndGetData(model);
+            scene.DeviceId = DeviceJobs.Id(model, scene.Device);
             JobDevices.CheckAll(model);
             return scene;
         }
@@ -626,12 +619,18 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             return model;
         }
 
-        /// <summary>Refresh of the extension-app info on the checked devices.</summary>
-        public void Refresh()
+        /// <summary>
+        /// OpenSubwindowExtensionSoftware(null): the page lists the cameras checked in the main list,
+        /// one here; then OpenExtensionSoftware refreshes the cameras checked on the page.
+        /// </summary>
+        public List<TargetDeviceInfo> Refresh()
         {
+            Model.DeleteAllTmpDevData();
+            JobDevices.CheckAll(Model);
             Model.SetExtensionSoftwareTargetDataToTmp(null);
+            Assert.Single(Model.MakeTargetDeviceListForTmp(true, true, true));
             List<TargetDeviceInfo> targets = Model.MakeTargetDeviceList(Model.GetTargetExtSoft(JobDevices.Grid(Model), "", new List<int>()));
-            Run(Model.MakeExtensionSoftwareModel(targets, new CancellationTokenSource()), Model.CopyExtSoft_TmpToMain);
+            return Run(Model.MakeExtensionSoftwareModel(targets, new CancellationTokenSource()), Model.CopyExtSoft_TmpToMain);
         }
 
         #endregion

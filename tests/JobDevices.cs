@@ -60,7 +60,6 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             data.SetItemValue(DevSettingData.DeviceProperty.MAC, dev.MacAddress);
             data.SetItemValue(DevSettingData.DeviceProperty.SERIAL_NUMBER, dev.SerialNumber);
             data.SetItemValue(DevSettingData.DeviceProperty.LBFLAG, true);
-            data.SetItemValue(DevSettingData.DeviceProperty.CameraState, true);
             data.SetItemBeforeValue();
             model.DevDataDic.Add(id, data);
             return id;

@@ -353,8 +353,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 extSoftData.CamTitle = value.ToString();                                /* カメラタイトル */
                 devdata.GetItemValue(DevSettingData.DeviceProperty.Version, ref value);
                 extSoftData.Version = value.ToString();                                 /* カメラファームバージョン */
+                value = null;    // 値のない項目は null のまま読む
                 devdata.GetItemValue(isVideoAnalyticsAppInfo ? DevSettingData.DeviceProperty.VideoAnalyticsSdkVersion : DevSettingData.DeviceProperty.ExtensionAppSdkVersion, ref value);
                 extSoftData.SDK = value == null ? string.Empty : value.ToString();/* SDKバージョン */
+                value = null;
                 devdata.GetItemValue(isVideoAnalyticsAppInfo ? DevSettingData.DeviceProperty.VideoAnalyticsMemorySize : DevSettingData.DeviceProperty.ExtensionAppMemorySize, ref value);	/* メモリサイズ */
                 // A missing size becomes Int32.MaxValue, which is shown as blank. For example,
                 // 2048 is shown as "2048 kbytes".
@@ -377,6 +379,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     extSoftData.ROM = string.Empty;
                 }
 
+                value = null;
                 devdata.GetItemValue(isVideoAnalyticsAppInfo ? DevSettingData.DeviceProperty.VideoAnalyticsImageBufferSize : DevSettingData.DeviceProperty.ExtensionAppImageBufferSize, ref value);	/* イメージバッファサイズ */
                 // The image buffer size follows the same rule as the memory size above: a missing
                 // value shows blank, otherwise the size in kbytes.
@@ -396,6 +399,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 {
                     extSoftData.RAM = string.Empty;
                 }
+                value = null;
                 devdata.GetItemValue(isVideoAnalyticsAppInfo ? DevSettingData.DeviceProperty.VideoAnalyticsSdCardCapacity : DevSettingData.DeviceProperty.ExtensionAppSdCardCapacity, ref value);	/* SDカード装着率 */
                 sd_num = value == null ? string.Empty : (string)value;
                 StringBuilder buf = new StringBuilder();

@@ -34,7 +34,9 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                     DeviceProperty.SET_IPADDR, DeviceProperty.InfoIP },
             // Model: SetDetectData writes ModelName → MakeTargetDeviceInfo reads MODEL_NAME, SetKazoolTargetDataToTmp
             // (MainModel.17) MODELNAME; IPRangeSearchModel writes MODEL_NAME → ConnectDeviceProc reads ModelName.
-            new[] { DeviceProperty.ModelName, DeviceProperty.MODEL_NAME, DeviceProperty.MODELNAME },
+            // The extension pages' edit area of the selected camera (GetItemData_ExtSoftDevData, MainModel.13) reads Model.
+            new[] { DeviceProperty.ModelName, DeviceProperty.MODEL_NAME, DeviceProperty.MODELNAME,
+                    DeviceProperty.Model },
             // MAC: SetDetectData writes MacAddress → MakeTargetDeviceInfo reads MAC, FindDeviceData MAC_ADDRESS,
             // SetKazoolTargetDataToTmp ETH_MAC_ADDRESS, the list's MAC column (DGDataManagerCGI) MAC_ADDR;
             // IPRangeSearchModel writes MAC_ADDRESS → SetIPRangeDetectData reads MacAddr.
@@ -55,7 +57,9 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // Serial: SetDetectData writes SerialNo, IPRangeSearchModel SERIAL_NO → MakeTargetDeviceInfo reads SERIAL_NUMBER.
             new[] { DeviceProperty.SerialNo, DeviceProperty.SERIAL_NUMBER, DeviceProperty.SERIAL_NO },
             // Camera title: SetDetectData writes CamTitle → the list's title column (DGDataManagerCGI) reads CAM_TITLE.
-            new[] { DeviceProperty.CamTitle, DeviceProperty.CAM_TITLE },
+            // The extension pages' edit area (GetItemData_ExtSoftDevData) reads Title.
+            new[] { DeviceProperty.CamTitle, DeviceProperty.CAM_TITLE,
+                    DeviceProperty.Title },
             // Function bits: SetDetectData and ConnectDeviceProc write FunctionBits (the device's TargetDeviceInfo.FunctionBits)
             // → MakeTargetDeviceInfo reads FUNCTION_BITes into TargetDeviceInfo.FunctionBits.
             new[] { DeviceProperty.FunctionBits, DeviceProperty.FUNCTION_BITes },
@@ -67,7 +71,10 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // CheckBox, ReadSetCGIList (MainModel.7) GlobalLoad, SetKazoolTargetDataToTmp CheckDg, the camera settings' list
             // (DGDataManagerOnvif's select column; its ReflectDevListStatus writes it back) IsSelect; ReflectIPSetting writes
             // DEV_CHECK → IPAddrSettingModel.IsTargetDataIPSend reads IsChecked.
+            // The extension page's list (SetExtensionSoftwareTargetDataToTmp, MainModel.13) reads CameraState, a bool that a
+            // given id list bypasses, as SetKazoolTargetDataToTmp's list bypasses CheckDg and SetIPSetTargetDataToTmp's DEV_CHECK.
             new[] { DeviceProperty.CHECKED, DeviceProperty.LBFLAG, DeviceProperty.DEV_CHECK, DeviceProperty.IsChecked, DeviceProperty.CheckBox, DeviceProperty.GlobalLoad,
+                    DeviceProperty.CameraState,
                     DeviceProperty.CheckDg, DeviceProperty.IsSelect },
             // Network of the IP setting: GetIpAddressInfo (MainModel.4) writes SubnetMask/DefaultGateway → ReflectIPSetting
             // reads SET_SUBNET/SET_GATEWAY, IPAddrAutoSetModel.ApplyAutoIpAddress and the list's gateway column
@@ -94,7 +101,9 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // or CH0_EXT_APP_INFO_BASICS_SP_ENV_ON when the camera's edge container is on (the same app list of the device),
             // ExtEdgeContainer_ExtModuleExtSoftwareSetting (MainController.8) ExtPageDispFlg; the extension refresh
             // (DeviceCtrl.ThreadExtensionApiInfo) writes EXTENSION_APP_INFO_LIST.
+            // The extension pages' edit area (GetItemData_ExtSoftDevData) reads the list (ExtensionAppInfo[]) as AppLicenseInfo.
             new[] { DeviceProperty.EXTENSION_APP_INFO_LIST, DeviceProperty.EXTAPP, DeviceProperty.ExtAppInfoList,
+                    DeviceProperty.AppLicenseInfo,
                     DeviceProperty.CH0_EXT_APP_INFO_BASICS, DeviceProperty.CH0_EXT_APP_INFO_BASICS_SP_ENV_ON, DeviceProperty.ExtPageDispFlg },
         };
 
