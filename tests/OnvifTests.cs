@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcForms;
@@ -98,6 +100,20 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.IsType<ItemWordCtrl>(view.Single(v => v.ItemID == AcCommon.ItemID.SelectedDataGrid).Value);
                 Assert.All(edited, e => Assert.Equal(new object[] { true, e.Key }, new[] {
                     e.Value.PropertyValue[(int)DevSettingData.DeviceProperty.IsSelect], e.Value.PropertyValue[(int)DevSettingData.DeviceProperty.DevID] }));
+                // SetTable (menu "basic", as the page opens): the list's setting columns under the item names the cell
+                // edit writes (with their style column), a row's ProductName is its camera's key, by which the edit area
+                // finds the camera (here for the memory card menu, which has no edit control); no camera differs yet, so
+                // there is no error tab (CheckErrTabMake) and the error table is empty.
+                ItemWordCtrl word = (ItemWordCtrl)view.Single(v => v.ItemID == AcCommon.ItemID.SelectedDataGrid).Value;
+                DataTable table = OnvifJob.PageTable(edited, word, false);
+                DataRow row = table.Rows.Cast<DataRow>().Single(r => (int)r["ProductName"] == id);
+                Assert.Equal(new object[] { "127.0.0.1", "NX-WV1D", DataGridCustom.CELLSTYLE_NORMAL },
+                    new[] { row["IpAddress"], row["ModelName"], row["RealTimeClock_CellStyleInfo"] });
+                List<ViewItemData> editArea = new List<ViewItemData>();
+                new CameraSettingManagerOnvif().DevListDataToEditArea(edited, word, (int)CameraSettingManagerOnvif.MenuTreeEvent.SdMemory,
+                    table.DefaultView[0], ref editArea);
+                Assert.All(edited.Values, e => Assert.Equal("", e.PropertyValue[(int)DevSettingData.DeviceProperty.DiffErrorCodeList]));
+                Assert.Empty(OnvifJob.PageTable(edited, word, true).Rows);
                 edited[id].SetItemValue(DevSettingData.DeviceProperty.DISPLAY_NAME, "Gate 2");
                 // JPEG image size: dropdown position 1 is 1280x720.
                 edited[id].SetItemValue(DevSettingData.DeviceProperty.JPEG_IMAGE_SIZE_NUM, 1);
@@ -110,7 +126,9 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
                 // StartSendCameraOnvif: targets from the screen's ids, model, run.
                 List<TargetDeviceInfo> targets = model.MakeTargetDeviceListForTmp(new List<int> { id, otherId });
-                List<TargetDeviceInfo> ends = JobDevices.Run(model.MakeSendCameraOnvifModel(targets, new CancellationTokenSource()));
+                int level = 0;
+                List<TargetDeviceInfo> ends = JobDevices.Run(model.MakeSendCameraOnvifModel(targets, new CancellationTokenSource()),
+                    d => model.GetProgressMessage(d, ref level));
 
                 Assert.True(DeviceDataInfo.IsSuccess(ends.Single(d => d.Id == id).Result));
                 lock (dev)
@@ -124,6 +142,15 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 {
                     Assert.Equal("NX-WV1D", other.Name);
                 }
+
+                // After OK (SendCameraCGIDiffCheck): each camera's end word is what the check and the error icons
+                // read (0 for the renamed camera, the refusal's word for the other, which the check skips).
+                model.SendCameraCGIDiffCheck();
+                object refusal = edited[otherId].PropertyValue[(int)DevSettingData.DeviceProperty.DETAIL_ERROR_ID];
+                Assert.NotEqual(0, refusal);
+                Assert.Equal(new[] { 0, 0, refusal, refusal }, new[] { edited[id], edited[otherId] }.SelectMany(e => new[] {
+                    e.PropertyValue[(int)DevSettingData.DeviceProperty.EXISTS_WARNING_DIFFERENCES_SETTINGS],
+                    e.PropertyValue[(int)DevSettingData.DeviceProperty.DiffErrorWordID] }));
             }
         }
 
@@ -241,6 +268,24 @@ namespace Lorvolin.Bus.AdminConsole.Tests
     /// </summary>
     internal static class OnvifJob
     {
+        /// <summary>
+        /// The ONVIF camera settings' list table of the basic menu (all rows or the error rows) as MakeDeviceTable has
+        /// DGDataManagerOnvif build it (MakeDgData_CamSetting's table and rows; its column definitions hold WPF values).
+        /// </summary>
+        public static DataTable PageTable(Dictionary<int, DevSettingData> cameras, ItemWordCtrl word, bool errorsOnly)
+        {
+            const BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+            DGDataManagerOnvif grid = new DGDataManagerOnvif { IsMultiMode = true };
+            typeof(DGDataManagerOnvif).GetField("_colIDList", own).SetValue(grid, new CameraSettingManagerOnvif().MakeIDList(0));
+            typeof(DGDataManagerOnvif).GetField("_isErrOnly", own).SetValue(grid, errorsOnly);
+            object[] table = { null };
+            typeof(DGDataManagerOnvif).GetMethod("MakeDataTable", own).Invoke(grid, table);
+            object[] rows = { table[0], cameras, word };
+            typeof(DGDataManagerOnvif).GetMethod("PackDataTable", own, null,
+                new[] { typeof(DataTable).MakeByRefType(), typeof(Dictionary<int, DevSettingData>), typeof(ItemWordCtrl) }, null).Invoke(grid, rows);
+            return (DataTable)rows[0];
+        }
+
         /// <summary>StartSetDataRequest (not from a search result): targets, model, run.</summary>
         public static List<TargetDeviceInfo> Register(MainModel model)
         {

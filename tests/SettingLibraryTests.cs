@@ -77,6 +77,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             check.SetdataDiffCheck(ref data);
             data.ValueChangeFlagCtrl();
             Assert.Equal(new List<DP> { DP.NTPSERVER_ADDR }, data.DiffErrorDeviceProperty);
+            Assert.Equal(((int)DP.NTPSERVER_ADDR).ToString(), data.PropertyValue[(int)DP.DiffErrorCodeList]);
             Assert.True(data.GetValueChangeFlag(DP.NTPSERVER_ADDR));
             Assert.False(data.GetValueChangeFlag(DP.DISPLAY_NAME));
         }

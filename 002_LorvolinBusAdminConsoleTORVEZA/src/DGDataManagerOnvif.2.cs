@@ -26,7 +26,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // データテーブルのコレクションに列を追加
             DataColumn oCol = null;
             // Columns are created in list order, so the list fixes column order in the table. An
-            // ID that matches no case is skipped and gets no column; an empty list yields a table
+            // ID that matches no case is skipped and gets no column, except in the camera settings
+            // (IsMultiMode, see default below); an empty list yields a table
             // with no columns and no key. DataColumnCollection.Add throws DuplicateNameException
             // on a repeated name. So the list must not hold an ID twice, nor two IDs that map to
             // the same column name (for example Check and GroupSelection1, MacAddr and MacAddress,
@@ -1599,6 +1600,17 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     break;
                     #endregion 型式タブ
                 #endregion バージョンアップ
+                // カメラ設定画面の設定項目（上に case の無い項目）：項目名の列と書式情報列。項目名で列を読む
+                // 編集（UpdateDevList）と同じ名前。行を編集エリアの機器につなぐ ProductName は機器IDの整数
+                // （DevListDataToEditArea が int で読む）、ほかは表示の文字
+                default:
+                    if (IsMultiMode)
+                    {
+                        strName = ((DevSettingData.DeviceProperty)iColId).ToString();
+                        dt.Columns.Add(new DataColumn(strName, iColId == (int)DevSettingData.DeviceProperty.ProductName ? typeof(int) : typeof(string)));
+                        dt.Columns.Add(new DataColumn(strName + "_CellStyleInfo", typeof(int)));
+                    }
+                    break;
                 }
             }
         }

@@ -2970,8 +2970,17 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                 break;
                             }
 
-                        // Any column ID not handled above leaves its cell as DBNull.
+                        // カメラ設定画面の設定項目（上に case の無い項目）：項目名の列に表示の値（入力種別の無い項目は
+                        // 値そのもの）、書式情報列に書式。それ以外で上に無い列IDのセルは DBNull のまま。
                         default:
+                            if (IsMultiMode)
+                            {
+                                DevSettingData.DeviceProperty prop = (DevSettingData.DeviceProperty)i;
+                                objVal = null;
+                                readData.GetItemValue(prop, ref objVal);
+                                row[prop.ToString()] = GetStrFromDevData(readData, prop, objItemWordCtrl) ?? objVal;
+                                row[prop + "_CellStyleInfo"] = GetCellStyle(readData, prop);
+                            }
                             break;
                             #endregion
 

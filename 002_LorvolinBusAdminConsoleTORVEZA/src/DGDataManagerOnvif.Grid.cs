@@ -30,7 +30,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         #region Property
 
         /// <summary>
-        /// 複数機器をまとめて扱う画面（カメラ設定）用のデータか
+        /// 複数機器をまとめて扱う画面（カメラ設定）用のデータか。true のとき、列IDに case の無い設定項目も
+        /// 項目名の列（表・行・列定義）になる。
         /// </summary>
         public bool IsMultiMode { get; set; }
 

@@ -30,9 +30,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // リストの作成
                 colData = new AcWpfControl.DataGridCustomColumnData();
                 // This default name is the numeric column ID, for example "520". It survives only
-                // when no case below matches, or for the camera settings' DevID and IsSelect
-                // columns, which only set the type. Every other matching case replaces colData
-                // with a new object, so this name is discarded.
+                // when no case below matches outside the camera settings, or for the camera
+                // settings' DevID and IsSelect columns, which only set the type. Every other
+                // matching case replaces colData with a new object, so this name is discarded.
                 colData.ColumnName = _colIDList[colID].ToString();
 
                 // デバイス設定項目
@@ -1052,6 +1052,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     // builder runs.
                     case 463:
                         colData = MakeFileNameColumn();
+                        break;
+                    // カメラ設定画面の設定項目（上に case の無い項目）：表の列と同じ項目名の、書式情報付きの
+                    // 文字の列（番号の列と同じ作り。見出しの文言IDは無い）
+                    default:
+                        if (IsMultiMode)
+                        {
+                            colData = MakeColumn_DevData(property.ToString(), 0, true);
+                        }
                         break;
                 }
 

@@ -17,8 +17,11 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
         /// <summary>テーマ（IBaseTheme）</summary>
         public const int DarkTheme = 90004;
 
-        /// <summary>一覧の列定義（List&lt;DataGridCustomColumnData&gt;）</summary>
-        public const int DataGridColDataSet = 90005;
+        /// <summary>
+        /// 一覧の列定義（List&lt;DataGridCustomColumnData&gt;）。カメラ設定画面の一覧データを作る DGDataManager が
+        /// 列定義を入れる番号（TORVEZA Define.ItemID.DeviceListView_ColumnList）。
+        /// </summary>
+        public const int DataGridColDataSet = 10115;
 
         /// <summary>画面の内容</summary>
         public const int UIContents = 90006;

@@ -20,8 +20,10 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         {
             // ID: SetDetectData (MainModel.3) writes ID → SetIPRangeDetectData (MainModel.4) reads DeviceIndex;
             // ConnectDeviceProc (MainModel.32) writes Id on a rebuilt record → MakeTargetDeviceInfo (MainModel.23) reads ID,
-            // the camera settings' error icons (CameraSettingMainViewModelOnvif.IsErrDispClass) DevID.
-            new[] { DeviceProperty.ID, DeviceProperty.DeviceIndex, DeviceProperty.Id, DeviceProperty.DevID },
+            // the camera settings' error icons (CameraSettingMainViewModelOnvif.IsErrDispClass) DevID, the ONVIF camera
+            // settings' edit area (CameraSettingManagerOnvif.DevListDataToEditArea/MakeControlData) ProductName: the int its
+            // list row carries, matched against each record and handed to the edit controls as the camera's key (DevID).
+            new[] { DeviceProperty.ID, DeviceProperty.DeviceIndex, DeviceProperty.Id, DeviceProperty.DevID, DeviceProperty.ProductName },
             // IP address: SetDetectData writes IPAddress → MakeTargetDeviceInfo reads IP, FindDeviceData (MainModel.24)
             // IP_ADDRESS, LoadCameraList (MainModel.31) IPAddr, UpdateDevListAndCamBase (CameraSettingMainViewModelOnvif)
             // IpAddress, CamSettingCanExecute (MainController.5) ip_address, ReflectIPSetting (MainModel.5) SET_IPADDR;
@@ -85,8 +87,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // SetIPSetTargetDataToTmp (MainModel.5) reads DEV_AUTH_STATE (1 認証完了).
             new[] { DeviceProperty.CERTIFICATION_STATUS, DeviceProperty.AUTH_STATE, DeviceProperty.DEV_AUTH_STATE },
             // Last error: GetProgressMessage (MainModel.25) writes DETAIL_ERROR_ID/DETAIL_ERROR_MESSAGE → SetDevDataState
-            // (MainModel.4) reads ErrorDetailNo (the word id) and ErrorDetailNoBefore (the text).
-            new[] { DeviceProperty.ErrorDetailNo, DeviceProperty.DETAIL_ERROR_ID },
+            // (MainModel.4) reads ErrorDetailNo (the word id) and ErrorDetailNoBefore (the text); after a camera settings send
+            // (0, or 11150025/11150026 when the image could not be read) SendCameraCGIDiffCheck (MainModel.8) reads
+            // EXISTS_WARNING_DIFFERENCES_SETTINGS (diff-checks only those), the error icons (IsErrDispClass) DiffErrorWordID.
+            new[] { DeviceProperty.ErrorDetailNo, DeviceProperty.DETAIL_ERROR_ID, DeviceProperty.EXISTS_WARNING_DIFFERENCES_SETTINGS,
+                    DeviceProperty.DiffErrorWordID },
             new[] { DeviceProperty.ErrorDetailNoBefore, DeviceProperty.DETAIL_ERROR_MESSAGE },
             // Extension apps: SetExtAppDataToDevSetting (MainModel.18) writes EXTENSION_APP_INFO_LIST →
             // SetKazoolTargetDataToTmp reads EXTAPP, GetExtSet_IProConfiglStartUpClass (MainModel.NumberCatchConfirmView)
@@ -96,6 +101,10 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // (DeviceCtrl.ThreadExtensionApiInfo) writes EXTENSION_APP_INFO_LIST.
             new[] { DeviceProperty.EXTENSION_APP_INFO_LIST, DeviceProperty.EXTAPP, DeviceProperty.ExtAppInfoList,
                     DeviceProperty.CH0_EXT_APP_INFO_BASICS, DeviceProperty.CH0_EXT_APP_INFO_BASICS_SP_ENV_ON, DeviceProperty.ExtPageDispFlg },
+            // List state: SetDevDataState (MainModel.4) writes State → the ONVIF camera settings' error table
+            // (DGDataManagerOnvif.PackDataTable) reads DG_STATE, its list's state column DG_STATE into the "State" column
+            // that the device list (DGDataManagerCGI) fills from State.
+            new[] { DeviceProperty.State, DeviceProperty.DG_STATE },
         };
 
         /// <summary>For each name of a group, the slots of every name of the group (its own first).</summary>

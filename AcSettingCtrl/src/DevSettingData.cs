@@ -60,7 +60,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         /// <summary>
         /// Creates an empty record: every value null except the extension app list (an empty
         /// ExtensionAppInfo[], which the program fills with its app kinds when it makes a device
-        /// record), no change flag, no extra channel.
+        /// record) and the diff-error codes (empty: no item differs), no change flag, no extra channel.
         /// </summary>
         public DevSettingData()
         {
@@ -68,6 +68,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             _beforeValue = new object[PropertyCount];
             _valueChangeFlag = new bool[PropertyCount];
             _propertyValue[(int)DeviceProperty.EXTENSION_APP_INFO_LIST] = new ExtensionAppInfo[0];
+            _propertyValue[(int)DeviceProperty.DiffErrorCodeList] = string.Empty;
             IEEE802_1x = new Ieee8021xSetting();
         }
 
@@ -498,8 +499,8 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         }
 
         /// <summary>
-        /// Clears the diff-error lists, unless the error is that the normalised data could not be
-        /// read (DeviceError ERROR_TYPE_NOT_FOUND).
+        /// Clears the diff-error lists and codes, unless the error is that the normalised data could
+        /// not be read (DeviceError ERROR_TYPE_NOT_FOUND).
         /// </summary>
         public void DiffErrorDevicePropertyClear()
         {
@@ -512,6 +513,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             {
                 list.Clear();
             }
+            _propertyValue[(int)DeviceProperty.DiffErrorCodeList] = string.Empty;
         }
 
         /// <summary>

@@ -63,8 +63,10 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
 
         /// <summary>
         /// Compares each changed item with its value in SetDataAfter and lists the items the device
-        /// did not take in the diff-error lists (one list per extra channel). Items that SetDataAfter
-        /// does not hold are not compared.
+        /// did not take in the diff-error lists (one list per extra channel), and their numbers as the
+        /// record's DiffErrorCodeList (comma separated, device items first; empty when none differs:
+        /// the camera settings add their error tab for a non-empty one). Items that SetDataAfter does
+        /// not hold are not compared.
         /// </summary>
         public void SetdataDiffCheck(ref DevSettingData devData)
         {
@@ -78,6 +80,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             {
                 devData.DiffErrorDevicePropertyCh.Add(ch, new List<DevicePropertyCh>());
             }
+            devData.PropertyValue[(int)DeviceProperty.DiffErrorCodeList] = string.Empty;
             if (CgiParamNameGetTable == null || string.IsNullOrEmpty(devData.SetDataAfter))
             {
                 return;
@@ -122,6 +125,8 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
                     }
                 }
             }
+            devData.PropertyValue[(int)DeviceProperty.DiffErrorCodeList] = string.Join(",", devData.DiffErrorDeviceProperty.Cast<int>()
+                .Concat(devData.DiffErrorDevicePropertyCh.Values.SelectMany(list => list).Cast<int>()));
         }
 
         /// <summary>
