@@ -267,9 +267,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             RunExtensionWorker(threadParm, "ThreadExtensionApiKeyGet", (devInfo, devData, p) =>
             {
                 string[] urls = { Arg<string>(p, P9_SERVER_URL), Arg<string>(p, P9_SERVER_URL2) };
-                object kinds = null;
-                devData.GetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO_LIST, ref kinds);
-                ExtensionAppInfo typed = (kinds as ExtensionAppInfo[] ?? new ExtensionAppInfo[0]).FirstOrDefault(a => a != null && a.FuncId == devInfo.KMS_FuncID) ?? new ExtensionAppInfo();
+                ExtensionAppInfo typed = FindApp(devData, DevSettingData.DeviceProperty.EXTENSION_APP_INFO_LIST, devInfo.KMS_FuncID) ?? new ExtensionAppInfo();
                 byte[] body = FormBody("serial", devInfo.SerialNo, "mac", ConvertMAC.ToString(devInfo.MacAddr, "-"),
                     "model", devInfo.ModelName, "funcId", devInfo.KMS_FuncID, "mprId", devInfo.MprId, "akNo", typed.AkNo, "cryptNo", typed.CryptNo);
                 int result = MakeDllRetCode(SystemAdmin.RESPONSE_CLASS_NOTHING_HOST, RetValErr.RESPONSE_OTHER_ERR_KMS_INVALID_CONFIG);
@@ -454,11 +452,18 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// </summary>
         private static string FindInstallId(DevSettingData devData, string funcId)
         {
-            object value = null;
-            devData.GetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO, ref value);
-            ExtensionAppInfo[] apps = value as ExtensionAppInfo[];
-            ExtensionAppInfo app = apps == null ? null : apps.FirstOrDefault(a => a != null && a.FuncId == funcId);
+            ExtensionAppInfo app = FindApp(devData, DevSettingData.DeviceProperty.EXTENSION_APP_INFO, funcId);
             return app == null ? string.Empty : app.InstallId;
+        }
+
+        /// <summary>
+        /// 拡張アプリ一覧（ExtensionAppInfo[] の項目）から機能IDのアプリを探す（なければ null）
+        /// </summary>
+        private static ExtensionAppInfo FindApp(DevSettingData devData, DevSettingData.DeviceProperty list, string funcId)
+        {
+            object value = null;
+            devData.GetItemValue(list, ref value);
+            return (value as ExtensionAppInfo[])?.FirstOrDefault(a => a != null && a.FuncId == funcId);
         }
 
         /// <summary>
