@@ -249,6 +249,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             data.SetItemValue(DevSettingData.DeviceProperty.NWConnectMode, (int)DevSettingData.eNWSettingMode.Manual);
             string csv = Path.Combine(SharedInstance.AppDataPath, "macip.csv");
 
+            // With no file chosen the page offers the shipped sample, which reads (its MAC is on no listed device).
+            string offered = (string)model.GetItemData_IpSetting().Single(i => i.ItemID == 10230).Value;
+            Assert.Equal((int)Define.eMacIPSetResult.NotFound, AssignMacIp(model, offered));
+
             File.WriteAllText(csv, "MAC,IP,Subnet mask,Default gateway\n00:80:45:12:34:56,192.168.0.300,255.255.255.0,192.168.0.1\n");
             Assert.Equal(MacIpCsvDataClass.RESULT_ERR_INVALID_VALUE, AssignMacIp(model, csv));
             string log = Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "WorkLog"), "*.log", SearchOption.AllDirectories).Single();

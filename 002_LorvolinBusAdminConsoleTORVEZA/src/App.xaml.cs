@@ -68,6 +68,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // window Run leaves open is closed too, and the app never stays alive after startup.
             try
             {
+                // 作業フォルダを実行ファイルのフォルダにする: データフォルダ（SharedInstance.DataPath）と
+                // 画像の相対 URI、同梱ツールのパスは作業フォルダから解決される（別のフォルダから起動されても同じ）
+                Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+
                 // MainControllerの初期化
                 Controller = new MainController();
 

@@ -294,7 +294,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     // path load fresh instead of coming from the cache.
                     bitmap.CacheOption = BitmapCacheOption.OnLoad;
                     bitmap.CreateOptions = BitmapCreateOptions.IgnoreImageCache; //動画のように書き換え対応
-                    bitmap.UriSource = new Uri(saveFilePath);
+                    // 警告画像はデータフォルダ（相対パス）にあるので、絶対パスにして URI を作る
+                    bitmap.UriSource = new Uri(Path.GetFullPath(saveFilePath));
                     bitmap.EndInit();
                     // Freezing the bitmap makes it usable from threads other than the one that
                     // created it.

@@ -50,8 +50,8 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
         /// <summary>アプリケーションログ</summary>
         private static readonly AppLogCtrl _appLog = new AppLogCtrl();
 
-        /// <summary>データフォルダ</summary>
-        private static string _dataPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, DATA_FOLDER);
+        /// <summary>データフォルダ（作業フォルダからの相対パス）</summary>
+        private static string _dataPath = DATA_FOLDER;
 
         /// <summary>ユーザーデータフォルダ</summary>
         private static string _appDataPath = Path.Combine(
@@ -80,7 +80,8 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
 
         /// <summary>
         /// 読み取り専用データのフォルダ（文言ファイル、画像、設定の既定値など）。
-        /// 既定は実行ファイルのフォルダ配下の Data。
+        /// 既定は相対パスの Data: 画面の画像はこのパスから相対 URI（UriKind.Relative）で作られる。
+        /// プログラムは起動時に作業フォルダを実行ファイルのフォルダにするので、実行ファイルのフォルダ配下の Data を指す。
         /// </summary>
         public static string DataPath
         {
