@@ -59,6 +59,11 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 }
                 Assert.Equal("SC-NAVI101", JobDevices.Value(record, DevSettingData.DeviceProperty.MODEL_NAME));
                 Assert.Equal("00-80-45-00-00-01", JobDevices.Value(record, DevSettingData.DeviceProperty.MAC));
+
+                // The usage report's unit list (ConnectDeviceProc's EnrollSendList after get-data): no
+                // answer names the camera's mode, so nothing is listed.
+                model.EnrollSendList(record);
+                Assert.Empty((List<string>)typeof(MainModel).GetField("_sendInformList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model));
             }
         }
 
@@ -187,7 +192,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region Error-device correction
 
         [Fact]
-        public void ErrorCorrectionPicksTheRefusedDeviceAndNothingForAGoodOne()
+        public void ErrorCorrectionPicksTheRefusedDeviceNothingForAGoodOneAndADeviceThatStopsAnswering()
         {
             MainModel model = DeviceJobs.StartMainModel();
             using (CameraStandIn cameras = DeviceJobs.StartCameras())
@@ -218,6 +223,16 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 model.ErrCorrectionDeviceListData(goodId, true, ref kind, ref ids, 1);
                 Assert.Equal(0, kind);
                 Assert.Empty(ids);
+
+                // The device stops answering: get-data's refused connection gives the HTTP class
+                // message with its code, the record keeps the error and "fix selected" re-runs the job.
+                cameras.Dispose();
+                TargetDeviceInfo silent = DeviceJobs.GetDeviceData(model, model.MakeTargetDeviceList(new List<int> { goodId }), false).Single();
+                Assert.StartsWith(model.GetWord(20000003) + " [code:", silent.Message);
+                Assert.Equal("20000003", JobDevices.Value(model.DevDataDic[goodId], DevSettingData.DeviceProperty.DETAIL_ERROR_ID));
+                model.ErrCorrectionDeviceListData(goodId, true, ref kind, ref ids, 1);
+                Assert.Equal(8, kind);
+                Assert.Equal(new[] { goodId }, ids);
             }
         }
 
@@ -268,10 +283,11 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// <summary>
         /// A new list, then LoadCameraList's rows read the device-list file of a manually added camera (the
         /// loader refuses a stand-in's loopback address) with the columns SaveCameraList writes for it: names and
-        /// labels by number, the user name hashed with key 3, the password with key 4. The camera is back with
-        /// the login and HTTP port it was saved with. SaveCameraList's rows come from the thumbnail list, whose
-        /// WPF images Mono can't make, and LoadCameraList(file) sets up the words with a WPF FontSizeConverter:
-        /// the format line it reads first is read here.
+        /// labels by number, column 2 as its yes/no word (the save casts it to bool), the user name hashed with
+        /// key 3, the password with key 4. The camera is back with the login, HTTP port and flag it was saved
+        /// with. SaveCameraList's rows come from the thumbnail list, whose WPF images Mono can't make, and
+        /// LoadCameraList(file) sets up the words with a WPF FontSizeConverter: the format line it reads first
+        /// is read here.
         /// </summary>
         [Fact]
         public void AListFileRowLoadsBackWithTheLoginAndHttpPortItWasSavedWith()
@@ -281,9 +297,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             ExtScene.SetPassPhrase(AESCryptographyManager.KEY_SETTING_PREFIX + "4", "device list of the tests");
             DeviceJobs.ManualAdd(model, "198.51.100.10", "198.51.100.10");
             DevSettingData saved = model.DevDataDic.Values.Single();
-            int[] columns = { 0, 3, 4, 13, 15, 16 };
+            int[] columns = { 0, 2, 3, 4, 13, 15, 16 };
             string[] cells = columns.Select(n => n == 15 ? new AESCryptographyManager(3).EncodeHash((string)Slot(saved, n))
-                : n == 16 ? new AESCryptographyManager(4).EncodeHash((string)Slot(saved, n)) : Slot(saved, n).ToString()).ToArray();
+                : n == 16 ? new AESCryptographyManager(4).EncodeHash((string)Slot(saved, n))
+                : n == 2 ? model.GetWord((bool)Slot(saved, n) ? 11130014 : 11130015) : Slot(saved, n).ToString()).ToArray();
             string file = Path.Combine(SharedInstance.AppDataPath, "DeviceConfig.csv");
             File.WriteAllText(file, string.Format("CameraConfig2\t1\tLanguage\t{0}\n{1}\n{2}\n{3}\n", SharedInstance.Language,
                 string.Join("\t", columns.Select(n => ((DevSettingData.DeviceProperty)n).ToString())),
@@ -302,6 +319,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             DevSettingData loaded = model.DevDataDic.Values.Single();
             Assert.Equal(new[] { "198.51.100.10", "80", "admin", "pass1234" }, new[] { DevSettingData.DeviceProperty.IP, DevSettingData.DeviceProperty.HTTP,
                 DevSettingData.DeviceProperty.USERNAME, DevSettingData.DeviceProperty.PASSWORD }.Select(p => JobDevices.Value(loaded, p)));
+            Assert.True((bool)Slot(loaded, 2));
         }
 
         /// <summary>The value of a record's item by the number the export reads it with.</summary>

@@ -60,8 +60,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         /// <summary>
         /// StartUploadFile (MainController_Discovery): the upload view's category and file, the
-        /// checked devices, the check of the one-file setup folder (a group file is refused for
-        /// cameras, message 900306104), then FileUploadModel: the device stores the file with the
+        /// checked devices, the check of the chosen file of the setup folder (a group file is refused
+        /// for cameras, message 900306104), then FileUploadModel: the device stores the file with the
         /// view's flags, a device whose password is wrong fails, and the result log names each column
         /// and gives the failed device's result code and reason.
         /// </summary>
@@ -76,12 +76,14 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 cam.Start();
                 JobDevices.Add(model, dev);
                 int lockedId = JobDevices.Add(model, locked, dev.Password);
-                // A setup folder is named after the model and holds its file.
+                // A setup folder is named after the model and holds its files: the chosen one is
+                // checked and sent, not the first by name.
                 string setup = Path.Combine(SharedInstance.AppDataPath, JobDevices.CameraModel);
                 Directory.CreateDirectory(setup);
-                string group = Path.Combine(setup, "a_setting.grp");
+                string group = Path.Combine(setup, "b_setting.grp");
                 File.WriteAllText(group, "group=1\n");
                 string file = Path.Combine(setup, "a_setting.pcs");
+                File.WriteAllText(file, "camtitle=Gate\n");
 
                 JobDevices.CheckAll(model);
                 System.Action<string> pick = path => model.SetItemData_UploadFileView(new List<ViewItemData>
@@ -99,8 +101,6 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.False(model.IsUpdateUsableFile(ref error));
                 Assert.Equal(model.GetWord(900306104), error);
 
-                File.Delete(group);
-                File.WriteAllText(file, "camtitle=Gate\n");
                 pick(file);
                 Assert.True(model.IsUpdateUsableFile(ref error));
                 FileUploadModel run = model.MakeFileUploadModel(devInfos, new CancellationTokenSource());

@@ -132,7 +132,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         /// <summary>
         /// FirmDownloadConfirm and StartFirmDownload against the maker's server, with the catalog the
-        /// program read at start-up: a device at 1.00 needs 3.00 and, first, 2.00 (the catalog's minimum version); both zips are fetched into
+        /// program read at start-up: a detected and read device at 1.00 needs 3.00 and, first, 2.00 (the catalog's minimum version); both zips are fetched into
         /// the download folder, the one matching its catalog hash is unpacked and the damaged one is
         /// deleted with message 11150097.
         /// </summary>
@@ -148,7 +148,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             using (MakerServerStandIn maker = new MakerServerStandIn(makerFolder))
             {
                 maker.Start();
-                MainModel model = TestEnvironment.StartMainModel();
+                MainModel model = DeviceJobs.StartMainModel();
                 string hash = string.Concat(SHA256.Create().ComputeHash(File.ReadAllBytes(Path.Combine(makerFolder, "NAVI_300.zip"))).Select(b => b.ToString("x2")));
                 WriteCatalog(makerFolder, JobDevices.CameraModel,
                     FirmEntry("3.00", maker.UriOf("NAVI_300.zip"), hash, "2.00"),
@@ -158,12 +158,13 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 object itemValue = typeof(MainModel).GetField("_itemValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model);
                 ((ItemInitValueDataClass)itemValue).FirmVerDataURL = maker.UriOf("catalog.json").ToString();
                 model.Initialize();
-                int id = JobDevices.Add(model, new StandInDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56"));
-                // The download list reads the running version under VERSION and BeforeUpgradeFirmVer
-                // (FirmUpComplete keeps it there), as a version-up leaves them.
-                DevSettingData data = model.DevDataDic[id];
-                data.SetItemValue(DevSettingData.DeviceProperty.VERSION, "1.00");
-                data.SetItemValue(DevSettingData.DeviceProperty.BeforeUpgradeFirmVer, "1.00");
+                using (CameraStandIn cameras = DeviceJobs.StartCameras())
+                {
+                    // A camera running 1.00, only detected and read: get-data stores the version the
+                    // download list reads.
+                    cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+                    DeviceJobs.DetectAndGetData(model);
+                }
 
                 JobDevices.CheckAll(model);
                 List<TargetDeviceInfo> rows = model.MakeFirmDownloadDevDispList(model.MakeFirmDownloadDevList(true));

@@ -460,7 +460,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			{
 				left = "R";
 			}
-			object obj = new object();
+			object obj = string.Empty;
 			devData.GetItemValue(DevSettingData.DeviceProperty.OPEN_MODE, ref obj);
 			string text = obj.ToString();
 			if (left != string.Empty && text != string.Empty && !this._sendInformList.Contains(string.Format("{0}-{1}", left, text)))

@@ -373,13 +373,15 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     {
                         // The format check first runs on the chosen path itself. If that fails it
                         // runs on the parent folder, so picking a file inside a setup folder is
-                        // accepted just like picking the folder.
+                        // accepted just like picking the folder; the third setup name is then the
+                        // chosen file, the one the upload sends.
                         string parentDir = Path.GetDirectoryName(filePath);
                         if ((int)CheckParam.CheckResult.SETUP_FORMAT_OK != CheckParam.IsSetupNameFormat(parentDir, ref SetUpFileNames))
                         {
                             errMes = WordCtrl.GetWord(11150061);
                             return false;
                         }
+                        SetUpFileNames[2] = Path.GetFileName(filePath);
                     }
                     fileNameCnt = SetUpFileNames.Length;
                 }

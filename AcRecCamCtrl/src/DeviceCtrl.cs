@@ -533,7 +533,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             }
             if (res.ConnectFailed || res.StatusCode == 0)
             {
-                return MakeDllRetCode(https ? SettingDefine.ERR_CODE_HTTPS_INVALID : SettingDefine.ERR_CODE_HTTP_INVALID, RetValErr.RESPONSE_OTHER_ERR_EXP);
+                return MakeDllRetCode(https ? SettingDefine.ERR_CODE_HTTPS_INVALID : SettingDefine.ERR_CODE_HTTP_INVALID, (int)WebExceptionStatus.ConnectFailure);
             }
             if (res.IsOk)
             {

@@ -57,8 +57,10 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             new[] { DeviceProperty.UserName, DeviceProperty.USERNAME, DeviceProperty.BasicUser, DeviceProperty.SettingUserId },
             new[] { DeviceProperty.Password, DeviceProperty.PASSWORD, DeviceProperty.BasicPass, DeviceProperty.SettingPassword },
             // Version: SetDetectData writes Version, IPRangeSearchModel FIRMWARE, ConnectDeviceProc Firmware →
-            // MakeTargetDeviceInfo reads VERSION.
-            new[] { DeviceProperty.Version, DeviceProperty.VERSION, DeviceProperty.FIRMWARE, DeviceProperty.Firmware },
+            // MakeTargetDeviceInfo reads VERSION; FirmUpComplete (MainModel.10) writes the new version as
+            // BeforeUpgradeFirmVer → the new-firmware notice and download list (MakeFirmDownloadDevList) read it.
+            new[] { DeviceProperty.Version, DeviceProperty.VERSION, DeviceProperty.FIRMWARE, DeviceProperty.Firmware,
+                    DeviceProperty.BeforeUpgradeFirmVer },
             // Serial: SetDetectData writes SerialNo, IPRangeSearchModel SERIAL_NO → MakeTargetDeviceInfo reads SERIAL_NUMBER.
             new[] { DeviceProperty.SerialNo, DeviceProperty.SERIAL_NUMBER, DeviceProperty.SERIAL_NO },
             // Camera title: SetDetectData writes CamTitle → the list's title column (DGDataManagerCGI) reads CAM_TITLE.

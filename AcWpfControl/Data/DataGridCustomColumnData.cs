@@ -50,8 +50,8 @@ namespace Lorvolin.Bus.AdminConsole.AcWpfControl
             Version = 15,
             /// <summary>Same as Text.</summary>
             TEXT = Text,
-            /// <summary>Same as Text.</summary>
-            Normal = Text,
+            /// <summary>Same as String: the device list's text columns, which its filter searches.</summary>
+            Normal = String,
             /// <summary>Same as CheckBox.</summary>
             Checked = CheckBox,
             /// <summary>Same as Button.</summary>
