@@ -205,7 +205,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 					// 取得したDevSettingData基本クラスを使用して登録を作成する
 					DevSettingData newData = tgtData.Clone();
 					newData.SetItemValue(DevSettingData.DeviceProperty.ModelName, _itemValue.ManualDevModelName);
-					newData.SetItemValue(DevSettingData.DeviceProperty.IsSend, true);
+					newData.SetItemValue(DevSettingData.DeviceProperty.SupportFlg, true);
 					newData.SetItemValue(DevSettingData.DeviceProperty.IpAddr, ConvertIp.ToString(nowIP));
 					newData.SetItemValue(DevSettingData.DeviceProperty.HttpPort, portNumStr);
 

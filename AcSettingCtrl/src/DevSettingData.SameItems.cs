@@ -56,6 +56,9 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // SettingUserId/SettingPassword, SetDetectData UserName/Password → MakeTargetDeviceInfo reads USERNAME/PASSWORD.
             new[] { DeviceProperty.UserName, DeviceProperty.USERNAME, DeviceProperty.BasicUser, DeviceProperty.SettingUserId },
             new[] { DeviceProperty.Password, DeviceProperty.PASSWORD, DeviceProperty.BasicPass, DeviceProperty.SettingPassword },
+            // Flag 2: SetDetectData (MainModel.3) writes 2 for a new device, ManualAddDevice (MainModel.4) SupportFlg →
+            // SaveCameraList (MainModel.29) casts 2 to bool.
+            new[] { DeviceProperty.IsSend, DeviceProperty.SupportFlg },
             // Version: SetDetectData writes Version, IPRangeSearchModel FIRMWARE, ConnectDeviceProc Firmware →
             // MakeTargetDeviceInfo reads VERSION; FirmUpComplete (MainModel.10) writes the new version as
             // BeforeUpgradeFirmVer → the new-firmware notice and download list (MakeFirmDownloadDevList) read it.
