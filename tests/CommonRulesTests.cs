@@ -87,6 +87,19 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             {
                 Assert.NotEqual(string.Empty, words.GetWord(failure));
             }
+            // The certificate warning of GetProgressMessage takes the expiry date and the day count.
+            string expiry = string.Format(words.GetWord(11150130), "2030/01/31", 12);
+            Assert.Contains("2030/01/31", expiry);
+            Assert.Contains("12", expiry);
+            Assert.DoesNotContain("<br", expiry);
+            // The message boxes show the text as it is, so no escaped line break may stand in it.
+            Assert.DoesNotContain("\\", words.GetWord(13800002));
+            // The extension setting page's labels ask for these ids; IProSetting's come from its own table.
+            foreach (TORVEZA.Define.WordId id in System.Enum.GetValues(typeof(TORVEZA.Define.WordId)))
+            {
+                Assert.NotEqual(string.Empty, words.GetWord((int)id));
+            }
+            Assert.NotEqual(string.Empty, words.GetWord(IProSetting.Common.WinMsgCode.I11114_LabelIpAddress));
         }
 
         #endregion

@@ -53,6 +53,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Path.Combine(SharedInstance.DataPath, "words_Common.csv"),
                 Path.Combine(SharedInstance.DataPath, "words_SendCameraCGI.csv"),
                 Path.Combine(SharedInstance.DataPath, "words_NumberCatch.csv"),
+                Path.Combine(SharedInstance.DataPath, "words_IProSetting.csv"),
             });
             model.InitializeDB();
             model.OptionData.OutputDirPath = Path.Combine(root, "Output");

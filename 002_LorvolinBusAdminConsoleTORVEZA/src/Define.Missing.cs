@@ -538,26 +538,29 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         
         /// <summary>
         /// 拡張アプリ設定画面（ExtSoftSettingViewModel）の文言ID。同じ見出しを持つ他の画面が使う
-        /// 文言ID（機器一覧の列見出し、MainController.WordIds の拡張ソフト文言）を持つ。それが無い
-        /// 7つは 0 から順。
+        /// 文言ID（機器一覧の列見出し、MainController.WordIds の拡張ソフト文言）を持つ。
         /// </summary>
         public enum WordId {
-            /// <summary>ソフト種別 (SDK)</summary>
-            SoftType,
+            /// <summary>ソフト種別 (SDK)（SDKバージョン 13600024）</summary>
+            SoftType = 13600024,
             
-            /// <summary>ソフト運転状態(ROM)</summary>
-            SoftStat,
+            /// <summary>ソフト運転状態(ROM)（ROM残量 13600008）</summary>
+            SoftStat = 13600008,
             
-            /// <summary>ソフト再生状態(RAM)</summary>
-            SoftPlayback,
+            /// <summary>ソフト再生状態(RAM)（RAM残量 13600009）</summary>
+            SoftPlayback = 13600009,
             
-            lblExtDesc,
+            /// <summary>設定情報説明1（13600777）</summary>
+            lblExtDesc = 13600777,
             
-            btnConfirm,
+            /// <summary>設定状態確認へ遷移ボタン（13600607）</summary>
+            btnConfirm = 13600607,
             
-            btnConfirmTooltip,
+            /// <summary>設定更新ツールチップ（13600787）</summary>
+            btnConfirmTooltip = 13600787,
             
-            lblAiCameraCaution,
+            /// <summary>AIカメラ注意文（13600324）</summary>
+            lblAiCameraCaution = 13600324,
             
             /// <summary>型番（機器一覧の列見出し 11140025）</summary>
             Model = 11140025,

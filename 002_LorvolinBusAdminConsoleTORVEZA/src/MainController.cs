@@ -614,7 +614,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 MessageBoxManager oMsgBox = new MessageBoxManager();
                 oMsgBox.ThemeType = _mainModel.ThemeLorD;
                 oMsgBox.WindowTitle = _mainModel.GetWord(WordId._13800001); //ポート競合の確認
-                oMsgBox.TextMessage = _mainModel.GetWord(WordId._13800002); //本ツールが使用しているポートが競合していないか確認しますか？\nカメラやファイアウォールの設定によっては確認に時間がかかることがあります
+                oMsgBox.TextMessage = _mainModel.GetWord(WordId._13800002); //本ツールが使用しているポートが競合していないか確認しますか？カメラやファイアウォールの設定によっては確認に時間がかかることがあります。
                 oMsgBox.MsgBoxButton = MessageBoxButton.YesNo;
                 oMsgBox.MsgBoxImage = MessageBoxImage.Exclamation;
                 if (oMsgBox.OpenMessageBox() == MessageBoxResult.No)

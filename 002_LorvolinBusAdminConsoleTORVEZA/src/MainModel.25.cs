@@ -842,7 +842,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 							// with a warning and a nonzero state.
 							if (days <= 30)
 							{
-								// 11150130:専用プログラムの発行したサーバ証明書の有効期限が切れています。期限切れの証明書を適用すると通信が確立できなくなるため本製品では証明書の適用はされません。証明書の更新を行ってください。<br/>次回証明書の期限切れまで
+								// 11150130: 証明書の有効期限が近いか切れているときの警告（{0} 有効期限、{1} 残り日数）
 								retID = 11150130;
 								tmpDevData.DeviceError = AcCommon.SystemAdmin.ERROR_EXPIRATION_CV;
 								tmpDevData.SetItemValue(AcSettingCtrl.DevSettingData.DeviceProperty.DETAIL_ERROR_ID, retID);
