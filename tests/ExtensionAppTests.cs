@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -38,6 +39,14 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 MainModel model = scene.Model;
                 scene.Refresh();
                 DevSettingData devData = model.DevDataDic[scene.DeviceId];
+
+                // The page opened with this one camera checked (SetAiOnsiteStartParameter; the page's view model and the
+                // image preview's data are WPF): a camera without an "on" edge container, whose app list (ExtInfo) is the
+                // list the refresh read, with the learning app but no EdgeAI_A20 app, so the page is not in error.
+                Assert.False(devData.IsSupportEdgeContainerEqualsOn());
+                object extInfo = new object();
+                devData.GetItemValue(DevSettingData.DeviceProperty.ExtInfo, ref extInfo);
+                Assert.Equal("install7", Assert.Single((ExtensionAppInfo[])extInfo).InstallId);
 
                 // UploadAiOnsiteFileProcess: import session, each training file, end of session.
                 Assert.True(model.StartOrStopAiOnistePostFile(true, false, devData));
@@ -144,12 +153,13 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         [Fact]
         public void FolderInstallFindsThePackageOfTheModelAndInstallsIt()
         {
-            using (ExtScene scene = ExtScene.Start())
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10"))))
             {
                 MainModel model = scene.Model;
+                scene.Refresh();
                 string folder = Path.Combine(scene.Root, "ext");
                 Directory.CreateDirectory(Path.Combine(folder, "sub"));
-                scene.WritePackage(Path.Combine("ext", "sub", "x_" + ExtScene.PeopleCountKind + "_V130.ext"), "1.30");
+                scene.WritePackage(Path.Combine("ext", "sub", ExtScene.PeopleCountKind + "_V130.ext"), "1.30");
 
                 // ExtInstall_StartFileSarch: the folder must exist.
                 model.SetItemData_ExtSoftInstallView(ExtScene.InstallView(Path.Combine(scene.Root, "nofolder")));
@@ -162,14 +172,21 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 model.MakeExtSoftSearchExtModel(devInfos, new CancellationTokenSource()).ProcessStartAsync().Wait();
                 Assert.EndsWith("_V130.ext", devInfos[0].FirmwarePath1);
 
-                // The confirm window (GetItemData_FirmConfirmViewForExtInstall, FirmConfirmViewModel)
-                // is WPF; with every found device confirmed the install runs in Install mode.
-                ExtSoftManagementModel install = model.MakeExtSoftManagementModel(devInfos, new CancellationTokenSource());
+                // The confirm window (GetItemData_FirmConfirmViewForExtInstall, FirmConfirmViewModel) is WPF: its table
+                // comes back with the found device checked (its id and app kind); MakeExtInstallDevList, Install mode.
+                DataTable confirmed = new DataTable();
+                confirmed.Columns.Add(Define.DataGridColumnName.Index, typeof(int));
+                confirmed.Columns.Add(Define.DataGridColumnName.Check, typeof(bool));
+                confirmed.Columns.Add(Define.DataGridColumnName.AiRelayExtKindFlag, typeof(string));
+                confirmed.Rows.Add(devInfos[0].Id, true, devInfos[0].ExtKind);
+                ExtSoftManagementModel install = model.MakeExtSoftManagementModel(model.MakeExtInstallDevList(devInfos, confirmed), new CancellationTokenSource());
                 install.SetMode(ExtSoftManagementModel.MODE.Install);
                 TargetDeviceInfo result = scene.RunInstallOrUninstall(install).Last();
 
                 Assert.True(DeviceDataInfo.IsSuccess(result.Result), scene.Message(result));
                 Assert.Equal("1.30", Assert.Single(scene.Device.ExtensionApps).Version);
+                // The result log: the app's version before and after (the found file's) the install.
+                Assert.Contains("\t1.10\t1.30\t", File.ReadAllLines(scene.ResultLog(), Encoding.Unicode)[1]);
             }
         }
 
@@ -352,23 +369,29 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 MainModel model = scene.Model;
                 scene.Refresh();
                 DevSettingData record = model.DevDataDic[scene.DeviceId];
-                // The refresh reads the container's state: the camera has the edge container, which is on,
-                // and the app list of a camera whose container is on gives the app's install id.
-                Assert.True(record.IsSupportEdgeContainerEqualsOn());
-                Assert.Equal((true, "install1"), model.GetIntstallIdAndIotMode(scene.DeviceId, ExtScene.PeopleCountKind.ToLower()));
+                // The refresh reads the container's state: the camera has the edge container, in individual start (1),
+                // which is not "on" (common start, as the edge list's start buttons count it).
+                Assert.False(record.IsSupportEdgeContainerEqualsOn());
                 string module = Path.Combine(scene.Root, "module.ext");
                 File.WriteAllText(module, "name=EdgeModule\r\n");
-                // The set types below are those ExtEdgeContainerViewModel.GetItemData hands on.
-                // Use-start "all on" (1) leaves out a camera whose container is already on.
-                Assert.Empty(scene.EdgeTargets(DeviceCtrlIot.UserSet, 1, null));
 
-                // Use-start setting (ExtEdgeContainer_ExtModuleSet), "user set": the chosen mode reaches
-                // the container, whose state is read back.
-                List<TargetDeviceInfo> targets = scene.EdgeTargets(DeviceCtrlIot.UserSet, 0, null);
+                // Use-start setting (ExtEdgeContainer_ExtModuleSet); the set types below are those
+                // ExtEdgeContainerViewModel.GetItemData hands on. "User set" (1, all on) reaches the camera, which is not
+                // on: the mode is set and the container's state (stopped meanwhile) is read back.
+                scene.Device.ExtensionModule.Status = 0;
+                List<TargetDeviceInfo> targets = scene.EdgeTargets(DeviceCtrlIot.UserSet, 1, null);
+                Assert.Single(targets);
                 Assert.True(DeviceDataInfo.IsSuccess(scene.Run(scene.EdgeModel(targets, ExtSoftManagementModel.MODE.ExtModuleSet)).Last().Result));
-                Assert.Equal(0, scene.Device.ExtensionModule.ContainerMode);
+                Assert.Equal(new[] { 1, 1, 0 }, new[] { scene.Device.ExtensionModule.ContainerMode, record.IotExtContainerMode, record.IotExtStatus });
+                // "Initialize and register" (0): the camera's container is now on (common start), and the app list of
+                // such a camera gives the app's install id; "all on" then leaves it out.
+                targets = scene.EdgeTargets(DeviceCtrlIot.UserSet, 0, null);
+                Assert.True(DeviceDataInfo.IsSuccess(scene.Run(scene.EdgeModel(targets, ExtSoftManagementModel.MODE.ExtModuleSet)).Last().Result));
+                Assert.Equal(new[] { 0, 0 }, new[] { scene.Device.ExtensionModule.ContainerMode, record.IotExtContainerMode });
                 Assert.Equal("Container", record.IotExtName);
-                Assert.Equal(0, record.IotExtContainerMode);
+                Assert.True(record.IsSupportEdgeContainerEqualsOn());
+                Assert.Equal((true, "install1"), model.GetIntstallIdAndIotMode(scene.DeviceId, ExtScene.PeopleCountKind.ToLower()));
+                Assert.Empty(scene.EdgeTargets(DeviceCtrlIot.UserSet, 1, null));
 
                 // Software setting of the installed app (ExtEdgeContainer_ExtModuleExtSoftwareSetting): its
                 // function id, which opens its page.

@@ -33,16 +33,6 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             return Add(model, model.DevSettingDataInstanceCreate(devType, modelNo, ""), dev, password ?? dev.Password);
         }
 
-        /// <summary>Adds an ONVIF device record (model type 5) for the stand-in's device service.</summary>
-        public static int AddOnvif(MainModel model, StandInDevice dev, string password)
-        {
-            int devType = -1, modelNo = -1;
-            DeviceInfoBasic.ChangeModelNo(dev.Model, ref devType, ref modelNo);
-            DevSettingData data = model.DevSettingDataInstanceCreate((int)SystemAdmin.ModelRecorder.Onvif, modelNo, "");
-            data.SetItemValue(DevSettingData.DeviceProperty.ONVIF_SERVICE_URI, dev.DeviceServiceUri.ToString());
-            return Add(model, data, dev, password);
-        }
-
         /// <summary>
         /// The record as the device list holds it after the device was read (the form the target
         /// lists read: IP, HTTP, USERNAME, PASSWORD, MODEL_NAME, MAC, LBFLAG): these values are its

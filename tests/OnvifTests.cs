@@ -30,16 +30,15 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         [Fact]
         public void RegisteringReadsInformationProfilesAndEncodersARefusedLoginIsAnError()
         {
-            MainModel model = TestEnvironment.StartMainModel();
-            using (CameraStandIn cam = new CameraStandIn())
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cam = DeviceJobs.StartCameras())
             {
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", "WV-TEST1", "00:80:45:12:34:56");
-                StandInDevice other = cam.AddDevice("admin", "pass1234", "WV-TEST2", "00:80:45:12:34:57");
-                cam.Start();
-                int id = JobDevices.AddOnvif(model, dev, dev.Password);
-                JobDevices.AddOnvif(model, other, "pass12345");
+                StandInDevice dev = OnvifJob.Camera(cam, "WV-TEST1", "00:80:45:12:34:56");
+                // Its password is not the one typed in the detection result window.
+                StandInDevice other = OnvifJob.Camera(cam, "WV-TEST2", "00:80:45:12:34:57", "other999");
 
-                List<TargetDeviceInfo> ends = OnvifJob.Register(model);
+                List<TargetDeviceInfo> ends = DeviceJobs.DetectAndGetData(model);
+                int id = DeviceJobs.Id(model, dev);
 
                 TargetDeviceInfo ok = ends.Single(d => d.Id == id);
                 Assert.True(DeviceDataInfo.IsSuccess(ok.Result));
@@ -79,16 +78,17 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         [Fact]
         public void SettingSendRenamesTheCameraAndResizesItsJpegAFaultIsReportedPerDevice()
         {
-            MainModel model = TestEnvironment.StartMainModel();
-            using (CameraStandIn cam = new CameraStandIn())
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cam = DeviceJobs.StartCameras())
             {
-                // The ONVIF setting screen offers only models of the model table with an edge module.
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", "NX-WV1D", "00:80:45:12:34:56");
-                StandInDevice other = cam.AddDevice("admin", "pass1234", "NX-WV1D", "00:80:45:12:34:57");
-                cam.Start();
-                int id = JobDevices.AddOnvif(model, dev, dev.Password);
-                int otherId = JobDevices.AddOnvif(model, other, other.Password);
-                Assert.All(OnvifJob.Register(model), d => Assert.True(DeviceDataInfo.IsSuccess(d.Result)));
+                // The ONVIF setting screen offers only models of the model table with an edge module: get-data
+                // gives the record the model number of the name it reads.
+                StandInDevice dev = OnvifJob.Camera(cam, "NX-WV1D", "00:80:45:12:34:56");
+                StandInDevice other = OnvifJob.Camera(cam, "NX-WV1D", "00:80:45:12:34:57");
+                Assert.All(DeviceJobs.DetectAndGetData(model), d => Assert.True(DeviceDataInfo.IsSuccess(d.Result)));
+                int id = DeviceJobs.Id(model, dev);
+                int otherId = DeviceJobs.Id(model, other);
+                JobDevices.CheckAll(model);
 
                 // OpenSubwindowCamCollectiveSet: the screen edits clones of the listed ONVIF devices,
                 // got under the ids its SetItemData reads. Its list's select column starts from each
@@ -114,6 +114,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                     table.DefaultView[0], ref editArea);
                 Assert.All(edited.Values, e => Assert.Equal("", e.PropertyValue[(int)DevSettingData.DeviceProperty.DiffErrorCodeList]));
                 Assert.Empty(OnvifJob.PageTable(edited, word, true).Rows);
+                // Start with nothing edited: the screen's Start (CameraSettingMainViewModelOnvif, WPF fields; its loop is
+                // taken here) sends the cameras whose clone has a changed item, none, and CamSettingCanExecute refuses
+                // the empty list. The read of the cameras is no edit.
+                Assert.DoesNotContain(edited.Values, e => e.CheckChangeItem());
                 edited[id].SetItemValue(DevSettingData.DeviceProperty.DISPLAY_NAME, "Gate 2");
                 // JPEG image size: dropdown position 1 is 1280x720.
                 edited[id].SetItemValue(DevSettingData.DeviceProperty.JPEG_IMAGE_SIZE_NUM, 1);
@@ -124,8 +128,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                     other.Password = "changed1";
                 }
 
-                // StartSendCameraOnvif: targets from the screen's ids, model, run.
-                List<TargetDeviceInfo> targets = model.MakeTargetDeviceListForTmp(new List<int> { id, otherId });
+                // StartSendCameraOnvif: targets from the screen's ids (the edited cameras), model, run.
+                List<int> send = edited.Where(e => e.Value.CheckChangeItem()).Select(e => e.Key).ToList();
+                Assert.Equal(new[] { id, otherId }.OrderBy(k => k), send.OrderBy(k => k));
+                List<TargetDeviceInfo> targets = model.MakeTargetDeviceListForTmp(send);
                 int level = 0;
                 List<TargetDeviceInfo> ends = JobDevices.Run(model.MakeSendCameraOnvifModel(targets, new CancellationTokenSource()),
                     d => model.GetProgressMessage(d, ref level));
@@ -161,14 +167,17 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         [Fact]
         public void IpSettingReadsTheInterfaceAndChangesAddressOrPortAMissingPasswordSendsNothing()
         {
-            MainModel model = TestEnvironment.StartMainModel();
-            using (CameraStandIn cam = new CameraStandIn())
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cam = DeviceJobs.StartCameras())
             {
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", "WV-TEST1", "00:80:45:12:34:56");
-                cam.Start();
-                JobDevices.AddOnvif(model, dev, dev.Password);
-                JobDevices.AddOnvif(model, dev, "");
-                List<TargetDeviceInfo> devices = OnvifJob.WindowTargets(model);
+                StandInDevice dev = OnvifJob.Camera(cam, "WV-TEST1", "00:80:45:12:34:56");
+                StandInDevice bare = OnvifJob.Camera(cam, "WV-TEST1", "00:80:45:12:34:57");
+                DeviceJobs.DetectAndGetData(model);
+                int bareId = DeviceJobs.Id(model, bare);
+                // The search-result window (OpenSubwindowDetectResult(false)) OK'd for the second camera with its
+                // login left blank.
+                model.SetItemData_DetectResultView(DeviceJobs.Login("", ""), model.MakeTargetDeviceList(new List<int> { bareId }), false);
+                List<TargetDeviceInfo> devices = OnvifJob.WindowTargets(model).OrderBy(d => d.Id == bareId).ToList();
 
                 // The window opens: interfaces, gateway and protocols are read.
                 OnvifDeviceCtrl ctrl = new OnvifDeviceCtrl();
@@ -202,13 +211,13 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                     Assert.Equal(2, dev.RebootCount);
                 }
 
-                // The same camera listed without its password: nothing is asked.
+                // A camera listed without its password: nothing is asked.
                 ctrl = new OnvifDeviceCtrl();
                 Assert.Equal(2, ctrl.ONVIFGetInterfacesAndGateway(devices.Skip(1).ToList(), ref message, ref gateway));
                 Assert.Equal(SharedInstance.Wording.GetWord(20000025), message);
-                lock (dev)
+                lock (bare)
                 {
-                    Assert.Equal(2, dev.RebootCount);
+                    Assert.Equal(0, bare.RebootCount);
                 }
             }
         }
@@ -220,16 +229,17 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         [Fact]
         public void ResetRebootsOrRestoresDefaultsDespiteAClockOffsetAWrongPasswordResetsNothing()
         {
-            MainModel model = TestEnvironment.StartMainModel();
-            using (CameraStandIn cam = new CameraStandIn())
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cam = DeviceJobs.StartCameras())
             {
-                StandInDevice dev = cam.AddDevice("admin", "pass1234", "WV-TEST1", "00:80:45:12:34:56");
+                StandInDevice dev = OnvifJob.Camera(cam, "WV-TEST1", "00:80:45:12:34:56");
                 // The camera's clock runs two hours ahead: the login token must follow its clock.
                 dev.ClockOffset = TimeSpan.FromHours(2);
-                cam.Start();
-                JobDevices.AddOnvif(model, dev, dev.Password);
-                JobDevices.AddOnvif(model, dev, "pass12345");
-                List<TargetDeviceInfo> devices = OnvifJob.WindowTargets(model);
+                // Its password is not the one typed in the detection result window.
+                StandInDevice locked = OnvifJob.Camera(cam, "WV-TEST1", "00:80:45:12:34:57", "other999");
+                DeviceJobs.DetectAndGetData(model);
+                int lockedId = DeviceJobs.Id(model, locked);
+                List<TargetDeviceInfo> devices = OnvifJob.WindowTargets(model).OrderBy(d => d.Id == lockedId).ToList();
                 lock (dev)
                 {
                     dev.Name = "Gate";
@@ -252,9 +262,9 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
                 // A wrong password: the window is told 20000025 and the camera is left alone.
                 Assert.Equal(new object[] { 2, SharedInstance.Wording.GetWord(20000025) }, OnvifJob.Reset(OnvifDeviceCtrl.CameraResetType.HWreset, devices[1]));
-                lock (dev)
+                lock (locked)
                 {
-                    Assert.Equal(new object[] { 1, 2 }, new object[] { dev.RebootCount, dev.FactoryDefaultCount });
+                    Assert.Equal(new object[] { 0, 0 }, new object[] { locked.RebootCount, locked.FactoryDefaultCount });
                 }
             }
         }
@@ -263,7 +273,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
     }
 
     /// <summary>
-    /// The ONVIF steps of MainController: StartSetDataRequest's model run, the target list of the
+    /// The ONVIF steps of MainController: the stand-in's ONVIF cameras, the target list of the
     /// ONVIF menus and one maintenance-window reset.
     /// </summary>
     internal static class OnvifJob
@@ -286,12 +296,12 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             return (DataTable)rows[0];
         }
 
-        /// <summary>StartSetDataRequest (not from a search result): targets, model, run.</summary>
-        public static List<TargetDeviceInfo> Register(MainModel model)
+        /// <summary>An ONVIF camera of the stand-in: found by WS-Discovery only (it answers no BOOTP).</summary>
+        public static StandInDevice Camera(CameraStandIn cameras, string model, string mac, string password = "pass1234")
         {
-            JobDevices.CheckAll(model);
-            List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(false, true, true);
-            return JobDevices.Run(model.MakeSetDataRequestModel(targets, new CancellationTokenSource(), false));
+            StandInDevice dev = cameras.AddDevice("admin", password, model, mac);
+            dev.AnswersBootp = false;
+            return dev;
         }
 
         /// <summary>The devices OpenSubwindowONVIFMaintenance / OpenSubwindowONVIFIPSetting hand to their window.</summary>

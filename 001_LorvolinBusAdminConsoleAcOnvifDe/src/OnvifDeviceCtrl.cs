@@ -1332,6 +1332,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
             try
             {
                 ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.MP_ID] = _OnvifDeviceInfo.Model;
+                // 読んだ機種名から機種番号を求める（CGI機器と同じく機種表から）
+                devData.ModelNo = DeviceInfoBasic.ChangeModelNo(SystemAdmin.eSaDeviceKinds.Camera, _OnvifDeviceInfo.Model);
 
                 ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.PRODUCT_NO] = _OnvifDeviceInfo.SerialNumber;
                 ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.VERSION] = _OnvifDeviceInfo.FirmwareVersion;
@@ -1653,6 +1655,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     errDetails = AcCommon.RetValErr.eErrDetails.CODE_ONVIF_SERVICE_NETWORK_DEVICE_INFO_AUDIO_USE;
                 }
             }
+            // 機器から読んだ値は編集ではない: 今の値を変更前の値とし、変更フラグを消す（CGI機器の正規化と同じ）
+            devData.SetItemBeforeValue();
             return;
         }
 

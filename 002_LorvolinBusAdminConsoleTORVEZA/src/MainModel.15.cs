@@ -837,6 +837,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     if(uniqueDev.ContainsKey(item.Id) && uniqueDev[item.Id].ContainsKey(item.ExtKind))
                     {
                         // チェックされた機器で、かつ対象のExtKindが選択されているもの
+                        // 更新後のバージョンは確認画面と同じく見つかったファイル名から（確認画面が持つのは複製）
+                        item.AfterVersion = this.GetVerFromExt(item.FirmwarePath1);
                         updInfos.Add(item);
                     }
                 }

@@ -40,10 +40,13 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             get { return GetValueChangeFlag(DeviceProperty.ImageCapture) || GetValueChangeFlag(DeviceProperty.ImgCaptureMode); }
         }
 
-        /// <summary>The device supports the edge container and its container mode is set.</summary>
+        /// <summary>
+        /// The device supports the edge container and its container mode is "on": common start (Common), the mode the
+        /// edge list's start-button count reads as on (MainController.4 GetIotModeEqualsOn, word 13981504).
+        /// </summary>
         public bool IsSupportEdgeContainerEqualsOn()
         {
-            return IsSupportEdgeContainer && IotExtContainerMode >= 0;
+            return IsSupportEdgeContainer && IotExtContainerMode == (int)eIotExtContainerMode.Common;
         }
 
         /// <summary>An IoT extension is installed on the device.</summary>

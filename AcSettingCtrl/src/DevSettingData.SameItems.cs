@@ -113,6 +113,9 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             new[] { DeviceProperty.EXTENSION_APP_INFO_LIST, DeviceProperty.EXTAPP, DeviceProperty.ExtAppInfoList,
                     DeviceProperty.AppLicenseInfo,
                     DeviceProperty.CH0_EXT_APP_INFO_BASICS, DeviceProperty.CH0_EXT_APP_INFO_BASICS_SP_ENV_ON, DeviceProperty.ExtPageDispFlg },
+            // The device's app list as read: the extension refresh (DeviceCtrl.RefreshAppList) writes EXTENSION_APP_INFO →
+            // the AI on-site page's one-camera start (SetAiOnsiteStartParameter, MainController.3) reads ExtInfo.
+            new[] { DeviceProperty.EXTENSION_APP_INFO, DeviceProperty.ExtInfo },
             // Recorder PC port: GetIpAddressInfo (MainModel.4) writes the recorder's IpAddr_Rec_Pc/SubnetIpAddr_Rec_Pc as
             // IpAddrRecPc/SubnetMaskRecPc, and the new-device path 0.0.0.0 for NX recorders and decoders → LoadCameraList reads
             // PcPortIPAddr/PcPortSubnetMask, required for those same models (SaveCameraList's 10/11, labels IP address /
