@@ -77,25 +77,27 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region Administrator initial setup
 
         [Fact]
-        public void AdminIsRegisteredOnADeviceWithoutOneAndRefusedWhereOneExists()
+        public void AdminIsRegisteredOnADetectedDeviceWithoutOneAndRefusedWhereOneExists()
         {
-            MainModel model = TestEnvironment.StartMainModel();
-            using (CameraStandIn cam = new CameraStandIn())
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cam = DeviceJobs.StartCameras())
             {
                 StandInDevice fresh = cam.AddDevice("", "", JobDevices.CameraModel, "00:80:45:12:34:01");
-                fresh.AdminRegistered = false;
+                lock (fresh)
+                {
+                    fresh.AdminRegistered = false;
+                }
                 StandInDevice owned = cam.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:02");
-                cam.Start();
-                // A camera read from a device-list file is in state 3: ask the device first.
-                int freshId = JobDevices.Add(model, fresh);
-                int ownedId = JobDevices.Add(model, owned);
-                model.DevDataDic[freshId].UserAuthState = 3;
-                model.DevDataDic[ownedId].UserAuthState = 3;
+                // Detection (the BOOTP answer tells whether an administrator is registered) and
+                // get device data of the camera that has one.
+                DeviceJobs.DetectAndGetData(model);
+                int freshId = DeviceJobs.Id(model, fresh);
+                int ownedId = DeviceJobs.Id(model, owned);
 
                 // OpenSubwindowAdminInitialSet → OK → StartUserAuthConfig.
                 JobDevices.CheckAll(model);
                 List<TargetDeviceInfo> targets = model.MakeAdminInitialSetDevList(null);
-                Assert.Equal(2, targets.Count);
+                Assert.Equal(new[] { freshId, ownedId }, targets.Select(t => t.Id).OrderBy(i => i == ownedId));
                 model.SetItemData_AdminInitialSetView(new List<ViewItemData>
                 {
                     new ViewItemData { ItemID = (int)Itemdefine.IDGROUP_ADMIN_INITIAL_SET_VIEW.AdminInitCamUser, Value = "camadmin" },
@@ -120,6 +122,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 {
                     Assert.Equal("admin", owned.UserName);
                 }
+                // Being refused (an administrator exists) is no refused login: the camera settings still offer the camera.
+                bool exists = false;
+                List<ViewItemData> view = model.GetItemData_CameraSettingMainView(ref exists, false);
+                Assert.Contains(ownedId, ((Dictionary<int, DevSettingData>)view.Single(v => v.ItemID == (int)AcForms.ConstantValueDefine.CAMERASERCH_MODEL).Value).Keys);
             }
         }
 

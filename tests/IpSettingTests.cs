@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
@@ -23,23 +24,27 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region Edit individually
 
         [Fact]
-        public void EditedAddressIsSetByBootpAndAnUnchangedRowIsNotSent()
+        public void EditedAddressIsSetByBootpAndAnUnchangedDhcpRowIsNotSent()
         {
             MainModel model = DeviceJobs.StartMainModel();
             using (CameraStandIn cameras = DeviceJobs.StartCameras())
             {
                 StandInDevice dev = cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
                 StandInDevice same = cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:57");
+                lock (same)
+                {
+                    same.Settings.Dhcp = true;
+                }
                 DeviceJobs.DetectAndGetData(model);
                 int id = DeviceJobs.Id(model, dev);
 
                 // OpenIpSettingEdit: the checked, logged-in cameras are copied; OK on the dialog
-                // with one row edited.
+                // with one row edited (the DHCP camera's row, connect mode included, left as shown).
                 JobDevices.CheckAll(model);
                 model.SetIPSetTargetDataToTmp(null);
                 Assert.Equal(2, model.MakeTargetDeviceListForTmp(false, false, false).Count);
-                DataTable edited = Table(model.DevDataDic, DeviceProperty.DEV_CHECK,
-                    DeviceProperty.IP, DeviceProperty.SET_SUBNET, DeviceProperty.SET_GATEWAY, DeviceProperty.HTTP);
+                DataTable edited = PageTable(model, Define.DataGridColumnID.CheckFwAssign, Define.DataGridColumnID.SubNetAidb,
+                    Define.DataGridColumnID.GatewayAidb);
                 DataRow row = edited.Rows.Cast<DataRow>().Single(r => (int)r[Define.DataGridColumnName.Index] == id);
                 row[Define.DataGridColumnName.IPAddr] = "127.0.0.5";
                 row[Define.DataGridColumnName.SubNet] = "255.255.255.0";
@@ -54,6 +59,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 lock (same)
                 {
                     Assert.Equal("127.0.0.1", same.Settings.IPv4Address);
+                    Assert.True(same.Settings.Dhcp);
                 }
                 Assert.Equal("127.0.0.5", JobDevices.Value(model.DevDataDic[id], DeviceProperty.IP));
             }
@@ -106,7 +112,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region MAC-IP CSV
 
         [Fact]
-        public void MacCsvSetsTheAddressOfItsRowAndAMissingFileGivesTheOpenError()
+        public void MacCsvSetsTheAddressOfItsRowKeepsThePortAndAMissingFileGivesTheOpenError()
         {
             MainModel model = DeviceJobs.StartMainModel();
             using (CameraStandIn cameras = DeviceJobs.StartCameras())
@@ -127,9 +133,9 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 File.WriteAllText(csv, "MAC,IP,Subnet mask,Default gateway\n00:80:45:12:34:56,192.168.0.10,255.255.255.0,192.168.0.1\n");
                 Dictionary<int, DevSettingData> confirmed = new Dictionary<int, DevSettingData>();
                 Assert.Equal(0, AssignMacIp(model, csv, confirmed));
-                DataTable table = Table(confirmed, DeviceProperty.CheckBox,
-                    DeviceProperty.IP, DeviceProperty.SET_SUBNET, DeviceProperty.SET_GATEWAY, DeviceProperty.HTTP,
-                    DeviceProperty.IPAddressAfterChange, DeviceProperty.Netmask, DeviceProperty.DG_GATEWAY_AFTER_CHANGE, DeviceProperty.HTTPPort);
+                DataTable table = PageTable(model, Define.DataGridColumnID.CheckFwRegDelete, Define.DataGridColumnID.SubNetAidb,
+                    Define.DataGridColumnID.GatewayAidb, Define.DataGridColumnID.IPAddrAfterChange, Define.DataGridColumnID.SubNetAfterChange,
+                    Define.DataGridColumnID.GatewayAfterChange, Define.DataGridColumnID.HttpAfterChange);
                 // The camera without a row has no new address: the check leaves it unchecked with
                 // the message that says so, while the camera with a row passes every check.
                 Assert.Equal("", JobDevices.Value(confirmed[otherId], DeviceProperty.IPAddressAfterChange));
@@ -153,6 +159,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 {
                     Assert.Equal("127.0.0.1", other.Settings.IPv4Address);
                 }
+                // The CSV has no port: the list keeps the camera's HTTP port.
+                Assert.Equal(dev.Port.ToString(), JobDevices.Value(model.DevDataDic[id], DeviceProperty.HTTP));
             }
         }
 
@@ -182,37 +190,24 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region Shared steps
 
         /// <summary>
-        /// A dialog's table (DeviceListSubWindowViewModel / DeviceListConfirmViewModel.DeviceDataTable)
-        /// as the grid fills it from the records (the grid's column data needs WPF): Index, Check
-        /// from the first item, then the address columns in the order IP, subnet, gateway, HTTP
-        /// (and their after-change columns), and the connect mode as its word (the shipped word
-        /// table has none).
+        /// A dialog's table (DeviceListSubWindowViewModel / DeviceListConfirmViewModel.DeviceDataTable) as its page
+        /// (GetItemData_IpSettingEditView, GetItemData_MacIpAssignConfirm) has DGDataManagerCGI build it from the
+        /// working list with the model's words (its table and rows; the column definitions hold WPF values): Index,
+        /// the page's check column, IP, connect mode and HTTP, then the page's <paramref name="columns"/>.
         /// </summary>
-        private static DataTable Table(IDictionary<int, DevSettingData> records, DeviceProperty check, params DeviceProperty[] items)
+        private static DataTable PageTable(MainModel model, int check, params int[] columns)
         {
-            string[] columns =
-            {
-                Define.DataGridColumnName.IPAddr, Define.DataGridColumnName.SubNet, Define.DataGridColumnName.Gateway, Define.DataGridColumnName.Http,
-                Define.DataGridColumnName.IPAddrAfterChange, Define.DataGridColumnName.SubNetAfterChange,
-                Define.DataGridColumnName.GatewayAfterChange, Define.DataGridColumnName.HttpAfterChange,
-            };
-            DataTable dt = new DataTable();
-            dt.Columns.Add(Define.DataGridColumnName.Index, typeof(int));
-            dt.Columns.Add(Define.DataGridColumnName.Check, typeof(bool));
-            dt.Columns.Add(Define.DataGridColumnName.ConnectMode, typeof(string));
-            foreach (string column in columns.Take(items.Length))
-            {
-                dt.Columns.Add(column, typeof(string));
-            }
-            foreach (KeyValuePair<int, DevSettingData> pair in records)
-            {
-                object isChecked = false;
-                pair.Value.GetItemValue(check, ref isChecked);
-                object[] values = new object[] { pair.Key, isChecked, "" }
-                    .Concat(items.Select(i => (object)JobDevices.Value(pair.Value, i))).ToArray();
-                dt.Rows.Add(values);
-            }
-            return dt;
+            const BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+            DGDataManagerCGI grid = new DGDataManagerCGI();
+            typeof(DGDataManagerCGI).GetField("_colIDList", own).SetValue(grid, new[] { Define.DataGridColumnID.Index, check,
+                Define.DataGridColumnID.IPAddr, Define.DataGridColumnID.ConnectModeAidb, Define.DataGridColumnID.Http }.Concat(columns).ToList());
+            object[] table = { null };
+            typeof(DGDataManagerCGI).GetMethod("MakeDataTable", own).Invoke(grid, table);
+            object[] rows = { table[0], typeof(MainModel).GetField("_tmpDevDataDic", own).GetValue(model),
+                typeof(MainModel).GetField("_objItemWordCtrl", own).GetValue(model) };
+            typeof(DGDataManagerCGI).GetMethod("PackDataTable", own, null,
+                new[] { typeof(DataTable).MakeByRefType(), typeof(Dictionary<int, DevSettingData>), typeof(ItemWordCtrl) }, null).Invoke(grid, rows);
+            return (DataTable)rows[0];
         }
 
         /// <summary>

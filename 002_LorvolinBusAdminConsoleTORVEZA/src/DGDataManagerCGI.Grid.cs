@@ -63,8 +63,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             { Define.DataGridColumnID.VersionFwReg, (DeviceProperty)17 },
             { Define.DataGridColumnID.DNS, DeviceProperty.DNSIpAddr },
             { Define.DataGridColumnID.DNSAidb, DeviceProperty.DNSIpAddr },
-            { Define.DataGridColumnID.ConnectMode, DeviceProperty.DhcpMode },
-            { Define.DataGridColumnID.ConnectModeAidb, DeviceProperty.DhcpMode },
+            { Define.DataGridColumnID.ConnectMode, DeviceProperty.SET_IP_MODE },
+            { Define.DataGridColumnID.ConnectModeAidb, DeviceProperty.SET_IP_MODE },
             { Define.DataGridColumnID.State, DeviceProperty.State },
             { Define.DataGridColumnID.FWState, DeviceProperty.State },
             { Define.DataGridColumnID.DeviceState, DeviceProperty.DeviceState },
@@ -265,7 +265,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <summary>
         /// 機器ごとに1行を作り、列ID一覧の各列に機器の設定データの値を詰める。Index 列は機器の管理UnitID
         /// （無い機器には一覧のキーを管理UnitIDとして持たせる）。設定項目の列（403 未満の列ID）は
-        /// 項目の表示文字列（パスワードは伏せ字）と変更・比較エラーの書式、_Sort 列は数値の並べ替えキー。
+        /// 項目の表示文字列（パスワードは伏せ字。一覧項目は列IDによらず項目の文言）と変更・比較エラーの書式、
+        /// _Sort 列は数値の並べ替えキー。
         /// </summary>
         private void PackDataTable(ref DataTable dt, Dictionary<int, DevSettingData> devDataDic, ItemWordCtrl objItemWordCtrl)
         {
@@ -324,7 +325,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 case Define.DataGridColumnID.CheckFwRegDelete:
                 case Define.DataGridColumnID.CheckPswChange:
                     object check = false;
-                    devData.GetItemValue((DeviceProperty)2, ref check);
+                    // The MAC-IP confirm grid (CheckFwRegDelete) shows the check of its CSV's rows (SetMacIpCsvDataToTable).
+                    devData.GetItemValue(colID == Define.DataGridColumnID.CheckFwRegDelete ? DeviceProperty.CheckBox : (DeviceProperty)2, ref check);
                     row[Define.DataGridColumnName.Check] = Convert.ToBoolean(check);
                     row[Define.DataGridColumnName.Check + Define.CELLSTYLE_INFO] = DataGridCustom.CELLSTYLE_NORMAL;
                     return;
@@ -385,8 +387,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
             else
             {
-                object text = (colID < Define.DataGridColumnID.COLUMN_ID && objItemWordCtrl != null)
-                    ? GetStrFromDevData(devData, prop, objItemWordCtrl) ?? raw : raw;
+                object text = objItemWordCtrl != null ? GetStrFromDevData(devData, prop, objItemWordCtrl) ?? raw : raw;
                 bool isPassword = colID == Define.DataGridColumnID.Password || colID == Define.DataGridColumnID.PasswordHidden
                     || prop.ToString().IndexOf("PASSWORD", StringComparison.OrdinalIgnoreCase) >= 0;
                 row[name] = (isPassword ? PasswordToMask(text) : text).ToString();

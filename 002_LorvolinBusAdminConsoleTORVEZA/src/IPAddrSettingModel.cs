@@ -140,6 +140,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // 30000.
             nDetectTime *= 1000;
 
+            // The flag is reset before the change starts, so that the wait stops only on a
+            // callback that signals the end (the worker's last callback can come at once).
+            _finished = false;
+
             // The BOOTP change starts only when at least one request was stocked. Otherwise the
             // wait below still runs and ends on its own.
             if (0 < _cameraBootP.GetChangeIpRequestCount())
@@ -149,9 +153,6 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 _cameraBootP.IsSuccess(nRet);
             }
 
-            // The flag is reset before waiting so that the loop stops only on a callback that
-            // signals the end.
-            _finished = false;
             WaitForAsyncRequest();
             // The end-of-process notification is always raised once the wait returns, whatever the
             // per-device results were.

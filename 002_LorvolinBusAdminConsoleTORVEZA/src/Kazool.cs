@@ -708,7 +708,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         public MacIpCsvData()
         {
             NwInfo = new InfoIpAddr();
-            // The HTTP port is fixed at 0 for these devices.
+            // The CSV has no HTTP port: 0 stands for none (SetMacIpCsvDataToTable keeps the device's own).
             NwInfo.HttpPortNo = 0;   // HTTPポート番号は0固定
             MacAddr = string.Empty;
         }

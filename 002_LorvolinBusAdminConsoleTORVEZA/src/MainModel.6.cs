@@ -61,7 +61,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 					tmpDevData.SetItemValue(DevSettingData.DeviceProperty.IPAddressAfterChange, ConvertIp.ToString(macIpData.NwInfo.IpAddr));
 					tmpDevData.SetItemValue(DevSettingData.DeviceProperty.Netmask, ConvertIp.ToString(macIpData.NwInfo.SubnetIpAddr));
 					tmpDevData.SetItemValue(DevSettingData.DeviceProperty.DG_GATEWAY_AFTER_CHANGE, ConvertIp.ToString(macIpData.NwInfo.GatewayIpAddr));
-					tmpDevData.SetItemValue(DevSettingData.DeviceProperty.HTTPPort, macIpData.NwInfo.HttpPortNo);
+					// The CSV has no port (MacIpCsvData's 0): the device keeps its own HTTP port.
+					object httpPort = null;
+					tmpDevData.GetItemValue(DevSettingData.DeviceProperty.SET_HTTP_PORT, ref httpPort);
+					tmpDevData.SetItemValue(DevSettingData.DeviceProperty.HTTPPort, Convert.ToInt32(httpPort));
 
 					// 成功とする
 					iRet = (int)Define.eMacIPSetResult.Success;
@@ -202,7 +205,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			// HTTP、HTTPSポートが予約ポート番号と合致しないこと
 			obj = null;
 			// The port cast assumes HTTPPort holds a boxed int. That holds for imported rows,
-			// because the CSV HttpPortNo is stored into it directly.
+			// because SetMacIpCsvDataToTable stores the device's port into it as an int.
 			devData.GetItemValue(DevSettingData.DeviceProperty.HTTPPort, ref obj);
 			// 予約ポート番号リストに存在するかどうか
 			if(IsReservedPort(devData.ModelType, (int)obj, devData.HttpsState))

@@ -143,15 +143,17 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         }
 
         /// <summary>
-        /// UserAuthState values: 0 ONVIF device, 1 no administrator (to send), 2 error, 3 logged in
-        /// (whether an administrator exists is asked first), 4 not needed. A camera or recorder read
-        /// from a device-list file and one whose administrator was just registered are in state 3;
-        /// the administrator initial setup takes Success and Skip devices.
+        /// UserAuthState values: 0 ONVIF device, 1 (Skip) no administrator yet: the administrator initial setup
+        /// sends one without asking the device first, 2 login refused, 3 (Success) an administrator is registered:
+        /// the setup asks the device first, 4 added by hand, not to be modified (ConstSetCommon.UserAuthState names
+        /// 2-4). Detection (the BOOTP answer) and the administrator check write Skip or Success; a camera or
+        /// recorder read from a device-list file and one whose administrator was just registered are in state
+        /// Success; the administrator initial setup takes Success and Skip devices.
         /// </summary>
         public enum eUserAuthState
         {
+            Skip = 1,
             Success = 3,
-            Skip = 4,
         }
 
         /// <summary>
@@ -173,6 +175,16 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         {
             Manual = 0,
             MacIp = 1,
+        }
+
+        /// <summary>
+        /// Connect mode of a device's address (DeviceProperty.SET_IP_MODE, the item ChkNetwork that get-data reads):
+        /// the values of its words in the DB, which the IP-setting grid shows and ReflectIPSetting reads back.
+        /// </summary>
+        public enum eIpConnectMode
+        {
+            Static = 0,
+            Dhcp = 1,
         }
 
         /// <summary>

@@ -247,3 +247,12 @@ INSERT INTO t_cgi_param (id_cgi_param, cgi_param_name, cgi_param_value, cgi_valu
     (34, 'gateway',     '', '');
 INSERT INTO t_setdata_item_get (id_cgi_param, setdata_param_name, setdata_value, cgi_value_name, channel) VALUES
     (31, 'dhcp', '', '', 0);
+
+-- The connect mode's words (SET_IP_MODE, the item ChkNetwork above: 0 fixed address, 1 DHCP, named as the
+-- re-setup wizard names them): the IP-setting grid's connect-mode column shows them, ReflectIPSetting and the
+-- edit page read them back.
+INSERT INTO t_deviceproperty_id (id_deviceproperty, deviceproperty_value, itemtype) VALUES
+    (35, 'DeviceProperty::SET_IP_MODE', 0);
+INSERT INTO t_name_param (id_deviceproperty, param_value, id_name) VALUES
+    (35, 'eIpConnectMode::Static', 13500008),
+    (35, 'eIpConnectMode::Dhcp',   13500007);

@@ -81,7 +81,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         #region ユーザー認証と機器状態
 
         /// <summary>
-        /// ユーザー認証状態（DevSettingData.UserAuthState: 0 済、2 エラー、4 変更不要）
+        /// ユーザー認証状態（DevSettingData.UserAuthState: 2 エラー、3 済、4 変更不要。1 管理者未登録は eUserAuthState.Skip）
         /// </summary>
         public enum UserAuthState
         {
@@ -89,8 +89,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             AuthOk = (int)AcSettingCtrl.DevSettingData.eUserAuthState.Success,
             /// <summary>認証エラー</summary>
             AuthNg = (int)AcSettingCtrl.DevSettingData.UserAuthStateValue.STATE_ERROR,
-            /// <summary>認証済み（変更不要）</summary>
-            AuthOkNotModify = (int)AcSettingCtrl.DevSettingData.eUserAuthState.Skip,
+            /// <summary>認証済み（変更不要。手動で追加した機器）</summary>
+            AuthOkNotModify = 4,
         }
 
         /// <summary>
