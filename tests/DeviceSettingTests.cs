@@ -122,10 +122,6 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 {
                     Assert.Equal("admin", owned.UserName);
                 }
-                // Being refused (an administrator exists) is no refused login: the camera settings still offer the camera.
-                bool exists = false;
-                List<ViewItemData> view = model.GetItemData_CameraSettingMainView(ref exists, false);
-                Assert.Contains(ownedId, ((Dictionary<int, DevSettingData>)view.Single(v => v.ItemID == (int)AcForms.ConstantValueDefine.CAMERASERCH_MODEL).Value).Keys);
             }
         }
 

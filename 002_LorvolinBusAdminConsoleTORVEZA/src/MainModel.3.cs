@@ -304,8 +304,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 devSettingData.ClearValueChangeFlag((DevSettingData.DeviceProperty)3);
                 devSettingData.ClearValueChangeFlag((DevSettingData.DeviceProperty)13);
 
-                // The answer's 0 (an administrator is registered) is AuthOk; 1 (none yet) stays.
-                devSettingData.UserAuthState = infoIpAddr.UserAuthState == 0 ? (int)ConstSetCommon.UserAuthState.AuthOk : infoIpAddr.UserAuthState;
+                devSettingData.UserAuthState = infoIpAddr.UserAuthState;
                 devSettingData.HttpsState = infoIpAddr.HttpsState;
                 devSettingData.AltName = ((BootpInfoDevice)infoIpAddr).AltModelName;
                 if (!isAlreadyReg)

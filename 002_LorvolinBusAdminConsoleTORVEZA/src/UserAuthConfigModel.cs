@@ -55,12 +55,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 }
             }
 
-            // State 3 first runs a resolve step, which can move the state to 1 to continue; a device
-            // that answers it still in 3 (an administrator is registered) stops with an error.
+            // State 3 first runs a resolve step, which can move the state to 1 to continue or 2 to
+            // stop with an error.
             if (setDatas.UserAuthState == 3)
             {
                 DeviceCtrl.ThreadResolveUserAuthConfiguration(threadParm);
-                if(DeviceCtrl.IsSuccess(devInfo.Result) && setDatas.UserAuthState == 3)
+                if(setDatas.UserAuthState == 2)
                 {
                     devInfo.DeviceState = AcCommon.SystemAdmin.eProgressDeviceStates.ERROR;
                     devInfo.Result = DeviceCtrl.MakeDllRetCode(200, 28031);

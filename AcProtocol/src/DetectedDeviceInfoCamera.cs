@@ -31,7 +31,7 @@ namespace Lorvolin.Bus.AdminConsole.AcProtocol
         /// <summary>装置のソフトウェアバージョン（上位バイト:メジャー 下位バイト:マイナー。0x0123 は 1.23）</summary>
         public int CamVersion { get; set; }
 
-        /// <summary>ユーザー認証状態（0:通常 1:管理者未登録 3:要確認）</summary>
+        /// <summary>ユーザー認証状態（1:管理者未登録 3:管理者登録済み・要確認。DevSettingData.UserAuthState の値）</summary>
         public int UserAuthState { get; set; }
 
         /// <summary>装置が通知するエラー情報</summary>

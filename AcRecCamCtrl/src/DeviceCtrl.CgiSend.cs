@@ -223,7 +223,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// ユーザー認証状態の確認。
         /// Slots: [0]TargetDeviceInfo [1]callback [2]CancellationTokenSource [3]DevSettingData (may
         /// be null). Asks the device whether an administrator is registered: none gives
-        /// UserAuthState Skip (the configuration can be sent), registered or 401 gives Success. Result is
+        /// UserAuthState Skip (the configuration can be sent), registered or 401 gives STATE_ERROR (the setup stops). Result is
         /// success when the device answered; a device that cannot be reached is ended with the
         /// failure result.
         /// </summary>
@@ -251,7 +251,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                     bool registered = res.StatusCode == 401 || Value(ParseKeyValues(res.Text), "registered") != "0";
                     if (devData != null)
                     {
-                        devData.UserAuthState = (int)(registered ? DevSettingData.eUserAuthState.Success : DevSettingData.eUserAuthState.Skip);
+                        devData.UserAuthState = registered ? (int)DevSettingData.UserAuthStateValue.STATE_ERROR : (int)DevSettingData.eUserAuthState.Skip;
                     }
                     devInfo.Result = RetOk;
                     return;

@@ -144,11 +144,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
 
         /// <summary>
         /// UserAuthState values: 0 ONVIF device, 1 (Skip) no administrator yet: the administrator initial setup
-        /// sends one without asking the device first, 2 login refused, 3 (Success) an administrator is registered:
-        /// the setup asks the device first, 4 added by hand, not to be modified (ConstSetCommon.UserAuthState names
-        /// 2-4). Detection (the BOOTP answer) and the administrator check write Skip or Success; a camera or
-        /// recorder read from a device-list file and one whose administrator was just registered are in state
-        /// Success; the administrator initial setup takes Success and Skip devices.
+        /// sends one without asking the device first, 2 (STATE_ERROR) login refused, or the setup refused because
+        /// an administrator exists, 3 (Success) an administrator is registered: the setup asks the device first,
+        /// 4 added by hand, not to be modified (ConstSetCommon.UserAuthState names 2-4). Detection takes the BOOTP
+        /// answer's Skip or Success; a camera or recorder read from a device-list file and one whose administrator
+        /// was just registered are in state Success; the administrator initial setup takes Success and Skip devices.
         /// </summary>
         public enum eUserAuthState
         {

@@ -104,8 +104,8 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
             AddSub(vendor, SubVersion, new[] { (byte)(version >> 8), (byte)version });
             AddSub(vendor, SubHttpPort, new[] { (byte)(device.Port >> 8), (byte)device.Port });
             AddSub(vendor, SubHttpsState, new[] { (byte)(s.Protocols.Any(p => p.Name == "HTTPS" && p.Enabled) ? 1 : 0) });
-            // 0: an administrator is registered, 1: none yet.
-            AddSub(vendor, SubUserAuthState, new[] { (byte)(device.AdminRegistered ? 0 : 1) });
+            // 3: an administrator is registered (ask first), 1: none yet.
+            AddSub(vendor, SubUserAuthState, new[] { (byte)(device.AdminRegistered ? 3 : 1) });
             AddSub(vendor, SubDhcp, new[] { (byte)(s.Dhcp ? 1 : 0) });
             AddSub(vendor, SubCommand, new[] { CmdDiscover });
             return BuildRequest(request, device, Address(s.IPv4Address), Mask(s.PrefixLength), Address(s.DefaultGateway), device.Name ?? "", vendor);
