@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -8,6 +10,7 @@ using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcOnvifProtocol.Discovery;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.AcRecCamCtrl;
+using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using Lorvolin.Bus.AdminConsole.AcWpfControl;
 using Lorvolin.Bus.AdminConsole.DeviceStandIn;
 using Lorvolin.Bus.AdminConsole.TORVEZA;
@@ -93,6 +96,31 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             Assert.All(targets, t => Assert.True(DeviceDataInfo.IsSuccess(t.Result)));
         }
 
+        [Fact]
+        public void RangeSearchOverADetectedCameraKeepsItsRecordAndANewCameraIsListedAsNew()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice gate = cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:aa:01:01");
+                DeviceJobs.DetectAndGetData(model);
+                StandInDevice yard = cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:aa:01:02");
+
+                // The detected camera is found again by its MAC, in the list's form: still one record.
+                DeviceJobs.RangeSearch(model, gate);
+                Assert.Equal("00-80-45-AA-01-01", JobDevices.Value(model.DevDataDic.Values.Single(), DevSettingData.DeviceProperty.MAC));
+                // A camera the list lacks is added as new. SaveCameraList casts flag 2 of every record to
+                // bool (its rows come from the thumbnail list, whose WPF images Mono can't make).
+                DeviceJobs.RangeSearch(model, yard);
+                Assert.Equal(new[] { true, true }, model.DevDataDic.Values.Select(d =>
+                {
+                    object isNew = null;
+                    d.GetItemValue(DevSettingData.DeviceProperty.IsSend, ref isNew);
+                    return (bool)isNew;
+                }));
+            }
+        }
+
         #endregion
     }
 
@@ -151,6 +179,49 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 model.SetDetectData(detect.DetectDeviceList, false, detect.DetectOnvifList);
             }
             return detect;
+        }
+
+        /// <summary>
+        /// An IP-range search of 127.0.0.1 on a stand-in device's port with the camera login admin/pass1234,
+        /// as OpenIpAddrRangeSearchView and IPRangeSearchEndCallBack run it: the range, the view's values, the
+        /// target, and the found record into the list (SetIPRangeDetectData). The search's worker
+        /// (IPRangeSearchModel.ProcessWorker) reads App.Controller (App is a WPF Application), so Mono can't
+        /// compile it: its camera path up to the record (getinfo, identification, the items it writes) runs
+        /// here as it runs it; the set-data read that follows is get-data's.
+        /// </summary>
+        internal static void RangeSearch(MainModel model, StandInDevice device)
+        {
+            int count = 0;
+            Assert.Equal(0, model.MakeTargetIPRange("127.0.0.1", ref count));
+            List<ViewItemData> login = Login("admin", "pass1234");
+            model.SetItemData_IpAddrRangeSearchView(new List<ViewItemData>
+            {
+                new ViewItemData { ItemID = 10318, Value = "127.0.0.1" },
+                new ViewItemData { ItemID = 10319, Value = false },
+                new ViewItemData { ItemID = 10320, Value = device.Port },
+                new ViewItemData { ItemID = 10321, Value = 443 },
+                new ViewItemData { ItemID = 10322, Value = login[0].Value },
+                new ViewItemData { ItemID = 10323, Value = login[1].Value },
+            });
+            TargetDeviceInfo devInfo = model.MakeTargetDeviceListForIPRange().Single();
+            devInfo.DevType = (int)SystemAdmin.ModelRecorder.Cam;
+            devInfo.UserName = "admin";
+            devInfo.Password = "pass1234";
+            DeviceCtrl.StGetInfoOutSeg[] getInfoOut = null;
+            DeviceCtrl.GetInfoOutSeg(new[] { devInfo }, ref getInfoOut);
+            DeviceCtrl.StGetInfoOutSeg getInfo = getInfoOut[0];
+            int devType = -1, modelNo = -1;
+            DevSettingData devData = model.ModelIdentify(getInfo.name, getInfo.altname, ref devType, ref modelNo);
+            devData.ModelType = devInfo.DevType;
+            devData.SetItemValue(DevSettingData.DeviceProperty.DISCOVERY, true);
+            devData.SetItemValue(DevSettingData.DeviceProperty.MODEL_NAME, getInfo.name);
+            devData.SetItemValue(DevSettingData.DeviceProperty.IP_ADDRESS, ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+            devData.SetItemValue(DevSettingData.DeviceProperty.MAC_ADDRESS, getInfo.mac);
+            devData.SetItemValue(DevSettingData.DeviceProperty.HTTP_PORT, devInfo.HttpPort.ToString());
+            devData.SetItemValue(DevSettingData.DeviceProperty.USERNAME, devInfo.UserName);
+            devData.SetItemValue(DevSettingData.DeviceProperty.PASSWORD, devInfo.Password);
+            devData.SetItemValue(DevSettingData.DeviceProperty.COMMENT, 1);
+            model.SetIPRangeDetectData(new Hashtable { { devInfo.Id.ToString(), devData } }, new ConcurrentQueue<TargetDeviceInfo>());
         }
     }
 }

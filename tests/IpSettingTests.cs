@@ -136,15 +136,16 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 DataTable table = PageTable(model, Define.DataGridColumnID.CheckFwRegDelete, Define.DataGridColumnID.SubNetAidb,
                     Define.DataGridColumnID.GatewayAidb, Define.DataGridColumnID.IPAddrAfterChange, Define.DataGridColumnID.SubNetAfterChange,
                     Define.DataGridColumnID.GatewayAfterChange, Define.DataGridColumnID.HttpAfterChange);
-                // The camera without a row has no new address: the check leaves it unchecked with
-                // the message that says so, while the camera with a row passes every check.
+                // The camera without a row has no new address: the check leaves it unchecked, its check
+                // cell disabled, with the message that says so, while the camera with a row passes every check.
                 Assert.Equal("", JobDevices.Value(confirmed[otherId], DeviceProperty.IPAddressAfterChange));
                 string error = JobDevices.Value(confirmed[otherId], DeviceProperty.AllErrorMessage);
                 Assert.NotEmpty(error);
                 Assert.Equal(SharedInstance.Wording.GetWord((int)Define.WORDID.STR_INITIAL_INF_LAN055), error);
                 Assert.Equal("", JobDevices.Value(confirmed[id], DeviceProperty.AllErrorMessage));
-                Assert.Equal(new[] { true, false }, new[] { id, otherId }.Select(i => (bool)table.Rows.Cast<DataRow>()
-                    .Single(r => (int)r[Define.DataGridColumnName.Index] == i)[Define.DataGridColumnName.Check]));
+                Assert.Equal(new object[] { true, DataGridCustom.CELLSTYLE_NORMAL, false, DataGridCustom.CELLSTYLE_DISABLE }, new[] { id, otherId }
+                    .SelectMany(i => new[] { Define.DataGridColumnName.Check, Define.DataGridColumnName.Check + Define.CELLSTYLE_INFO }
+                    .Select(c => table.Rows.Cast<DataRow>().Single(r => (int)r[Define.DataGridColumnName.Index] == i)[c])));
                 model.ReflectMacIpSetting(table);
                 model.ReflectIPSetting(table, "", new List<int>(), true);
 

@@ -328,7 +328,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     // The MAC-IP confirm grid (CheckFwRegDelete) shows the check of its CSV's rows (SetMacIpCsvDataToTable).
                     devData.GetItemValue(colID == Define.DataGridColumnID.CheckFwRegDelete ? DeviceProperty.CheckBox : (DeviceProperty)2, ref check);
                     row[Define.DataGridColumnName.Check] = Convert.ToBoolean(check);
-                    row[Define.DataGridColumnName.Check + Define.CELLSTYLE_INFO] = DataGridCustom.CELLSTYLE_NORMAL;
+                    // A MAC-IP row that no CSV row gave a new address can't be a target: its check is disabled.
+                    object newIp = null;
+                    devData.GetItemValue(DeviceProperty.IPAddressAfterChange, ref newIp);
+                    row[Define.DataGridColumnName.Check + Define.CELLSTYLE_INFO] = colID == Define.DataGridColumnID.CheckFwRegDelete && string.IsNullOrEmpty(newIp as string)
+                        ? DataGridCustom.CELLSTYLE_DISABLE : DataGridCustom.CELLSTYLE_NORMAL;
                     return;
                 case Define.DataGridColumnID.ModelNo:
                     row[Define.DataGridColumnName.ModelNo] = devData.ModelNo;

@@ -78,6 +78,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 						dsdChkOut.GetItemValue(DevSettingData.DeviceProperty.DeviceIndex, ref IdxVal);
 						newIdx = (int)IdxVal;
 						dsd.SetItemValueFlag(DevSettingData.DeviceProperty.DeviceIndex, newIdx);
+						// 新規機器フラグは登録済みの値を引き継ぐ（機器の検出と同じ）
+						object isSend = true;
+						dsdChkOut.GetItemValue(DevSettingData.DeviceProperty.IsSend, ref isSend);
+						dsd.SetItemValueFlag(DevSettingData.DeviceProperty.IsSend, isSend);
 						// Remove then Add replaces the entry under the same key; Add alone would
 						// throw on the existing key.
 						DevDataDic.Remove(newIdx);
@@ -92,6 +96,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 						// カメラ登録をクリックした時にも通過するので、第二引数が不足していてもmodelNoは取得可能でなければならない
 						newIdx = GetMaxNextIndex(true);
 						dsd.SetItemValueFlag(DevSettingData.DeviceProperty.DeviceIndex, newIdx);
+						dsd.SetItemValueFlag(DevSettingData.DeviceProperty.IsSend, true);
 						DevDataDic.Add(newIdx, dsd);
 					}
 				}

@@ -86,7 +86,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                 StGetInfoOutSeg seg = new StGetInfoOutSeg();
                 seg.name = Value(v, "name");
                 seg.altname = Value(v, "altname");
-                seg.mac = Value(v, "mac");
+                seg.mac = ConvertMAC.ToString(ConvertMAC.ToByteArry(Value(v, "mac")), "-");
                 seg.ver = Value(v, "ver");
                 seg.serialNo = Value(v, "serialNo");
                 seg.firmware = Value(v, "firmware");

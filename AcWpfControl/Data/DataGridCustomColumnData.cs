@@ -48,8 +48,8 @@ namespace Lorvolin.Bus.AdminConsole.AcWpfControl
             PROGRESSBAR = 14,
             /// <summary>Version text.</summary>
             Version = 15,
-            /// <summary>Same as Text.</summary>
-            TEXT = Text,
+            /// <summary>Same as String: the text columns the device lists make as TEXT, which their filter searches.</summary>
+            TEXT = String,
             /// <summary>Same as String: the device list's text columns, which its filter searches.</summary>
             Normal = String,
             /// <summary>Same as CheckBox.</summary>
