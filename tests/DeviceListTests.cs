@@ -284,7 +284,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// A new list, then LoadCameraList's rows read the device-list file of a manually added camera (the
         /// loader refuses a stand-in's loopback address) with the columns SaveCameraList writes for it: names and
         /// labels by number, column 2 as its yes/no word (the save casts it to bool), the user name hashed with
-        /// key 3, the password with key 4. The camera is back with the login, HTTP port and flag it was saved
+        /// key 3, the password with key 4 (the pass phrases the program's settings ship). The camera is back with the login, HTTP port and flag it was saved
         /// with. SaveCameraList's rows come from the thumbnail list, whose WPF images Mono can't make, and
         /// LoadCameraList(file) sets up the words with a WPF FontSizeConverter: the format line it reads first
         /// is read here.
@@ -293,8 +293,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         public void AListFileRowLoadsBackWithTheLoginAndHttpPortItWasSavedWith()
         {
             MainModel model = DeviceJobs.StartMainModel();
-            ExtScene.SetPassPhrase(AESCryptographyManager.KEY_SETTING_PREFIX + "3", "device list of the tests");
-            ExtScene.SetPassPhrase(AESCryptographyManager.KEY_SETTING_PREFIX + "4", "device list of the tests");
+            ExtScene.UseProgramSettings();
             DeviceJobs.ManualAdd(model, "198.51.100.10", "198.51.100.10");
             DevSettingData saved = model.DevDataDic.Values.Single();
             int[] columns = { 0, 2, 3, 4, 13, 15, 16 };

@@ -31,14 +31,18 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 JobDevices.Add(model, dev);
                 string root = Path.GetDirectoryName(model.OptionData.OutputDirPath);
 
-                // StartSendCGIList: list status, view data, targets, file, model, run.
+                // StartSendCGIList: list status, view data, targets, file, model, run. Without a chosen file the
+                // page offers the shipped sample list, which the reader takes.
+                JobDevices.CheckAll(model);
+                model.SetItemData_SendCgiListView(model.GetItemData_SendCgiListView());
+                List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(true, true, true, 0, false);
+                string msg = string.Empty;
+                Assert.True(model.ReadSetCGIList(ref msg));
+
                 string badFile = Path.Combine(root, "bad.txt");
                 // The file check takes the characters of a device user name: no blank, no '&'.
                 File.WriteAllText(badFile, "/cgi-bin/setdata?display_name=Gate\n/cgi-bin/setdata?display_name=Front Gate\n");
-                JobDevices.CheckAll(model);
                 model.SetItemData_SendCgiListView(SendCgiListView(badFile));
-                List<TargetDeviceInfo> targets = model.MakeTargetDeviceList(true, true, true, 0, false);
-                string msg = string.Empty;
                 Assert.False(model.ReadSetCGIList(ref msg));
                 Assert.Equal(model.GetWord(11150099), msg);
 

@@ -201,6 +201,11 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             {
                 MainModel model = scene.Model;
                 scene.Refresh();
+                // The page's app list is the shipped catalogue's: each app under the word of its name, the
+                // camera's people-count app among them.
+                List<ComboItemInfo> apps = (List<ComboItemInfo>)model.GetItemData_ExtSoftKeyIssueView().Single(i => i.ItemID == 10248).Value;
+                Assert.DoesNotContain(apps, a => string.IsNullOrEmpty(a.ValueString));
+                Assert.Equal(model.GetWord(13600905), apps.Single(a => a.Value == ExtScene.PeopleCountKindId).ValueString);
                 // ExtSoftOpenLoginWindow: without the AK and encryption numbers typed into the grid the
                 // device is no key-issue target.
                 model.SetItemData_ExtSoftKeyIssueView(new List<ViewItemData> { new ViewItemData { ItemID = 10247, Value = ExtScene.PeopleCountKindId } });
@@ -421,21 +426,21 @@ namespace Lorvolin.Bus.AdminConsole.Tests
     }
 
     /// <summary>
-    /// A started MainModel with the test's extension-app catalogue and settings, one stand-in camera
+    /// A started MainModel with the shipped extension-app catalogue and settings, one stand-in camera
     /// and that camera in the device list as detection and get-data put it (checked in the grid).
     /// </summary>
     internal sealed class ExtScene : IDisposable
     {
         #region Constants
 
-        /// <summary>Kind id (catalogue key) of the catalogue's people-count app.</summary>
-        public const int PeopleCountKindId = 1;
+        /// <summary>Kind id (catalogue key) of the shipped catalogue's people-count app.</summary>
+        public const int PeopleCountKindId = 7;
 
         /// <summary>Its extension kind as the device reports it.</summary>
         public const string PeopleCountKind = "AIVMDAIPeopleCountingForFisheye";
 
-        /// <summary>Its function id (hex 3E9 in the catalogue).</summary>
-        public const string PeopleCountFuncId = "1001";
+        /// <summary>Its function id on the catalogue's camera model.</summary>
+        public const string PeopleCountFuncId = "7";
 
         #endregion
 
@@ -460,8 +465,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region Start
 
         /// <summary>
-        /// Starts MainModel as MainController does, then Initialize with the test's data folder (the
-        /// shipped one and the catalogue), then the stand-in camera, found by detection and read by get-data.
+        /// Starts MainModel as MainController does, then Initialize with the test's copy of the shipped data
+        /// folder (with the extension-app catalogue), then the stand-in camera, found by detection and read by get-data.
         /// </summary>
         public static ExtScene Start(Action<StandInDevice> setupDevice = null)
         {
@@ -476,7 +481,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             {
                 File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
             }
-            WriteCatalogue(data);
+            UseProgramSettings();
             SharedInstance.DataPath = data;
             model.Initialize();
             // The options dialog sets the output folder (and the people-count folders below it).
@@ -497,31 +502,11 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         /// <summary>
-        /// The extension-app catalogue as the program reads it from its data folder (plain CSV that it
-        /// encrypts itself with the configured pass phrase): a people-count and a number recognition app for HD951A-1.
+        /// The program's settings (its pass phrases, from the exe's App.config, which the test assembly's
+        /// config is): on Mono, System.Web (used by the HTTP code) replaces the process's configuration
+        /// system with its own, which has no exe settings; the client one is put back.
         /// </summary>
-        private static void WriteCatalogue(string data)
-        {
-            SetPassPhrase(AESCryptographyManager.KEY_SETTING_PREFIX + "3", "catalogue of the tests");
-            Encoding sjis = Encoding.GetEncoding("Shift_JIS");
-            // KindName, KindId, ExtKind, WordId, 9 function flags, 3 destinations, 9 languages, built-in, setting display.
-            File.WriteAllText(Path.Combine(data, "KmsAppData.csv"),
-                "KmsAppData\r\nKindName,KindId,ExtKind,WordId,...\r\n" +
-                "PeopleCount," + PeopleCountKindId + "," + PeopleCountKind + ",13600608,1,1,1,1,1,1,0,1,0,1,1,1,1,1,1,1,1,1,1,1,1,0,0\r\n" +
-                "Lpr,2," + Define.ExtKinds.XAE202W + ",13600608,1,1,1,1,1,1,0,1,0,1,1,1,1,1,1,1,1,1,1,1,1,0,0\r\n", sjis);
-            // Model, getinfo model, AK number (hex), function id (hex), kind, type.
-            File.WriteAllText(Path.Combine(data, "KmsFirmKindInfo.csv"),
-                "Model,GetInfoModel,AkNo,FuncId,Kind,Type\r\nHD951A-1,HD951A-1,1A,3E9," + PeopleCountKind + ",\r\n" +
-                "HD951A-1,HD951A-1,1B,3EA," + Define.ExtKinds.XAE202W + ",\r\n", sjis);
-        }
-
-        /// <summary>
-        /// Sets an appSettings value of the running test process (the program reads its pass phrases
-        /// there): added to the configuration that Mono's ConfigurationManager holds in memory. On
-        /// Mono, System.Web (used by the HTTP code) replaces the process's configuration system with
-        /// its own, which has no exe settings; the client one is put back first.
-        /// </summary>
-        internal static void SetPassPhrase(string key, string value)
+        internal static void UseProgramSettings()
         {
             FieldInfo field = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
             Type clientType = typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem");
@@ -531,11 +516,6 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 _clientConfigSystem = clientType.IsInstanceOfType(current) ? current : Activator.CreateInstance(clientType, true);
             }
             field.SetValue(null, _clientConfigSystem);
-            Configuration config = (Configuration)clientType.GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_clientConfigSystem, null);
-            if (config.AppSettings.Settings[key] == null)
-            {
-                config.AppSettings.Settings.Add(key, value);
-            }
         }
 
         #endregion

@@ -183,12 +183,12 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         /// <summary>
         /// The maker's catalog (catalog.json in the server's folder) for one model: the firmware
-        /// address and id of each entry encrypted with the firmware-information key (pass phrase set
-        /// as the program's settings set it).
+        /// address and id of each entry encrypted with the firmware-information key (the pass phrase
+        /// the program's settings ship).
         /// </summary>
         private static void WriteCatalog(string folder, string modelName, params FirmInfoData[] entries)
         {
-            ExtScene.SetPassPhrase(AESCryptographyManager.KEY_SETTING_PREFIX + "3", "catalogue of the tests");
+            ExtScene.UseProgramSettings();
             AESCryptographyManager aes = new AESCryptographyManager(3);
             FirmVerData data = new FirmVerData();
             data.ModelList.Add(modelName);

@@ -1474,6 +1474,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             var kpdlg = new System.Windows.Forms.OpenFileDialog()
             {
                 Filter = "Zip|*.zip",
+                RestoreDirectory = true,
                 Multiselect = false,
                 ValidateNames = true,
                 CheckPathExists = true,

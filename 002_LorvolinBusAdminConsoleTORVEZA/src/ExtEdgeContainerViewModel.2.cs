@@ -1357,6 +1357,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // ファイル指定する
             Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog
             {
+                RestoreDirectory = true,
                 Filter = WordModel.InstallFilter
             };
 
@@ -1385,6 +1386,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // ファイル指定する
             Microsoft.Win32.OpenFileDialog openFileDialog = new Microsoft.Win32.OpenFileDialog
             {
+                RestoreDirectory = true,
                 Filter = WordModel.SpecificSettingFilter
             };
 

@@ -1287,6 +1287,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         {
             // 参照ウインドウオープン
             Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
+            dlg.RestoreDirectory = true;
             dlg.Filter = WordModel.extFilter;
             // The previous path is used as the starting folder only if it points to an existing
             // file; otherwise the dialog opens at its default location.
@@ -1309,6 +1310,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         {
             // 参照ウインドウオープン
             Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
+            dlg.RestoreDirectory = true;
             dlg.Filter = WordModel.extFilter;
             if (File.Exists(SelectFilePath))//ファイルが存在する場合のみ、パスを初期値に設定する 
             {

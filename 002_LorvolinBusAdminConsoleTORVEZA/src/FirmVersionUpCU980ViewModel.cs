@@ -245,6 +245,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         private void FileSelectCommandProcess()
         {
             var openFileDialog = new OpenFileDialog();
+            openFileDialog.RestoreDirectory = true;
             // フィルター
             openFileDialog.Filter = WordModel.FileFilter;
             // ファイルが選択済の場合、選択済ファイルのパスを開く

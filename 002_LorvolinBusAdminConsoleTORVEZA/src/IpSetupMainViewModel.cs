@@ -381,6 +381,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			// The filter string comes from the wording, so a translation must keep the
 			// OpenFileDialog filter format.
 			Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
+			dlg.RestoreDirectory = true;
 			// The initial directory is the path of the current file path.
 			dlg.Filter = WordModel.FileFilter;
 
@@ -388,7 +389,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			// Otherwise the dialog keeps its own default.
 			if (System.IO.File.Exists(SelectFilePath))
 			{
-				dlg.InitialDirectory = System.IO.Path.GetDirectoryName(SelectFilePath);
+				dlg.InitialDirectory = System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(SelectFilePath));
 			}
 
 			// Show open file dialog box

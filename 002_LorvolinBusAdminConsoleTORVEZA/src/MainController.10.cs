@@ -810,6 +810,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         {
             // エクスポート先選択ダイアログ
             Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
+            dlg.RestoreDirectory = true;
 
             // デフォルトのファイル名を作成
             var now = DateTime.Now;

@@ -351,6 +351,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         {
             //ファイルオープンダイアログを開く
             var dlg = new Microsoft.Win32.OpenFileDialog();
+            dlg.RestoreDirectory = true;
 
             //ダイアログを起動
             if (dlg.ShowDialog() == false)

@@ -569,6 +569,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         private void OpenResultCsv()
         {
             Microsoft.Win32.OpenFileDialog dlg = new Microsoft.Win32.OpenFileDialog();
+            dlg.RestoreDirectory = true;
             dlg.DefaultExt = ".csv";
             dlg.Filter = "(.csv)|*.csv";
 

@@ -456,6 +456,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         private void FileSelectCommandProcess()
         {
             OpenFileDialog dlg = new OpenFileDialog();
+            dlg.RestoreDirectory = true;
             dlg.Filter = WordModel.FilterOpenFile;
 
             //既にパスが入っている場合はファイル選択画面を変える

@@ -259,6 +259,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         private void FileSelectCommandProcess()
         {
             Microsoft.Win32.OpenFileDialog dialog = new Microsoft.Win32.OpenFileDialog();
+            dialog.RestoreDirectory = true;
             dialog.Filter = this.WordModel.FileFilter;
             // InitialDirectory is set only when the stored path names an existing file. A stale or
             // empty path leaves the dialog's default folder in place.

@@ -285,6 +285,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         private void FileSelectCommandProcess()
         {
             var openFileDialog = new OpenFileDialog();
+            openFileDialog.RestoreDirectory = true;
             openFileDialog.Filter = WordModel.txtFilter;
             
             // File.Exists returns false for null or empty paths, so the dialog then opens in its
@@ -292,7 +293,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             if (File.Exists(this.SelectFilePath))
             {
                 // set store directory
-                openFileDialog.InitialDirectory = Path.GetDirectoryName(this.SelectFilePath);
+                openFileDialog.InitialDirectory = Path.GetDirectoryName(Path.GetFullPath(this.SelectFilePath));
             }
             
             // ShowDialog returns a nullable bool; cancel or close gives false or null and leaves

@@ -59,6 +59,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // "A_B_Plate_position.png"; the path needs at least two segments.
                 string defntExt = paths[paths.Length - 2].Split(new char[] { '_' })[0] + "_" + paths[paths.Length - 1] + "_Plate_position.png";
                 Microsoft.Win32.SaveFileDialog save_File = new Microsoft.Win32.SaveFileDialog();
+                save_File.RestoreDirectory = true;
                 save_File.Filter = "png(*.png)|*.png";
                 save_File.InitialDirectory = viewModel.ImageFilePath;
                 save_File.FileName = defntExt;

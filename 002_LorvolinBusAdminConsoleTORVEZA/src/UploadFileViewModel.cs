@@ -412,6 +412,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
 
             OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.RestoreDirectory = true;
             openFileDialog.Filter = this.WordModel.FileFilter;
             // The dialog starts in the folder of the previous file only if that file still exists.
             // Otherwise the default folder is used.
