@@ -160,6 +160,40 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        [Fact]
+        public void AnEditOfTheJpegSizeAloneIsSentAndReadBack()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cam = DeviceJobs.StartCameras())
+            {
+                StandInDevice dev = OnvifJob.Camera(cam, "NX-WV1D", "00:80:45:12:34:56");
+                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(model).Single().Result));
+                int id = DeviceJobs.Id(model, dev);
+                JobDevices.CheckAll(model);
+                bool exists = false;
+                var edited = (Dictionary<int, DevSettingData>)model.GetItemData_CameraSettingMainView(ref exists, true)
+                    .Single(v => v.ItemID == AcCommon.ItemID.CameraMasterList).Value;
+
+                // Only the JPEG image size, to dropdown position 1 (1280x720): Start finds the camera changed.
+                edited[id].SetItemValue(DevSettingData.DeviceProperty.JPEG_IMAGE_SIZE_NUM, 1);
+                List<int> send = edited.Where(e => e.Value.CheckChangeItem()).Select(e => e.Key).ToList();
+                Assert.Equal(new[] { id }, send);
+                List<TargetDeviceInfo> ends = JobDevices.Run(model.MakeSendCameraOnvifModel(model.MakeTargetDeviceListForTmp(send), new CancellationTokenSource()));
+                Assert.True(DeviceDataInfo.IsSuccess(ends.Single().Result));
+                lock (dev)
+                {
+                    VideoEncoderSetting jpeg = dev.Settings.FindVideoEncoder("VideoEncoder_2");
+                    Assert.Equal(new[] { 1280, 720 }, new[] { jpeg.Width, jpeg.Height });
+                }
+
+                // Read back by a console that detects and reads the camera anew: the page's JPEG size dropdown
+                // (OP_RESOLUTION, as ModifyItemwordCtrl labels it) shows position 1.
+                MainModel again = DeviceJobs.StartMainModel();
+                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(again).Single().Result));
+                Assert.Equal("1", JobDevices.Value(DeviceJobs.Record(again, dev), DevSettingData.DeviceProperty.OP_RESOLUTION));
+            }
+        }
+
         #endregion
 
         #region IP setting

@@ -131,6 +131,24 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // (DGDataManagerOnvif.PackDataTable) reads DG_STATE, its list's state column DG_STATE into the "State" column
             // that the device list (DGDataManagerCGI) fills from State.
             new[] { DeviceProperty.State, DeviceProperty.DG_STATE },
+            // ONVIF video, audio and NTP use: get-data (OnvifDeviceCtrl.MakeDevSettingData) writes the dropdown positions
+            // under JPEG_*, H264_*, H264_AUDIO_* and NTP_SERVER_* → the ONVIF send (ThreadOnvifSend) reads them there, while
+            // OnvifDeviceDictionary.ModifyPropertyDataType types and ModifyItemwordCtrl labels the item under the other name,
+            // by which the camera settings' Start (CheckChangeItem) finds an edit. ComboToValue/ValueToCombo take each pair
+            // alike (JPEG = OP_, H.264 = ST_, audio = RC_RECORD_, in their case order; RC_RECORD_FRAMERATE's 1..10 is the JPEG
+            // quality get-data clamps to 1..10); TM_TYPE's Manual 0 / NTP 1 is NTP_SERVER_USE's, TM_METHOD's DHCP 0 /
+            // manual 1 NTP_SERVER_DHCP_OR_MANUAL's.
+            new[] { DeviceProperty.JPEG_IMAGE_SIZE_NUM, DeviceProperty.OP_RESOLUTION },
+            new[] { DeviceProperty.JPEG_FRAME_RATE_NUM, DeviceProperty.OP_FRAMEREATE },
+            new[] { DeviceProperty.JPEG_QUALITY, DeviceProperty.RC_RECORD_FRAMERATE },
+            new[] { DeviceProperty.H264_IMAGE_SIZE_NUM, DeviceProperty.ST_RESOLUTION },
+            new[] { DeviceProperty.H264_BITRATE, DeviceProperty.ST_MPEG4_BITRATE },
+            new[] { DeviceProperty.H264_FRAME_RATE_NUM, DeviceProperty.ST_MPEG4_FRAMERATE },
+            new[] { DeviceProperty.H264_CODEC_NUM, DeviceProperty.ST_MODE },
+            new[] { DeviceProperty.H264_AUDIO_BITRATE_NUM, DeviceProperty.RC_RECORD_BITRATE },
+            new[] { DeviceProperty.H264_AUDIO_SAMPLE_RATE_NUM, DeviceProperty.RC_RECORD_AUDIOCODEC },
+            new[] { DeviceProperty.NTP_SERVER_USE, DeviceProperty.TM_TYPE },
+            new[] { DeviceProperty.NTP_SERVER_DHCP_OR_MANUAL, DeviceProperty.TM_METHOD },
         }.Concat(UserAccountItems()).ToArray();
 
         /// <summary>
