@@ -59,6 +59,30 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        [Fact]
+        public void PlatModeOfSeveralCamerasKeepsEveryCamera()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cam = DeviceJobs.StartCameras())
+            {
+                // Edge-module cameras of four models (each saves its log under its model and address).
+                string[] models = { "NX-WV1D", "AW-UE40CG", "AW-UE40CWG", "HD951A-1" };
+                for (int i = 0; i < models.Length; i++)
+                {
+                    cam.AddDevice("admin", "pass1234", models[i], "00:80:45:12:34:5" + i);
+                }
+                DeviceJobs.DetectAndGetData(model);
+                Assert.Equal(models.Length, model.DevDataDic.Count);
+
+                // Log-analysis mode: the cameras' callbacks (each on its device's task) reflect their results at the same
+                // moment; run twice, as the callbacks' first calls are compiled on the way and run truly at once only from the second.
+                model._CameraStatusDispInitMode = 1;
+                CamStatus.Start(model, models.Length);
+                CamStatus.Start(model, models.Length);
+                Assert.Equal(model.DevDataDic.Keys.OrderBy(i => i), model._logAnalysisValidDeviceList.Select(d => d.Id).OrderBy(i => i));
+            }
+        }
+
         #endregion
 
         #region Offline log analysis
@@ -107,9 +131,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
     {
         /// <summary>
         /// StartCamStatusDisp: view data, targets narrowed to cameras without a read status, model,
-        /// run; each state change is reflected as CamStatusDispStateCallBack does.
+        /// run; each state change is reflected as CamStatusDispStateCallBack does (with <paramref name="together"/>
+        /// devices, their ends at the same moment).
         /// </summary>
-        public static List<TargetDeviceInfo> Start(MainModel model)
+        public static List<TargetDeviceInfo> Start(MainModel model, int together = 0)
         {
             JobDevices.CheckAll(model);
             model.SetItemData_CamStatusDispView(new List<ViewItemData> { new ViewItemData { ItemID = 10438, Value = string.Empty } });
@@ -117,7 +142,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             model._logAnalysisValidDeviceList.Clear();
             model._isPlatLogExplorerOpened = false;
             CamStatusDispModel run = model.MakeCamStatusDispModel(targets, new CancellationTokenSource());
-            return JobDevices.Run(run, model.ReflectMaintenanceData);
+            Action<TargetDeviceInfo> reflect = model.ReflectMaintenanceData;
+            return JobDevices.Run(run, together > 0 ? JobDevices.Together(together, reflect) : reflect);
         }
 
         /// <summary>

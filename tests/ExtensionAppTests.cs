@@ -37,14 +37,21 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(app)))
             {
                 MainModel model = scene.Model;
-                scene.Refresh();
                 DevSettingData devData = model.DevDataDic[scene.DeviceId];
+                // Opened before any extension refresh: a camera without the app (the app list it reads is empty, the
+                // page's install id empty).
+                object extInfo = null;
+                devData.GetItemValue(DevSettingData.DeviceProperty.ExtInfo, ref extInfo);
+                Assert.Empty((ExtensionAppInfo[])extInfo);
+                Assert.Equal(string.Empty, model.GetInstallId(devData));
+
+                scene.Refresh();
+                devData = model.DevDataDic[scene.DeviceId];
 
                 // The page opened with this one camera checked (SetAiOnsiteStartParameter; the page's view model and the
                 // image preview's data are WPF): a camera without an "on" edge container, whose app list (ExtInfo) is the
                 // list the refresh read, with the learning app but no EdgeAI_A20 app, so the page is not in error.
                 Assert.False(devData.IsSupportEdgeContainerEqualsOn());
-                object extInfo = new object();
                 devData.GetItemValue(DevSettingData.DeviceProperty.ExtInfo, ref extInfo);
                 Assert.Equal("install7", Assert.Single((ExtensionAppInfo[])extInfo).InstallId);
 
@@ -104,6 +111,30 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
                 // Nothing checked in the sub-window: no target (MsgDeviceNone).
                 Assert.Empty(model.MakeTargetDeviceList(model.GetTargetExtSoft(JobDevices.Grid(model, false), "", new List<int>())));
+            }
+        }
+
+        [Fact]
+        public void RefreshOfSeveralCamerasKeepsEveryRecord()
+        {
+            using (ExtScene scene = ExtScene.Start(null, cameras =>
+            {
+                for (int i = 1; i < 8; i++)
+                {
+                    cameras.AddDevice("admin", "pass1234", "HD951A-1", "00:80:45:12:34:6" + i);
+                }
+            }))
+            {
+                MainModel model = scene.Model;
+                List<int> ids = model.DevDataDic.Keys.ToList();
+                Assert.Equal(8, ids.Count);
+
+                // The cameras' callbacks (each on its device's task) swap in their records at the same moment; refreshed
+                // twice, as the callbacks' first calls are compiled on the way and run truly at once only from the second.
+                scene.Refresh(ids.Count);
+                List<TargetDeviceInfo> states = scene.Refresh(ids.Count);
+                Assert.All(states, d => Assert.True(DeviceDataInfo.IsSuccess(d.Result)));
+                Assert.Equal(ids.OrderBy(i => i), model.DevDataDic.Keys.OrderBy(i => i));
             }
         }
 
@@ -417,6 +448,31 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        [Fact]
+        public void EdgeSoftwareSettingOpensTheAppOfItsFirstTargetWhenAnotherCameraIsListedFirst()
+        {
+            StandInDevice edge = null;
+            using (ExtScene scene = ExtScene.Start(null, cameras =>
+            {
+                // A second camera, listed after the first, with the edge container on and the app installed.
+                edge = cameras.AddDevice("admin", "pass1234", "HD951A-1", "00:80:45:12:34:57");
+                edge.ExtensionModule = new ExtensionModule { Name = "Container", Status = 1, ContainerMode = 0 };
+                edge.ExtensionApps.Add(ExtScene.PeopleCountApp("install2", "1.10"));
+            }))
+            {
+                MainModel model = scene.Model;
+                int edgeId = DeviceJobs.Id(model, edge);
+                Assert.Equal(new[] { scene.DeviceId, edgeId }, model.DevDataDic.Keys);
+                scene.Refresh();
+
+                // ExtEdgeContainer_ExtModuleExtSoftwareSetting with both checked: its target is the second camera, whose app opens.
+                TargetDeviceInfo target = Assert.Single(scene.EdgeTargets(DeviceCtrlIot.AppSetting, 0, null, ExtScene.PeopleCountKindId));
+                int funcId = model.GetFuncID(null, target.ExtKind, DevSettingData.DeviceProperty.ExtPageDispFlg);
+                Assert.Equal("http://127.0.0.1:" + edge.Port + "/cgi-bin/adam.cgi?Language=1&methodName=sendDataToAdamApplication&installId=install2",
+                    model.GetAppBrowserUrl(target.Id, funcId, DevSettingData.DeviceProperty.ExtPageDispFlg, DevSettingData.DevicePropertyCh.DispOne));
+            }
+        }
+
         #endregion
     }
 
@@ -461,9 +517,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         /// <summary>
         /// Starts MainModel as MainController does, then Initialize with the test's data folder (the
-        /// shipped one and the catalogue), then the stand-in camera, found by detection and read by get-data.
+        /// shipped one and the catalogue), then the stand-in camera (and those <paramref name="addCameras"/> adds
+        /// after it), found by detection and read by get-data.
         /// </summary>
-        public static ExtScene Start(Action<StandInDevice> setupDevice = null)
+        public static ExtScene Start(Action<StandInDevice> setupDevice = null, Action<CameraStandIn> addCameras = null)
         {
             ExtScene scene = new ExtScene();
             scene.Licence = new LicenceServerStandIn();
@@ -479,6 +536,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             WriteCatalogue(data);
             SharedInstance.DataPath = data;
             model.Initialize();
+            // Initialize takes the same-address mode from a desktop file; the stand-in's cameras share 127.0.0.1.
+            model.IsPortCheck = true;
             // The options dialog sets the output folder (and the people-count folders below it).
             model.SetSaveOptionInfo(new List<ViewItemData> { new ViewItemData { ItemID = UserItemID.ImageSaveFolderPath, Value = model.OptionData.OutputDirPath } });
             // The key-issue server setting, as the settings file (AdminConsoleConfig.xml) sets it; the
@@ -490,6 +549,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             scene.Cameras = DeviceJobs.StartCameras();
             scene.Device = scene.Cameras.AddDevice("admin", "pass1234", "HD951A-1", "00:80:45:12:34:56");
             setupDevice?.Invoke(scene.Device);
+            addCameras?.Invoke(scene.Cameras);
             DeviceJobs.DetectAndGetData(model);
             scene.DeviceId = DeviceJobs.Id(model, scene.Device);
             JobDevices.CheckAll(model);
@@ -643,17 +703,19 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         /// <summary>
-        /// OpenSubwindowExtensionSoftware(null): the page lists the cameras checked in the main list,
-        /// one here; then OpenExtensionSoftware refreshes the cameras checked on the page.
+        /// OpenSubwindowExtensionSoftware(null): the page lists the cameras checked in the main list
+        /// (all); then OpenExtensionSoftware refreshes the cameras checked on the page (with <paramref name="together"/>
+        /// devices, their ends at the same moment).
         /// </summary>
-        public List<TargetDeviceInfo> Refresh()
+        public List<TargetDeviceInfo> Refresh(int together = 0)
         {
             Model.DeleteAllTmpDevData();
             JobDevices.CheckAll(Model);
             Model.SetExtensionSoftwareTargetDataToTmp(null);
-            Assert.Single(Model.MakeTargetDeviceListForTmp(true, true, true));
+            Assert.Equal(Model.DevDataDic.Count, Model.MakeTargetDeviceListForTmp(true, true, true).Count);
             List<TargetDeviceInfo> targets = Model.MakeTargetDeviceList(Model.GetTargetExtSoft(JobDevices.Grid(Model), "", new List<int>()));
-            return Run(Model.MakeExtensionSoftwareModel(targets, new CancellationTokenSource()), Model.CopyExtSoft_TmpToMain);
+            Action<TargetDeviceInfo> copy = Model.CopyExtSoft_TmpToMain;
+            return Run(Model.MakeExtensionSoftwareModel(targets, new CancellationTokenSource()), together > 0 ? JobDevices.Together(together, copy) : copy);
         }
 
         #endregion

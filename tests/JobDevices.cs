@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.Linq;
 using System.Security;
 using System.Threading;
@@ -97,6 +98,28 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.True(done.Wait(60000), "the job did not end");
             }
             return reported;
+        }
+
+        /// <summary>
+        /// A state callback that holds each device's end state until all <paramref name="count"/> devices
+        /// have come to it, then lets them run <paramref name="step"/> at the same moment (busy-waiting,
+        /// as callbacks on the devices' own tasks that end together do).
+        /// </summary>
+        public static Action<TargetDeviceInfo> Together(int count, Action<TargetDeviceInfo> step)
+        {
+            int arrived = 0;
+            return d =>
+            {
+                if (d.DeviceState == SystemAdmin.eProgressDeviceStates.ProcessEnd)
+                {
+                    Interlocked.Increment(ref arrived);
+                    Stopwatch wait = Stopwatch.StartNew();
+                    while (Volatile.Read(ref arrived) < count && wait.ElapsedMilliseconds < 30000)
+                    {
+                    }
+                }
+                step(d);
+            };
         }
 
         /// <summary>A password as the views hand it over.</summary>

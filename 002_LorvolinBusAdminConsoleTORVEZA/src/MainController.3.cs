@@ -102,8 +102,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 // 1台選択時
                 object extInfo = new object();
-                // ExtInfo is read by ref into an object and later cast to ExtensionAppInfo[]; the
-                // foreach below throws if the stored value is not that array type or is null.
+                // ExtInfo is read by ref into an object and later cast to ExtensionAppInfo[] (empty until
+                // the extension refresh reads the list); the foreach below throws if it is not that type.
                 devDataDic[devListId].GetItemValue(DevSettingData.DeviceProperty.ExtInfo, ref extInfo);
 
                 List<ViewItemData> viewItemDataList = _mainModel.GetItemData_ImagePreviewView(devListId, false);

@@ -288,7 +288,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 int extModuleAppID = _mainModel.GetFuncID(null, targetDevInfo[0].ExtKind, DevSettingData.DeviceProperty.ExtPageDispFlg);          //機能番号)
                 if (extModuleAppID != 0)
                 {
-                    if (_mainModel.ExtApp_OpenAppBrowser(extModuleAppID, DevSettingData.DeviceProperty.ExtPageDispFlg, DevSettingData.DevicePropertyCh.DispOne))
+                    if (_mainModel.ExtApp_OpenAppBrowser(targetDevInfo[0].Id, extModuleAppID, DevSettingData.DeviceProperty.ExtPageDispFlg, DevSettingData.DevicePropertyCh.DispOne))
                     {
                         // A successful browser open ends the handler without showing the warning.
                         return;

@@ -692,23 +692,27 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 return;
             }
 
-            if (!DevDataDic.ContainsKey(devInfo.Id))
+            // 機器ごとのタスクから同時に呼ばれるため、1台ずつ反映する
+            lock (_devCallbackLock)
             {
-                return;
-            }
-            // ワーク用をメインデータに反映
-            if (!_tmpDevDataDic.ContainsKey(devInfo.Id))
-            {
-                return;
-            }
-            // The working copy replaces the main record on success, and also on detailed error
-            // 5007, per the existing comment. Any other failure keeps the old main data.
-            if (DeviceDataInfo.IsSuccess(devInfo.Result) ||
-                Utility.GetDllErrDetail(devInfo.Result) == 5007)  // ライセンスエラーの場合はアプリ情報を更新する
-            {
-                // Remove and then Add swaps in the same object reference from _tmpDevDataDic.
-                DevDataDic.Remove(devInfo.Id);
-                DevDataDic.Add(devInfo.Id, _tmpDevDataDic[devInfo.Id]);
+                if (!DevDataDic.ContainsKey(devInfo.Id))
+                {
+                    return;
+                }
+                // ワーク用をメインデータに反映
+                if (!_tmpDevDataDic.ContainsKey(devInfo.Id))
+                {
+                    return;
+                }
+                // The working copy replaces the main record on success, and also on detailed error
+                // 5007, per the existing comment. Any other failure keeps the old main data.
+                if (DeviceDataInfo.IsSuccess(devInfo.Result) ||
+                    Utility.GetDllErrDetail(devInfo.Result) == 5007)  // ライセンスエラーの場合はアプリ情報を更新する
+                {
+                    // Remove and then Add swaps in the same object reference from _tmpDevDataDic.
+                    DevDataDic.Remove(devInfo.Id);
+                    DevDataDic.Add(devInfo.Id, _tmpDevDataDic[devInfo.Id]);
+                }
             }
         }
 

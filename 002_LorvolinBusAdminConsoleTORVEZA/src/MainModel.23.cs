@@ -508,7 +508,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 if (devInfo.Result3)
                 {
-                    _logAnalysisValidDeviceList.Add(devInfo);
+                    // 機器ごとのタスクから同時に呼ばれるため、1台ずつ追加する
+                    lock (_devCallbackLock)
+                    {
+                        _logAnalysisValidDeviceList.Add(devInfo);
+                    }
                 }
             }
             else

@@ -164,6 +164,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <summary>ログ解析で有効な結果が得られた機器</summary>
         public List<TargetDeviceInfo> _logAnalysisValidDeviceList;
 
+        /// <summary>機器ごとのタスクで同時に呼ばれるコールバックの反映を1台ずつにする</summary>
+        private readonly object _devCallbackLock = new object();
+
         /// <summary>並列数を制限する機器</summary>
         private List<TargetDeviceInfo> _parallelLimitDeviceList;
 

@@ -103,24 +103,30 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         }
 
         /// <summary>
-        /// 対象機器（表示中の先頭の機器）にインストールされた機能番号のアプリの画面をブラウザで開く。
-        /// 機器単位のアプリ情報、無ければチャンネル単位のアプリ情報から探す。
+        /// 対象機器にインストールされた機能番号のアプリの画面をブラウザで開く。
         /// </summary>
+        /// <param name="devId">対象機器のID</param>
         /// <param name="funcId">アプリの機能番号</param>
         /// <param name="property">機器単位のアプリ情報の項目</param>
         /// <param name="propertyCh">チャンネル単位のアプリ情報の項目</param>
         /// <returns>開けたら true</returns>
-        public bool ExtApp_OpenAppBrowser(int funcId, DevSettingData.DeviceProperty property, DevSettingData.DevicePropertyCh propertyCh)
+        public bool ExtApp_OpenAppBrowser(int devId, int funcId, DevSettingData.DeviceProperty property, DevSettingData.DevicePropertyCh propertyCh)
         {
-            if (_dispDevIDList == null || _dispDevIDList.Count == 0)
-            {
-                return false;
-            }
+            string url = GetAppBrowserUrl(devId, funcId, property, propertyCh);
+            return url.Length > 0 && StartProcess(url);
+        }
 
+        /// <summary>
+        /// 対象機器にインストールされた機能番号のアプリの画面のURL。
+        /// 機器単位のアプリ情報、無ければチャンネル単位のアプリ情報から探す。
+        /// </summary>
+        /// <returns>URL。機器が無い、アプリがインストールされていない場合などは空文字</returns>
+        public string GetAppBrowserUrl(int devId, int funcId, DevSettingData.DeviceProperty property, DevSettingData.DevicePropertyCh propertyCh)
+        {
             DevSettingData devData;
-            if (!DevDataDic.TryGetValue(_dispDevIDList[0], out devData))
+            if (!DevDataDic.TryGetValue(devId, out devData))
             {
-                return false;
+                return string.Empty;
             }
 
             string funcIdText = funcId.ToString();
@@ -135,12 +141,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 }
             }
 
-            if (appInfo == null)
-            {
-                return false;
-            }
-
-            return OpenAppBrowser(devData, appInfo.InstallId);
+            return appInfo == null ? string.Empty : MakeAppUrl(devData, appInfo.InstallId);
         }
 
         /// <summary>

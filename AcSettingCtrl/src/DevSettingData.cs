@@ -58,9 +58,10 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         #region コンストラクタ
 
         /// <summary>
-        /// Creates an empty record: every value null except the extension app list (an empty
-        /// ExtensionAppInfo[], which the program fills with its app kinds when it makes a device
-        /// record) and the diff-error codes (empty: no item differs), no change flag, no extra channel.
+        /// Creates an empty record: every value null except the extension app lists (empty
+        /// ExtensionAppInfo[]: the per-kind list, which the program fills with its app kinds when it
+        /// makes a device record, and the list as read, which the extension refresh fills) and the
+        /// diff-error codes (empty: no item differs), no change flag, no extra channel.
         /// </summary>
         public DevSettingData()
         {
@@ -68,6 +69,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             _beforeValue = new object[PropertyCount];
             _valueChangeFlag = new bool[PropertyCount];
             _propertyValue[(int)DeviceProperty.EXTENSION_APP_INFO_LIST] = new ExtensionAppInfo[0];
+            _propertyValue[(int)DeviceProperty.EXTENSION_APP_INFO] = new ExtensionAppInfo[0];
             _propertyValue[(int)DeviceProperty.DiffErrorCodeList] = string.Empty;
             IEEE802_1x = new Ieee8021xSetting();
         }
