@@ -472,7 +472,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
                 // ExtEdgeContainer_ExtModuleExtSoftwareSetting with both checked: its target is the second camera, whose app opens.
                 TargetDeviceInfo target = Assert.Single(scene.EdgeTargets(DeviceCtrlIot.AppSetting, 0, null, ExtScene.PeopleCountKindId));
-                int funcId = model.GetFuncID(null, target.ExtKind, DevSettingData.DeviceProperty.ExtPageDispFlg);
+                int funcId = model.GetFuncID(null, target.ExtKind, DevSettingData.DeviceProperty.ExtPageDispFlg, target.Id);
                 Assert.Equal("http://127.0.0.1:" + edge.Port + "/cgi-bin/adam.cgi?Language=1&methodName=sendDataToAdamApplication&installId=install2",
                     model.GetAppBrowserUrl(target.Id, funcId, DevSettingData.DeviceProperty.ExtPageDispFlg, DevSettingData.DevicePropertyCh.DispOne));
             }

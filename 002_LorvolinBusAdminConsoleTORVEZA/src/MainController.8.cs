@@ -285,7 +285,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 // A function ID of 0 means there is no browser page for this kind; that case, and
                 // a failed browser open, fall through to the warning.
-                int extModuleAppID = _mainModel.GetFuncID(null, targetDevInfo[0].ExtKind, DevSettingData.DeviceProperty.ExtPageDispFlg);          //機能番号)
+                int extModuleAppID = _mainModel.GetFuncID(null, targetDevInfo[0].ExtKind, DevSettingData.DeviceProperty.ExtPageDispFlg, targetDevInfo[0].Id);          //機能番号)
                 if (extModuleAppID != 0)
                 {
                     if (_mainModel.ExtApp_OpenAppBrowser(targetDevInfo[0].Id, extModuleAppID, DevSettingData.DeviceProperty.ExtPageDispFlg, DevSettingData.DevicePropertyCh.DispOne))

@@ -789,7 +789,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// device. A given selectExtApp overrides the extKind argument. The result is 0 when there
         /// is no device, no data, no match, or a non-numeric id.
         /// </summary>
-        public int GetFuncID(int? selectExtApp = null, string extKind = null, AcSettingCtrl.DevSettingData.DeviceProperty deviceProperty = AcSettingCtrl.DevSettingData.DeviceProperty.CH0_EXT_APP_INFO_BASICS)
+        public int GetFuncID(int? selectExtApp = null, string extKind = null, AcSettingCtrl.DevSettingData.DeviceProperty deviceProperty = AcSettingCtrl.DevSettingData.DeviceProperty.CH0_EXT_APP_INFO_BASICS, int? targetDevId = null)
         {
             int ret = 0;
 
@@ -798,12 +798,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 extKind = this._extAppData.GetExtKind((int)selectExtApp);
             }
 
-            if (0 >= this._dispDevIDList.Count)
+            // 対象機器の指定が無ければ表示中の先頭の機器
+            if (targetDevId == null && 0 >= this._dispDevIDList.Count)
             {
                 return ret;
             }
 
-            int devId = this._dispDevIDList[0];
+            int devId = targetDevId ?? this._dispDevIDList[0];
             if (!DevDataDic.ContainsKey(devId))
             {
                 return ret;
