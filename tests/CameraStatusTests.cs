@@ -142,8 +142,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             model._logAnalysisValidDeviceList.Clear();
             model._isPlatLogExplorerOpened = false;
             CamStatusDispModel run = model.MakeCamStatusDispModel(targets, new CancellationTokenSource());
-            Action<TargetDeviceInfo> reflect = model.ReflectMaintenanceData;
-            return JobDevices.Run(run, together > 0 ? JobDevices.Together(together, reflect) : reflect);
+            return JobDevices.Run(run, JobDevices.Together(together, model.ReflectMaintenanceData));
         }
 
         /// <summary>

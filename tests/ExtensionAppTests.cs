@@ -694,8 +694,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             Model.SetExtensionSoftwareTargetDataToTmp(null);
             Assert.Equal(Model.DevDataDic.Count, Model.MakeTargetDeviceListForTmp(true, true, true).Count);
             List<TargetDeviceInfo> targets = Model.MakeTargetDeviceList(Model.GetTargetExtSoft(JobDevices.Grid(Model), "", new List<int>()));
-            Action<TargetDeviceInfo> copy = Model.CopyExtSoft_TmpToMain;
-            return Run(Model.MakeExtensionSoftwareModel(targets, new CancellationTokenSource()), together > 0 ? JobDevices.Together(together, copy) : copy);
+            return Run(Model.MakeExtensionSoftwareModel(targets, new CancellationTokenSource()), JobDevices.Together(together, Model.CopyExtSoft_TmpToMain));
         }
 
         #endregion

@@ -103,10 +103,14 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// <summary>
         /// A state callback that holds each device's end state until all <paramref name="count"/> devices
         /// have come to it, then lets them run <paramref name="step"/> at the same moment (busy-waiting,
-        /// as callbacks on the devices' own tasks that end together do).
+        /// as callbacks on the devices' own tasks that end together do); with no count, <paramref name="step"/> itself.
         /// </summary>
         public static Action<TargetDeviceInfo> Together(int count, Action<TargetDeviceInfo> step)
         {
+            if (count <= 0)
+            {
+                return step;
+            }
             int arrived = 0;
             return d =>
             {
