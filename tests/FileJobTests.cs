@@ -127,6 +127,60 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        /// <summary>
+        /// StartUploadFile with the Group category on detected cameras: the setup folder's .grp file,
+        /// the one kind IsUpdateUsableFile takes for it, reaches every checked camera with its
+        /// category, so the run ends as UploadFileEndCallBack expects of a group file (successes,
+        /// message 900118169, DeleteGroupFileUpload).
+        /// </summary>
+        [Fact]
+        public void GroupRecordingFileReachesTheCameras()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice[] devs =
+                {
+                    cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56"),
+                    cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:57"),
+                };
+                DeviceJobs.DetectAndGetData(model);
+                string setup = Path.Combine(SharedInstance.AppDataPath, JobDevices.CameraModel);
+                Directory.CreateDirectory(setup);
+                string group = Path.Combine(setup, "dock_group.grp");
+                File.WriteAllText(group, "group=1\n");
+
+                JobDevices.CheckAll(model);
+                model.SetItemData_UploadFileView(new List<ViewItemData>
+                {
+                    new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_cb_UploadCategory_SelectedValue, Value = (int)SystemAdmin.UpFileCategory.Group },
+                    new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_txt_UploadFilePath, Value = group },
+                    new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_chk_IsCamTitle, Value = false },
+                    new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_chk_IsH264MLADD, Value = false },
+                    new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_chk_IsRecNetwork, Value = false },
+                });
+                List<TargetDeviceInfo> devInfos = model.MakeTargetDeviceList(true, true, true, 0, false);
+                Assert.True(model.SetDevInfoFromUpdata(ref devInfos));
+                string error = string.Empty;
+                Assert.True(model.IsUpdateUsableFile(ref error));
+                Assert.True(model.ExistsUploadFile());
+                List<TargetDeviceInfo> ends = JobDevices.Run(model.MakeFileUploadModel(devInfos, new CancellationTokenSource()));
+
+                Assert.Equal(2, ends.Count(d => DeviceDataInfo.IsSuccess(d.Result)));
+                Assert.True(model.IsGrpFileCategory());
+                foreach (StandInDevice dev in devs)
+                {
+                    lock (dev)
+                    {
+                        UploadedFile stored = dev.Uploads.Single();
+                        Assert.Equal("dock_group.grp", stored.FileName);
+                        Assert.Equal((int)SystemAdmin.UpFileCategory.Group, stored.Category);
+                        Assert.Equal("group=1\n", Encoding.UTF8.GetString(stored.Data));
+                    }
+                }
+            }
+        }
+
         #endregion
 
         #region Collect logs / device information

@@ -166,6 +166,53 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         /// <summary>
+        /// A CSV with rows for a manual camera and a DHCP one: MacIpCheckError refuses the DHCP row
+        /// (13070031) and leaves it unchecked, so its check cell is disabled; select-all, which skips
+        /// disabled rows (DataGridCustom.CheckAll), and OK send only the other camera.
+        /// </summary>
+        [Fact]
+        public void RowTheCheckRefusesIsDisabledSoSelectAllAndOkDoNotSendIt()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice dev = cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+                StandInDevice dhcp = cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:57");
+                lock (dhcp)
+                {
+                    dhcp.Settings.Dhcp = true;
+                }
+                DeviceJobs.DetectAndGetData(model);
+                int id = DeviceJobs.Id(model, dev), dhcpId = DeviceJobs.Id(model, dhcp);
+                string csv = Path.Combine(SharedInstance.AppDataPath, "site.csv");
+                File.WriteAllText(csv, "MAC,IP,Subnet mask,Default gateway\n00:80:45:12:34:56,192.168.0.10,255.255.255.0,192.168.0.1\n"
+                    + "00:80:45:12:34:57,192.168.7.13,255.255.255.0,192.168.7.1\n");
+                Dictionary<int, DevSettingData> confirmed = new Dictionary<int, DevSettingData>();
+                Assert.Equal(0, AssignMacIp(model, csv, confirmed));
+                Assert.Equal(SharedInstance.Wording.GetWord((int)Define.WORDID.STR_MacAddressErr01),
+                    JobDevices.Value(confirmed[dhcpId], DeviceProperty.AllErrorMessage));
+
+                DataTable table = PageTable(model, Define.DataGridColumnID.CheckFwRegDelete, Define.DataGridColumnID.SubNetAidb,
+                    Define.DataGridColumnID.GatewayAidb, Define.DataGridColumnID.IPAddrAfterChange, Define.DataGridColumnID.SubNetAfterChange,
+                    Define.DataGridColumnID.GatewayAfterChange, Define.DataGridColumnID.HttpAfterChange);
+                foreach (DataRow row in table.Rows.Cast<DataRow>()
+                    .Where(r => ((int)r[Define.DataGridColumnName.Check + Define.CELLSTYLE_INFO] & DataGridCustom.CELLSTYLE_DISABLE) == 0))
+                {
+                    row[Define.DataGridColumnName.Check] = true;
+                }
+                model.ReflectMacIpSetting(table);
+                model.ReflectIPSetting(table, "", new List<int>(), true);
+
+                Assert.Equal(new[] { id }, SetAddresses(model).Select(d => d.Id));
+                lock (dhcp)
+                {
+                    Assert.True(dhcp.Settings.Dhcp);
+                    Assert.Equal("127.0.0.1", dhcp.Settings.IPv4Address);
+                }
+            }
+        }
+
+        /// <summary>
         /// OpenMacIpSettingConfirm up to the read (the page's file path); on an error the working
         /// list is dropped. <paramref name="confirmed"/> gets the records the confirm table shows.
         /// </summary>

@@ -328,10 +328,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     // The MAC-IP confirm grid (CheckFwRegDelete) shows the check of its CSV's rows (SetMacIpCsvDataToTable).
                     devData.GetItemValue(colID == Define.DataGridColumnID.CheckFwRegDelete ? DeviceProperty.CheckBox : (DeviceProperty)2, ref check);
                     row[Define.DataGridColumnName.Check] = Convert.ToBoolean(check);
-                    // A MAC-IP row that no CSV row gave a new address can't be a target: its check is disabled.
-                    object newIp = null;
-                    devData.GetItemValue(DeviceProperty.IPAddressAfterChange, ref newIp);
-                    row[Define.DataGridColumnName.Check + Define.CELLSTYLE_INFO] = colID == Define.DataGridColumnID.CheckFwRegDelete && string.IsNullOrEmpty(newIp as string)
+                    // A MAC-IP row that the check left unchecked (no new address, an error message, a duplicate) can't be a target: its check is disabled.
+                    row[Define.DataGridColumnName.Check + Define.CELLSTYLE_INFO] = colID == Define.DataGridColumnID.CheckFwRegDelete && !Convert.ToBoolean(check)
                         ? DataGridCustom.CELLSTYLE_DISABLE : DataGridCustom.CELLSTYLE_NORMAL;
                     return;
                 case Define.DataGridColumnID.ModelNo:

@@ -247,7 +247,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         #region 設定ファイルのアップロード
 
         /// <summary>
-        /// 設定ファイル（.pcs / .csv）のアップロード。
+        /// 設定ファイル（.pcs / .csv、グループ録画のカテゴリは .grp）のアップロード。
         /// Slots: [0]TargetDeviceInfo [1]DevSettingData [2]int model of the file (-1 any) [3]callback
         /// [4]bool ping [5]string file [6]int category [7]CancellationTokenSource. The file goes by
         /// POST to /cgi-bin/upload?category=n&amp;camtitle=0|1&amp;h264add=0|1&amp;recnetwork=0|1&amp;file=name
@@ -261,7 +261,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             RunDevice(threadParm, "ThreadPropUploadSub", 0, 3, 4, 7, (devInfo, cb, cts) =>
             {
                 string ext = Path.GetExtension(filePath ?? string.Empty).ToLowerInvariant();
-                if (ext != ".pcs" && ext != ".csv")
+                if (category == (int)SystemAdmin.UpFileCategory.Group ? ext != ".grp" : ext != ".pcs" && ext != ".csv")
                 {
                     return UploadError(ModuleDevice.ErrCode.LE_DEV_COM_FILE_EXTNAME);
                 }
