@@ -71,6 +71,20 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 // LearnAiOnsiteData (the app restart before it waits 6 s and is left out).
                 Assert.True(model.LearnAiOnsiteProcess(new List<string> { "img001" }, devData, ref response, true));
                 Assert.Contains("{files:img001}", app.ReceivedData.Last());
+                // GetAiOnsiteLearnStatus (MainController.6): the status each second, its value after the first colon, until
+                // learning is complete (100).
+                List<int> progress = new List<int>();
+                int value = 0;
+                while (value < 100 && progress.Count < 10)
+                {
+                    Thread.Sleep(progress.Count == 0 ? 0 : 1000);
+                    Assert.True(model.GetAiOnsiteLearnStatus(devData, ref response));
+                    Assert.True(int.TryParse(response.Split(':')[1].Replace(Environment.NewLine, ""), out value), response);
+                    progress.Add(value);
+                }
+                Assert.Equal(100, value);
+                Assert.True(progress[0] < 100);
+                Assert.Equal(progress.OrderBy(p => p), progress);
 
                 // DownloadAiOnsiteFileProcess: app data, export session, file list, each file.
                 Assert.Contains(model.GetAiAppInfoData(devData, null).Preference, p => p.PrefName == "learn_model" && p.Value == "1");
@@ -178,6 +192,30 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.Equal("\tIP address\tModel\tMAC address\t" + model.GetWord(170200401) + "\tVersion\tVersion after update\tMessage", log[0]);
                 Assert.Contains("\t127.0.0.1\t", log[1]);
                 Assert.EndsWith("\t1.10\t1.20\t" + states.Last().Message, log[1]);
+            }
+        }
+
+        [Fact]
+        public void ACameraWithoutTheAppGetsItsModelsAppsFromTheCatalogueAndAnInstallSendsTheFunctionId()
+        {
+            using (ExtScene scene = ExtScene.Start())
+            {
+                MainModel model = scene.Model;
+                // Started in the program's order, the detected and read HD951A-1 holds the catalogue's apps of its
+                // model as supported, each with its function id; the refresh keeps them.
+                scene.Refresh();
+                object apps = null;
+                model.DevDataDic[scene.DeviceId].GetItemValue(DevSettingData.DeviceProperty.EXTENSION_APP_INFO_LIST, ref apps);
+                ExtensionAppInfo app = ((ExtensionAppInfo[])apps).Single(a => a.ExtKind == ExtScene.PeopleCountKind.ToLower());
+                Assert.Equal((true, ExtScene.PeopleCountFuncId), (app.IsSupport, app.FuncId));
+
+                // ExtInstall_StartDirectInstall: the install sends the app's function id.
+                ExtSoftManagementModel install = model.MakeExtSoftManagementModel(scene.InstallTargets(scene.WritePackage("PeopleCount_V120.ext", "1.20")), new CancellationTokenSource());
+                install.SetMode(ExtSoftManagementModel.MODE.InstallDirect);
+                TargetDeviceInfo result = scene.Run(install).Last();
+
+                Assert.True(DeviceDataInfo.IsSuccess(result.Result), scene.Message(result));
+                Assert.Equal(ExtScene.PeopleCountFuncId, Assert.Single(scene.Device.ExtensionApps).FuncId);
             }
         }
 
@@ -521,28 +559,18 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region Start
 
         /// <summary>
-        /// Starts MainModel as MainController does, then Initialize with the test's copy of the shipped data
-        /// folder (with the extension-app catalogue), then the stand-in camera (and those <paramref name="addCameras"/>
-        /// adds after it), found by detection and read by get-data.
+        /// Starts MainModel as MainController does, with the program's settings (the start reads the shipped
+        /// extension-app catalogue), then the stand-in camera (and those <paramref name="addCameras"/> adds after it),
+        /// found by detection and read by get-data.
         /// </summary>
         public static ExtScene Start(Action<StandInDevice> setupDevice = null, Action<CameraStandIn> addCameras = null)
         {
             ExtScene scene = new ExtScene();
             scene.Licence = new LicenceServerStandIn();
             scene.Licence.Start();
+            UseProgramSettings();
             MainModel model = DeviceJobs.StartMainModel();
             scene.Root = Path.GetDirectoryName(model.OptionData.OutputDirPath);
-            string data = Path.Combine(scene.Root, "Data");
-            Directory.CreateDirectory(data);
-            foreach (string file in Directory.GetFiles(SharedInstance.DataPath))
-            {
-                File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
-            }
-            UseProgramSettings();
-            SharedInstance.DataPath = data;
-            model.Initialize();
-            // Initialize takes the same-address mode from a desktop file; the stand-in's cameras share 127.0.0.1.
-            model.IsPortCheck = true;
             // The options dialog sets the output folder (and the people-count folders below it).
             model.SetSaveOptionInfo(new List<ViewItemData> { new ViewItemData { ItemID = UserItemID.ImageSaveFolderPath, Value = model.OptionData.OutputDirPath } });
             // The key-issue server setting, as the settings file (AdminConsoleConfig.xml) sets it; the
@@ -741,16 +769,23 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// <summary>Runs a process model as MainController does (each state's progress message first).</summary>
         public List<TargetDeviceInfo> Run(ProcessBaseModel process, Action<TargetDeviceInfo> onState = null)
         {
+            // The model writes its result log after the end callback, named after the second the run was made: the
+            // log of an earlier run made within the same second is removed first, so that the wait below finds this
+            // run's log written and closed before the next step reads it or the next run writes it.
+            string log = process is ExtSoftManagementModel
+                ? (string)typeof(ExtSoftManagementModel).GetField("_logSaveFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(process)
+                : null;
+            if (File.Exists(log))
+            {
+                File.Delete(log);
+            }
             List<TargetDeviceInfo> states = JobDevices.Run(process, d =>
             {
                 Message(d);
                 onState?.Invoke(d);
             });
-            if (process is ExtSoftManagementModel)
+            if (log != null)
             {
-                // The model writes its result log after the end callback: wait until it is written
-                // and closed, as the next job would find it a second later.
-                string log = (string)typeof(ExtSoftManagementModel).GetField("_logSaveFile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(process);
                 for (int i = 0; ; i++)
                 {
                     try

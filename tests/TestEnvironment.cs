@@ -11,7 +11,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
     /// Points the program's folders at a fresh temporary folder and starts MainModel the way the
-    /// MainController constructor and Initialize do (options, font size, database, word table).
+    /// MainController constructor and Initialize do (options, font size, database, word table,
+    /// start-up data, then the database's tables), in their order.
     /// </summary>
     internal static class TestEnvironment
     {
@@ -38,6 +39,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         public static MainModel StartMainModel()
         {
             string root = Prepare();
+            // The model table is static: a start begins without it, as the program's process does.
+            DeviceInfoBasic.DeviceModelNames = null;
             MainModel model = new MainModel();
             string err = string.Empty;
             model.LoadOption(ref err);
@@ -55,6 +58,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Path.Combine(SharedInstance.DataPath, "words_NumberCatch.csv"),
                 Path.Combine(SharedInstance.DataPath, "words_IProSetting.csv"),
             });
+            model.Initialize();
             model.InitializeDB();
             model.OptionData.OutputDirPath = Path.Combine(root, "Output");
             return model;

@@ -193,7 +193,6 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         public void ExitKeepsTheUsageCountsAndAnUnreadableCountFileIsReplaced()
         {
             MainModel model = TestEnvironment.StartMainModel();
-            model.Initialize();
             string countFile = Path.Combine(SharedInstance.AppDataPath, UserDataClass.FILENAME);
             Assert.True(File.Exists(countFile));
 

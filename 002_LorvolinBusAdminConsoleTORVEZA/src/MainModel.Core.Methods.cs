@@ -307,7 +307,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         }
 
         /// <summary>
-        /// 起動時の初期化：リワーク・ポート競合確認の有無、拡張アプリ情報、利用統計、ファーム情報を読み込み、サムネイルの一時フォルダを作る
+        /// 起動時の初期化：リワーク・ポート競合確認の有無、拡張アプリ情報（機種行のものは InitializeDB）、利用統計、ファーム情報を読み込み、サムネイルの一時フォルダを作る
         /// </summary>
         public void Initialize()
         {
@@ -329,10 +329,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // 拡張アプリ情報（Dataフォルダ）
             string dataPath = SharedInstance.DataPath;
             _extAppData.Load(dataPath);
-            _extKindData.Load(dataPath);
             _extAppRestrictData.Load(dataPath);
             _extMatchData.Load(dataPath);
-            _extAppMatchDeviceData.Load(dataPath);
 
             // 利用統計
             string errMessage = string.Empty;
@@ -365,7 +363,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         }
 
         /// <summary>
-        /// DBを使用可能にし、DBから機種・パラメータの各テーブルと文言テーブルを作る
+        /// DBを使用可能にし、DBから機種・パラメータの各テーブルと文言テーブルを作り、機種ごとの拡張アプリ情報を読み込む
         /// </summary>
         /// <returns>true:成功 false:DBを使えない</returns>
         public bool InitializeDB()
@@ -375,6 +373,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 return false;
             }
             DBfromTableCreate();
+            // 機種行の型番は機種テーブル（DBfromTableCreate）で求めるので、その後に読み込む
+            _extKindData.Load(SharedInstance.DataPath);
+            _extAppMatchDeviceData.Load(SharedInstance.DataPath);
             DBfromWordsTableCreate();
             return true;
         }

@@ -88,6 +88,12 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
 
         /// <summary>Whether a file export (httppost.cgi mode=start type=export) is open.</summary>
         public bool ExportActive { get; set; }
+
+        /// <summary>Start of the learning run (adam.cgi learn mode=start; null: none, or stopped).</summary>
+        public DateTime? LearnStart { get; set; }
+
+        /// <summary>When that learning run is done.</summary>
+        public DateTime LearnEnd { get; set; }
         #endregion
     }
 

@@ -1,6 +1,7 @@
 // Stand-in for a network camera's extension-application gateway /cgi-bin/adam.cgi: application list,
 // install/uninstall, start/stop, licence keys (always refused: the device knows no valid key), the
-// extension (edge-container) module, and data sent to an application (sendDataToAdamApplication).
+// extension (edge-container) module, and data sent to an application (sendDataToAdamApplication; an AI
+// application's learning run, whose status rises to 100 as its learning time passes).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,6 +19,9 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
         #region Fields
         /// <summary>One "{key:value}" pair of an application payload.</summary>
         private static readonly Regex _pair = new Regex(@"\{\s*([^{}:]+?)\s*:\s*([^{}]*?)\s*\}");
+
+        /// <summary>Time a learning application takes per file it learns.</summary>
+        private static readonly TimeSpan _learnTimePerFile = TimeSpan.FromSeconds(1);
 
         /// <summary>Methods by name.</summary>
         private static readonly Dictionary<string, CgiHandler> _methods = new Dictionary<string, CgiHandler>(StringComparer.Ordinal)
@@ -201,7 +205,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
         /// <summary>
         /// sendDataToAdamApplication&amp;installId=..&amp;s_appDataType=1&amp;s_appData=base64: the decoded payload
         /// "{{key:value},...}" is recorded and its pairs set the application's values; the reply lists
-        /// all values of the application in the same form.
+        /// all values of the application in the same form, or answers the learning status (<see cref="Learn"/>).
         /// </summary>
         private static CgiReply SendData(StandInDevice device, ExtensionApp app, CgiRequest request)
         {
@@ -219,9 +223,15 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
                 return CgiReply.Text(400, "Error: s_appData");
             }
             app.ReceivedData.Add(payload);
+            Dictionary<string, string> sent = new Dictionary<string, string>(StringComparer.Ordinal);
             foreach (Match match in _pair.Matches(payload))
             {
-                app.Data[match.Groups[1].Value] = match.Groups[2].Value;
+                app.Data[match.Groups[1].Value] = sent[match.Groups[1].Value] = match.Groups[2].Value;
+            }
+            CgiReply learn = Learn(app, sent);
+            if (learn != null)
+            {
+                return learn;
             }
             StringBuilder reply = new StringBuilder("{");
             foreach (KeyValuePair<string, string> value in app.Data)
@@ -229,6 +239,41 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
                 reply.Append(reply.Length > 1 ? "," : "").Append('{').Append(value.Key).Append(':').Append(value.Value).Append('}');
             }
             return CgiReply.Text(200, reply.Append('}').ToString());
+        }
+
+        /// <summary>
+        /// The learning of an application ({appMethod:learn}): mode start learns the listed files, one
+        /// <see cref="_learnTimePerFile"/> each, and stop ends it; mode status answers "progress:N", the
+        /// share of the learning time passed (0 without a learning run, 100 once it is done). Null for other data.
+        /// </summary>
+        private static CgiReply Learn(ExtensionApp app, Dictionary<string, string> sent)
+        {
+            string method, mode, files;
+            if (!sent.TryGetValue("appMethod", out method) || method != "learn" || !sent.TryGetValue("mode", out mode))
+            {
+                return null;
+            }
+            DateTime now = DateTime.UtcNow;
+            switch (mode)
+            {
+                case "start":
+                    sent.TryGetValue("files", out files);
+                    app.LearnStart = now;
+                    app.LearnEnd = now + TimeSpan.FromTicks(_learnTimePerFile.Ticks * (files ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Length);
+                    return null;
+                case "stop":
+                    app.LearnStart = null;
+                    return null;
+                case "status":
+                    int progress = 0;
+                    if (app.LearnStart.HasValue)
+                    {
+                        progress = now >= app.LearnEnd ? 100 : (int)((now - app.LearnStart.Value).Ticks * 100 / (app.LearnEnd - app.LearnStart.Value).Ticks);
+                    }
+                    return CgiReply.Text(200, "progress:" + progress.ToString(CultureInfo.InvariantCulture));
+                default:
+                    return null;
+            }
         }
         #endregion
 
