@@ -186,8 +186,9 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// as OpenIpAddrRangeSearchView and IPRangeSearchEndCallBack run it: the range, the view's values, the
         /// target, and the found record into the list (SetIPRangeDetectData). The search's worker
         /// (IPRangeSearchModel.ProcessWorker) reads App.Controller (App is a WPF Application), so Mono can't
-        /// compile it: its camera path up to the record (getinfo, identification, the items it writes) runs
-        /// here as it runs it; the set-data read that follows is get-data's.
+        /// compile it: its camera path (getinfo, identification, the items it writes, then the set-data read and
+        /// its conversion into the record; the administrator-login step between them is left out) runs here as
+        /// it runs it.
         /// </summary>
         internal static void RangeSearch(MainModel model, StandInDevice device)
         {
@@ -221,6 +222,9 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             devData.SetItemValue(DevSettingData.DeviceProperty.USERNAME, devInfo.UserName);
             devData.SetItemValue(DevSettingData.DeviceProperty.PASSWORD, devInfo.Password);
             devData.SetItemValue(DevSettingData.DeviceProperty.COMMENT, 1);
+            DeviceCtrl.ThreadSetDataCgiSend(new object[] { devInfo, new DeviceCtrl.StGetInfo(), devData, false,
+                new DeviceCtrl.DelegateCallbackChangedExecuteState(d => { }), new CancellationTokenSource(), null, null, null, null, null, null });
+            model.ObjSetdataConversion.SetdataConversionProc(ref devData);
             model.SetIPRangeDetectData(new Hashtable { { devInfo.Id.ToString(), devData } }, new ConcurrentQueue<TargetDeviceInfo>());
         }
     }

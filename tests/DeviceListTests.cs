@@ -143,6 +143,43 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        [Fact]
+        public void TheTitleColumnAndTheFilterFollowTheNameGetDataAndTheRangeSearchRead()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice gate = cameras.AddDevice("admin", "pass1234", "SC-NAVI101", "00:80:45:00:00:01");
+                StandInDevice yard = cameras.AddDevice("admin", "pass1234", "SC-NAVI101", "00:80:45:00:00:02");
+                lock (gate)
+                {
+                    gate.Name = "Gate-North";
+                }
+                DeviceJobs.DetectAndGetData(model);
+                int gateId = DeviceJobs.Id(model, gate);
+
+                // Renamed on the device, then "update device data" for the checked list: the title column shows the
+                // new name, and "Gate-North-2" typed in the filter box leaves that row.
+                lock (gate)
+                {
+                    gate.Name = "Gate-North-2";
+                }
+                JobDevices.CheckAll(model);
+                DeviceJobs.GetDeviceData(model, model.MakeTargetDeviceList(true, true, true, 0, false), false);
+                Assert.Equal(new[] { gateId }, DeviceJobs.Filter(model, "Gate-North-2"));
+
+                // An IP-range search over the listed camera and over one renamed since detection: each record it
+                // lists carries the name it read.
+                lock (yard)
+                {
+                    yard.Name = "Gate-South";
+                }
+                DeviceJobs.RangeSearch(model, gate);
+                DeviceJobs.RangeSearch(model, yard);
+                Assert.Equal(new[] { gateId, DeviceJobs.Id(model, yard) }.OrderBy(i => i), DeviceJobs.Filter(model, "Gate").OrderBy(i => i));
+            }
+        }
+
         #endregion
 
         #region Thumbnails
@@ -428,6 +465,25 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             Detect(model);
             model.SetItemData_DetectResultView(Login("admin", "pass1234"), model.MakeTargetDeviceListForTmp(false, false, false), true);
             return GetDeviceData(model, model.MakeTargetDeviceListForTmp(true, true, true), true);
+        }
+
+        /// <summary>
+        /// The device list's rows that a word typed in the filter box leaves, by their Index: the list's title column
+        /// (447) as DGDataManagerCGI builds the list's table and rows (its column definitions hold WPF values), filtered
+        /// as DataGridCustom filters a column (the value contains the word).
+        /// </summary>
+        internal static List<int> Filter(MainModel model, string word)
+        {
+            const BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+            DGDataManagerCGI grid = new DGDataManagerCGI();
+            typeof(DGDataManagerCGI).GetField("_colIDList", own).SetValue(grid, new List<int> { Define.DataGridColumnID.Index, Define.DataGridColumnID.CamTitle });
+            object[] table = { null };
+            typeof(DGDataManagerCGI).GetMethod("MakeDataTable", own).Invoke(grid, table);
+            object[] rows = { table[0], model.DevDataDic, typeof(MainModel).GetField("_objItemWordCtrl", own).GetValue(model) };
+            typeof(DGDataManagerCGI).GetMethod("PackDataTable", own, null,
+                new[] { typeof(System.Data.DataTable).MakeByRefType(), typeof(Dictionary<int, DevSettingData>), typeof(ItemWordCtrl) }, null).Invoke(grid, rows);
+            return ((System.Data.DataTable)rows[0]).Select(string.Format("Convert([{0}], 'System.String') LIKE '%{1}%'", Define.DataGridColumnName.CamTitle, word))
+                .Select(r => (int)r[Define.DataGridColumnName.Index]).ToList();
         }
 
         /// <summary>The list id of the record that points at a stand-in device.</summary>

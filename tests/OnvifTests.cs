@@ -161,7 +161,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         [Fact]
-        public void AnEditOfTheJpegSizeAloneIsSentAndReadBack()
+        public void TheJpegAndBaseMenusOfferTheJpegSizeAndNtpUseAndAnEditOfEachIsSentAndReadBack()
         {
             MainModel model = DeviceJobs.StartMainModel();
             using (CameraStandIn cam = DeviceJobs.StartCameras())
@@ -169,28 +169,73 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 StandInDevice dev = OnvifJob.Camera(cam, "NX-WV1D", "00:80:45:12:34:56");
                 Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(model).Single().Result));
                 int id = DeviceJobs.Id(model, dev);
-                JobDevices.CheckAll(model);
-                bool exists = false;
-                var edited = (Dictionary<int, DevSettingData>)model.GetItemData_CameraSettingMainView(ref exists, true)
-                    .Single(v => v.ItemID == AcCommon.ItemID.CameraMasterList).Value;
 
-                // Only the JPEG image size, to dropdown position 1 (1280x720): Start finds the camera changed.
-                edited[id].SetItemValue(DevSettingData.DeviceProperty.JPEG_IMAGE_SIZE_NUM, 1);
-                List<int> send = edited.Where(e => e.Value.CheckChangeItem()).Select(e => e.Key).ToList();
-                Assert.Equal(new[] { id }, send);
-                List<TargetDeviceInfo> ends = JobDevices.Run(model.MakeSendCameraOnvifModel(model.MakeTargetDeviceListForTmp(send), new CancellationTokenSource()));
-                Assert.True(DeviceDataInfo.IsSuccess(ends.Single().Result));
+                // The page's menus list the camera's values under the names the edit area's controls and their edit
+                // (SetValueDevSettingData, UpdateDevList's column) take: JPEG size on JPEG, the title and NTP use on Base.
+                ItemWordCtrl word;
+                Dictionary<int, DevSettingData> page = OnvifJob.OpenPage(model, out word);
+                Assert.Equal("1920x1080", OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.JpegSelected, id, DevSettingData.DeviceProperty.OP_RESOLUTION));
+                Assert.Equal(new[] { "NX-WV1D", "Manual" }, new[] { DevSettingData.DeviceProperty.DISPLAY_NAME, DevSettingData.DeviceProperty.TM_TYPE }
+                    .Select(item => OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.BaseSelected, id, item)));
+
+                // 1280x720 and NTP picked there: Start finds the camera changed and sends both.
+                Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.OP_RESOLUTION, 1));
+                Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.TM_TYPE, 1));
+                Assert.True(DeviceDataInfo.IsSuccess(OnvifJob.Start(model, page).Single(d => d.Id == id).Result));
                 lock (dev)
                 {
                     VideoEncoderSetting jpeg = dev.Settings.FindVideoEncoder("VideoEncoder_2");
                     Assert.Equal(new[] { 1280, 720 }, new[] { jpeg.Width, jpeg.Height });
+                    Assert.True(dev.Settings.DateTimeIsNtp);
                 }
 
-                // Read back by a console that detects and reads the camera anew: the page's JPEG size dropdown
-                // (OP_RESOLUTION, as ModifyItemwordCtrl labels it) shows position 1.
+                // Read back by a console that detects and reads the camera anew.
                 MainModel again = DeviceJobs.StartMainModel();
                 Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(again).Single().Result));
-                Assert.Equal("1", JobDevices.Value(DeviceJobs.Record(again, dev), DevSettingData.DeviceProperty.OP_RESOLUTION));
+                page = OnvifJob.OpenPage(again, out word);
+                Assert.Equal("1280x720", OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.JpegSelected, id, DevSettingData.DeviceProperty.OP_RESOLUTION));
+                Assert.Equal("NTP", OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.BaseSelected, id, DevSettingData.DeviceProperty.TM_TYPE));
+            }
+        }
+
+        [Fact]
+        public void AfterAChangeOnTheCameraASecondGetDataGivesThePageTheCameraValuesAndAnEditBackIsSent()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cam = DeviceJobs.StartCameras())
+            {
+                StandInDevice dev = OnvifJob.Camera(cam, "NX-WV1D", "00:80:45:12:34:56");
+                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(model).Single().Result));
+                int id = DeviceJobs.Id(model, dev);
+                ItemWordCtrl word;
+                Dictionary<int, DevSettingData> page = OnvifJob.OpenPage(model, out word);
+                OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.OP_RESOLUTION, 1);
+                OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.TM_TYPE, 1);
+                Assert.True(DeviceDataInfo.IsSuccess(OnvifJob.Start(model, page).Single().Result));
+                // OK on the progress window: the send's check, then the edited copies become the list's records.
+                model.SendCameraCGIDiffCheck();
+                model.SetTmpToOfficial();
+
+                // Changed on the camera, then "update device data" for it.
+                lock (dev)
+                {
+                    VideoEncoderSetting jpeg = dev.Settings.FindVideoEncoder("VideoEncoder_2");
+                    jpeg.Width = 640;
+                    jpeg.Height = 360;
+                    dev.Settings.DateTimeIsNtp = false;
+                }
+                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.GetDeviceData(model, model.MakeTargetDeviceList(new List<int> { id }), false).Single().Result));
+
+                // The page opened again shows what the camera holds, and 1280x720 picked again is a change that is sent.
+                page = OnvifJob.OpenPage(model, out word);
+                Assert.Equal("640x360", OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.JpegSelected, id, DevSettingData.DeviceProperty.OP_RESOLUTION));
+                Assert.Equal("Manual", OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.BaseSelected, id, DevSettingData.DeviceProperty.TM_TYPE));
+                Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.OP_RESOLUTION, 1));
+                Assert.True(DeviceDataInfo.IsSuccess(OnvifJob.Start(model, page).Single().Result));
+                lock (dev)
+                {
+                    Assert.Equal(1280, dev.Settings.FindVideoEncoder("VideoEncoder_2").Width);
+                }
             }
         }
 
@@ -313,14 +358,16 @@ namespace Lorvolin.Bus.AdminConsole.Tests
     internal static class OnvifJob
     {
         /// <summary>
-        /// The ONVIF camera settings' list table of the basic menu (all rows or the error rows) as MakeDeviceTable has
-        /// DGDataManagerOnvif build it (MakeDgData_CamSetting's table and rows; its column definitions hold WPF values).
+        /// The ONVIF camera settings' list table of a menu (the basic menu unless named; all rows or the error rows) as
+        /// MakeDeviceTable has DGDataManagerOnvif build it (MakeDgData_CamSetting's table and rows; its column
+        /// definitions hold WPF values).
         /// </summary>
-        public static DataTable PageTable(Dictionary<int, DevSettingData> cameras, ItemWordCtrl word, bool errorsOnly)
+        public static DataTable PageTable(Dictionary<int, DevSettingData> cameras, ItemWordCtrl word, bool errorsOnly,
+            CameraSettingManagerOnvif.MenuTreeEvent menu = CameraSettingManagerOnvif.MenuTreeEvent.BaseSelected)
         {
             const BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
             DGDataManagerOnvif grid = new DGDataManagerOnvif { IsMultiMode = true };
-            typeof(DGDataManagerOnvif).GetField("_colIDList", own).SetValue(grid, new CameraSettingManagerOnvif().MakeIDList(0));
+            typeof(DGDataManagerOnvif).GetField("_colIDList", own).SetValue(grid, new CameraSettingManagerOnvif().MakeIDList((int)menu));
             typeof(DGDataManagerOnvif).GetField("_isErrOnly", own).SetValue(grid, errorsOnly);
             object[] table = { null };
             typeof(DGDataManagerOnvif).GetMethod("MakeDataTable", own).Invoke(grid, table);
@@ -328,6 +375,46 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             typeof(DGDataManagerOnvif).GetMethod("PackDataTable", own, null,
                 new[] { typeof(DataTable).MakeByRefType(), typeof(Dictionary<int, DevSettingData>), typeof(ItemWordCtrl) }, null).Invoke(grid, rows);
             return (DataTable)rows[0];
+        }
+
+        /// <summary>
+        /// OpenSubwindowCamCollectiveSet for the checked ONVIF cameras: the page's copies of their records by id, and
+        /// the page's words (ModifyItemwordCtrl's dropdown words among them).
+        /// </summary>
+        public static Dictionary<int, DevSettingData> OpenPage(MainModel model, out ItemWordCtrl word)
+        {
+            JobDevices.CheckAll(model);
+            bool exists = false;
+            List<ViewItemData> view = model.GetItemData_CameraSettingMainView(ref exists, true);
+            word = (ItemWordCtrl)view.Single(v => v.ItemID == AcCommon.ItemID.SelectedDataGrid).Value;
+            return (Dictionary<int, DevSettingData>)view.Single(v => v.ItemID == AcCommon.ItemID.CameraMasterList).Value;
+        }
+
+        /// <summary>What a menu's list shows for a camera's item.</summary>
+        public static object Cell(Dictionary<int, DevSettingData> page, ItemWordCtrl word, CameraSettingManagerOnvif.MenuTreeEvent menu,
+            int id, DevSettingData.DeviceProperty item)
+        {
+            return PageTable(page, word, false, menu).Rows.Cast<DataRow>().Single(r => (int)r["ProductName"] == id)[item.ToString()];
+        }
+
+        /// <summary>
+        /// A value picked in the edit area, as CameraSettingMainViewModelOnvif.SetValueDevSettingData stores it (a WPF
+        /// view model): only over a value the item holds and differs from; true when stored as a change.
+        /// </summary>
+        public static bool Edit(DevSettingData camera, DevSettingData.DeviceProperty item, object value)
+        {
+            object shown = null;
+            camera.GetItemValue(item, ref shown);
+            return shown != null && !shown.Equals(value) && camera.SetItemValueFlag(item, value);
+        }
+
+        /// <summary>
+        /// The page's Start and StartSendCameraOnvif: the cameras with a changed item, sent; returns them as last reported.
+        /// </summary>
+        public static List<TargetDeviceInfo> Start(MainModel model, Dictionary<int, DevSettingData> page)
+        {
+            List<int> send = page.Where(e => e.Value.CheckChangeItem()).Select(e => e.Key).ToList();
+            return JobDevices.Run(model.MakeSendCameraOnvifModel(model.MakeTargetDeviceListForTmp(send), new CancellationTokenSource()));
         }
 
         /// <summary>An ONVIF camera of the stand-in: found by WS-Discovery only (it answers no BOOTP).</summary>

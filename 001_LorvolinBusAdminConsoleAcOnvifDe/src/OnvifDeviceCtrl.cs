@@ -1314,6 +1314,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
 
         /// <summary>
         /// 起動時 Onvif 情報 登録専用
+        /// An item the record knows under several names (the page's OP_/ST_/RC_RECORD_/TM_ names, the list's
+        /// address, MAC and version) is stored with SetItemValue, so every name gives what the camera holds.
         /// </summary>
         private void MakeDevSettingData(AcSettingCtrl.DevSettingData devData, byte[] MacAddr,
                                                                             out AcCommon.RetValErr.eErrClasses errClasses,
@@ -1336,7 +1338,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 devData.ModelNo = DeviceInfoBasic.ChangeModelNo(SystemAdmin.eSaDeviceKinds.Camera, _OnvifDeviceInfo.Model);
 
                 ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.PRODUCT_NO] = _OnvifDeviceInfo.SerialNumber;
-                ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.VERSION] = _OnvifDeviceInfo.FirmwareVersion;
+                devData.SetItemValue(DevSettingData.DeviceProperty.VERSION, _OnvifDeviceInfo.FirmwareVersion);
             }
             catch (System.Exception e1)
             {
@@ -1357,8 +1359,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 // The IP address shown is the host part of the service URI, not an address read
                 // from the device.
                 sIPAddress = serviceUri1.Host;
-                ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.IP_ADDR] = sIPAddress;
-                ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.MAC_ADDR] = macAddr;
+                devData.SetItemValue(DevSettingData.DeviceProperty.IP_ADDR, sIPAddress);
+                devData.SetItemValue(DevSettingData.DeviceProperty.MAC_ADDR, macAddr);
 
                 Lorvolin.Bus.AdminConsole.AcOnvifProtocol.ONVIF_Schema.NetworkGateway ggw = _DeviceClient.GetNetworkDefaultGateway();
 
@@ -1387,17 +1389,17 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 // and 1 for manual.
                 if (_DeviceClient.GetSystemDateAndTime().DateTimeType == SetDateTimeType.NTP)
                 {
-                    ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.NTP_SERVER_USE] = 1;  //0: は表示上のTYPE
+                    devData.SetItemValue(DevSettingData.DeviceProperty.NTP_SERVER_USE, 1);  //0: は表示上のTYPE
                     NTPInformation ntpInfo = _DeviceClient.GetNTP();
                     if (ntpInfo.FromDHCP == true)
                     {
-                        ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.NTP_SERVER_DHCP_OR_MANUAL] = 0;  //0: DHCP
+                        devData.SetItemValue(DevSettingData.DeviceProperty.NTP_SERVER_DHCP_OR_MANUAL, 0);  //0: DHCP
                         ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.NTPSERVER_ADDR] = "";           //この場合使用しないので空にしておく
                     }
                     else
                     {
                         //上段でhttpsは排除しているため：ここに来る時点でhttpである保証がある。
-                        ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.NTP_SERVER_DHCP_OR_MANUAL] = 1;  //1: manual
+                        devData.SetItemValue(DevSettingData.DeviceProperty.NTP_SERVER_DHCP_OR_MANUAL, 1);  //1: manual
 
                         // Only the first manual NTP host is shown.
                         if ((ntpInfo.NTPManual != null) && (ntpInfo.NTPManual[0] != null))
@@ -1413,8 +1415,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 else
                 {
                     //Manual　=> 以下の3つ常時初期値で良しとする。
-                    ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.NTP_SERVER_USE] = 0;
-                    ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.NTP_SERVER_DHCP_OR_MANUAL] = 0;      //DHCP　扱い（１つ１つに記載しないとnullが反映されてしまう）
+                    devData.SetItemValue(DevSettingData.DeviceProperty.NTP_SERVER_USE, 0);
+                    devData.SetItemValue(DevSettingData.DeviceProperty.NTP_SERVER_DHCP_OR_MANUAL, 0);      //DHCP　扱い（１つ１つに記載しないとnullが反映されてしまう）
                     ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.NTPSERVER_ADDR] = "";              //ローカルの値を引き継がないように空欄で登録する	 
                 }
             }
@@ -1444,7 +1446,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     // the first entry.
                     index = 0;                  // 全く対応表にない場合は、0 を入力(Out値が信用できないため)
                     string getinf = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.JPEG_IMAGE_SIZE_NUM, setvEnc.Resolution.Width, setvEnc.Resolution.Height, out index);
-                    ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.JPEG_IMAGE_SIZE_NUM] = index;
+                    devData.SetItemValue(DevSettingData.DeviceProperty.JPEG_IMAGE_SIZE_NUM, index);
                 }
                 catch (System.Exception e1)
                 {
@@ -1497,7 +1499,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
 
                     index = 0;                  // 全く対応表にない場合は、0 を入力(Out値が信用できないため)
                     string combodat = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.JPEG_QUALITY, (int)setvEnc.Quality, 0, out index);
-                    ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.JPEG_QUALITY] = index;
+                    devData.SetItemValue(DevSettingData.DeviceProperty.JPEG_QUALITY, index);
                 }
                 catch (System.Exception e1)
                 {
@@ -1508,7 +1510,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 try
                 {
                     string intum = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.JPEG_FRAME_RATE_NUM, setvEnc.RateControl.FrameRateLimit, 0, out index);
-                    ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.JPEG_FRAME_RATE_NUM] = index;
+                    devData.SetItemValue(DevSettingData.DeviceProperty.JPEG_FRAME_RATE_NUM, index);
                 }
                 catch (System.Exception e1)
                 {
@@ -1528,7 +1530,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     ((object[])devData.PropertyValue)[H264] = 1;
                     string CompositeData = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.H264_CODEC_NUM,
                                         (int)setvEnc.Encoding, 0, out index);
-                    ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.H264_CODEC_NUM] = index;
+                    devData.SetItemValue(DevSettingData.DeviceProperty.H264_CODEC_NUM, index);
                 }
                 catch (System.Exception e1)
                 {
@@ -1542,7 +1544,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     index = 0;                  // 全く対応表にない場合は、0 を入力(Out値が信用できないため)
                     string type1 = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.H264_IMAGE_SIZE_NUM, setvEnc.Resolution.Width,
                                         setvEnc.Resolution.Height, out index);
-                    ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.H264_IMAGE_SIZE_NUM] = index;
+                    devData.SetItemValue(DevSettingData.DeviceProperty.H264_IMAGE_SIZE_NUM, index);
                 }
                 catch (System.Exception e1)
                 {
@@ -1571,7 +1573,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     }
 
                     string hoge = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.H264_BITRATE, intval, 0, out index);
-                    ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.H264_BITRATE] = index;
+                    devData.SetItemValue(DevSettingData.DeviceProperty.H264_BITRATE, index);
 
                     // From index 13 on, the returned text is also stored in the separate bitrate
                     // property.
@@ -1591,7 +1593,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 {
                     int intTblData = setvEnc.RateControl.FrameRateLimit;
                     string retstr = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.H264_FRAME_RATE_NUM, intTblData, 0, out index);
-                    ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.H264_FRAME_RATE_NUM] = index;
+                    devData.SetItemValue(DevSettingData.DeviceProperty.H264_FRAME_RATE_NUM, index);
                 }
                 catch (System.Exception e1)
                 {
@@ -1623,7 +1625,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                         string h264AudioSampleBittRate = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.H264_AUDIO_BITRATE_NUM,
                                             intval, 0, out index);
 
-                        ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.H264_AUDIO_BITRATE_NUM] = index;
+                        devData.SetItemValue(DevSettingData.DeviceProperty.H264_AUDIO_BITRATE_NUM, index);
                     }
                     catch (System.Exception e1)
                     {
@@ -1635,7 +1637,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                         //エンコード方式
                         string h264AudioSampleRate = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.H264_AUDIO_SAMPLE_RATE_NUM,
                                             (int)encfg.Encoding, 0, out index);
-                        ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.H264_AUDIO_SAMPLE_RATE_NUM] = index;
+                        devData.SetItemValue(DevSettingData.DeviceProperty.H264_AUDIO_SAMPLE_RATE_NUM, index);
                     }
                     catch (System.Exception e1)
                     {

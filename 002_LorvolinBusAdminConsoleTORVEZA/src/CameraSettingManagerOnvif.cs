@@ -146,7 +146,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <summary>
         /// Returns the property IDs shown for a page. Event IDs that have no case here, such as
         /// SdMemory and Ntp, still get the row's device ID and select flag and the six common
-        /// identity fields and nothing more.
+        /// identity fields and nothing more. Base, JPEG, Stream1 and audio input also list the items that get-data
+        /// fills and OnvifDeviceCtrl.ThreadOnvifSend sends, under the names OnvifDeviceDictionary types and labels
+        /// (the edit area, DevListDataToEditArea, offers the same items).
         /// </summary>
         public List<int> MakeIDList(int eventId)
         {
@@ -169,6 +171,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     idList.Add((int)DevSettingData.DeviceProperty.ReferenceTimeClock);
                     idList.Add((int)DevSettingData.DeviceProperty.ClockOffsetError);
                     idList.Add((int)DevSettingData.DeviceProperty.ReferenceTimeRms);
+                    idList.Add((int)DevSettingData.DeviceProperty.DISPLAY_NAME);
+                    idList.Add((int)DevSettingData.DeviceProperty.TM_TYPE);
+                    idList.Add((int)DevSettingData.DeviceProperty.TM_METHOD);
+                    idList.Add((int)DevSettingData.DeviceProperty.NTPSERVER_ADDR);
                     break;
 
                 case (int)MenuTreeEvent.RecMode:// 記録モード
@@ -181,6 +187,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     idList.Add((int)DevSettingData.DeviceProperty.RecordingMode);
                     idList.Add((int)DevSettingData.DeviceProperty.PreAlarmTime);
                     idList.Add((int)DevSettingData.DeviceProperty.PostAlarmTime);
+                    idList.Add((int)DevSettingData.DeviceProperty.OP_RESOLUTION);
+                    idList.Add((int)DevSettingData.DeviceProperty.OP_FRAMEREATE);
+                    idList.Add((int)DevSettingData.DeviceProperty.RC_RECORD_FRAMERATE);
                     break;
 
                 case (int)MenuTreeEvent.Stream1:// Stream1
@@ -189,6 +198,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     idList.Add((int)DevSettingData.DeviceProperty.Stream1QualityFrameRate);
                     idList.Add((int)DevSettingData.DeviceProperty.Stream1BitrateWithRateControlMode);
                     idList.Add((int)DevSettingData.DeviceProperty.Stream1GovLength);
+                    idList.Add((int)DevSettingData.DeviceProperty.ST_RESOLUTION);
+                    idList.Add((int)DevSettingData.DeviceProperty.ST_MPEG4_BITRATE);
+                    idList.Add((int)DevSettingData.DeviceProperty.ST_MPEG4_FRAMERATE);
+                    idList.Add((int)DevSettingData.DeviceProperty.ST_MODE);
                     break;
 
                 case (int)MenuTreeEvent.Stream2:// Stream2
@@ -278,6 +291,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 case (int)MenuTreeEvent.AudioInput:// 音声入力・音量
                     idList.Add((int)DevSettingData.DeviceProperty.AudioInput);
                     idList.Add((int)DevSettingData.DeviceProperty.AudioInVolume);
+                    idList.Add((int)DevSettingData.DeviceProperty.RC_RECORD_BITRATE);
+                    idList.Add((int)DevSettingData.DeviceProperty.RC_RECORD_AUDIOCODEC);
                     break;
 
                 case (int)MenuTreeEvent.AudioOutput:// 音声出力
@@ -455,6 +470,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         {DevSettingData.DeviceProperty.ReferenceTimeClock, 11280001 },
                         {DevSettingData.DeviceProperty.ClockOffsetError, 11280002 },
                         {DevSettingData.DeviceProperty.ReferenceTimeRms, 11280003 },
+                        {DevSettingData.DeviceProperty.DISPLAY_NAME, 11210001 },
+                        {DevSettingData.DeviceProperty.TM_TYPE, 11280001 },
+                        {DevSettingData.DeviceProperty.TM_METHOD, 11280002 },
+                        {DevSettingData.DeviceProperty.NTPSERVER_ADDR, 11280003 },
                     };
 
                     break;
@@ -472,6 +491,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         {DevSettingData.DeviceProperty.RecordingMode, 11300001 },
                         {DevSettingData.DeviceProperty.PreAlarmTime, 11320001 },
                         {DevSettingData.DeviceProperty.PostAlarmTime, 11320002 },
+                        {DevSettingData.DeviceProperty.OP_RESOLUTION, 11320001 },
+                        {DevSettingData.DeviceProperty.OP_FRAMEREATE, 11300001 },
+                        {DevSettingData.DeviceProperty.RC_RECORD_FRAMERATE, 11320002 },
                     };
                     break;
                 case (int)MenuTreeEvent.Stream1:// Stream1
@@ -480,6 +502,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         {DevSettingData.DeviceProperty.Stream1CameraImageSizeVertical, 11330004 },
                         {DevSettingData.DeviceProperty.Stream1QualityFrameRate, 11330006 },
                         {DevSettingData.DeviceProperty.Stream1BitrateWithRateControlMode, 11330007 },
+                        {DevSettingData.DeviceProperty.ST_RESOLUTION, 11330004 },
+                        {DevSettingData.DeviceProperty.ST_MPEG4_BITRATE, 11330007 },
+                        {DevSettingData.DeviceProperty.ST_MPEG4_FRAMERATE, 11330006 },
+                        {DevSettingData.DeviceProperty.ST_MODE, 11330002 },
                     };
                     break;
                 case (int)MenuTreeEvent.Stream2:// Stream2
@@ -580,6 +606,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     {
                         {DevSettingData.DeviceProperty.AudioInput, 20000011 },
                         {DevSettingData.DeviceProperty.AudioInVolume, 20000012 },
+                        {DevSettingData.DeviceProperty.RC_RECORD_BITRATE, 11130056 },
+                        {DevSettingData.DeviceProperty.RC_RECORD_AUDIOCODEC, 11130055 },
                     };
                     break;
                 case (int)MenuTreeEvent.AudioOutput:// 音声出力

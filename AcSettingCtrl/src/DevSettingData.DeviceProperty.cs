@@ -16,8 +16,9 @@
 // type the slot's cast can't take; such a name (ConnectState, an int under the export's string cast at
 // 350; CH0_EXT_APP_INFO_BASICS, an ExtensionAppInfo[] under a user-name cast; CAMERA) moves to a free
 // number above the numbered ranges. The names a moved name displaced take the numbers it left; those
-// left inside the numbered ranges (151, 160, 317, 330) and in Define.DataGridColumnID's range (452..454)
-// got names the program only reads. Every number a cast, a numbered case or Define.DataGridColumnID
+// left inside the numbered ranges (151, 160, 317, 330) and in Define.DataGridColumnID's range (451..454)
+// got names the program only reads (DISPLAY_NAME, a column of the ONVIF camera settings' list, left 451
+// to MACAddr). Every number a cast, a numbered case or Define.DataGridColumnID
 // (403..529) fixes is kept: the data-grid column names that DGDataManagerCGI's column switch uses as
 // column ids (MAC_ADDR_H, CAM_TITLE_H, AI_*, plate/LPR, *_AFTER, STATUS_DISP_*, LICENSE_*, KAZOOL_*,
 // FWFILE, CERT_*) carry the value of the Define.DataGridColumnID column they build (464, 448, ... 529,
@@ -485,7 +486,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             CAM_TITLE_H = 448,
             DG_VALID_STATE = 449,
             DISCOVERY = 450,
-            DISPLAY_NAME = 451,
+            MACAddr = 451,
             AplInstallNumAndETC = 452,
             AppLicenseInfo = 453,
             CGIDecAplInfo = 454,
@@ -749,7 +750,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             Location = 712,
             LprInfo_OnOff = 713,
             MAC = 714,
-            MACAddr = 715,
+            DISPLAY_NAME = 715,
             MAC_ADDRESS = 716,
             MAIN_IP_ADDRESS = 717,
             MAIN_IP_ADDR_TYPE = 718,

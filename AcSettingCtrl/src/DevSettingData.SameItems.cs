@@ -67,9 +67,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // Serial: SetDetectData writes SerialNo, IPRangeSearchModel SERIAL_NO → MakeTargetDeviceInfo reads SERIAL_NUMBER.
             new[] { DeviceProperty.SerialNo, DeviceProperty.SERIAL_NUMBER, DeviceProperty.SERIAL_NO },
             // Camera title: SetDetectData writes CamTitle → the list's title column (DGDataManagerCGI) reads CAM_TITLE.
-            // The extension pages' edit area (GetItemData_ExtSoftDevData) reads Title.
+            // The extension pages' edit area (GetItemData_ExtSoftDevData) reads Title. Get-data's and the IP-range
+            // search's setdata conversion write the camera's display_name as DISPLAY_NAME, which the CGI send and the
+            // ONVIF send (the name scope, which ONVIF detection reads back as the title) read.
             new[] { DeviceProperty.CamTitle, DeviceProperty.CAM_TITLE,
-                    DeviceProperty.Title },
+                    DeviceProperty.Title, DeviceProperty.DISPLAY_NAME },
             // Function bits: SetDetectData and ConnectDeviceProc write FunctionBits (the device's TargetDeviceInfo.FunctionBits)
             // → MakeTargetDeviceInfo reads FUNCTION_BITes into TargetDeviceInfo.FunctionBits.
             new[] { DeviceProperty.FunctionBits, DeviceProperty.FUNCTION_BITes },
@@ -131,7 +133,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // (DGDataManagerOnvif.PackDataTable) reads DG_STATE, its list's state column DG_STATE into the "State" column
             // that the device list (DGDataManagerCGI) fills from State.
             new[] { DeviceProperty.State, DeviceProperty.DG_STATE },
-            // ONVIF video, audio and NTP use: get-data (OnvifDeviceCtrl.MakeDevSettingData) writes the dropdown positions
+            // ONVIF video, audio and NTP use: get-data (OnvifDeviceCtrl.MakeDevSettingData) stores the dropdown positions
             // under JPEG_*, H264_*, H264_AUDIO_* and NTP_SERVER_* → the ONVIF send (ThreadOnvifSend) reads them there, while
             // OnvifDeviceDictionary.ModifyPropertyDataType types and ModifyItemwordCtrl labels the item under the other name,
             // by which the camera settings' Start (CheckChangeItem) finds an edit. ComboToValue/ValueToCombo take each pair
