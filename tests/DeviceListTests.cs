@@ -131,9 +131,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 DeviceJobs.DetectAndGetData(model);
 
                 // "Gate" typed in the filter box: the grid hands over the ids of the rows it still
-                // shows (the name holds the word), both rows being checked.
-                List<int> shown = model.DevDataDic.Where(p => JobDevices.Value(p.Value, DevSettingData.DeviceProperty.DISPLAY_NAME).Contains("Gate"))
-                    .Select(p => p.Key).ToList();
+                // shows (the title holds the word), both rows being checked.
+                List<int> shown = DeviceJobs.Filter(model, "Gate");
                 Assert.True(model.ReflectDevListStatus(JobDevices.Grid(model), "Gate", shown));
 
                 Assert.Equal(new[] { DeviceJobs.Id(model, gate) }, model.MakeTargetDeviceList(true, true, true, 0, false).Select(d => d.Id));
