@@ -161,7 +161,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         [Fact]
-        public void TheJpegAndBaseMenusOfferTheJpegSizeAndNtpUseAndAnEditOfEachIsSentAndReadBack()
+        public void TheJpegAndBaseMenusOfferTheJpegSizeAndNtpSettingsAndAnEditOfEachIsSentAndReadBack()
         {
             MainModel model = DeviceJobs.StartMainModel();
             using (CameraStandIn cam = DeviceJobs.StartCameras())
@@ -178,15 +178,18 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.Equal(new[] { "NX-WV1D", "Manual" }, new[] { DevSettingData.DeviceProperty.DISPLAY_NAME, DevSettingData.DeviceProperty.TM_TYPE }
                     .Select(item => OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.BaseSelected, id, item)));
 
-                // 1280x720 and NTP picked there: Start finds the camera changed and sends both.
+                // 1280x720, NTP and a server typed by hand picked there: Start finds the camera changed and sends them.
                 Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.OP_RESOLUTION, 1));
                 Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.TM_TYPE, 1));
+                Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.TM_METHOD, 1));
+                Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.NTPSERVER_ADDR, "ntp.test"));
                 Assert.True(DeviceDataInfo.IsSuccess(OnvifJob.Start(model, page).Single(d => d.Id == id).Result));
                 lock (dev)
                 {
                     VideoEncoderSetting jpeg = dev.Settings.FindVideoEncoder("VideoEncoder_2");
                     Assert.Equal(new[] { 1280, 720 }, new[] { jpeg.Width, jpeg.Height });
                     Assert.True(dev.Settings.DateTimeIsNtp);
+                    Assert.Equal(new[] { "ntp.test" }, dev.Settings.NtpServers);
                 }
 
                 // Read back by a console that detects and reads the camera anew.
@@ -194,7 +197,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(again).Single().Result));
                 page = OnvifJob.OpenPage(again, out word);
                 Assert.Equal("1280x720", OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.JpegSelected, id, DevSettingData.DeviceProperty.OP_RESOLUTION));
-                Assert.Equal("NTP", OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.BaseSelected, id, DevSettingData.DeviceProperty.TM_TYPE));
+                Assert.Equal(new[] { "NTP", "ntp.test" }, new[] { DevSettingData.DeviceProperty.TM_TYPE, DevSettingData.DeviceProperty.NTPSERVER_ADDR }
+                    .Select(item => OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.BaseSelected, id, item)));
             }
         }
 

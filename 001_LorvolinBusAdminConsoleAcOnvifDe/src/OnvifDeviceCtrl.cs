@@ -2078,8 +2078,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     // デバイスHost型でセットすることで、Onvifオブジェクト用に変換される
                     AcOnvifProtocol.ONVIF_Schema.NetworkHost networkHost = new AcOnvifProtocol.ONVIF_Schema.NetworkHost();
 
-                    // A manual server list is built only when the camera returned none. Otherwise
-                    // the camera's existing list is sent back, and the new address is not used.
+                    // The address from the record goes first in the manual server list (a list is
+                    // built when the camera returned none).
                     if (ntpInfo.FromDHCP == false)
                     {
                         networkHost.SetAddress((string)((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.NTPSERVER_ADDR]);
@@ -2088,8 +2088,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                         if (ntpInfo.NTPManual == null)
                         {
                             ntpInfo.NTPManual = new AcOnvifProtocol.ONVIF_Schema.NetworkHost[1];
-                            ntpInfo.NTPManual[0] = networkHost;
                         }
+                        ntpInfo.NTPManual[0] = networkHost;
                     }
 
                     _DeviceClient.SetNTP(ntpInfo.FromDHCP, ntpInfo.NTPManual);

@@ -2101,10 +2101,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         setResult = SetValueDevSettingData(curData, inputItem.ColKind, devSensor, inputItem.Value);
                         if (setResult == (int)SETTABLE_RESULT.OK)
                         {
-                            // For ITEM_STRING, the value is cast to int for display. The write
-                            // above passes inputItem.Value unchanged, so the cast assumes this
-                            // kind of item carries an int.
-                            this.UpdateDevList(curDevID, curKey, this.ItemIntToStr(inputItem.ColKind, (int)inputItem.Value));
+                            // The text box gives its text (SettingInputCtrl.GetValue), shown as typed.
+                            this.UpdateDevList(curDevID, curKey, inputItem.Value);
                         }
                         else if (setResult == (int)SETTABLE_RESULT.NG)
                         {
