@@ -179,6 +179,23 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        [Fact]
+        public void AnOnvifCameraTheRangeSearchFindsIsListedUnderTheNameItRead()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                StandInDevice door = cameras.AddDevice("admin", "pass1234", "OtherCam", "00:11:22:00:00:03");
+                lock (door)
+                {
+                    door.AnswersBootp = false;
+                    door.Name = "Gate-East";
+                }
+                DeviceJobs.RangeSearchOnvif(model, door);
+                Assert.Equal(new[] { DeviceJobs.Id(model, door) }, DeviceJobs.Filter(model, "Gate-East"));
+            }
+        }
+
         #endregion
 
         #region Thumbnails
@@ -483,6 +500,39 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 new[] { typeof(System.Data.DataTable).MakeByRefType(), typeof(Dictionary<int, DevSettingData>), typeof(ItemWordCtrl) }, null).Invoke(grid, rows);
             return ((System.Data.DataTable)rows[0]).Select(string.Format("Convert([{0}], 'System.String') LIKE '%{1}%'", Define.DataGridColumnName.CamTitle, word))
                 .Select(r => (int)r[Define.DataGridColumnName.Index]).ToList();
+        }
+
+        /// <summary>
+        /// An IP-range search of 127.0.0.1 on a stand-in device's port with the camera login admin/pass1234 and "ONVIF
+        /// cameras only" (StartIPRangeSearch's IDeviceDetectMode.Onvif): the range, the view's values, the search model
+        /// as StartIPRangeSearch makes it, its worker's ONVIF branch (VerifyOnvifDevice: probe, identification, the items
+        /// it writes, ONVIF get-data; the worker itself reads App.Controller, which Mono can't compile), and the found
+        /// record into the list (SetIPRangeDetectData).
+        /// </summary>
+        internal static void RangeSearchOnvif(MainModel model, StandInDevice device)
+        {
+            int count = 0;
+            Assert.Equal(0, model.MakeTargetIPRange("127.0.0.1", ref count));
+            List<ViewItemData> login = Login("admin", "pass1234");
+            model.SetItemData_IpAddrRangeSearchView(new List<ViewItemData>
+            {
+                new ViewItemData { ItemID = 10318, Value = "127.0.0.1" },
+                new ViewItemData { ItemID = 10319, Value = false },
+                new ViewItemData { ItemID = 10320, Value = device.Port },
+                new ViewItemData { ItemID = 10321, Value = 443 },
+                new ViewItemData { ItemID = 10322, Value = login[0].Value },
+                new ViewItemData { ItemID = 10323, Value = login[1].Value },
+            });
+            model.UpdatePCNicData();
+            List<TargetDeviceInfo> targets = model.MakeTargetDeviceListForIPRange();
+            IPRangeSearchModel search = model.MakeIPRangeSearchModel(targets, new CancellationTokenSource());
+            search.IPRangeSearchModelIdentify = model.ModelIdentify;
+            object[] args = { targets.Single(), new AcRecCamCtrl.DeviceCtrl.DelegateCallbackChangedExecuteState(d => { }), null };
+            Assert.Equal(AcRecCamCtrl.DeviceCtrl.MakeDllRetCode(200, 0),
+                typeof(IPRangeSearchModel).GetMethod("VerifyOnvifDevice", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(search, args));
+            ((DevSettingData)args[2]).SetItemValue(DevSettingData.DeviceProperty.COMMENT, 1);
+            model.SetIPRangeDetectData(new System.Collections.Hashtable { { targets[0].Id.ToString(), args[2] } },
+                new System.Collections.Concurrent.ConcurrentQueue<TargetDeviceInfo>());
         }
 
         /// <summary>The list id of the record that points at a stand-in device.</summary>

@@ -69,9 +69,11 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // Camera title: SetDetectData writes CamTitle → the list's title column (DGDataManagerCGI) reads CAM_TITLE.
             // The extension pages' edit area (GetItemData_ExtSoftDevData) reads Title. Get-data's and the IP-range
             // search's setdata conversion write the camera's display_name as DISPLAY_NAME, which the CGI send and the
-            // ONVIF send (the name scope, which ONVIF detection reads back as the title) read.
+            // ONVIF send (the name scope, which ONVIF detection reads back as the title) read. The IP-range search's ONVIF
+            // branch (IPRangeSearchModel.VerifyOnvifDevice) writes that name scope (ProbeMatchInfo.Name, which SetDetectOnvifData
+            // compares with the title) as MODEL.
             new[] { DeviceProperty.CamTitle, DeviceProperty.CAM_TITLE,
-                    DeviceProperty.Title, DeviceProperty.DISPLAY_NAME },
+                    DeviceProperty.Title, DeviceProperty.DISPLAY_NAME, DeviceProperty.MODEL },
             // Function bits: SetDetectData and ConnectDeviceProc write FunctionBits (the device's TargetDeviceInfo.FunctionBits)
             // → MakeTargetDeviceInfo reads FUNCTION_BITes into TargetDeviceInfo.FunctionBits.
             new[] { DeviceProperty.FunctionBits, DeviceProperty.FUNCTION_BITes },
