@@ -150,10 +150,15 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 string group = Path.Combine(setup, "dock_group.grp");
                 File.WriteAllText(group, "group=1\n");
 
+                // The group category is the one the page's list offers only while the GroupFileUpload marker is there.
+                List<int> plain = model.GetComboList_UploadFileView().Select(c => c.Value).ToList();
+                File.WriteAllText(Path.Combine(SharedInstance.AppDataPath, Define.GROUPFILEUPLOAD), string.Empty);
+                int category = model.GetComboList_UploadFileView().Select(c => c.Value).Except(plain).Single();
+
                 JobDevices.CheckAll(model);
                 model.SetItemData_UploadFileView(new List<ViewItemData>
                 {
-                    new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_cb_UploadCategory_SelectedValue, Value = (int)SystemAdmin.UpFileCategory.Group },
+                    new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_cb_UploadCategory_SelectedValue, Value = category },
                     new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_txt_UploadFilePath, Value = group },
                     new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_chk_IsCamTitle, Value = false },
                     new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_chk_IsH264MLADD, Value = false },
@@ -168,13 +173,14 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
                 Assert.Equal(2, ends.Count(d => DeviceDataInfo.IsSuccess(d.Result)));
                 Assert.True(model.IsGrpFileCategory());
+                model.DeleteGroupFileUpload();
                 foreach (StandInDevice dev in devs)
                 {
                     lock (dev)
                     {
                         UploadedFile stored = dev.Uploads.Single();
                         Assert.Equal("dock_group.grp", stored.FileName);
-                        Assert.Equal((int)SystemAdmin.UpFileCategory.Group, stored.Category);
+                        Assert.Equal(category, stored.Category);
                         Assert.Equal("group=1\n", Encoding.UTF8.GetString(stored.Data));
                     }
                 }

@@ -288,12 +288,12 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
         /// </summary>
         public enum UpFileCategory
         {
-            /// <summary>拡張アプリ</summary>
-            ExtApplication = 0,
+            /// <summary>拡張アプリ（FileUploadModel が AI 機に絞り機器ごとの設定を渡す分類 9。分類コンボの値とは重ならない）</summary>
+            ExtApplication = 9,
             /// <summary>言語ファイル</summary>
-            Lang = 1,
-            /// <summary>グループファイル</summary>
-            Group = 2,
+            Lang = 2,
+            /// <summary>グループファイル（分類コンボの 1: GroupFileUpload があるときの一覧にだけ載り、アップロード画面は全体更新の確認を出す）</summary>
+            Group = 1,
             /// <summary>カメラ</summary>
             Camera = 3,
             /// <summary>キャプチャ</summary>

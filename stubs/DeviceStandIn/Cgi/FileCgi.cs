@@ -61,7 +61,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
 
         /// <summary>
         /// POST upload?category=n&amp;camtitle=&amp;h264add=&amp;recnetwork=&amp;file=name with the setting file as
-        /// body: a .pcs or .csv name, a .grp one in the group-recording category 2 (else result=extname), and a
+        /// body: a .pcs or .csv name, a .grp one in the group-recording category 1 (else result=extname), and a
         /// non-empty body (else result=format) are stored in <see cref="StandInDevice.Uploads"/>.
         /// </summary>
         private static CgiReply Upload(StandInDevice device, CgiRequest request)
@@ -77,7 +77,7 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Cgi
             }
             string fileName = request.Query["file"] ?? "";
             string extension = Path.GetExtension(fileName).ToLowerInvariant();
-            if (category == 2 ? extension != ".grp" : extension != ".pcs" && extension != ".csv")
+            if (category == 1 ? extension != ".grp" : extension != ".pcs" && extension != ".csv")
             {
                 return CgiReply.KeyValues("result", "extname");
             }
