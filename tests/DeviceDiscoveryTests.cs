@@ -192,18 +192,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// </summary>
         internal static void RangeSearch(MainModel model, StandInDevice device)
         {
-            int count = 0;
-            Assert.Equal(0, model.MakeTargetIPRange("127.0.0.1", ref count));
-            List<ViewItemData> login = Login("admin", "pass1234");
-            model.SetItemData_IpAddrRangeSearchView(new List<ViewItemData>
-            {
-                new ViewItemData { ItemID = 10318, Value = "127.0.0.1" },
-                new ViewItemData { ItemID = 10319, Value = false },
-                new ViewItemData { ItemID = 10320, Value = device.Port },
-                new ViewItemData { ItemID = 10321, Value = 443 },
-                new ViewItemData { ItemID = 10322, Value = login[0].Value },
-                new ViewItemData { ItemID = 10323, Value = login[1].Value },
-            });
+            RangeSearchView(model, device);
             TargetDeviceInfo devInfo = model.MakeTargetDeviceListForIPRange().Single();
             devInfo.DevType = (int)SystemAdmin.ModelRecorder.Cam;
             devInfo.UserName = "admin";
@@ -226,6 +215,23 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 new DeviceCtrl.DelegateCallbackChangedExecuteState(d => { }), new CancellationTokenSource(), null, null, null, null, null, null });
             model.ObjSetdataConversion.SetdataConversionProc(ref devData);
             model.SetIPRangeDetectData(new Hashtable { { devInfo.Id.ToString(), devData } }, new ConcurrentQueue<TargetDeviceInfo>());
+        }
+
+        /// <summary>The range 127.0.0.1 and the search view's values: the stand-in device's port, the camera login admin/pass1234.</summary>
+        private static void RangeSearchView(MainModel model, StandInDevice device)
+        {
+            int count = 0;
+            Assert.Equal(0, model.MakeTargetIPRange("127.0.0.1", ref count));
+            List<ViewItemData> login = Login("admin", "pass1234");
+            model.SetItemData_IpAddrRangeSearchView(new List<ViewItemData>
+            {
+                new ViewItemData { ItemID = 10318, Value = "127.0.0.1" },
+                new ViewItemData { ItemID = 10319, Value = false },
+                new ViewItemData { ItemID = 10320, Value = device.Port },
+                new ViewItemData { ItemID = 10321, Value = 443 },
+                new ViewItemData { ItemID = 10322, Value = login[0].Value },
+                new ViewItemData { ItemID = 10323, Value = login[1].Value },
+            });
         }
     }
 }

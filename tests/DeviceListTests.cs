@@ -511,18 +511,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         /// </summary>
         internal static void RangeSearchOnvif(MainModel model, StandInDevice device)
         {
-            int count = 0;
-            Assert.Equal(0, model.MakeTargetIPRange("127.0.0.1", ref count));
-            List<ViewItemData> login = Login("admin", "pass1234");
-            model.SetItemData_IpAddrRangeSearchView(new List<ViewItemData>
-            {
-                new ViewItemData { ItemID = 10318, Value = "127.0.0.1" },
-                new ViewItemData { ItemID = 10319, Value = false },
-                new ViewItemData { ItemID = 10320, Value = device.Port },
-                new ViewItemData { ItemID = 10321, Value = 443 },
-                new ViewItemData { ItemID = 10322, Value = login[0].Value },
-                new ViewItemData { ItemID = 10323, Value = login[1].Value },
-            });
+            RangeSearchView(model, device);
             model.UpdatePCNicData();
             List<TargetDeviceInfo> targets = model.MakeTargetDeviceListForIPRange();
             IPRangeSearchModel search = model.MakeIPRangeSearchModel(targets, new CancellationTokenSource());
