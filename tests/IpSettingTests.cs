@@ -166,8 +166,9 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         /// <summary>
-        /// A CSV with rows for a manual camera and a DHCP one: MacIpCheckError refuses the DHCP row
-        /// (13070031) and leaves it unchecked, so its check cell is disabled; select-all, which skips
+        /// A CSV with rows for a manual camera and a DHCP one whose address is its gateway: MacIpCheckError
+        /// refuses the DHCP row (13070031, 13070032, each on its own line, in the confirm grid's message cell)
+        /// and leaves it unchecked, so its check cell is disabled; select-all, which skips
         /// disabled rows (DataGridCustom.CheckAll), and OK send only the other camera.
         /// </summary>
         [Fact]
@@ -186,15 +187,15 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 int id = DeviceJobs.Id(model, dev), dhcpId = DeviceJobs.Id(model, dhcp);
                 string csv = Path.Combine(SharedInstance.AppDataPath, "site.csv");
                 File.WriteAllText(csv, "MAC,IP,Subnet mask,Default gateway\n00:80:45:12:34:56,192.168.0.10,255.255.255.0,192.168.0.1\n"
-                    + "00:80:45:12:34:57,192.168.7.13,255.255.255.0,192.168.7.1\n");
-                Dictionary<int, DevSettingData> confirmed = new Dictionary<int, DevSettingData>();
-                Assert.Equal(0, AssignMacIp(model, csv, confirmed));
-                Assert.Equal(SharedInstance.Wording.GetWord((int)Define.WORDID.STR_MacAddressErr01),
-                    JobDevices.Value(confirmed[dhcpId], DeviceProperty.AllErrorMessage));
+                    + "00:80:45:12:34:57,192.168.7.1,255.255.255.0,192.168.7.1\n");
+                Assert.Equal(0, AssignMacIp(model, csv));
 
                 DataTable table = PageTable(model, Define.DataGridColumnID.CheckFwRegDelete, Define.DataGridColumnID.SubNetAidb,
-                    Define.DataGridColumnID.GatewayAidb, Define.DataGridColumnID.IPAddrAfterChange, Define.DataGridColumnID.SubNetAfterChange,
-                    Define.DataGridColumnID.GatewayAfterChange, Define.DataGridColumnID.HttpAfterChange);
+                    Define.DataGridColumnID.GatewayAidb, Define.DataGridColumnID.MessageCell, Define.DataGridColumnID.IPAddrAfterChange,
+                    Define.DataGridColumnID.SubNetAfterChange, Define.DataGridColumnID.GatewayAfterChange, Define.DataGridColumnID.HttpAfterChange);
+                Assert.Equal(new[] { "", SharedInstance.Wording.GetWord((int)Define.WORDID.STR_MacAddressErr01) + "\n"
+                    + SharedInstance.Wording.GetWord((int)Define.WORDID.STR_MacAddressErr03) + "\n" }, new[] { id, dhcpId }
+                    .Select(i => table.Rows.Cast<DataRow>().Single(r => (int)r[Define.DataGridColumnName.Index] == i)[Define.DataGridColumnName.Message].ToString()));
                 foreach (DataRow row in table.Rows.Cast<DataRow>()
                     .Where(r => ((int)r[Define.DataGridColumnName.Check + Define.CELLSTYLE_INFO] & DataGridCustom.CELLSTYLE_DISABLE) == 0))
                 {

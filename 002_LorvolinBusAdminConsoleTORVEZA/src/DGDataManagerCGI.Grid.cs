@@ -367,6 +367,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 return;
             }
+            // The MAC-IP confirm grid (CheckFwRegDelete) shows in its message cell the text its check gave the row (MacIpCheckError, CheckIpDuplication).
+            if (colID == Define.DataGridColumnID.MessageCell && _colIDList.Contains(Define.DataGridColumnID.CheckFwRegDelete))
+            {
+                prop = DeviceProperty.AllErrorMessage;
+            }
             if (name == null || !cols.Contains(name))
             {
                 return;

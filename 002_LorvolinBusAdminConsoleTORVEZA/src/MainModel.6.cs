@@ -161,6 +161,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			{
 				// \nを含むメッセージで連結する。
 				sbErr.Append(GetWord((int)Define.WORDID.STR_MacAddressErr01));
+				// A word of the table is one line (WordingCtrl), so its line break is added after it.
+				sbErr.Append('\n');
 			}
 
 			// IPアドレス、サブネットマスク、デフォルトゲートウェイ、IPアドレッシング設定のチェックに使用するための値を取得する
@@ -186,6 +188,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			{
 				// \nを含むメッセージで連結する
 				sbErr.Append(GetWord((int)Define.WORDID.STR_MacAddressErr02));
+				sbErr.Append('\n');
 			}
 
 			// IPアドレスが、本体IPアドレスでないこと
@@ -193,6 +196,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			{
 				// \nを含むメッセージで連結する
 				sbErr.Append(GetWord((int)Define.WORDID.STR_MacAddressErr04));
+				sbErr.Append('\n');
 			}
 
 			// IPアドレスとデフォルトゲートウェイが同じIPアドレスではないこと
@@ -200,6 +204,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			{
 				// \nを含むメッセージで連結する
 				sbErr.Append(GetWord((int)Define.WORDID.STR_MacAddressErr03));
+				sbErr.Append('\n');
 			}
 
 			// HTTP、HTTPSポートが予約ポート番号と合致しないこと
@@ -212,6 +217,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			{
 				// \nを含むメッセージで連結する
 				sbErr.Append(GetWord((int)Define.WORDID.STR_MacAddressErrHTTP));
+				sbErr.Append('\n');
             }
 
 			// エラー返却
