@@ -221,8 +221,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.Equal(new[] { id, sameId }, edited.Keys.OrderBy(k => k));
                 edited[id].SetItemValue(DevSettingData.DeviceProperty.NTPSERVER_ADDR, "ntp.example");
                 // The screen sends the cameras with a changed item.
+                Assert.Equal(new[] { id }, edited.Where(e => e.Value.CheckChangeItem()).Select(e => e.Key));
+                // The same change on the second camera of the model, on the same address (its own port).
+                edited[sameId].SetItemValue(DevSettingData.DeviceProperty.NTPSERVER_ADDR, "ntp.example");
                 List<int> send = edited.Where(e => e.Value.CheckChangeItem()).Select(e => e.Key).ToList();
-                Assert.Equal(new[] { id }, send);
 
                 // StartSendCameraCGI: commands, targets, model, run; then the check after OK.
                 model.MakeCameraSettingCGI(send);
@@ -230,13 +232,20 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 SendCameraCGIModel run = model.MakeSendCameraCGIModel(targets, new CancellationTokenSource());
                 run.SetdataConvert = model.ObjSetdataConversion;
                 run.CgiCreate = model.ObjCgiCreate;
-                Assert.True(DeviceDataInfo.IsSuccess(JobDevices.Run(run).Single().Result));
+                Assert.Equal(2, JobDevices.Run(run).Count(d => DeviceDataInfo.IsSuccess(d.Result)));
                 model.SendCameraCGIDiffCheck();
 
-                lock (dev)
+                foreach (StandInDevice d in new[] { dev, same })
                 {
-                    Assert.Equal("ntp.example", dev.Settings.NtpServers.Single());
+                    lock (d)
+                    {
+                        Assert.Equal("ntp.example", d.Settings.NtpServers.Single());
+                    }
                 }
+                // Each camera keeps its own reply file in the work log.
+                string[] replies = Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "WorkLog"), "*_cgi.txt", SearchOption.AllDirectories);
+                Assert.Equal(2, replies.Length);
+                Assert.All(replies, f => Assert.Contains("ntp_server=ntp.example", File.ReadAllText(f)));
                 DevSettingData sent = edited[id];
                 Assert.Contains("ntp_server=ntp.example", sent.SetDataAfter);
                 Assert.Empty(sent.DiffErrorDeviceProperty);

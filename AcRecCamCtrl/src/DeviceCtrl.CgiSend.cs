@@ -69,7 +69,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// Slots: [0]TargetDeviceInfo [1]StGetInfo [2]DevSettingData [3]bool ping [4]callback
         /// [5]CancellationTokenSource [6]string save folder [9]SetdataConversion [10]CgiCreate.
         /// Sends every entry of DevSettingData.CgiSendTable (path and query) by GET, stops at the
-        /// first failure, writes the replies to "&lt;save folder&gt;\&lt;model&gt;_&lt;ip&gt;_cgi.txt", then
+        /// first failure, writes the replies to "&lt;save folder&gt;\&lt;model&gt;_&lt;ip&gt;_&lt;port&gt;_cgi.txt", then
         /// reads the device settings again into SetDataAfter.
         /// </summary>
         public static void ThreadNormalCgiSend(object threadParm)
@@ -99,7 +99,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// <summary>
         /// CGIリストの送信。
         /// Slots as ThreadNormalCgiSend, with [7]int scheme (0 http, 1 https) and [8]int save replies
-        /// (1 saves them to "&lt;save folder&gt;\&lt;model&gt;_&lt;ip&gt;.txt"). Every line of DevSettingData.CGIList
+        /// (1 saves them to "&lt;save folder&gt;\&lt;model&gt;_&lt;ip&gt;_&lt;port&gt;.txt"). Every line of DevSettingData.CGIList
         /// (path and query) is sent by GET; the result is that of the first failing line.
         /// </summary>
         public static void ThreadCGIListCgiSend(object threadParm)
@@ -168,7 +168,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// 全設定値（setdata）の取得。
         /// Slots as ThreadNormalCgiSend ([7]..[11] unused). On success the reply text goes to
         /// DevSettingData.SetDataBefore, with SaveFilePath = [6] and SetDataFileName =
-        /// "&lt;model&gt;_&lt;ip&gt;.txt"; an empty reply gives 2005/3021. A refused login marks the record
+        /// "&lt;model&gt;_&lt;ip&gt;_&lt;port&gt;.txt"; an empty reply gives 2005/3021. A refused login marks the record
         /// "auth NG" (UserAuthState STATE_ERROR, which the device list and its error correction read);
         /// a later accepted one lifts the mark (Success).
         /// </summary>

@@ -144,7 +144,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// <summary>
         /// カメラ状態の取得。
         /// Slots: [0]TargetDeviceInfo [1]callback [2]bool ping [3]string save folder
-        /// [4]CancellationTokenSource. The status text is saved as "&lt;model&gt;_&lt;ip&gt;_status.txt" and its
+        /// [4]CancellationTokenSource. The status text is saved as "&lt;model&gt;_&lt;ip&gt;_&lt;port&gt;_status.txt" and its
         /// activeTime value goes to ActiveTime.
         /// </summary>
         public static void ThreadCamLogAnalysisSub(object threadParm)
@@ -169,7 +169,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         /// <summary>
         /// プラットフォーム解析用ログの取得。
         /// Slots as ThreadCamLogAnalysisSub. The log archive goes to
-        /// "&lt;save folder&gt;\&lt;model&gt;_&lt;ip&gt;\&lt;model&gt;_&lt;ip&gt;.tgz"; when it was saved, Result3 is set and
+        /// "&lt;save folder&gt;\&lt;model&gt;_&lt;ip&gt;_&lt;port&gt;\&lt;model&gt;_&lt;ip&gt;_&lt;port&gt;.tgz"; when it was saved, Result3 is set and
         /// DownloadLogPath names its folder (the PLAT tools are started on it).
         /// </summary>
         public static void ThreadCamLogAnalysisPlatSub(object threadParm)

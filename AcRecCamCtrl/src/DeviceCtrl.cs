@@ -638,12 +638,12 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         internal const string BINARY_CONTENT_TYPE = "application/octet-stream";
 
         /// <summary>
-        /// 装置のファイル名に使う "機種名_IPアドレス"
+        /// 装置のファイル名に使う "機種名_IPアドレス_ポート番号"（同じIPアドレスでポートの異なる装置も別のファイルにする）
         /// </summary>
         internal static string DeviceFileKey(TargetDeviceInfo devInfo)
         {
             string ip = devInfo.IpAddress != null ? ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()) : string.Empty;
-            return SafeFileName(string.Format("{0}_{1}", devInfo.ModelName, ip));
+            return SafeFileName(string.Format("{0}_{1}_{2}", devInfo.ModelName, ip, devInfo.HttpPort));
         }
 
         /// <summary>
