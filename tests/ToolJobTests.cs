@@ -129,25 +129,13 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                     replaced.AdminRegistered = false;   // a new device in its factory state
                 }
 
-                // StartReworkDeviceDetect (BootP only) and its completion, then StartReworkWizard.
-                model.UpdatePCNicData();
-                DeviceDetectModel detect = model.MakeDeviceDetect();
-                using (ManualResetEventSlim found = new ManualResetEventSlim())
-                {
-                    detect.DeviceDetectionCompleted += (sender, e) => found.Set();
-                    detect.ProcessStart(DeviceDetectModel.IDeviceDetectMode.BootP);
-                    Assert.True(found.Wait(TimeSpan.FromSeconds(30)));
-                }
-                Assert.Equal(AC.Result.OK, detect.Result);
-                model.SetDetectData(detect.DetectDeviceList);
                 // The wait for the restart, ReworkReStart (90 s), as the settings file sets it (its
                 // reader, for AdminConsoleConfig.xml, can't run under Mono): the stand-in restarts at once.
                 object itemValue = typeof(MainModel).GetField("_itemValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model);
                 ((ItemInitValueDataClass)itemValue).ReworkReStart = 0;
-                ReworkWizardModel run = model.MakeReworkWizardModel(model.MakeTargetDeviceListForRework(), new CancellationTokenSource());
 
                 // Firmware, the restart check, then the connect mode by the setting CGI.
-                TargetDeviceInfo end = JobDevices.Run(run).Single();
+                TargetDeviceInfo end = Rework(model, null).Single();
 
                 Assert.True(DeviceDataInfo.IsSuccess(end.Result));
                 lock (replaced)
@@ -158,7 +146,38 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 string[] log = File.ReadAllLines(Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "WorkLog"), "ReworkWizard_*.log", SearchOption.AllDirectories).Single());
                 Assert.Equal("IP address\tModel\tMAC address\tVersion\tVersion after update\t\tMessage", log[0]);
                 Assert.Contains("00-80-45-00-00-46", log[1]);
+
+                // OK on the progress window opens the wizard again; the folder is chosen instead of
+                // the file, and it holds no firmware named for the camera: the camera fails with 5017,
+                // and its reason goes to the progress window (ProccessStateCallBack) and the work log.
+                model.SetItemData_ReworkWizardView(new List<ViewItemData> { Item(10350, false) });
+                string shown = null;
+                int level = 0;
+                TargetDeviceInfo failed = Rework(model, d => shown = model.GetProgressMessage(d, ref level)).Single();
+                Assert.Equal(5017, DeviceDataInfo.GetDllErrDetail(failed.Result));
+                Assert.Equal("The firmware was not found.", shown);
+                log = File.ReadAllLines(Directory.GetFiles(Path.Combine(model.OptionData.OutputDirPath, "WorkLog"), "ReworkWizard_*.log", SearchOption.AllDirectories).Max());
+                Assert.EndsWith("\tThe firmware was not found.", log[1]);
             }
+        }
+
+        /// <summary>
+        /// StartReworkDeviceDetect (BootP only) and its completion, then StartReworkWizard with the
+        /// controller's state callback <paramref name="onState"/>; returns the devices as they end.
+        /// </summary>
+        private static List<TargetDeviceInfo> Rework(MainModel model, Action<TargetDeviceInfo> onState)
+        {
+            model.UpdatePCNicData();
+            DeviceDetectModel detect = model.MakeDeviceDetect();
+            using (ManualResetEventSlim found = new ManualResetEventSlim())
+            {
+                detect.DeviceDetectionCompleted += (sender, e) => found.Set();
+                detect.ProcessStart(DeviceDetectModel.IDeviceDetectMode.BootP);
+                Assert.True(found.Wait(TimeSpan.FromSeconds(30)));
+            }
+            Assert.Equal(AC.Result.OK, detect.Result);
+            model.SetDetectData(detect.DetectDeviceList);
+            return JobDevices.Run(model.MakeReworkWizardModel(model.MakeTargetDeviceListForRework(), new CancellationTokenSource()), onState);
         }
 
         /// <summary>

@@ -382,6 +382,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 					retID = 11150123;
 					retStr.Append(this.WordCtrl.GetWord(retID));
 					break;
+				// ファームウェア未検出（FirmVerupModel.ChangeErrorText と同じ文言）
+				case 5017:
+					retID = 11150074;
+					retStr.Append(this.WordCtrl.GetWord(retID));
+					break;
 				case AcCommon.RetValErr.RESPONSE_ERROR_NVR_UNMATCH:
 					retID = 11150011;
 					retStr.Append(this.WordCtrl.GetWord(retID));
