@@ -65,10 +65,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             Assert.Equal("Error", SharedInstance.Wording.GetWord(11130050));
             Assert.Equal(string.Empty, SharedInstance.Wording.GetWord(987654321));
 
-            // A language whose column is empty shows the Japanese text rather than nothing.
+            // A language whose column and the English one are empty shows the Japanese text rather than nothing.
             WordingCtrl french = new WordingCtrl();
             french.LoadFile((int)WordingCtrl.LanguageType.FRENCH, new[] { System.IO.Path.Combine(SharedInstance.DataPath, "words_Common.csv") });
-            Assert.Equal("エラー", french.GetWord(11130050));
+            Assert.Equal("▼", french.GetWord(11140003));
         }
 
         [Fact]

@@ -46,11 +46,22 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             model.LoadOption(ref err);
             model.AdjustFontSize();
             model.CreateDb_IfDbNotExist();
-            // SetupWordEnvironment also makes a WPF FontSizeConverter, which Mono lacks: the word
-            // table is loaded here the way it loads it.
+            SetupWords(model.OptionData.Language);
+            model.Initialize();
+            model.InitializeDB();
+            model.OptionData.OutputDirPath = Path.Combine(root, "Output");
+            return model;
+        }
+
+        /// <summary>
+        /// MainModel.SetupWordEnvironment's word table for a language. That method also makes a
+        /// WPF FontSizeConverter, which Mono lacks: the table is loaded here the way it loads it.
+        /// </summary>
+        public static void SetupWords(int language)
+        {
             SharedInstance.Wording = new WordingCtrl();
-            SharedInstance.Language = (WordingCtrl.LanguageType)model.OptionData.Language;
-            SharedInstance.Wording.LoadFile(model.OptionData.Language, new[]
+            SharedInstance.Language = (WordingCtrl.LanguageType)language;
+            SharedInstance.Wording.LoadFile(language, new[]
             {
                 Path.Combine(SharedInstance.DataPath, "words_TORVEZA.csv"),
                 Path.Combine(SharedInstance.DataPath, "words_Common.csv"),
@@ -58,10 +69,6 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Path.Combine(SharedInstance.DataPath, "words_NumberCatch.csv"),
                 Path.Combine(SharedInstance.DataPath, "words_IProSetting.csv"),
             });
-            model.Initialize();
-            model.InitializeDB();
-            model.OptionData.OutputDirPath = Path.Combine(root, "Output");
-            return model;
         }
     }
 }

@@ -57,16 +57,22 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             MainModel model = TestEnvironment.StartMainModel();
             string output = model.OptionData.OutputDirPath;
 
-            // OpenInfoSave: SetSaveOptionInfo once per page, with what each page's GetItemData gives.
+            // OpenInfoSave: SetSaveOptionInfo once per page, with what each page's GetItemData gives;
+            // the language is the item of the page's list that reads "Deutsch".
+            ComboItemInfo german = ComboItemManager.GetComboItem(ComboItemManager.ItemID.Language).Single(i => i.ValueString == "Deutsch");
             model.SetSaveOptionInfo(new List<ViewItemData>
             {
-                Item((int)DatasetItem.ItemOption.LanguageSelId, (int)WordingCtrl.LanguageType.JAPANESE),
+                Item((int)DatasetItem.ItemOption.LanguageSelId, german.Value),
                 Item((int)DatasetItem.ItemOption.CoopBrowserSelId, 1),
                 Item((int)DatasetItem.ItemOption.FontSizeSelId, 7),
                 Item((int)DatasetItem.ItemOption.ThemeColorSelId, 0),
             });
             Assert.True(model.OptionChange_FontSize);
             Assert.False(model.OptionChange_ThemeColor);
+            // The changed language sets the words up again; the tables hold no German: English.
+            Assert.True(model.OptionChange_Language);
+            TestEnvironment.SetupWords(model.OptionData.Language);
+            Assert.Equal("Error", SharedInstance.Wording.GetWord(11130050));
             model.SetSaveOptionInfo(new List<ViewItemData>
             {
                 Item((int)CategoryID.Transinfo_ConnectedWorkNo, 0),
@@ -87,7 +93,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             string err = string.Empty;
             Assert.True(next.LoadOption(ref err));
             OptionDataClass saved = next.OptionData;
-            Assert.Equal((int)WordingCtrl.LanguageType.JAPANESE, saved.Language);
+            Assert.Equal((int)WordingCtrl.LanguageType.GERMAN, saved.Language);
             Assert.Equal(1, saved.CoopBrowser);
             Assert.Equal(1, saved.FontSizeType);          // 7 is no font size: standard
             Assert.Equal(1, saved.ParallelCnt);           // at least one device at a time

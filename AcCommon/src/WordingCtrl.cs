@@ -13,8 +13,8 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
     /// text column of a language is <c>1 + (int)LanguageType</c>. Rows whose first field is not an
     /// integer (such as a header row) are skipped. A field may be quoted with double quotes
     /// (<c>""</c> inside a quoted field is one quote). An empty or missing text for the chosen
-    /// language falls back to the first text column. A later row or file overrides an earlier
-    /// row with the same ID.
+    /// language falls back to the English text, and to the first text column where that is empty
+    /// too. A later row or file overrides an earlier row with the same ID.
     /// </summary>
     public class WordingCtrl
     {
@@ -72,6 +72,13 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
             /// <summary>ポルトガル語</summary>
             Portuguese = 10,
         }
+
+        #endregion
+
+        #region 定数
+
+        /// <summary>英語の文言の列（文言が無い言語はこの列、それも空なら先頭の列を使う）</summary>
+        private const int ENGLISH_COLUMN = 1 + (int)LanguageType.ENGLISH;
 
         #endregion
 
@@ -206,6 +213,10 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
                         continue;
                     }
                     string text = column < fields.Count ? fields[column] : string.Empty;
+                    if (string.IsNullOrEmpty(text) && ENGLISH_COLUMN < fields.Count)
+                    {
+                        text = fields[ENGLISH_COLUMN];
+                    }
                     if (string.IsNullOrEmpty(text))
                     {
                         text = fields[1];
