@@ -326,16 +326,26 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                             else
                             {
                                 // The row holding the remembered device is searched for; if it is
-                                // no longer present, RowSelIndex keeps its old index.
+                                // no longer present, the first row is selected.
+                                bool found = false;
                                 for (int i = 0; i < DeviceDataTable.Rows.Count; i++)
                                 {
                                     if ((int)DeviceDataTable.Rows[i][DevSettingData.DeviceProperty.DeviceTreeColNumber.ToString()] == _lastSelRowId)
                                     {
                                         RowSelIndex = i;
+                                        found = true;
                                         break;
                                     }
                                 }
+                                if (!found)
+                                {
+                                    RowSelIndex = 0;
+                                }
                             }
+                        }
+                        else
+                        {
+                            RowSelIndex = -1;
                         }
                         // The flag is cleared for every table received, including an empty one.
                         _firstDrawFlg = false;
