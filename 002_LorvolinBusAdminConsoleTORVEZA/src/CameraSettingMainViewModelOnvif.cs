@@ -1532,10 +1532,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             List<SettingInputItem> editDataList = new List<SettingInputItem>();
             MakeEditDataList(ref editDataList);
 
-            // The paste runs on a worker thread, but UpdateDevListAndCamBase writes DataTable rows
+            // The paste is queued on the UI thread, because UpdateDevListAndCamBase writes DataTable rows
             // and, through RecModeSelected, bound properties. The progress window is opened before
             // this and closed after it.
-            await Task.Run(() =>
+            await Application.Current.Dispatcher.InvokeAsync(() =>
             {
                 foreach (SettingInputItem inputItem in editDataList)
                 {
@@ -1544,7 +1544,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         UpdateDevListAndCamBase(inputItem, true);
                     }
                 }
-            });
+            }, System.Windows.Threading.DispatcherPriority.Background);
 
 
             // 処理中・・・ウィンドウのクローズ
