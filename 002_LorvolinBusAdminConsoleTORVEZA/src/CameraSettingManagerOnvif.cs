@@ -1233,7 +1233,6 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     }
 
                     bool readOnly = CheckTextControlEnabled(devData, type, chNo);
-                        readOnly = true;
 
                     if (dotFlag) // マルチキャストアドレス
                     {
