@@ -1556,9 +1556,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 }
             }else
             {
-                // Only an exact empty string blocks install; a null path does not match and leaves
-                // start enabled.
-                if (CertSelectFilePath == string.Empty && SelectCaInstall)
+                // A null or empty path blocks install.
+                if (string.IsNullOrEmpty(CertSelectFilePath) && SelectCaInstall)
                 {
                     IsEnableStartBtn = false;
                     return;
