@@ -199,10 +199,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 case (DeviceProperty)74:
                     wordDevProp = SharedInstance.Wording.GetWord(11330011);
                     break;
-                // Same stride pattern as above: 75, 80, 84, 87 and 90 share a label, as do the 77
+                // Same stride pattern as above: 75, 81, 84, 87 and 90 share a label, as do the 77
                 // and 78 groups that follow. 76 and 79 keep their own labels.
                 case (DeviceProperty)75:
-                case (DeviceProperty)80:
+                case (DeviceProperty)81:
                 case (DeviceProperty)84:
                 // From 188 to 210, properties come in pairs with one skipped value between pairs
                 // (190, 193, 196 and so on return an empty label). The second of each pair uses a
