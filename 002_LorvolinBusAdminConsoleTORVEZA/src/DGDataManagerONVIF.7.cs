@@ -374,9 +374,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
 			columnData.Type = DataGridCustomColumnData.ColumnType.HIDDEN_TEXT;
 			columnData.HeaderType = DataGridCustomColumnData.HeaderColumnType.SIMPLE;
-			// The ColumnName matches the one used by the visible privacy-guard version column.
-			// Only the hidden type and the literal header make this column different.
-			columnData.ColumnName = Define.DataGridColumnName.AiPrivacyGuardVer;
+			// The ColumnName is the privacy-guard install ID, separate from the visible version
+			// column.
+			columnData.ColumnName = Define.DataGridColumnName.AiPrivacyGuardId;
 			// This header is a fixed literal, not a wording lookup, and the column is hidden. It
 			// is the same for every language.
 			columnData.HeaderDispWord = "InstallID";
@@ -496,8 +496,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			columnData.Type = DataGridCustomColumnData.ColumnType.HIDDEN_TEXT;
 			columnData.HeaderType = DataGridCustomColumnData.HeaderColumnType.SIMPLE;
 			columnData.ColumnName = Define.DataGridColumnName.AiVMDInstallState;
-			// The literal header text is the only thing that tells this column apart from the
-			// privacy-guard install-state column, which sets the same ColumnName.
+			// The literal header text names this column; the privacy-guard install-state column
+			// has its own ColumnName.
 			columnData.HeaderDispWord = "AiVMDInstallState";
 
 			return columnData;
@@ -509,9 +509,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
 			columnData.Type = DataGridCustomColumnData.ColumnType.HIDDEN_TEXT;
 			columnData.HeaderType = DataGridCustomColumnData.HeaderColumnType.SIMPLE;
-			columnData.ColumnName = Define.DataGridColumnName.AiVMDInstallState;
-			// The ColumnName comes from the AiVMD definitions, and only this literal header
-			// separates it from the VMD install-state column.
+			columnData.ColumnName = Define.DataGridColumnName.AiPrivacyGuardInstallState;
+			// The ColumnName is the privacy-guard install state, separate from the VMD
+			// install-state column.
 			columnData.HeaderDispWord = "AiPrivacyGuardInstallState";
 
 			return columnData;
