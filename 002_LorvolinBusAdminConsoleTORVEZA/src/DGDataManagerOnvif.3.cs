@@ -76,9 +76,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // is Error, it has a device-level difference, or at least one of its channels has
                 // a non-empty difference list. Otherwise the whole device is skipped before any
                 // cell is built.
+                var isError = false;
                 if (_isErrOnly == true)
                 {
-                    var isError = false;
 
                     //## エラー判定条件 ##
                     //[0]処理状態=エラー
@@ -2643,10 +2643,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                             {
                                 readData.GetItemValue(DevSettingData.DeviceProperty.DG_STATE, ref objVal);
                                 row[Define.DataGridColumnName.State] = objVal;
-                                // In error-only view, any state other than Error clears cellFlag.
-                                // That stops the column loop and drops the row, even if the
-                                // earlier filter kept the device because of a difference flag.
-                                if (_isErrOnly && (int)objVal != (int)DevSettingData.DisplayMachineState.Error)
+                                // In error-only view, a state other than Error clears cellFlag only
+                                // when the earlier filter did not keep the device as an error.
+                                // That stops the column loop and drops the row.
+                                if (_isErrOnly && !isError && (int)objVal != (int)DevSettingData.DisplayMachineState.Error)
                                 {
                                     cellFlag = false;
                                 }
