@@ -114,12 +114,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// <summary>
         /// IPアドレス入力チェック
         /// </summary>
-        public const string IPADRR_REGULAR_EXPRESSION = "\t[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\t";
+        public const string IPADRR_REGULAR_EXPRESSION = "^[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}\\.[0-9]{1,3}$";
         
         /// <summary>
         /// IPアドレス入力チェック　数字と"."のみ
         /// </summary>
-        public const string NUMBER_DOT = "\t[0-9\\.]\t";
+        public const string NUMBER_DOT = "^[0-9\\.]+$";
         
         // 通知先アドレスに使用可能な文字列
         public const string ValidStringsDeviceAccessNoticeAddr = "._-";
