@@ -208,6 +208,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     _context = SynchronizationContext.Current;
                 }
 
+                this.DetectDeviceList = new Hashtable();
+
                 // Discovery
                 int retCode = StartOnvifSearch();
                 if (retCode != 0)
@@ -227,6 +229,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             int retCode = 200;
             try
             {
+                this.DetectOnvifList = new Hashtable();
                 SetNicInfo(NicIPAddress);
                 if (this.NicIPAddressInfo != null)
                 {
