@@ -133,7 +133,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // current cell.
                 this.dg_DeviceList.UpdateLayout();
                 this.dg_DeviceList.Focus();
-                this.dg_DeviceList.ScrollIntoView(this.dg_DeviceList.SelectedIndex);
+                this.dg_DeviceList.ScrollIntoView(this.dg_DeviceList.SelectedItem);
                 // Uses column 0, so the grid needs at least one column or this throws.
                 DataGridCellInfo currentCell = new DataGridCellInfo(dg_DeviceList.Items[dg_DeviceList.SelectedIndex], dg_DeviceList.Columns[0]);
                 this.dg_DeviceList.CurrentCell = currentCell;
