@@ -303,11 +303,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             double restrictCamVerUpper = double.NaN;
             double restrictAplVerUpper = double.NaN;
 
-            // Index 0 is skipped, so the first decrypted row is never used as a restriction. A
-            // table with one row never matches.
-            if (this._AppRestrictDataList != null && this._AppRestrictDataList.Count > 1)
+            // Every decrypted row, starting at index 0, is checked as a restriction.
+            if (this._AppRestrictDataList != null && this._AppRestrictDataList.Count > 0)
             {
-                for (int i = 1; i < this._AppRestrictDataList.Count; i++)
+                for (int i = 0; i < this._AppRestrictDataList.Count; i++)
                 {
                     if ((this._AppRestrictDataList[i].TargetType == devType) &&
                         (installAplName.ToLower().Contains(this._AppRestrictDataList[i].AplType.ToLower())))
