@@ -327,16 +327,17 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         // AiRelayの選択済みのリストから
                         foreach (var data in AppSupportList)
                         {
-                            cameraNo = data.GetCameraNo();
                             // 名前に該当のカメラ番号が含まれるなら
-                            if (chk.Name.Contains(cameraNo))
+                            if (chk.Name.Contains(data.GetCameraNo()))
                             {
+                                cameraNo = data.GetCameraNo();
                                 outList.Add(data);
                                 // Only the first relay entry that matches a camera is taken.
                                 break;
                             }
                         }
-                        if (this.stk_CheckApls.Children != null &&
+                        if (!string.IsNullOrEmpty(cameraNo) &&
+                            this.stk_CheckApls.Children != null &&
                             this.stk_CheckApls.Children.Count >= 0)
                         {
                             // コントロールのチェック対象のチェックボックスから
