@@ -103,7 +103,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         // otherwise the cap is lifted so the area can grow again.
                         if (maxHeight < behavior.AssociatedObject.ActualHeight)
                         {
-                            behavior.AssociatedObject.MaxHeight = maxHeight;
+                            behavior.AssociatedObject.MaxHeight = Math.Max(0, maxHeight);
                         }
                         else
                         {
