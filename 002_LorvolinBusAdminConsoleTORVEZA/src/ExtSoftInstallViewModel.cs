@@ -419,27 +419,27 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         public bool ChkAplCamera1Check
         {
             get { return _chkAplCamera1Check; }
-            // The notification name starts with a lower-case letter, unlike the property name, so
-            // bindings that watch this exact property name are not notified by this call.
-            set { _chkAplCamera1Check = value; RaisePropertyChanged("chkAplCamera1Check"); }
+            // The notification name matches the property name, so bindings that watch this
+            // exact property name are notified by this call.
+            set { _chkAplCamera1Check = value; RaisePropertyChanged("ChkAplCamera1Check"); }
         }
         /// <summary>チェックボックスaplカメラ2のチェックフラグ</summary>
         public bool ChkAplCamera2Check
         {
             get { return _chkAplCamera2Check; }
-            set { _chkAplCamera2Check = value; RaisePropertyChanged("chkAplCamera2Check"); }
+            set { _chkAplCamera2Check = value; RaisePropertyChanged("ChkAplCamera2Check"); }
         }
         /// <summary>チェックボックスaplカメラ3のチェックフラグ</summary>
         public bool ChkAplCamera3Check
         {
             get { return _chkAplCamera3Check; }
-            set { _chkAplCamera3Check = value; RaisePropertyChanged("chkAplCamera3Check"); }
+            set { _chkAplCamera3Check = value; RaisePropertyChanged("ChkAplCamera3Check"); }
         }
         /// <summary>チェックボックスaplカメラ4のチェックフラグ</summary>
         public bool ChkAplCamera4Check
         {
             get { return _chkAplCamera4Check; }
-            set { _chkAplCamera4Check = value; RaisePropertyChanged("chkAplCamera4Check"); }
+            set { _chkAplCamera4Check = value; RaisePropertyChanged("ChkAplCamera4Check"); }
         }
         #endregion
 
@@ -448,27 +448,27 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         public bool ChkPtnCamera1Check
         {
             get { return _chkPtnCamera1Check; }
-            // The notification name starts with a lower-case letter, unlike the property name, so
-            // bindings that watch this exact property name are not notified by this call.
-            set { _chkPtnCamera1Check = value; RaisePropertyChanged("chkPtnCamera1Check"); }
+            // The notification name matches the property name, so bindings that watch this
+            // exact property name are notified by this call.
+            set { _chkPtnCamera1Check = value; RaisePropertyChanged("ChkPtnCamera1Check"); }
         }
         /// <summary>チェックボックス制約テキストカメラ2のチェックフラグ</summary>
         public bool ChkPtnCamera2Check
         {
             get { return _chkPtnCamera2Check; }
-            set { _chkPtnCamera2Check = value; RaisePropertyChanged("chkPtnCamera2Check");  }
+            set { _chkPtnCamera2Check = value; RaisePropertyChanged("ChkPtnCamera2Check");  }
         }
         /// <summary>チェックボックス制約テキストカメラ3のチェックフラグ</summary>
         public bool ChkPtnCamera3Check
         {
             get { return _chkPtnCamera3Check; }
-            set { _chkPtnCamera3Check = value; RaisePropertyChanged("chkPtnCamera3Check"); }
+            set { _chkPtnCamera3Check = value; RaisePropertyChanged("ChkPtnCamera3Check"); }
         }
         /// <summary>チェックボックス制約テキストカメラ4のチェックフラグ</summary>
         public bool ChkPtnCamera4Check
         {
             get { return _chkPtnCamera4Check; }
-            set { _chkPtnCamera4Check = value; RaisePropertyChanged("chkPtnCamera4Check"); }
+            set { _chkPtnCamera4Check = value; RaisePropertyChanged("ChkPtnCamera4Check"); }
         }
         #endregion
 
