@@ -313,9 +313,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
                     threadParm[2] = this.CallbackChangedExecuteState;
                     break;
-                // Slot 2 stays null and slot 8 stays Unknown for this mode, since it has neither a
-                // callback nor a cgi set type assigned here.
+                // This mode takes the same callback and cgi set type handling as the modes above.
                 case MODE.ExtModuleSoftwareSetting:
+                    cgiSetType = this.GetThreadCamIotSet();
+                    isExtSettingInstall = !(devData.IsIotInstalled());
+
+                    threadParm[2] = this.CallbackChangedExecuteState;
                     break;
 
                 default:
@@ -490,6 +493,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 }
                 else
                 {
+                    if (_taskResultByDevId.ContainsKey(deviceInfo.Id))
+                    {
+                        _taskResultByDevId[deviceInfo.Id] = retInfo;
+                    }
                     var tmpDevInfo = deviceInfo.Clone();
                     NotifiedExtInstallDevInfoProcess(tmpDevInfo, retInfo.Item2, retInfo.Item1);
                 }
