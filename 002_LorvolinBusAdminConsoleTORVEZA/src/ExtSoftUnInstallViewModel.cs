@@ -75,10 +75,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 this._chkAplCamera1Check = value;
-                // The event name starts with a lower-case "c", which does not match the property
-                // name ChkAplCamera1Check, so WPF bindings to this property will not refresh from
-                // this notification. The same applies to the other seven module checkboxes.
-                this.RaisePropertyChanged("chkAplCamera1Check");
+                // The event name matches the property name ChkAplCamera1Check, so WPF bindings to
+                // this property refresh from this notification. The same applies to the other
+                // seven module checkboxes.
+                this.RaisePropertyChanged("ChkAplCamera1Check");
             }
         }
 
@@ -95,7 +95,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 this._chkAplCamera2Check = value;
-                this.RaisePropertyChanged("chkAplCamera2Check");
+                this.RaisePropertyChanged("ChkAplCamera2Check");
             }
         }
 
@@ -112,7 +112,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 this._chkAplCamera3Check = value;
-                this.RaisePropertyChanged("chkAplCamera3Check");
+                this.RaisePropertyChanged("ChkAplCamera3Check");
             }
         }
 
@@ -129,7 +129,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 this._chkAplCamera4Check = value;
-                this.RaisePropertyChanged("chkAplCamera4Check");
+                this.RaisePropertyChanged("ChkAplCamera4Check");
             }
         }
 
@@ -146,7 +146,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 this._chkPtnCamera1Check = value;
-                this.RaisePropertyChanged("chkPtnCamera1Check");
+                this.RaisePropertyChanged("ChkPtnCamera1Check");
             }
         }
 
@@ -163,7 +163,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 this._chkPtnCamera2Check = value;
-                this.RaisePropertyChanged("chkPtnCamera2Check");
+                this.RaisePropertyChanged("ChkPtnCamera2Check");
             }
         }
 
@@ -180,7 +180,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 this._chkPtnCamera3Check = value;
-                this.RaisePropertyChanged("chkPtnCamera3Check");
+                this.RaisePropertyChanged("ChkPtnCamera3Check");
             }
         }
 
@@ -197,7 +197,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 this._chkPtnCamera4Check = value;
-                this.RaisePropertyChanged("chkPtnCamera4Check");
+                this.RaisePropertyChanged("ChkPtnCamera4Check");
             }
         }
 
