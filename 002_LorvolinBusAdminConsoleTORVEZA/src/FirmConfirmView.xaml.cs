@@ -32,6 +32,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// </summary>
         private const int CAMERA_EXT_ROW_HEIGHT = 1;
 
+		/// <summary>
+		/// Number of rows added by the last check box build.
+		/// </summary>
+		private int addedRowCount = 0;
+
 		#region 画面表示更新
 		#region DependencyProperty
 
@@ -347,6 +352,21 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 		/// </summary>
 		private void MakeCheckBoxes()
 		{
+			// Rows and check boxes from an earlier build are taken away first.
+			for (int i = gridAiRelayArea.Children.Count - 1; i >= 0; i--)
+			{
+				CheckBoxCustom old = gridAiRelayArea.Children[i] as CheckBoxCustom;
+				if (old != null && old.Tag is ExtAppSupportData)
+				{
+					gridAiRelayArea.Children.RemoveAt(i);
+				}
+			}
+			for (int i = 0; i < addedRowCount; i++)
+			{
+				gridAiRelayArea.RowDefinitions.RemoveAt(gridAiRelayArea.RowDefinitions.Count - 1);
+			}
+			addedRowCount = 0;
+
 			// A null list adds no rows and no check boxes, so the area keeps only what the XAML
 			// declares.
 			if (AiRelayOtherExceptDuplicateList != null)
@@ -359,14 +379,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 				rowCount = (int)System.Math.Ceiling(AiRelayOtherExceptDuplicateList.Count / (double)EXT_DISP_COLUMN_COUNT) + CAMERANO_ROW_COUNT;
 				for (int i = 0; i < rowCount; i++)
 				{
-					// Rows are appended to whatever rows the grid already has and existing
-					// children are never removed, so each time the list changes the grid gains
-					// more rows and another full set of check boxes on top of the earlier ones.
+					// Rows are appended after the rows the grid already declares; their count is
+					// kept so the next build can take them away again.
 					gridAiRelayArea.RowDefinitions.Add(new RowDefinition()
 					{
 						Height = new GridLength(CAMERA_EXT_ROW_HEIGHT, GridUnitType.Star)
 					});
 				}
+				addedRowCount = rowCount;
 
 
 				// Placement starts at the row after the reserved rows, so the first extension
