@@ -421,7 +421,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 }
 
                 // 既存CheckBoxのチェック制御
-                foreach (var info in AiRelaySelectedList)
+                foreach (var info in AiRelaySelectedList ?? new List<ExtAppSupportData>())
                 {
                     // 対象外はカメラ番号
                     var findKey = info.IsRelayAppOnlyRelay() == false ? (object)info : info.GetCameraNo();
