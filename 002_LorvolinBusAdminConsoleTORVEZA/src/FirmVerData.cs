@@ -114,7 +114,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <returns></returns>
         public static bool operator <(VerClass ver1, VerClass ver2)
         {
-            // The operators read both sides without a null check, so a null operand throws.
+            // The relational operators read both sides without a null check, so a null operand throws.
             if (ver1.Major < ver2.Major)
             {
                 return true;
@@ -151,6 +151,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <returns></returns>
         public static bool operator ==(VerClass ver1, VerClass ver2)
         {
+            if (ReferenceEquals(ver1, null) || ReferenceEquals(ver2, null))
+            {
+                return ReferenceEquals(ver1, ver2);
+            }
+
             if (ver1.Major == ver2.Major && ver1.Minor == ver2.Minor)
             {
                 return true;
@@ -164,6 +169,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <returns></returns>
         public static bool operator !=(VerClass ver1, VerClass ver2)
         {
+            if (ReferenceEquals(ver1, null) || ReferenceEquals(ver2, null))
+            {
+                return !ReferenceEquals(ver1, ver2);
+            }
+
             if (ver1.Major == ver2.Major && ver1.Minor == ver2.Minor)
             {
                 return false;
