@@ -83,8 +83,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             nStartHostAddr = ((int)((nStartHostAddr & 0xFF000000) >> 24) | (nStartHostAddr & 0x00FF0000) >> 8 | (nStartHostAddr & 0x0000FF00) << 8 | (nStartHostAddr & 0x000000FF) << 24);  //リトルエンディアン
 
             int[] nPingNgIpArry = null;
-            GetPossibleForUseIpAddresses(_myIPAddr, _mySubnet, nStartHostAddr, _devDataDic.Count(), _autoSetOrder, ref nPingNgIpArry);
-            ApplyAutoIpAddress(_autoSetStartIP, nPingNgIpArry);
+            int nRetSearch = GetPossibleForUseIpAddresses(_myIPAddr, _mySubnet, nStartHostAddr, _devDataDic.Count(), _autoSetOrder, ref nPingNgIpArry);
+            if (0 == nRetSearch)
+            {
+                ApplyAutoIpAddress(_autoSetStartIP, nPingNgIpArry);
+            }
 
             CallbackEndProcess();
         }
