@@ -551,24 +551,24 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
             foreach (var baseData in IPDupliData.Keys)
             {
-                // The clone holds the same List instances as this object, not copies, so adding or
-                // deleting an ID through either object changes the lists both of them see.
-                baseClone.IPDupliData.Add(baseData, IPDupliData[baseData]);
+                // The clone holds its own copies of the lists, so adding or deleting an ID through
+                // either object does not change the lists the other one sees.
+                baseClone.IPDupliData.Add(baseData, new List<int>(IPDupliData[baseData]));
             }
 
             foreach (var baseData in IPPCPortDupliData.Keys)
             {
-                baseClone.IPPCPortDupliData.Add(baseData, IPPCPortDupliData[baseData]);
+                baseClone.IPPCPortDupliData.Add(baseData, new List<int>(IPPCPortDupliData[baseData]));
             }
 
             foreach (var baseData in PORTDupliData.Keys)
             {
-                baseClone.PORTDupliData.Add(baseData, PORTDupliData[baseData]);
+                baseClone.PORTDupliData.Add(baseData, new List<int>(PORTDupliData[baseData]));
             }
 
             foreach (var baseData in IpAndPortDupliData.Keys)
             {
-                baseClone.IpAndPortDupliData.Add(baseData, IpAndPortDupliData[baseData]);
+                baseClone.IpAndPortDupliData.Add(baseData, new List<int>(IpAndPortDupliData[baseData]));
             }
 
             return baseClone;
