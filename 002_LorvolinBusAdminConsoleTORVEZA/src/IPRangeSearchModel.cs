@@ -366,6 +366,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
           ret = 2022;
           // DetectOnvifList is shared by all worker tasks, so it can hold matches from other
           // probes. Only the entry whose URI host equals this device's address is taken.
+          lock (DetectOnvifList.SyncRoot)
           foreach (Uri accessUri in DetectOnvifList.Keys)
           {
             IPAddress ipAddr;
@@ -410,6 +411,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         {
           // A repeated access URI replaces the earlier match, so a device keeps one entry holding
           // its most recent reply.
+          lock (DetectOnvifList.SyncRoot)
           if (!DetectOnvifList.ContainsKey(accessUri))
           {
             DetectOnvifList.Add(accessUri, pminfo);
