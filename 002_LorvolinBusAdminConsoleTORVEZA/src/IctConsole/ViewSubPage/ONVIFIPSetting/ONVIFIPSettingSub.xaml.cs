@@ -434,7 +434,7 @@ namespace IctConsole.ViewSubPage.ONVIFIPSetting
         {
             // Without the device information read in the constructor there is nothing to change,
             // so the dialog closes.
-            if((_devCtrl._OnvifDeviceInfo == null) ||(_devCtrl._OnvifDeviceInfo.NetworkInterfaceList == null))
+            if((_devCtrl == null) || (_devCtrl._OnvifDeviceInfo == null) ||(_devCtrl._OnvifDeviceInfo.NetworkInterfaceList == null))
             {
                 message = "";
                 message = SharedInstance.Wording.GetWord(20000023);
