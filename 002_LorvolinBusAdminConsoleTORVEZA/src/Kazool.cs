@@ -679,8 +679,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             string excelFilePath = edfPath + ".zip";
             string destFilePath = Path.Combine(path, FILE_EXCEL);
 
-            // There is no delete before this Move. If the spreadsheet already exists in the
-            // folder, File.Move throws.
+            // File.Move throws when the target already exists, so an older spreadsheet is deleted
+            // before the rename.
+            if (File.Exists(destFilePath) == true)
+            {
+                File.Delete(destFilePath); //あったら消す
+            }
             File.Move(excelFilePath, destFilePath);
         }
     }
