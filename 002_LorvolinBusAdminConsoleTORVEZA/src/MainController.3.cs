@@ -303,8 +303,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         {
             _detectResultVM = new DetectResultViewModel();
             _deviceListSubWindowVM = new DeviceListSubWindowViewModel(1280, 800, _detectResultVM.ViewWidth);
-            // The same handler is attached again further down on the same instance, so each event
-            // from this window reaches AdminConsoleEventProcess twice.
+            // The detect result view is attached to the same handler further down, so events from
+            // this window and from that view both reach AdminConsoleEventProcess.
             _deviceListSubWindowVM.AdminConsoleEvent += new ViewModelBase.AdminConsoleEventHandler(AdminConsoleEventProcess);
             ReflectDevListStatus();
             List<TargetDeviceInfo> targetDevList = null;
@@ -333,7 +333,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             var viewItemDataList = _mainModel.GetItemData_DetectResultView(targetDevList, isTmp);
             _deviceListSubWindowVM.SetItemData(viewItemDataList);
             _detectResultVM.SetItemData(viewItemDataList);
-            _deviceListSubWindowVM.AdminConsoleEvent += new ViewModelBase.AdminConsoleEventHandler(AdminConsoleEventProcess);
+            _detectResultVM.AdminConsoleEvent += new ViewModelBase.AdminConsoleEventHandler(AdminConsoleEventProcess);
             _deviceListSubWindowVM.PageViewModel = _detectResultVM;
             int titleWordId = isTmp ? 13060004 : 13400001;
             SimpleWindowManager wm = MakeSimpleWindowMng();
