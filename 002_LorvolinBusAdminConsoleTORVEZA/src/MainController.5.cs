@@ -595,6 +595,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                             _cameraSettingMainVM.TargetSendDevIDList.Add(recItem);
                         }
                     }
+                    errorMessage.Clear();
                 }
 
                 // When no targets remain, Result_Bool is set to false so the dialog does not
@@ -607,8 +608,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
 
             // This second pass finds nothing new. Every id was already added to errorRecIdList
-            // above, and errorMessage still holds the same text, so the same prompt can appear
-            // again.
+            // above, and errorMessage was cleared after the first prompt, so the prompt does not
+            // appear again.
             if (_cameraSettingMainVM != null)
             {
                 foreach (int id in _cameraSettingMainVM.Multi1ChOffIDList)
