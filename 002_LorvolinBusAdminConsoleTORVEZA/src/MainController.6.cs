@@ -135,6 +135,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // A null install ID is passed here, unlike the demo path, which passes the ID it
                 // found.
                 AppJsonDataModel appJson = _mainModel.GetAiAppInfoData(devData, null);
+                if (appJson == null)
+                {
+                    return;
+                }
                 string[] resetJsonString = new string[] {
                         "learn_model",
                         "model2_label1_stat",
@@ -443,6 +447,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 if (needStop)
                 {
                     AiOnsiteLearningViewVM.UploadUpdateStatus(-2, !flag, false,false, null);
+                    return;
                 }
                 // 学習中
                 Thread.Sleep(1000);
