@@ -286,7 +286,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
             if (_extSoftKeyEntryVM.SelectIProKeyEntry) {
                 _mainModel.SetDevInfoFromExtAppInfo(ref targetDevInfoList, (int)SelectExtFileType.keyEntryFileType);
             } else {
-                _mainModel.SetDevInfoFromExtPartnerAppInfo(ref targetDevInfoList, (int)SelectExtFileType.installFileType, 0, false);
+                _mainModel.SetDevInfoFromExtPartnerAppInfo(ref targetDevInfoList, (int)SelectExtFileType.keyEntryFileType, 0, false);
             }
 
             if (targetDevInfoList.Count <= 0) {
