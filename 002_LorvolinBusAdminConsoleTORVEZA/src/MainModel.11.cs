@@ -723,10 +723,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             TargetDeviceInfo devInfo = MakeTargetDeviceInfo(setDataInfo);
             string installId = GetInstallId(setDataInfo);
             int result = 0;
-            // The upload status in result is ignored and this method always returns true, so
-            // callers can only learn of a failure through strResponse.
-            DeviceCtrl.HttpPostAiOnsiteFile(devInfo.IpAddress, devInfo.HttpPort, devInfo.UserName, devInfo.Password, devInfo.Https, installId, file, tempName, ref result, ref strResponse);
-            return true;
+            // The upload outcome reported by the device call is returned to the caller, with
+            // details in strResponse.
+            return DeviceCtrl.HttpPostAiOnsiteFile(devInfo.IpAddress, devInfo.HttpPort, devInfo.UserName, devInfo.Password, devInfo.Https, installId, file, tempName, ref result, ref strResponse);
         }
         public string GetInstallId(DevSettingData setDataInfo)
         {
