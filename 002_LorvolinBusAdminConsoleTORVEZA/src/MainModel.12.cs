@@ -66,10 +66,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     {
                         // 作成できませんでした。
                         var crtMutex = CommonFunc.LockGlobalMutex(devInfo.IpAddress.ToString());
-                        errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
-                        // The failure path still records a status entry, so the monitor can reach
-                        // the expected count and close the dialog.
-                        cameraCtrKeyStatus.Add(devInfo.IpAddress,true);
+                        lock (cameraCtrKeyStatus)
+                        {
+                            errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                            // The failure path still records a status entry, so the monitor can reach
+                            // the expected count and close the dialog.
+                            cameraCtrKeyStatus.Add(devInfo.IpAddress,true);
+                        }
                         CommonFunc.ReleaseLockGlobalMutex(crtMutex);
                         return;
                     }
@@ -92,13 +95,16 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     var mutex = CommonFunc.LockGlobalMutex(devInfo.IpAddress.ToString());
 
                     //エラーIPに追加(エラーがなくても、ステータスだけ真)
-                    if (!isCreateFlg)
+                    lock (cameraCtrKeyStatus)
                     {
-                        errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                        if (!isCreateFlg)
+                        {
+                            errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                        }
+                        // The status is added whether or not the certificate was confirmed. The
+                        // monitor counts finished devices, and errIpList alone decides success.
+                        cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
                     }
-                    // The status is added whether or not the certificate was confirmed. The
-                    // monitor counts finished devices, and errIpList alone decides success.
-                    cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
                     CommonFunc.ReleaseLockGlobalMutex(mutex);
                 });
             }
@@ -111,7 +117,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 {
                     // This polls once a second until every counted device has reported. If a
                     // worker never adds a status entry, this loop keeps running.
-                    if (cameraCtrKeyStatus.Where(x => x.Value == true).Count() == dbRes.Count())
+                    int doneCount;
+                    lock (cameraCtrKeyStatus)
+                    {
+                        doneCount = cameraCtrKeyStatus.Where(x => x.Value == true).Count();
+                    }
+                    if (doneCount == dbRes.Count())
                     {
                         //プログレスバーの閉じ
                         Application.Current.Dispatcher.Invoke(delegate
@@ -254,10 +265,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     {
                         //作成できませんでした。
                         var crtMutex = CommonFunc.LockGlobalMutex(devInfo.IpAddress.ToString());
-                        errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
-                        // As in the key path, a failed request still counts as finished so the
-                        // monitor can close the dialog.
-                        cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
+                        lock (cameraCtrKeyStatus)
+                        {
+                            errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                            // As in the key path, a failed request still counts as finished so the
+                            // monitor can close the dialog.
+                            cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
+                        }
                         CommonFunc.ReleaseLockGlobalMutex(crtMutex);
                         return;
                     }
@@ -277,13 +291,16 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     }
                     //エラーIPに追加(エラーがなくても、ステータスだけ真)
                     var mutex = CommonFunc.LockGlobalMutex(devInfo.IpAddress.ToString());
-                    if (!isCreateFlg)
+                    lock (cameraCtrKeyStatus)
                     {
-                        errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                        if (!isCreateFlg)
+                        {
+                            errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                        }
+                        // The entry is added on both success and timeout. A timeout shows up only in
+                        // errIpList.
+                        cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
                     }
-                    // The entry is added on both success and timeout. A timeout shows up only in
-                    // errIpList.
-                    cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
                     CommonFunc.ReleaseLockGlobalMutex(mutex);
 
                 });
@@ -297,7 +314,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 {
                     // The completion check is the same as the key path: finished entries must
                     // equal the matched device count.
-                    if (cameraCtrKeyStatus.Where(x => x.Value == true).Count() == dbRes.Count())
+                    int doneCount;
+                    lock (cameraCtrKeyStatus)
+                    {
+                        doneCount = cameraCtrKeyStatus.Where(x => x.Value == true).Count();
+                    }
+                    if (doneCount == dbRes.Count())
                     {
                         //プログレスバーの閉じ
                         Application.Current.Dispatcher.Invoke(delegate
