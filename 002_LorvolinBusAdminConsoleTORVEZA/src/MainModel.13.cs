@@ -84,8 +84,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         // A failed install still records a finished status for this device.
                         // Without it, the watcher would never reach the matched count.
                         var errMutex = CommonFunc.LockGlobalMutex(devInfo.IpAddress.ToString());
-                        errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
-                        cameraCtrKeyStatusDic.Add(devInfo.IpAddress, true);
+                        lock (cameraCtrKeyStatusDic)
+                        {
+                            errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                            cameraCtrKeyStatusDic.Add(devInfo.IpAddress, true);
+                        }
                         CommonFunc.ReleaseLockGlobalMutex(errMutex);
                         return;
                     }
@@ -110,11 +113,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     // The device is recorded as finished whether or not it was confirmed. Only the
                     // IP of an unconfirmed device goes into the error list.
                     var mutex = CommonFunc.LockGlobalMutex(devInfo.IpAddress.ToString());
-                    if (!reLogin)
+                    lock (cameraCtrKeyStatusDic)
                     {
-                        errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                        if (!reLogin)
+                        {
+                            errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                        }
+                        cameraCtrKeyStatusDic.Add(devInfo.IpAddress, true);
                     }
-                    cameraCtrKeyStatusDic.Add(devInfo.IpAddress, true);
                     CommonFunc.ReleaseLockGlobalMutex(mutex);
                 });
             }
@@ -126,7 +132,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 {
                     // Completion means the number of finished entries equals the number of matched
                     // devices. The check repeats once a second until then.
-                    if (cameraCtrKeyStatusDic.Where(x => x.Value == true).Count() == dbRes.Count())
+                    int doneCount;
+                    lock (cameraCtrKeyStatusDic)
+                    {
+                        doneCount = cameraCtrKeyStatusDic.Where(x => x.Value == true).Count();
+                    }
+                    if (doneCount == dbRes.Count())
                     {
                         // Closing the window, re-enabling the main view and showing messages touch
                         // WPF objects, so they run on the UI dispatcher.
