@@ -791,7 +791,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     {
                         // The channel is read from the Index, not from the reduced id. A plain
                         // device id gives 0, which means channel 1.
-                        int ch = (int)row[Define.DataGridColumnName.Index] / 10000;
+                        int ch = ((int)row[Define.DataGridColumnName.Index] % 100000) / 10000;
                         if (ch == 0)
                         {
                             ch = 1;
@@ -808,7 +808,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         else
                         {
                             chDic = chInstDic[id];
-                            chDic.Add(ch, row[Define.DataGridColumnName.InstallFlg].Equals(bool.TrueString));
+                            // A duplicate relay row names a channel already in the map.
+                            chDic[ch] = row[Define.DataGridColumnName.InstallFlg].Equals(bool.TrueString);
                             chInstDic[id] = chDic;
                         }
                     }
