@@ -314,6 +314,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         if (funcIds.Contains(appInfo.FuncId))
                         {
                             var extApp = extApplist.Where(x => x.ExtKind == appInfo.ExtKind).FirstOrDefault();
+                            if (extApp == null)
+                            {
+                                continue;
+                            }
                             // AI処理中継アプリかどうかを判定する
                             if (extApp.IsAiProcessingRelayApp())
                             {
