@@ -318,11 +318,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         ExtensionAppInfo[] extAppArray = (ExtensionAppInfo[])extObj;
                         foreach (ExtensionAppInfo appData in extAppArray)
                         {
-                            // Only these three extension kinds count, and only when an install ID
+                            // Only these four extension kinds count, and only when an install ID
                             // is present; this test ignores the version check that
                             // MakeKazoolTargetDeviceList applies later, so a camera can be in the
                             // temporary set yet produce no target.
-                            if (appData.ExtKind == Define.ExtKinds.XAE300W || appData.ExtKind == Define.ExtKinds.AIPeopleCount || appData.ExtKind == Define.ExtKinds.XAE200W)
+                            if (appData.ExtKind == Define.ExtKinds.XAE300W || appData.ExtKind == Define.ExtKinds.AIPeopleCount || appData.ExtKind == Define.ExtKinds.XAE200W || appData.ExtKind == Define.ExtKinds.XAE207W)
                             {
                                 // ダウンロード対象となりえるものがあったので一時情報に追加
                                 if(appData.InstallId.Length > 0)
