@@ -445,7 +445,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             destDevData.SetItemValue(DevSettingData.DeviceProperty.CHECKED, value);
 
             // IPV6対応
-            if (destDevData.InfoIpAddress != null)
+            if (originDevData.InfoIpAddress != null)
             {
                 destDevData.InfoIpAddress = originDevData.InfoIpAddress.Clone();
             }
