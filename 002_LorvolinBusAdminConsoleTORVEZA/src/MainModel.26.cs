@@ -857,8 +857,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 				string innerText = xmlDocument.SelectSingleNode(str + str2).InnerText;
 				this._itemValue.SendUserDataURL = aescryptographyManager.DecodeHash(innerText);
 				str2 = this.Node_ConfirmInfoURL;
-				xmlDocument.SelectSingleNode(str + str2);
-				string innerText2 = string.Empty;
+				string innerText2 = xmlDocument.SelectSingleNode(str + str2).InnerText;
 				this._itemValue.ConfirmIctuxInfo = aescryptographyManager.DecodeHash(innerText2);
 			}
 			catch (Exception)
