@@ -627,7 +627,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 //
                 // Channel param range get
                 //
-                str = string.Format("select * from t_param_range where id_model = {0} and channel = {1};", mID, i+1);
+                str = string.Format("select * from t_param_range where id_model = {0} and channel = {1} order by id_deviceproperty;", mID, i+1);
                 // tbl_Ch is reused across channels without being cleared. DataTable loading
                 // behaviour depends on SelectDB, so rows from an earlier channel may still be
                 // present.
