@@ -603,7 +603,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         {
                             extInfoIndex++;
                             //拡張機能アプリ未設定
-                            if (extAppMultiCnlInfo == null)
+                            if (extAppMultiCnlInfo == null && !string.IsNullOrEmpty(extAppInfo.ExtKind))
                             {
                                 sw.Write("\t\t\t");
                             }
@@ -932,12 +932,16 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
                                 // The row is padded to five name/version pairs, matching the ten
                                 // header columns from 372 to 381. For example, 2 apps get 3 empty
-                                // pairs. If the device reports no extension array, nothing is
-                                // padded at all.
+                                // pairs. If the device reports no extension array, all five pairs
+                                // are left empty.
                                 for (int i = 0; i < 5 - cameraChCnt; i++)
                                 {
                                     sw.Write("\t\t");
                                 }
+                            }
+                            else
+                            {
+                                sw.Write("\t\t\t\t\t\t\t\t\t\t");
                             }
                         }
                         else
