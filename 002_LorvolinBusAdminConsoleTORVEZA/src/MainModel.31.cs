@@ -1717,6 +1717,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                 }
                                 else
                                 {
+                                    messageCashe2.Append(messageCashe.ToString());
                                     if (messageCashe2.Length == 0)
                                     {
                                         messageCashe2.Append(WordCtrl.GetWord(11150001));
