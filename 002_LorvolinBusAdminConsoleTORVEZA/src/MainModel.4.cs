@@ -300,7 +300,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 					// added in this loop get consecutive indexes. It must be registered with the
 					// duplicate manager before the next pass so later addresses in the same range
 					// are checked against it.
-					int objIndex = GetMaxNextIndex();
+					int objIndex = GetMaxNextIndex(true);
 					newData.SetItemValueFlag(DevSettingData.DeviceProperty.DeviceIndex, objIndex);
 
 					// IP重複管理情報に登録
