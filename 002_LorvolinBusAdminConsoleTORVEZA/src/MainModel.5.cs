@@ -421,8 +421,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                             {
                                 isChanged = true;
                                 // Any mode outside 0 to 3 still sets isChanged but changes no
-                                // flags. Mode 1 leaves EnablePublic as it was, unlike the other
-                                // cases.
+                                // flags.
                                 switch (tmpIpsel)
                                 {
                                     case 0: //Manual
@@ -434,6 +433,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                         break;
                                     case 1: //Enable DHCP
                                         devData.SetItemValueFlag(DevSettingData.DeviceProperty.SET_IP_MODE, 1);
+                                        tmpIpAddrInfo.EnablePublic = false;
                                         tmpIpAddrInfo.EnableDhcp = true;
                                         tmpIpAddrInfo.EnableAutoIp = false;
                                         tmpIpAddrInfo.EnableNetWorkModev4 = false;
