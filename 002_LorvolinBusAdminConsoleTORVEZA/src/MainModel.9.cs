@@ -336,10 +336,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 category = (int)SystemAdmin.UpFileCategory.ExtApplication;
             }
             // For server007 the path is a folder. It must contain at least one .conf file
-            // somewhere in its subtree. Directory.GetFiles throws if the folder does not exist.
+            // somewhere in its subtree. A missing folder is rejected with the same message.
             if (category == (int)SystemAdmin.UpFileCategory.server007)
             {
-                if (Directory.GetFiles(filePath, "*.conf", SearchOption.AllDirectories).Length == 0)
+                if (!Directory.Exists(filePath)
+                    || Directory.GetFiles(filePath, "*.conf", SearchOption.AllDirectories).Length == 0)
                 {
                     errMes = WordCtrl.GetWord(900118152);
                     return false;
