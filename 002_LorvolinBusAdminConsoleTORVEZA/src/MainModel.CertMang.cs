@@ -170,7 +170,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                             }
                         }
                     }
-                    catch (Exception) { }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                    }
 
                     return;
                 });
@@ -246,15 +249,18 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     }
 
                     // The error list and status map are shared by all device tasks. Updates are
-                    // made while holding the mutex obtained for this address.
+                    // made while holding the mutex obtained for this address and a lock on the map.
                     var mutex = CommonFunc.LockGlobalMutex(devInfo.IpAddress.ToString());
-                    if (!sendSuccess)
+                    lock (cameraCtrKeyStatus)
                     {
-                        errIpList.Add(AcCommon.ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                        if (!sendSuccess)
+                        {
+                            errIpList.Add(AcCommon.ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                        }
+                        // Recorded as done whether or not it succeeded. The monitor counts these
+                        // entries, not the successes.
+                        cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
                     }
-                    // Recorded as done whether or not it succeeded. The monitor counts these
-                    // entries, not the successes.
-                    cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
                     CommonFunc.ReleaseLockGlobalMutex(mutex);
 
                 });
@@ -268,7 +274,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 {
                     // It loops until the counts match. If any counted device never reports, the
                     // progress window stays open.
-                    if (cameraCtrKeyStatus.Where(x => x.Value == true).Count() == dbRes.Count())
+                    bool allReported;
+                    lock (cameraCtrKeyStatus)
+                    {
+                        allReported = cameraCtrKeyStatus.Where(x => x.Value == true).Count() == dbRes.Count();
+                    }
+                    if (allReported)
                     {
                         Application.Current.Dispatcher.Invoke(() =>
                         {
@@ -354,15 +365,18 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     }
 
                     // Shared list and map are updated under the mutex obtained for this device's
-                    // address.
+                    // address and a lock on the map.
                     var mutex = CommonFunc.LockGlobalMutex(devInfo.IpAddress.ToString());
-                    if (!sendSuccess)
+                    lock (cameraCtrKeyStatus)
                     {
-                        errIpList.Add(AcCommon.ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                        if (!sendSuccess)
+                        {
+                            errIpList.Add(AcCommon.ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                        }
+                        // Marks the device as finished whether or not it succeeded. Failures are
+                        // tracked only in errIpList.
+                        cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
                     }
-                    // Marks the device as finished whether or not it succeeded. Failures are
-                    // tracked only in errIpList.
-                    cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
                     CommonFunc.ReleaseLockGlobalMutex(mutex);
 
                 });
@@ -373,7 +387,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 while (true)
                 {
                     // Proceeds only when all devices counted by dbRes have reported.
-                    if (cameraCtrKeyStatus.Where(x => x.Value == true).Count() == dbRes.Count())
+                    bool allReported;
+                    lock (cameraCtrKeyStatus)
+                    {
+                        allReported = cameraCtrKeyStatus.Where(x => x.Value == true).Count() == dbRes.Count();
+                    }
+                    if (allReported)
                     {
                         Application.Current.Dispatcher.Invoke(() =>
                         {
