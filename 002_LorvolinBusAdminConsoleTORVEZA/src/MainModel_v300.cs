@@ -66,8 +66,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         // The global mutex is named by the device address, so writes for the same
                         // address are serialized across tasks.
                         System.Threading.Mutex mutex = CommonFunc.LockGlobalMutex(devInfo.IpAddress.ToString());
-                        errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
-                        cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
+                        lock (cameraCtrKeyStatus)
+                        {
+                            errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                            cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
+                        }
                         CommonFunc.ReleaseLockGlobalMutex(mutex);
                         return;
                     }
@@ -90,11 +93,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     // Reached on both confirmed and timed-out installs. Only a timeout is recorded
                     // as an error, but both count as finished.
                     System.Threading.Mutex mutex2 = CommonFunc.LockGlobalMutex(devInfo.IpAddress.ToString());
-                    if (!isComplete)
+                    lock (cameraCtrKeyStatus)
                     {
-                        errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                        if (!isComplete)
+                        {
+                            errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                        }
+                        cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
                     }
-                    cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
                     CommonFunc.ReleaseLockGlobalMutex(mutex2);
                     return;
                 });
@@ -106,7 +112,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 while (true)
                 {
-                    int ct = cameraCtrKeyStatus.Where(x => x.Value == true).Count();
+                    int ct;
+                    lock (cameraCtrKeyStatus)
+                    {
+                        ct = cameraCtrKeyStatus.Where(x => x.Value == true).Count();
+                    }
                     // dbRes is a deferred query, so Count() re-runs the join against the current
                     // DevDataDic on each poll.
                     if (ct == dbRes.Count())
@@ -179,19 +189,22 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     // does not hold the lock.
                     ret = DeviceCtrl.CertificateMngDeleteCa(devInfo.IpAddress, devInfo.HttpPort, devInfo.UserName, devInfo.Password, devInfo.Https);
                     System.Threading.Mutex mutex = CommonFunc.LockGlobalMutex(devInfo.IpAddress.ToString());
-                    // The device counts as finished whether or not the delete succeeded. Failure
-                    // only adds its address to errIpList.
-                    cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
-                    if (!ret)
+                    lock (cameraCtrKeyStatus)
                     {
-                        errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
-                        CommonFunc.ReleaseLockGlobalMutex(mutex);
-                        return;
-                    }
-                    else
-                    {
-                        CommonFunc.ReleaseLockGlobalMutex(mutex);
-                        return;
+                        // The device counts as finished whether or not the delete succeeded. Failure
+                        // only adds its address to errIpList.
+                        cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
+                        if (!ret)
+                        {
+                            errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                            CommonFunc.ReleaseLockGlobalMutex(mutex);
+                            return;
+                        }
+                        else
+                        {
+                            CommonFunc.ReleaseLockGlobalMutex(mutex);
+                            return;
+                        }
                     }
                 });
             }
@@ -201,8 +214,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 while (true)
                 {
-                    var pp = cameraCtrKeyStatus.Where(x => x.Value == true);
-                    int ct = pp.Count();
+                    int ct;
+                    lock (cameraCtrKeyStatus)
+                    {
+                        var pp = cameraCtrKeyStatus.Where(x => x.Value == true);
+                        ct = pp.Count();
+                    }
                     // Completion is reached when the number of status entries equals the selected
                     // devices still present in DevDataDic.
                     if (ct == dbRes.Count())
@@ -298,19 +315,22 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     // differ per device.
                     bool res = DeviceCtrl.CertificateMngSetHttps(devInfo.IpAddress, devInfo.HttpPort, devInfo.UserName, devInfo.Password, devInfo.Https, contentRequest.ToString());
                     System.Threading.Mutex mutex = CommonFunc.LockGlobalMutex(devInfo.IpAddress.ToString());
-                    // Recorded as finished before the result is checked, so the monitor completes
-                    // even when devices fail.
-                    cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
-                    if (!res)
+                    lock (cameraCtrKeyStatus)
                     {
-                        errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
-                        CommonFunc.ReleaseLockGlobalMutex(mutex);
-                        return;
-                    }
-                    else
-                    {
-                        CommonFunc.ReleaseLockGlobalMutex(mutex);
-                        return;
+                        // Recorded as finished before the result is checked, so the monitor completes
+                        // even when devices fail.
+                        cameraCtrKeyStatus.Add(devInfo.IpAddress, true);
+                        if (!res)
+                        {
+                            errIpList.Add(ConvertIp.ToString(devInfo.IpAddress.GetAddressBytes()));
+                            CommonFunc.ReleaseLockGlobalMutex(mutex);
+                            return;
+                        }
+                        else
+                        {
+                            CommonFunc.ReleaseLockGlobalMutex(mutex);
+                            return;
+                        }
                     }
                 });
             }
@@ -320,8 +340,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 while (true)
                 {
-                    var pp = cameraCtrKeyStatus.Where(x => x.Value == true);
-                    int ct = pp.Count();
+                    int ct;
+                    lock (cameraCtrKeyStatus)
+                    {
+                        var pp = cameraCtrKeyStatus.Where(x => x.Value == true);
+                        ct = pp.Count();
+                    }
                     // The window closes only after every present device has reported, whether it
                     // succeeded or failed.
                     if (ct == dbRes.Count())
