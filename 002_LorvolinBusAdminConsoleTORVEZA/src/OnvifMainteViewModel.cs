@@ -12,6 +12,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
     {
         public OnvifMainteView()
         {
+            InitializeComponent();
         }
     }
 
