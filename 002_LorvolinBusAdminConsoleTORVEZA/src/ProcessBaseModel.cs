@@ -73,7 +73,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 taskList.Add(task);
             }
             // 全タスクの完了を待機する
-            await Task.WhenAll(taskList.ToArray());
+            try
+            {
+                await Task.WhenAll(taskList.ToArray());
+            }
+            catch (Exception)
+            {
+                // 個々のタスクの例外は各タスクに保持されるため、ここでは終了通知を優先する
+            }
             // The end callback must be set before this runs; a null delegate throws here.
             this.CallbackEndProcess();
         }
