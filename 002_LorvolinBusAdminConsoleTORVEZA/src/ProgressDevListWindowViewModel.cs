@@ -809,10 +809,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <summary>
         /// 処理完了時にフライアウトを開く
         /// </summary>
-        public void OpenFlyout(int wordID)
+        public async void OpenFlyout(int wordID)
         {
             // 先頭または、一つ前のフライアウトが開かない場合があるので、一度処理を挟む
-            FlyoutClose();
+            await FlyoutClose();
 
             this.IsEnabled_BtnCancel = false;
             this.IsActive = false;
@@ -825,10 +825,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <summary>
         /// 処理完了時の処理をまとめて実施
         /// </summary>
-        public void ProcessFinish()
+        public async void ProcessFinish()
         {
             // 先頭または、一つ前のフライアウトが開かない場合があるので、一度処理を挟む
-            FlyoutClose();
+            await FlyoutClose();
 
             
             this.EndDate = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss");
@@ -1014,7 +1014,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
         }
 
-        private async void FlyoutClose()
+        private async Task FlyoutClose()
         {
             if (this.IsFlyoutMessage == true)
             {
