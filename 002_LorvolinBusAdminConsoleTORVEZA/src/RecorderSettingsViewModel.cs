@@ -517,6 +517,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 EditorVisible = Visibility.Visible;
                 ConvertVisible = Visibility.Collapsed;
 
+                RemoveError("SaveLocation");
                 EnableBtnStart = true;
                 BtnStartTooltip = WordModel.LaunchEditorTooltip;
             }
