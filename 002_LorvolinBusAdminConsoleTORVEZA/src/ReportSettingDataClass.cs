@@ -118,6 +118,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     }
 
                     ImportData(loaddata);
+                    return true;
                 }
                 catch (Exception ex)
                 {
