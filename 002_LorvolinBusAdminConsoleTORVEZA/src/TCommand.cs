@@ -91,7 +91,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
         /// <summary>
         /// Renders the whole window at 96 DPI into a bitmap of its actual size and writes it with a
-        /// JPEG encoder whatever the file extension.
+        /// PNG encoder for a .png file name and a JPEG encoder otherwise.
         /// </summary>
         private static void SaveImage(Window window, string pngFileName)
         {
@@ -102,7 +102,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 (int)window.ActualHeight, 96d, 96d, PixelFormats.Pbgra32);
             bitmap.Render(window);
 
-            JpegBitmapEncoder encoder = new JpegBitmapEncoder();
+            BitmapEncoder encoder = string.Equals(Path.GetExtension(pngFileName), ".png", StringComparison.OrdinalIgnoreCase)
+                ? (BitmapEncoder)new PngBitmapEncoder() : new JpegBitmapEncoder();
             encoder.Frames.Add(BitmapFrame.Create(bitmap));
             encoder.Save(stream);
 
