@@ -291,9 +291,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 _chkCamera = value;
-                // The raised names start with a lower-case letter and do not match the property
-                // names, so a binding to ChkCamera may not refresh from these notifications.
-                this.RaisePropertyChanged("chkCamera");
+                // The raised name matches the property name, so a binding to ChkCamera refreshes
+                // from this notification.
+                this.RaisePropertyChanged("ChkCamera");
             }
         }
 
@@ -304,7 +304,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 _chkCamera1Check = value;
-                this.RaisePropertyChanged("chkCamera1Check");
+                this.RaisePropertyChanged("ChkCamera1Check");
             }
         }
 
@@ -315,7 +315,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 _chkCamera2Check = value;
-                this.RaisePropertyChanged("chkCamera2Check");
+                this.RaisePropertyChanged("ChkCamera2Check");
             }
         }
 
@@ -326,7 +326,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 _chkCamera3Check = value;
-                this.RaisePropertyChanged("chkCamera3Check");
+                this.RaisePropertyChanged("ChkCamera3Check");
             }
         }
 
@@ -337,7 +337,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 _chkCamera4Check = value;
-                this.RaisePropertyChanged("chkCamera4Check");
+                this.RaisePropertyChanged("ChkCamera4Check");
             }
         }
 
