@@ -259,6 +259,26 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        /// <summary>
+        /// The install list's restriction table (MainModel loads it at start; its plain CSV has a header line, then the
+        /// rules): a table of one rule applies that rule to the app and versions it names.
+        /// </summary>
+        [Fact]
+        public void ARestrictionTableOfOneRuleAppliesItToTheAppAndVersionsItNames()
+        {
+            ExtScene.UseProgramSettings();
+            string folder = TestEnvironment.Prepare();
+            File.WriteAllText(Path.Combine(folder, "KmsRestrictions.csv"), "Target,App,Install,Message,Version,CamFrom,CamTo,AppFrom,AppTo\r\n"
+                + ExtScene.PeopleCountKind + ",PeopleCount,0,13600015,1.10,1.00,1.10,1.00,1.10\r\n", Encoding.GetEncoding("Shift_JIS"));
+            ExtAppRestrictDataClass restrictions = new ExtAppRestrictDataClass();
+            Assert.True(restrictions.Load(folder));
+
+            int message = 0, installType = -1;
+            string version = null;
+            Assert.True(restrictions.AplRestrictMatchingCheck(ExtScene.PeopleCountKind, "1.10", "1.10", "PeopleCount", ref message, ref version, ref installType));
+            Assert.Equal((13600015, "1.10", 0), (message, version, installType));
+        }
+
         #endregion
 
         #region Key issue
