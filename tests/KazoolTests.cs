@@ -71,5 +71,25 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.Equal(result.Message, row[5]);
             }
         }
+
+        /// <summary>
+        /// The report step (KazoolModel.MakeReport): the packed workbook is copied into the report folder and unpacked
+        /// there; a workbook an earlier run left in that folder is replaced.
+        /// </summary>
+        [Fact]
+        public void UnpackingTheReportWorkbookReplacesOneAnEarlierRunLeft()
+        {
+            ExtScene.UseProgramSettings();
+            string root = TestEnvironment.Prepare();
+            KazoolReportManager manager = new KazoolReportManager();
+            File.WriteAllText(Path.Combine(root, manager.FILE_EXCEL), "workbook");
+            manager.EncryptFile(root);
+            string report = Path.Combine(root, "Report");
+            manager.CopyFile(root, report);
+            File.WriteAllText(Path.Combine(report, manager.FILE_EXCEL), "earlier run");
+
+            manager.DecryptEdfFile(report);
+            Assert.Equal("workbook", File.ReadAllText(Path.Combine(report, manager.FILE_EXCEL)));
+        }
     }
 }
