@@ -173,7 +173,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     }
                     break;
             }
-            await Task.WhenAll(taskList.ToArray());
+            try
+            {
+                await Task.WhenAll(taskList.ToArray());
+            }
+            catch (Exception)
+            {
+                // 個々のタスクの例外は各タスクに保持されるため、ここでは終了処理を優先する
+            }
 
             this.CallbackEndProcess();
             this.SaveResultLogFile();

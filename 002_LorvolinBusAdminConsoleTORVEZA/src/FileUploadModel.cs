@@ -96,8 +96,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         }
 
         /// <summary>
-        /// Marked async void, so callers cannot await it and an exception from a worker escapes to
-        /// the synchronization context. CallbackEndProcess is the only completion signal.
+        /// Marked async void, so callers cannot await it. CallbackEndProcess is the only completion
+        /// signal.
         /// </summary>
         public async override void ProcessStart()
         {
@@ -119,8 +119,15 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
 
             // The result log and the end callback must wait until every device task has finished.
-            // If any task throws, WhenAll rethrows and neither step runs.
-            await Task.WhenAll(tasks.ToArray());
+            // A task that throws does not stop either step.
+            try
+            {
+                await Task.WhenAll(tasks.ToArray());
+            }
+            catch (Exception)
+            {
+                // 個々のタスクの例外は各タスクに保持されるため、ここでは終了処理を優先する
+            }
 
             _dateEnd = DateTime.Now;
 

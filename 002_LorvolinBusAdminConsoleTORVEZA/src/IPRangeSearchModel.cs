@@ -275,7 +275,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
       }
 
       //全ての検索が終るまで待つ
-      await Task.WhenAll(taskList.ToArray());
+      try
+      {
+        await Task.WhenAll(taskList.ToArray());
+      }
+      catch (Exception)
+      {
+        // 個々のタスクの例外は各タスクに保持されるため、ここでは終了処理を優先する
+      }
 
       //全ての検索が終った後装置を登録する
 

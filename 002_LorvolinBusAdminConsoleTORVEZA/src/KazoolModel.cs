@@ -133,7 +133,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     object[] threadParm = MakeMethodParam(devInfo);
                     taskList.Add(Task.Run(() => ProcessWorkerMain(devInfo, threadParm)));
                 }
-                await Task.WhenAll(taskList.ToArray());
+                try
+                {
+                    await Task.WhenAll(taskList.ToArray());
+                }
+                catch (Exception)
+                {
+                    // 個々のタスクの例外は各タスクに保持されるため、ここでは終了処理を優先する
+                }
                 SaveResultLogFile();
             }
             else if (_itemValue.KazoolSelKazReporting)

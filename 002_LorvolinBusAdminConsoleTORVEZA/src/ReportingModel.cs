@@ -141,7 +141,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
       }
 
       // タスクの全終了を待機する
-      await System.Threading.Tasks.Task.WhenAll(threadList.ToArray());
+      try
+      {
+        await System.Threading.Tasks.Task.WhenAll(threadList.ToArray());
+      }
+      catch (Exception)
+      {
+        // 個々のタスクの例外は各タスクに保持されるため、ここでは終了処理を優先する
+      }
 
 
       // JPEGファイルを作成
