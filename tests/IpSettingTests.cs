@@ -65,6 +65,21 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        [Fact]
+        public void DuplicateCheckOfTheEditDialogLeavesTheListsRecordsAlone()
+        {
+            // GetItemData_IpSettingEditView hands the dialog a clone of the list's records, and the
+            // dialog moves an edited row's id to its new address on that clone.
+            IPDuplicateManager records = new IPDuplicateManager();
+            records.AddIPData("192.168.0.10", 1);
+            records.AddIPData("192.168.0.10", 2);
+            IPDuplicateManager dialog = records.Clone();
+            dialog.AddIPData("192.168.0.11", 2);
+
+            Assert.False(dialog.IsIPDupliData("192.168.0.10"));
+            Assert.True(records.IsIPDupliData("192.168.0.10"));
+        }
+
         #endregion
 
         #region Auto
