@@ -122,6 +122,31 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        [Fact]
+        public void AutoWithFewerFreeAddressesThanCamerasChangesNoCamera()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+                cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:57");
+                DeviceJobs.DetectAndGetData(model);
+
+                // Two cameras and a PC on a /30 network, which has one host address besides the PC's.
+                IPAddrAutoSetModel auto = new IPAddrAutoSetModel();
+                auto.InitializeIPAddrAutoSet(model.DevDataDic, ConvertIp.ToInt("127.0.0.2"), 0, 80, 443,
+                    ConvertIp.ToInt("127.0.0.1"), ConvertIp.ToInt("255.255.255.252"), 0);
+                using (ManualResetEventSlim done = new ManualResetEventSlim())
+                {
+                    auto.CallbackEndProcess = () => done.Set();
+                    auto.ProcessStart();
+                    Assert.True(done.Wait(60000), "the address search did not end");
+                }
+
+                Assert.All(model.DevDataDic.Values, d => Assert.Equal("127.0.0.1", JobDevices.Value(d, DeviceProperty.IpAddr)));
+            }
+        }
+
         #endregion
 
         #region MAC-IP CSV
