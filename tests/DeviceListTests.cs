@@ -89,6 +89,22 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             Assert.Equal("SC-NAVI101", JobDevices.Value(first, DevSettingData.DeviceProperty.MODEL_NAME));
         }
 
+        [Fact]
+        public void AManualAddWhileADetectionWaitsForItsOkKeepsBothDevices()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                cameras.AddDevice("admin", "pass1234", "SC-NAVI101", "00:80:45:00:00:01");
+                DeviceJobs.Detect(model);
+                DeviceJobs.ManualAdd(model, "198.51.100.10", "198.51.100.10");
+                model.SetTmpToOfficial();
+
+                Assert.Equal(new[] { "127.0.0.1", "198.51.100.10" },
+                    model.DevDataDic.Values.Select(d => JobDevices.Value(d, DevSettingData.DeviceProperty.IP)).OrderBy(ip => ip));
+            }
+        }
+
         #endregion
 
         #region New list
