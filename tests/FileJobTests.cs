@@ -187,6 +187,24 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        /// <summary>
+        /// StartUploadFile with the server007 category, whose path is a folder of .conf files: a folder that
+        /// is not there is refused with the check's message (MsgBoxWarning), not thrown.
+        /// </summary>
+        [Fact]
+        public void AMissingServerFolderIsRefusedWithTheFolderMessage()
+        {
+            MainModel model = TestEnvironment.StartMainModel();
+            model.SetItemData_UploadFileView(new List<ViewItemData>
+            {
+                new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_cb_UploadCategory_SelectedValue, Value = (int)SystemAdmin.UpFileCategory.server007 },
+                new ViewItemData { ItemID = (int)ItemName.ucfUploadFile_txt_UploadFilePath, Value = Path.Combine(SharedInstance.AppDataPath, "server") },
+            });
+            string error = string.Empty;
+            Assert.False(model.IsUpdateUsableFile(ref error));
+            Assert.Equal(model.GetWord(900118152), error);
+        }
+
         #endregion
 
         #region Collect logs / device information
