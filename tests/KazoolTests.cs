@@ -91,5 +91,19 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             manager.DecryptEdfFile(report);
             Assert.Equal("workbook", File.ReadAllText(Path.Combine(report, manager.FILE_EXCEL)));
         }
+
+        [Fact]
+        public void ACameraWhoseCountingAppIsXae207IsListed()
+        {
+            ExtensionApp app = new ExtensionApp("install2", "XAE207W") { FuncId = "5", ExtKind = Define.ExtKinds.XAE207W, Version = "9.99" };
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(app)))
+            {
+                scene.Refresh();
+                JobDevices.CheckAll(scene.Model);
+                bool isOutKO = false;
+                scene.Model.SetKazoolTargetDataToTmp(null, ref isOutKO);
+                Assert.Single(scene.Model.MakeKazoolTargetDeviceList(new List<int> { scene.DeviceId }));
+            }
+        }
     }
 }
