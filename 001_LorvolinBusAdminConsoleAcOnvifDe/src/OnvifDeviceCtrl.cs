@@ -1509,7 +1509,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
 
                 try
                 {
-                    string intum = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.JPEG_FRAME_RATE_NUM, setvEnc.RateControl.FrameRateLimit, 0, out index);
+                    string frameRateText = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.JPEG_FRAME_RATE_NUM, setvEnc.RateControl.FrameRateLimit, 0, out index);
                     devData.SetItemValue(DevSettingData.DeviceProperty.JPEG_FRAME_RATE_NUM, index);
                 }
                 catch (System.Exception e1)
@@ -1572,14 +1572,14 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                         ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.FLAG_H264_BITRATE] = 1;//H264 Bitrate 単位
                     }
 
-                    string hoge = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.H264_BITRATE, intval, 0, out index);
+                    string bitrateText = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.H264_BITRATE, intval, 0, out index);
                     devData.SetItemValue(DevSettingData.DeviceProperty.H264_BITRATE, index);
 
                     // From index 13 on, the returned text is also stored in the separate bitrate
                     // property.
                     if (index >= 13)
                     {
-                        ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.H264_BITRATE_NUM] = hoge;
+                        ((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.H264_BITRATE_NUM] = bitrateText;
                     }
                 }
                 catch (System.Exception e1)
@@ -2023,12 +2023,12 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 // NTPサーバー使用有無
                 try
                 {
-                    AcOnvifProtocol.ONVIF_Schema.SystemDateTime rr = _DeviceClient.GetSystemDateAndTime();
+                    AcOnvifProtocol.ONVIF_Schema.SystemDateTime systemDateTime = _DeviceClient.GetSystemDateAndTime();
                     // A value of 0 selects manual time; any other value selects NTP. The time
                     // zone, daylight saving and UTC values are sent back as read.
-                    rr.DateTimeType = ((int)((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.NTP_SERVER_USE]) == 0 ? SetDateTimeType.Manual : SetDateTimeType.NTP;
+                    systemDateTime.DateTimeType = ((int)((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.NTP_SERVER_USE]) == 0 ? SetDateTimeType.Manual : SetDateTimeType.NTP;
 
-                    _DeviceClient.SetSystemDateAndTime(rr.DateTimeType, rr.DaylightSavings, rr.TimeZone, rr.UTCDateTime);
+                    _DeviceClient.SetSystemDateAndTime(systemDateTime.DateTimeType, systemDateTime.DaylightSavings, systemDateTime.TimeZone, systemDateTime.UTCDateTime);
                 }
                 catch (System.ArgumentNullException e1)
                 {
