@@ -1232,7 +1232,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         #endregion
                     }
 
-                    bool readOnly = CheckTextControlEnabled(devData, type, chNo);
+                    bool isEditable = CheckTextControlEnabled(devData, type, chNo);
 
                     if (dotFlag) // マルチキャストアドレス
                     {
@@ -1247,7 +1247,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                 settingInputCtrl = new SettingInputCtrl(
                                                         devData, objItemWordCtrl, (int)value, chNo,
                                                         SettingInputCtrl.CT_SETTING_NUM_STRING_IP, type,
-                                                        headerParam, inputLimitItem, readOnly, Visibility.Visible);
+                                                        headerParam, inputLimitItem, isEditable, Visibility.Visible);
 
                                 // マルチキャストアドレスチェック
                                 settingInputCtrl.ValidatedValue += new SettingInputCtrl.ValidatedValueEvent(
@@ -1258,7 +1258,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                 settingInputCtrl = new SettingInputCtrl(
                                                         devData, objItemWordCtrl, (int)value, chNo,
                                                         SettingInputCtrl.CT_SETTING_NUM_FLOAT, type,
-                                                        headerParam, inputLimitItem, readOnly, Visibility.Visible);
+                                                        headerParam, inputLimitItem, isEditable, Visibility.Visible);
 
                                 // マルチキャストアドレスチェック
                                 settingInputCtrl.ValidatedValue += new SettingInputCtrl.ValidatedValueEvent(
@@ -1272,7 +1272,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         settingInputCtrl = new SettingInputCtrl(
                                                 devData, objItemWordCtrl, (int)value, chNo,
                                                 SettingInputCtrl.CT_SETTING_NUM_INT_LIMIT, type,
-                                                headerParam, inputLimitItem, readOnly, Visibility.Visible);
+                                                headerParam, inputLimitItem, isEditable, Visibility.Visible);
 
                         // The handlers below run on top of the input limit, adding checks such as
                         // reserved ports and even numbers that a plain range cannot express.
