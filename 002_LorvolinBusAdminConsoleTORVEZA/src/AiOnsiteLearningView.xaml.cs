@@ -334,12 +334,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// </summary>
         void IconItemSet()
         {
-            var icokForeColorDic = (SolidColorBrush)Application.Current.FindResource("ForeColorBase"); //icon font color
+            var iconForeColor = (SolidColorBrush)Application.Current.FindResource("ForeColorBase"); //icon font color
             // Each label gets its own IconItemData, not one shared icon.
-            controlSectionImageNotificate.Content = new IconItemData("displayInfo", icokForeColorDic).Icon;
-            controlAiLearnSetNotificate.Content = new IconItemData("displayInfo", icokForeColorDic).Icon;
-            controlLearnDetNotificate.Content = new IconItemData("displayInfo", icokForeColorDic).Icon;
-            controlMoreDownloadNotificate.Content = new IconItemData("displayInfo", icokForeColorDic).Icon;
+            controlSectionImageNotificate.Content = new IconItemData("displayInfo", iconForeColor).Icon;
+            controlAiLearnSetNotificate.Content = new IconItemData("displayInfo", iconForeColor).Icon;
+            controlLearnDetNotificate.Content = new IconItemData("displayInfo", iconForeColor).Icon;
+            controlMoreDownloadNotificate.Content = new IconItemData("displayInfo", iconForeColor).Icon;
         }
 
         /// <summary>
