@@ -42,7 +42,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 const int itemEnd = 350;
                 // This word is fetched once, before the loops. It is appended to the maximum frame
                 // rate when a stream's frame-rate value is 22.
-                string TMsgPosOnceAtACLogonTxt = SharedInstance.Wording.GetWord(77000867);
+                string rateUnitText = SharedInstance.Wording.GetWord(77000867);
                 // These lookups turn the IoT container mode and IoT status enums into display
                 // text. A value with no entry is written as an empty column.
                 Dictionary<AcSettingCtrl.DevSettingData.eIotExtContainerMode, string> dicIotExtContainerMode = Utility.GetIotEnumTxt<AcSettingCtrl.DevSettingData.eIotExtContainerMode>();
@@ -440,7 +440,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                         {
                                             DevSettingData.DeviceProperty devProp = (DevSettingData.DeviceProperty)data.ChangeBitrateProperty(ncnt);	//毎秒フレーム数MAX値取得
                                             data.GetItemValue(devProp, ref objFlameRate);
-                                            textnames = objFlameRate.ToString() + TMsgPosOnceAtACLogonTxt;
+                                            textnames = objFlameRate.ToString() + rateUnitText;
 
                                         }
                                         else
