@@ -187,11 +187,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 {
                     // Writes every block except the last. If the image is empty, the block count
                     // is 0 and the last-block offset below becomes -1024, which throws.
-                    networkStream.Write(pbyData, i * 1024, 1024);
+                    networkStream.Write(pbyData, i * FILESENDBYTE, FILESENDBYTE);
                 }
 
                 bConnect = 2;
-                networkStream.Write(pbyData, (bKotowari - 1) * 1024, size);
+                networkStream.Write(pbyData, (bKotowari - 1) * FILESENDBYTE, size);
 
                 bConnect = 3;
 
