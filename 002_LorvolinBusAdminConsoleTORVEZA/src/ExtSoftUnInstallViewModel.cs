@@ -773,10 +773,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
             //--------↓↓↓↓↓ _pnlBaceLayer DATA ↓↓↓↓↓-------
             //画面基本幅設定
-            this.SetViewWidth(320);
+            this.SetViewWidth(VIEWWIDTHBASE);
 
             //画面基本高さ設定
-            this.SetViewHeight(770);
+            this.SetViewHeight(VIEWHEIGHTBASE);
 
             //AppMprId部分の表示領域を基本状態にする
             ExtCardHeight = EXTCARDHEIGHTMAX * CalculationHeightScalingRatio();
