@@ -1126,10 +1126,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             li.TargetType = values[(int)eMatchDeviceCsvColumn.TargetType];
             li.Model = values[(int)eMatchDeviceCsvColumn.Model];
             var outData = 0;
-            // A non-numeric app limit falls back to 3, the same value as APLMAXNUM.
+            // A non-numeric app limit falls back to APLMAXNUM.
             if (!(int.TryParse(values[(int)eMatchDeviceCsvColumn.AplMaxInstall], out outData)))
             {
-                outData = 3;
+                outData = ExtAppMatchDeviceData.APLMAXNUM;
             }
             li.AplMaxInstall = outData;
             _modelTypeList.Add(li);
@@ -1155,7 +1155,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             var outData = 0;
             if (!(int.TryParse(values[(int)eMatchDeviceCsvColumn.AplMaxInstall], out outData)))
             {
-                outData = 3;
+                outData = ExtAppMatchDeviceData.APLMAXNUM;
             }
             li.AplMaxInstall = outData;
 
@@ -1239,7 +1239,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             Model = string.Empty;
             // -1 marks a model number that has not been resolved.
             ModelNo = -1;
-            AplMaxInstall = 3;
+            AplMaxInstall = APLMAXNUM;
         }
     }
 }
