@@ -580,24 +580,24 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 accentColor = (Color)ColorConverter.ConvertFromString("#4FC3F7");
 
                 //ヘッダー//汎用画面//フッター
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
                 // Replacing entries in Application.Current.Resources updates the controls that
                 // bind these keys with DynamicResource. Controls that use StaticResource keep the
                 // brush they first resolved.
                 Application.Current.Resources["TitleForeGroundBase"] = scMyBrush;
 
                 //ウィンドウタイトル
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#4FC3F7")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#4FC3F7"));
                 Application.Current.Resources["WindowTitleColorBrush"] = scMyBrush;
 
                 #region カード
 
                 //カード全体の背景色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#303030")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#303030"));
                 Application.Current.Resources["CardBaseBrush"] = scMyBrush;
 
                 //カードBODY背景
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#424242")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#424242"));
                 Application.Current.Resources["CardBackground"] = scMyBrush;
 
                 #endregion
@@ -605,34 +605,34 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 #region データグリッド
 
                 //DataGridの選択色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#757575")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#757575"));
                 Application.Current.Resources["SelectionBackGroundBase"] = scMyBrush;
 
                 #endregion
 
                 //XAMLで指定していない場合のデフォルトフォント色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF"));
                 Application.Current.Resources["ForeColorBase"] = scMyBrush;
 
                 //背景色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#303030")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#303030"));
                 Application.Current.Resources["MainContentBackcolorBase"] = scMyBrush;
 
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#151515")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#151515"));
                 Application.Current.Resources["SubContentBackcolorBase"] = scMyBrush;
 
                 #region メニューバー
 
                 //メニューバー全体の背景色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#151515")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#151515"));
                 Application.Current.Resources["NavigationBarBackcolerBase"] = scMyBrush;
 
                 //メニューバー選択時フォント色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#4FC3F7")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#4FC3F7"));
                 Application.Current.Resources["NaviSelectForeGroundBase"] = scMyBrush;
 
                 //メニューバーHOVER背景色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#646464")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#646464"));
                 Application.Current.Resources["NaviHoverBackgroundBase"] = scMyBrush;
 
                 #endregion
@@ -640,11 +640,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 #region アイコン
 
                 //アイコンの色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF"));
                 Application.Current.Resources["IconColorBase"] = scMyBrush;
 
                 //アイコンの色2
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
                 Application.Current.Resources["IconColorBase2"] = scMyBrush;
 
                 #endregion
@@ -652,50 +652,50 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 #region ボリューム
 
                 //ボリュームの背景色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#EEEEEE")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#EEEEEE"));
                 Application.Current.Resources["FlyoutBackGroundBase"] = scMyBrush;
 
                 //ボリューム項目の背景色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#CDCDCD")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#CDCDCD"));
                 Application.Current.Resources["FlyoutItemBackGroudBase"] = scMyBrush;
 
                 //ボリュームの文字列の色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
                 Application.Current.Resources["FlyoutForeGroudBase"] = scMyBrush;
 
                 //ボリュームのボタンの色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#0141C0")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#0141C0"));
                 Application.Current.Resources["FlyoutButtonBase"] = scMyBrush;
 
                 #endregion
 
                 //バリデートエラーメッセージ
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#CF6679")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#CF6679"));
                 Application.Current.Resources["ValidateErrWordBase"] = scMyBrush;
 
                 //ヒントテキストの色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ACACAC")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#ACACAC"));
                 Application.Current.Resources["HintTextForeGroundBase"] = scMyBrush;
 
                 //ヒントテキスト無効時の色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#7D7D7D")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#7D7D7D"));
                 Application.Current.Resources["HintTextForeGroundDisable"] = scMyBrush;
 
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#212121")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#212121"));
                 Application.Current.Resources["OptionBackColorBase"] = scMyBrush;
 
                 #region プログレスアローカラー
 
                 // Stroke and FillB share one brush instance, while FillA gets its own brush of the
                 // same colour. Both themes use the same colour for this arrow.
-                scMyBrush = (SolidColorBrush)new SolidColorBrush(Color.FromRgb(79, 195, 247));
+                scMyBrush = new SolidColorBrush(Color.FromRgb(79, 195, 247));
                 Application.Current.Resources["ProgressArrowStroke"] = scMyBrush;
                 Application.Current.Resources["ProgressArrowFillB"] = scMyBrush;
 
-                scMyBrush = (SolidColorBrush)new SolidColorBrush(Color.FromRgb(79, 195, 247));
+                scMyBrush = new SolidColorBrush(Color.FromRgb(79, 195, 247));
                 Application.Current.Resources["ProgressArrowFillA"] = scMyBrush;
 
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#4FC3F7")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#4FC3F7"));
                 Application.Current.Resources["ArrowBrush"] = scMyBrush;
                 #endregion プログレスアローカラー
             }
@@ -710,21 +710,21 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 accentColor = (Color)ColorConverter.ConvertFromString("#0141C0");
 
                 //ヘッダー//汎用画面//フッター
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF"));
                 Application.Current.Resources["TitleForeGroundBase"] = scMyBrush;
 
                 //ウィンドウタイトル
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#0141C0")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#0141C0"));
                 Application.Current.Resources["WindowTitleColorBrush"] = scMyBrush;
 
                 #region カード
 
                 //カード全体の背景色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF"));
                 Application.Current.Resources["CardBaseBrush"] = scMyBrush;
 
                 //カードBODY背景
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF"));
                 Application.Current.Resources["CardBackground"] = scMyBrush;
 
                 #endregion
@@ -732,34 +732,34 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 #region データグリッド
 
                 //DataGridの選択色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#DEDEDE")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#DEDEDE"));
                 Application.Current.Resources["SelectionBackGroundBase"] = scMyBrush;
 
                 #endregion
 
                 //XAMLで指定していない場合のデフォルトフォント色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
                 Application.Current.Resources["ForeColorBase"] = scMyBrush;
 
                 //背景色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FAFAFA")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FAFAFA"));
                 Application.Current.Resources["MainContentBackcolorBase"] = scMyBrush;
 
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#DADEE5")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#DADEE5"));
                 Application.Current.Resources["SubContentBackcolorBase"] = scMyBrush;
 
                 #region メニューバー
 
                 //メニューバー全体の背景色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#F5F5F5")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#F5F5F5"));
                 Application.Current.Resources["NavigationBarBackcolerBase"] = scMyBrush;
 
                 //メニューバー選択時フォント色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#0141C0")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#0141C0"));
                 Application.Current.Resources["NaviSelectForeGroundBase"] = scMyBrush;
 
                 //メニューバーHOVER背景色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#c1e2ee")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#c1e2ee"));
                 Application.Current.Resources["NaviHoverBackgroundBase"] = scMyBrush;
 
                 #endregion
@@ -767,11 +767,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 #region アイコン
 
                 //アイコンの色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#424242")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#424242"));
                 Application.Current.Resources["IconColorBase"] = scMyBrush;
 
                 //アイコンの色2
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF"));
                 Application.Current.Resources["IconColorBase2"] = scMyBrush;
 
                 #endregion
@@ -779,48 +779,48 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 #region ボリューム
 
                 //ボリュームの背景色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#000000"));
                 Application.Current.Resources["FlyoutBackGroundBase"] = scMyBrush;
 
                 //ボリューム項目の背景色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#323232")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#323232"));
                 Application.Current.Resources["FlyoutItemBackGroudBase"] = scMyBrush;
 
                 //ボリュームの文字列の色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FFFFFF"));
                 Application.Current.Resources["FlyoutForeGroudBase"] = scMyBrush;
 
                 //ボリュームのボタンの色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#4FC3F7")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#4FC3F7"));
                 Application.Current.Resources["FlyoutButtonBase"] = scMyBrush;
 
                 #endregion
 
                 //バリデートエラーメッセージ
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#F44336")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#F44336"));
                 Application.Current.Resources["ValidateErrWordBase"] = scMyBrush;
 
                 //ヒントテキストの色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#939393")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#939393"));
                 Application.Current.Resources["HintTextForeGroundBase"] = scMyBrush;
 
                 //ヒントテキスト無効時の色
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#C3C3C3")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#C3C3C3"));
                 Application.Current.Resources["HintTextForeGroundDisable"] = scMyBrush;
 
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#E6E6E6")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#E6E6E6"));
                 Application.Current.Resources["OptionBackColorBase"] = scMyBrush;
 
                 #region プログレスアローカラー
 
-                scMyBrush = (SolidColorBrush)new SolidColorBrush(Color.FromRgb(79, 195, 247));
+                scMyBrush = new SolidColorBrush(Color.FromRgb(79, 195, 247));
                 Application.Current.Resources["ProgressArrowStroke"] = scMyBrush;
                 Application.Current.Resources["ProgressArrowFillB"] = scMyBrush;
 
-                scMyBrush = (SolidColorBrush)new SolidColorBrush(Color.FromRgb(79, 195, 247));
+                scMyBrush = new SolidColorBrush(Color.FromRgb(79, 195, 247));
                 Application.Current.Resources["ProgressArrowFillA"] = scMyBrush;
 
-                scMyBrush = (SolidColorBrush)(new SolidColorBrush((Color)ColorConverter.ConvertFromString("#0141C0")));
+                scMyBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#0141C0"));
                 Application.Current.Resources["ArrowBrush"] = scMyBrush;
                 #endregion プログレスアローカラー
             }
