@@ -503,12 +503,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // The view reads the 4K flag under this ID and the image under 10217. The values
                 // must match what the view expects.
                 viewItem.ItemID = 10218; //isCamera4k
-                viewItem.Value = (object)isCamera4k;
+                viewItem.Value = isCamera4k;
                 viewData.Add(viewItem);
 
                 viewItem = new ViewItemData();
                 viewItem.ItemID = 10217;
-                viewItem.Value = (object)bmpSrc;
+                viewItem.Value = bmpSrc;
                 viewData.Add(viewItem);
 
             }
@@ -681,11 +681,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
             ViewItemData viewItem = new ViewItemData();
             viewItem.ItemID = (int)ConstantValueDefine.CAMERASERCH_MODEL;
-            viewItem.Value = (object)_tmpDevDataDic;
+            viewItem.Value = _tmpDevDataDic;
             itemDataList.Add(viewItem);
             viewItem = new ViewItemData();
             viewItem.ItemID = (int)ConstantValueDefine.SETTING_MODEL;
-            viewItem.Value = (object)_objItemWordCtrl;
+            viewItem.Value = _objItemWordCtrl;
             // ModifyItemwordCtrl changes the shared _objItemWordCtrl itself, not a copy, so later
             // non-ONVIF calls receive the modified object.
             if (onlyONVIF)
@@ -696,11 +696,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             itemDataList.Add(viewItem);
             viewItem = new ViewItemData();
             viewItem.ItemID = (int)ConstantValueDefine.SETTING_MODE;
-            viewItem.Value = (object)_optionData.CamSetNextDraw;
+            viewItem.Value = _optionData.CamSetNextDraw;
             itemDataList.Add(viewItem);
             viewItem = new ViewItemData();
             viewItem.ItemID = (int)ConstantValueDefine.SETTING_SET_THEMELIGHTORDARK;
-            viewItem.Value = (object)ThemeLorD;
+            viewItem.Value = ThemeLorD;
             itemDataList.Add(viewItem);
             return itemDataList;
         }
@@ -895,55 +895,55 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             List<ViewItemData> viewItemDataList = new List<ViewItemData>();
             ViewItemData viewItemData = new ViewItemData();
             viewItemData.ItemID = (int)ConstantValueDefine.DNLOADCONFIG_DEVICEFILTER;
-            viewItemData.Value = (object)_itemValue.DownLoadDownLoad;
+            viewItemData.Value = _itemValue.DownLoadDownLoad;
             viewItemDataList.Add(viewItemData);
             viewItemData = new ViewItemData();
             viewItemData.ItemID = (int)ConstantValueDefine.DNLOADCONFIG_CAMERASET;
-            viewItemData.Value = (object)_itemValue.DownLoadConfigFile;
+            viewItemData.Value = _itemValue.DownLoadConfigFile;
             viewItemDataList.Add(viewItemData);
             viewItemData = new ViewItemData();
             viewItemData.ItemID = (int)ConstantValueDefine.DNLOADCONFIG_LOGFILE;
-            viewItemData.Value = (object)_itemValue.DownLoadLogFile;
+            viewItemData.Value = _itemValue.DownLoadLogFile;
             viewItemDataList.Add(viewItemData);
             viewItemData = new ViewItemData();
             viewItemData.ItemID = (int)ConstantValueDefine.DNLOADCONFIG_SCENELOG;
-            viewItemData.Value = (object)_itemValue.DownLoadSenceFile;
+            viewItemData.Value = _itemValue.DownLoadSenceFile;
             viewItemDataList.Add(viewItemData);
             viewItemData = new ViewItemData();
             viewItemData.ItemID = (int)ConstantValueDefine.DNLOADCONFIG_SNAPSHOTS;
-            viewItemData.Value = (object)_itemValue.DownLoadSnapShot;
+            viewItemData.Value = _itemValue.DownLoadSnapShot;
             viewItemDataList.Add(viewItemData);
             viewItemData = new ViewItemData();
             viewItemData.ItemID = (int)ConstantValueDefine.DNLOADCONFIG_GROUP_CAPTUREINFO;
             if (OptionData.ActionMode == (int)OptionMainWindow.ACTION_MODE.EMBEDED_RECODER)
             {
-                viewItemData.Value = (object)Visibility.Visible;
+                viewItemData.Value = Visibility.Visible;
 
             }
             else
             {
-                viewItemData.Value = (object)Visibility.Visible;
+                viewItemData.Value = Visibility.Visible;
             }
             viewItemDataList.Add(viewItemData);
             viewItemData = new ViewItemData();
             viewItemData.ItemID = (int)ConstantValueDefine.DNLOADCONFIG_REPORT;
-            viewItemData.Value = (object)_itemValue.DownLoadReporting;
+            viewItemData.Value = _itemValue.DownLoadReporting;
             viewItemDataList.Add(viewItemData);
             viewItemData = new ViewItemData();
             viewItemData.ItemID = (int)ConstantValueDefine.DNLOADCONFIG_REPORT_XPS;
-            viewItemData.Value = (object)_reportSettingData.OutputXPS;
+            viewItemData.Value = _reportSettingData.OutputXPS;
             viewItemDataList.Add(viewItemData);
             viewItemData = new ViewItemData();
             viewItemData.ItemID = (int)ConstantValueDefine.DNLOADCONFIG_REPORT_XLS;
-            viewItemData.Value = (object)_reportSettingData.OutputExcel;
+            viewItemData.Value = _reportSettingData.OutputExcel;
             viewItemDataList.Add(viewItemData);
             viewItemData = new ViewItemData();
             viewItemData.ItemID = (int)ConstantValueDefine.DNLOADCONFIG_EXISTSEXCEL;
-            viewItemData.Value = (object)_itemValue.IsExistsExcel;
+            viewItemData.Value = _itemValue.IsExistsExcel;
             viewItemDataList.Add(viewItemData);
             viewItemData = new ViewItemData();
             viewItemData.ItemID = (int)ConstantValueDefine.DNLOADCONFIG_REPORT_COVER;
-            viewItemData.Value = (object)_reportSettingData.MakeCover;
+            viewItemData.Value = _reportSettingData.MakeCover;
             viewItemDataList.Add(viewItemData);
             return viewItemDataList;
         }
