@@ -729,7 +729,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // always gets the same ids.
                 tmpTargetDeviceInfo.Id = DEVICEINDEX + loop1;
 
-                int ip32 = (int)((int)(_itemValue.SearchIPAddress[loop1, 0] | _itemValue.SearchIPAddress[loop1, 1] << 8)
+                int ip32 = ((_itemValue.SearchIPAddress[loop1, 0] | _itemValue.SearchIPAddress[loop1, 1] << 8)
                     | _itemValue.SearchIPAddress[loop1, 2] << 16) | _itemValue.SearchIPAddress[loop1, 3] << 24;
                 IPAddress tmpiPAddr = new IPAddress(ConvertIp.ToByteArray(ip32));
                 iPAddr = tmpiPAddr;
