@@ -731,8 +731,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
                 int ip32 = ((_itemValue.SearchIPAddress[loop1, 0] | _itemValue.SearchIPAddress[loop1, 1] << 8)
                     | _itemValue.SearchIPAddress[loop1, 2] << 16) | _itemValue.SearchIPAddress[loop1, 3] << 24;
-                IPAddress tmpiPAddr = new IPAddress(ConvertIp.ToByteArray(ip32));
-                iPAddr = tmpiPAddr;
+                iPAddr = new IPAddress(ConvertIp.ToByteArray(ip32));
 
                 tmpTargetDeviceInfo.IpAddress = iPAddr;
                 tmpTargetDeviceInfo.UserName = string.Empty;

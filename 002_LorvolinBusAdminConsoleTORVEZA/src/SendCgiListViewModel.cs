@@ -244,8 +244,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         this.IsSaveResponse = (bool)dat.Value;
                         break;
                     case ItemCgiHttpMethod:
-                        int tmpSelectId = (int)dat.Value;
-                        this.SelectHttpMethodId = tmpSelectId;
+                        this.SelectHttpMethodId = (int)dat.Value;
                         break;
                 }
             }
