@@ -160,8 +160,8 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                     }
                 }
 
-                ((DeviceInfoBasic)devInfo).RebootOK = true;
-                ((DeviceInfoBasic)devInfo).FirmUpdate = false;
+                devInfo.RebootOK = true;
+                devInfo.FirmUpdate = false;
                 int result = sameVersion ? MakeDllRetCode(SystemAdmin.RESPONSE_CLASS_OK, (int)DllRetCodeDltail.CGIERROR_FIRM_UPDATE) : RetOk;
                 if (devInfo.FirmwareLastFile)
                 {
@@ -187,7 +187,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
         {
             devInfo.Result = result;
             devInfo.Quantity = -1;
-            ((DeviceInfoBasic)devInfo).RebootConfirm = DateTime.Now;
+            devInfo.RebootConfirm = DateTime.Now;
             Notify(devInfo, cb, SystemAdmin.eProgressDeviceStates.Failed);
         }
 

@@ -177,7 +177,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
             string savePath = Arg<string>(threadParm, 3);
             RunDevice(threadParm, "ThreadCamLogAnalysisPlatSub", 0, 1, 2, 4, (devInfo, cb, cts) =>
             {
-                ((DeviceInfoBasic)devInfo).Result3 = false;
+                devInfo.Result3 = false;
                 ProtocolHttp.Response res = MakeHttp(devInfo, TimeoutGetSetdata).Get(CGI_LOG + "platform");
                 KeepCertExpiration(devInfo, res);
                 if (res.IsOk && res.Body.Length > 0 && !string.IsNullOrEmpty(savePath))
@@ -185,7 +185,7 @@ namespace Lorvolin.Bus.AdminConsole.AcRecCamCtrl
                     string key = DeviceFileKey(devInfo);
                     WriteFile(Path.Combine(savePath, key, key + ".tgz"), res.Body);
                     devInfo.DownloadLogPath = Path.Combine(savePath, key);
-                    ((DeviceInfoBasic)devInfo).Result3 = true;
+                    devInfo.Result3 = true;
                 }
                 return ToRetCode(res, devInfo.Https);
             });
