@@ -659,7 +659,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                   devData.ClearValueChangeFlag(DevSettingData.DeviceProperty.ETHERNET);
                 }
               }
-              ((TargetDeviceInfo)devInfo).ModelNo = PSModelNo;
+              devInfo.ModelNo = PSModelNo;
             }
             else
             {

@@ -402,7 +402,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     ((IpInputControl)_ipAddrInput).IpAddr_String = (String)value;
                     break;
                 case (int)ControlKind.multiCastAddr:
-                    ((MulticastAddrCtrl)_multicast).IpAddr_String = (String)value;
+                    _multicast.IpAddr_String = (String)value;
                     break;
             }
         }
@@ -571,7 +571,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         private void txtMulticastControl_LostFocus(object sender, RoutedEventArgs e)
         {
             SettingInputCtrlViewModel viewModel = (SettingInputCtrlViewModel)DataContext;
-            if (((MulticastAddrCtrl)_multicast).FormatCheckedFlag == true)
+            if (_multicast.FormatCheckedFlag == true)
             {
                 viewModel.RemoveError(ControlKind.multiCastAddr);
                 this.txtErrSpace.Visibility = Visibility.Collapsed;
@@ -597,7 +597,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         private void multiAddrRadioButton_Checked(object sender, RoutedEventArgs e)
         {
             SettingInputCtrlViewModel viewModel = (SettingInputCtrlViewModel)DataContext;
-            if (((MulticastAddrCtrl)_multicast).FormatCheckedFlag == true)
+            if (_multicast.FormatCheckedFlag == true)
             {
                 viewModel.RemoveError(ControlKind.multiCastAddr);
                 this.txtErrSpace.Visibility = Visibility.Collapsed;
