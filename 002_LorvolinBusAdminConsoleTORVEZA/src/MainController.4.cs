@@ -487,7 +487,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         object obj = null;
                         foreach (DataRow r in dt.Rows)
                         {
-                            index = (int)r[(string)Define.DataGridColumnName.Index];
+                            index = (int)r[Define.DataGridColumnName.Index];
                             if (_mainModel.DevDataDic.ContainsKey(index))
                             {
                                 _mainModel.DevDataDic[index].GetItemValue(DevSettingData.DeviceProperty.Check, ref obj);
@@ -496,9 +496,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                     bool bVal = (bool)obj;
                                     // Write only when the value differs, to avoid raising needless
                                     // row-change events.
-                                    if (!bVal.Equals(r[(string)Define.DataGridColumnName.Check]))
+                                    if (!bVal.Equals(r[Define.DataGridColumnName.Check]))
                                     {
-                                        r[(string)Define.DataGridColumnName.Check] = bVal;
+                                        r[Define.DataGridColumnName.Check] = bVal;
                                     }
                                 }
                             }
@@ -513,7 +513,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                             rowSelectIndex = 0;
                             foreach (DataRowView rView in _currentDevListVM.DeviceDataTable.DefaultView)
                             {
-                                index = (int)rView.Row[(string)Define.DataGridColumnName.Index];
+                                index = (int)rView.Row[Define.DataGridColumnName.Index];
                                 // The index column holds the device ID; rowSelectIndex counts
                                 // position in the view, not in the table.
                                 if (selectModelListID == index)
@@ -535,7 +535,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         // 先頭行を自動選択
                         DataRow dr = dt.Rows[0];
                         // No device to restore, so select the first row of the underlying table.
-                        _currentDevListVM.SelectModelListID = (int)dr[(string)Define.DataGridColumnName.Index];
+                        _currentDevListVM.SelectModelListID = (int)dr[Define.DataGridColumnName.Index];
                         _currentDevListVM.RowSelectedIndex = 0;
                     }
 
@@ -1048,8 +1048,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     {//機器一覧があるとき
 
                         //エラー回避
-                        if (!table.Columns.Contains((string)Define.DataGridColumnName.IotExtContainerMode)
-                         || !table.Columns.Contains((string)Define.DataGridColumnName.Check))
+                        if (!table.Columns.Contains(Define.DataGridColumnName.IotExtContainerMode)
+                         || !table.Columns.Contains(Define.DataGridColumnName.Check))
                         {
                             chkCnt = 0;
                         }
@@ -1063,8 +1063,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                             if (rows.Count() > 0)
                             {
                                 chkCnt = rows.FindAll(rw =>
-                                                            ((bool)rw[(string)Define.DataGridColumnName.Check])//チェックありでフィルタ
-                                                        &&  (strEquals.Equals(rw[(string)Define.DataGridColumnName.IotExtContainerMode]))
+                                                            ((bool)rw[Define.DataGridColumnName.Check])//チェックありでフィルタ
+                                                        &&  (strEquals.Equals(rw[Define.DataGridColumnName.IotExtContainerMode]))
                                                 ).Count;
                             }
                             else
