@@ -118,7 +118,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     dispItemCustom.Label = viewModel.NaviMenuData.GetWord(menuID);
 
                     // アイコンを登録
-                    dispItemCustom.Icon = (object)viewModel.NaviMenuData.GetIcon(menuID, (SolidColorBrush)(Application.Current.FindResource("IconColorBase")));
+                    dispItemCustom.Icon = viewModel.NaviMenuData.GetIcon(menuID, (SolidColorBrush)(Application.Current.FindResource("IconColorBase")));
 
                     // コマンドは登録しない
                     dispItemCustom.Command = null;
@@ -166,7 +166,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     dispItemCustom.Label = string.Empty;
 
                     // アイコンを登録
-                    dispItemCustom.Icon = (object)viewModel.NaviMenuData.GetIcon(menuID, (SolidColorBrush)(Application.Current.FindResource("IconColorBase")));
+                    dispItemCustom.Icon = viewModel.NaviMenuData.GetIcon(menuID, (SolidColorBrush)(Application.Current.FindResource("IconColorBase")));
 
                     // フォントサイズセット
                     dispItemCustom.FontSize = setFontSize;
