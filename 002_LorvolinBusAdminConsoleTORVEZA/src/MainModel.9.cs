@@ -869,7 +869,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             //アラート情報
             chgData = new ViewItemData();
             chgData.ItemID = (int)ItemName.OUCFirmConfirm_tb_WarnInfo;
-            chgData.Value = (int)13160018; // ファームアップ対象外のカメラに対してもダウンロードを行う場合は選択してください
+            chgData.Value = 13160018; // ファームアップ対象外のカメラに対してもダウンロードを行う場合は選択してください
             itemData.Add(chgData);
 
             // 2016.01
