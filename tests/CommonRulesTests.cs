@@ -109,7 +109,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         [Fact]
         public void ModelNamesClassifyFromTheShippedModelTable()
         {
-            // InitializeDB publishes the model table (MainModel.27) that these helpers read.
+            // InitializeDB publishes the model table (MainModel.DbTables) that these helpers read.
             TestEnvironment.StartMainModel();
 
             int devType = -1;

@@ -508,7 +508,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
             
             STR_InitCmdSettingIni = 13050009, // カメラとレコーダーの管理者アカウントを初期設定します
             
-            /// <summary>ファームウェアダウンロード一覧（MainModel.10）と再設定ウィザード（ReworkWizardViewModel）の文言</summary>
+            /// <summary>ファームウェアダウンロード一覧（MainModel.FirmwareUpdate）と再設定ウィザード（ReworkWizardViewModel）の文言</summary>
             INF_SETTING_FIRM_DL_27 = 11150032, // 待機中（ファームダウンロード一覧の開始前の行）
             
             INF_SETTING_FIRM_DL_30 = 11150085, // 最新バージョン（V9.99）を先に適用してください（FirmVerupModel）
@@ -1005,10 +1005,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
 
             #endregion
 
-            #region ファームアップ・ファームダウンロード一覧用（MainModel.9）
+            #region ファームアップ・ファームダウンロード一覧用（MainModel.FileUploadAndFirmConfirm）
 
             /// <summary>
-            /// ファーム確認・ファームアップ・ファームダウンロードの一覧（MainModel.9）が使う列ID。どれも上の
+            /// ファーム確認・ファームアップ・ファームダウンロードの一覧（MainModel.FileUploadAndFirmConfirm）が使う列ID。どれも上の
             /// 列と同じ列を作る別名。処理中画面は行を Index で探すので、機器（Camera）は "#" 列（403）。
             /// </summary>
             public const int Camera = 403;

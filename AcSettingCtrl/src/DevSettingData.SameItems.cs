@@ -12,32 +12,32 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         /// Names under which the program writes and reads one and the same item of a device record.
         /// DeviceProperty keeps one value per name (no aliases); a name is in a group only where the
         /// program writes the item under one name and reads it under another (evidence beside each
-        /// group: "write → read", MainModel.N = 002 src/MainModel.N.cs). A value stored under one name
+        /// group: "write → read", MainModel.X = 002 src/MainModel.X.cs). A value stored under one name
         /// of a group is stored under all of them. Not the same item: HTTPPort (the MAC-IP import's new port, an int,
         /// written and read only as HTTPPort), DG_GATEWAY_AFTER_CHANGE (its new gateway, as DGDataManagerOnvif's
         /// after-change column reads it) and DEVICE_IP (the certificate check's own record).
         /// </summary>
         private static readonly DeviceProperty[][] SameItemNames = new[]
         {
-            // ID: SetDetectData (MainModel.3) writes ID → SetIPRangeDetectData (MainModel.4) reads DeviceIndex;
-            // ConnectDeviceProc (MainModel.32) writes Id on a rebuilt record → MakeTargetDeviceInfo (MainModel.23) reads ID,
+            // ID: SetDetectData (MainModel.DeviceDetect) writes ID → SetIPRangeDetectData (MainModel.DeviceRegistration) reads DeviceIndex;
+            // ConnectDeviceProc (MainModel.ConnectDevice) writes Id on a rebuilt record → MakeTargetDeviceInfo (MainModel.ReworkAndTargetDevices) reads ID,
             // the camera settings' error icons (CameraSettingMainViewModelOnvif.IsErrDispClass) DevID, the ONVIF camera
             // settings' edit area (CameraSettingManagerOnvif.DevListDataToEditArea/MakeControlData) ProductName: the int its
             // list row carries, matched against each record and handed to the edit controls as the camera's key (DevID).
             new[] { DeviceProperty.ID, DeviceProperty.DeviceIndex, DeviceProperty.Id, DeviceProperty.DevID, DeviceProperty.ProductName },
-            // IP address: SetDetectData writes IPAddress → MakeTargetDeviceInfo reads IP, FindDeviceData (MainModel.24)
-            // IP_ADDRESS, LoadCameraList (MainModel.31) IPAddr, UpdateDevListAndCamBase (CameraSettingMainViewModelOnvif)
-            // IpAddress, CamSettingCanExecute (MainController.5) ip_address, ReflectIPSetting (MainModel.5) SET_IPADDR;
-            // IPRangeSearchModel writes IP_ADDRESS → SetIPRangeDetectData (MainModel.4) reads IpAddr; ManualAddDevice
-            // (MainModel.4) writes IpAddr, ConnectDeviceProc DeviceIpAddress, OnvifDeviceCtrl.MakeDevSettingData IP_ADDR (the
+            // IP address: SetDetectData writes IPAddress → MakeTargetDeviceInfo reads IP, FindDeviceData (MainModel.DeviceData)
+            // IP_ADDRESS, LoadCameraList (MainModel.CameraListRead) IPAddr, UpdateDevListAndCamBase (CameraSettingMainViewModelOnvif)
+            // IpAddress, CamSettingCanExecute (MainController.5) ip_address, ReflectIPSetting (MainModel.IpAssign) SET_IPADDR;
+            // IPRangeSearchModel writes IP_ADDRESS → SetIPRangeDetectData (MainModel.DeviceRegistration) reads IpAddr; ManualAddDevice
+            // (MainModel.DeviceRegistration) writes IpAddr, ConnectDeviceProc DeviceIpAddress, OnvifDeviceCtrl.MakeDevSettingData IP_ADDR (the
             // service URI host, as SetDetectOnvifData writes IPAddress) → MakeTargetDeviceInfo reads IP; ReflectIPSetting
             // flags SET_IPADDR → IPAddrSettingModel.IsTargetDataIPSend reads the flag of InfoIP.
             new[] { DeviceProperty.IPAddress, DeviceProperty.IP, DeviceProperty.IP_ADDRESS, DeviceProperty.IpAddr, DeviceProperty.IPAddr,
                     DeviceProperty.IP_ADDR, DeviceProperty.IpAddress, DeviceProperty.DeviceIpAddress, DeviceProperty.ip_address,
                     DeviceProperty.SET_IPADDR, DeviceProperty.InfoIP },
             // Model: SetDetectData writes ModelName → MakeTargetDeviceInfo reads MODEL_NAME, SetKazoolTargetDataToTmp
-            // (MainModel.17) MODELNAME; IPRangeSearchModel writes MODEL_NAME → ConnectDeviceProc reads ModelName.
-            // The extension pages' edit area of the selected camera (GetItemData_ExtSoftDevData, MainModel.13) reads Model.
+            // (MainModel.KazoolAndExtSoftManagement) MODELNAME; IPRangeSearchModel writes MODEL_NAME → ConnectDeviceProc reads ModelName.
+            // The extension pages' edit area of the selected camera (GetItemData_ExtSoftDevData, MainModel.CertInstallAndExtAppList) reads Model.
             new[] { DeviceProperty.ModelName, DeviceProperty.MODEL_NAME, DeviceProperty.MODELNAME,
                     DeviceProperty.Model },
             // MAC: SetDetectData writes MacAddress → MakeTargetDeviceInfo reads MAC, FindDeviceData MAC_ADDRESS,
@@ -45,22 +45,22 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // IPRangeSearchModel writes MAC_ADDRESS → SetIPRangeDetectData reads MacAddr.
             new[] { DeviceProperty.MacAddress, DeviceProperty.MAC, DeviceProperty.MAC_ADDRESS, DeviceProperty.MacAddr, DeviceProperty.MAC_ADDR,
                     DeviceProperty.ETH_MAC_ADDRESS },
-            // HTTP port: SetDetectData writes HttpPort → MakeTargetDeviceInfo reads HTTP, ReMakeIPDupliData (MainModel.24)
+            // HTTP port: SetDetectData writes HttpPort → MakeTargetDeviceInfo reads HTTP, ReMakeIPDupliData (MainModel.DeviceData)
             // HTTP_PORT_1, IPAddrAutoSetModel.ApplyAutoIpAddress HttpPortNo, ReflectIPSetting SET_HTTP_PORT;
-            // IPRangeSearchModel writes HTTP_PORT → MakeTargetDeviceInfo reads HTTP. LoadCameraList (MainModel.31) stores the
+            // IPRangeSearchModel writes HTTP_PORT → MakeTargetDeviceInfo reads HTTP. LoadCameraList (MainModel.CameraListRead) stores the
             // file's port (SaveCameraList's 13) and reads PortNum for _ipDuplicateMgr.AddIpAndPortData with the IP, as
             // ReMakeIPDupliData reads HTTP_PORT_1.
             new[] { DeviceProperty.HttpPort, DeviceProperty.HTTP, DeviceProperty.HTTP_PORT, DeviceProperty.HTTP_PORT_1, DeviceProperty.HttpPortNo,
                     DeviceProperty.SET_HTTP_PORT, DeviceProperty.PortNum },
-            // Login: SetItemData_DetectResultView (MainModel.2) writes BasicUser/BasicPass, ManualAddDevice
+            // Login: SetItemData_DetectResultView (MainModel.SnapshotsAndDeviceAdd) writes BasicUser/BasicPass, ManualAddDevice
             // SettingUserId/SettingPassword, SetDetectData UserName/Password → MakeTargetDeviceInfo reads USERNAME/PASSWORD.
             new[] { DeviceProperty.UserName, DeviceProperty.USERNAME, DeviceProperty.BasicUser, DeviceProperty.SettingUserId },
             new[] { DeviceProperty.Password, DeviceProperty.PASSWORD, DeviceProperty.BasicPass, DeviceProperty.SettingPassword },
-            // Flag 2: SetDetectData (MainModel.3) writes 2 for a new device, ManualAddDevice (MainModel.4) SupportFlg →
-            // SaveCameraList (MainModel.29) casts 2 to bool.
+            // Flag 2: SetDetectData (MainModel.DeviceDetect) writes 2 for a new device, ManualAddDevice (MainModel.DeviceRegistration) SupportFlg →
+            // SaveCameraList (MainModel.CameraListSave) casts 2 to bool.
             new[] { DeviceProperty.IsSend, DeviceProperty.SupportFlg },
             // Version: SetDetectData writes Version, IPRangeSearchModel FIRMWARE, ConnectDeviceProc Firmware →
-            // MakeTargetDeviceInfo reads VERSION; FirmUpComplete (MainModel.10) writes the new version as
+            // MakeTargetDeviceInfo reads VERSION; FirmUpComplete (MainModel.FirmwareUpdate) writes the new version as
             // BeforeUpgradeFirmVer → the new-firmware notice and download list (MakeFirmDownloadDevList) read it.
             new[] { DeviceProperty.Version, DeviceProperty.VERSION, DeviceProperty.FIRMWARE, DeviceProperty.Firmware,
                     DeviceProperty.BeforeUpgradeFirmVer },
@@ -80,17 +80,17 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // ONVIF access URI: IPRangeSearchModel.VerifyOnvifDevice writes it as SCHEME (GetONVIFAccessURI(), which
             // SetDetectOnvifData writes as ONVIF_SERVICE_URI) → MakeTargetDeviceInfo reads ONVIF_SERVICE_URI.
             new[] { DeviceProperty.ONVIF_SERVICE_URI, DeviceProperty.SCHEME },
-            // The list's check box: ReflectDevListStatus (MainModel.24) writes CHECKED → MakeTargetDeviceList (MainModel.23)
-            // reads LBFLAG, SetIPSetTargetDataToTmp (MainModel.5) DEV_CHECK, MakeAdminInitialSetDevList (MainModel.6)
-            // CheckBox, ReadSetCGIList (MainModel.7) GlobalLoad, SetKazoolTargetDataToTmp CheckDg, the camera settings' list
+            // The list's check box: ReflectDevListStatus (MainModel.DeviceData) writes CHECKED → MakeTargetDeviceList (MainModel.ReworkAndTargetDevices)
+            // reads LBFLAG, SetIPSetTargetDataToTmp (MainModel.IpAssign) DEV_CHECK, MakeAdminInitialSetDevList (MainModel.MacIpAndAdminInitialSet)
+            // CheckBox, ReadSetCGIList (MainModel.RecorderEditorAndCgiList) GlobalLoad, SetKazoolTargetDataToTmp CheckDg, the camera settings' list
             // (DGDataManagerOnvif's select column; its ReflectDevListStatus writes it back) IsSelect; ReflectIPSetting writes
             // DEV_CHECK → IPAddrSettingModel.IsTargetDataIPSend reads IsChecked.
-            // The extension page's list (SetExtensionSoftwareTargetDataToTmp, MainModel.13) reads CameraState, a bool that a
+            // The extension page's list (SetExtensionSoftwareTargetDataToTmp, MainModel.CertInstallAndExtAppList) reads CameraState, a bool that a
             // given id list bypasses, as SetKazoolTargetDataToTmp's list bypasses CheckDg and SetIPSetTargetDataToTmp's DEV_CHECK.
             new[] { DeviceProperty.CHECKED, DeviceProperty.LBFLAG, DeviceProperty.DEV_CHECK, DeviceProperty.IsChecked, DeviceProperty.CheckBox, DeviceProperty.GlobalLoad,
                     DeviceProperty.CameraState,
                     DeviceProperty.CheckDg, DeviceProperty.IsSelect },
-            // Network of the IP setting: GetIpAddressInfo (MainModel.4) writes SubnetMask/DefaultGateway → ReflectIPSetting
+            // Network of the IP setting: GetIpAddressInfo (MainModel.DeviceRegistration) writes SubnetMask/DefaultGateway → ReflectIPSetting
             // reads SET_SUBNET/SET_GATEWAY, IPAddrAutoSetModel.ApplyAutoIpAddress and the list's gateway column
             // (DGDataManagerCGI) Gateway; ReflectIPSetting flags SET_SUBNET/SET_GATEWAY/SET_IP_MODE, ApplyAutoIpAddress
             // Gateway/ChkNetwork → IsTargetDataIPSend reads the flags of InfoSubnet/InfoGateway/InfoDHCP.
@@ -98,23 +98,23 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             new[] { DeviceProperty.DefaultGateway, DeviceProperty.SET_GATEWAY, DeviceProperty.InfoGateway, DeviceProperty.Gateway },
             // Connect mode (0 fixed address, 1 DHCP): get-data's setdata conversion writes ChkNetwork (the setdata key
             // dhcp) → ReflectIPSetting reads SET_IP_MODE (0 Manual), ApplyAutoIpAddress ChkNetwork (0 = DHCP flags
-            // off, as SET_IP_MODE 0), MacIpCheckError (MainModel.6) NWConnectMode (Manual = 0); ReflectMacIpSetting
+            // off, as SET_IP_MODE 0), MacIpCheckError (MainModel.MacIpAndAdminInitialSet) NWConnectMode (Manual = 0); ReflectMacIpSetting
             // fills the connect-mode column from NWConnectMode's words, ReflectIPSetting reads it with SET_IP_MODE's.
             new[] { DeviceProperty.SET_IP_MODE, DeviceProperty.InfoDHCP, DeviceProperty.ChkNetwork, DeviceProperty.NWConnectMode },
-            // Login state (1 OK, 2 refused): GetProgressMessage (MainModel.25) writes CERTIFICATION_STATUS from the
-            // device's answer to get-data, IpSendCompletedWork (MainModel.5) AUTH_STATE (2 認証不可, 1 認証OKに戻す) →
-            // SetIPSetTargetDataToTmp (MainModel.5) reads DEV_AUTH_STATE (1 認証完了).
+            // Login state (1 OK, 2 refused): GetProgressMessage (MainModel.ProgressMessages) writes CERTIFICATION_STATUS from the
+            // device's answer to get-data, IpSendCompletedWork (MainModel.IpAssign) AUTH_STATE (2 認証不可, 1 認証OKに戻す) →
+            // SetIPSetTargetDataToTmp (MainModel.IpAssign) reads DEV_AUTH_STATE (1 認証完了).
             new[] { DeviceProperty.CERTIFICATION_STATUS, DeviceProperty.AUTH_STATE, DeviceProperty.DEV_AUTH_STATE },
-            // Last error: GetProgressMessage (MainModel.25) writes DETAIL_ERROR_ID/DETAIL_ERROR_MESSAGE → SetDevDataState
-            // (MainModel.4) reads ErrorDetailNo (the word id) and ErrorDetailNoBefore (the text); after a camera settings send
-            // (0, or 11150025/11150026 when the image could not be read) SendCameraCGIDiffCheck (MainModel.8) reads
+            // Last error: GetProgressMessage (MainModel.ProgressMessages) writes DETAIL_ERROR_ID/DETAIL_ERROR_MESSAGE → SetDevDataState
+            // (MainModel.DeviceRegistration) reads ErrorDetailNo (the word id) and ErrorDetailNoBefore (the text); after a camera settings send
+            // (0, or 11150025/11150026 when the image could not be read) SendCameraCGIDiffCheck (MainModel.LprResultAndCameraSetting) reads
             // EXISTS_WARNING_DIFFERENCES_SETTINGS (diff-checks only those), the error icons (IsErrDispClass) DiffErrorWordID.
             new[] { DeviceProperty.ErrorDetailNo, DeviceProperty.DETAIL_ERROR_ID, DeviceProperty.EXISTS_WARNING_DIFFERENCES_SETTINGS,
                     DeviceProperty.DiffErrorWordID },
             new[] { DeviceProperty.ErrorDetailNoBefore, DeviceProperty.DETAIL_ERROR_MESSAGE },
-            // Extension apps: SetExtAppDataToDevSetting (MainModel.18) writes EXTENSION_APP_INFO_LIST →
+            // Extension apps: SetExtAppDataToDevSetting (MainModel.ExtAppDeviceInfo) writes EXTENSION_APP_INFO_LIST →
             // SetKazoolTargetDataToTmp reads EXTAPP, GetExtSet_IProConfiglStartUpClass (MainModel.NumberCatchConfirmView)
-            // ExtAppInfoList, GetIntstallIdAndIotMode (MainModel.16; plate capture) and LprResultModel CH0_EXT_APP_INFO_BASICS,
+            // ExtAppInfoList, GetIntstallIdAndIotMode (MainModel.ExtSoftViews; plate capture) and LprResultModel CH0_EXT_APP_INFO_BASICS,
             // or CH0_EXT_APP_INFO_BASICS_SP_ENV_ON when the camera's edge container is on (the same app list of the device),
             // ExtEdgeContainer_ExtModuleExtSoftwareSetting (MainController.8) ExtPageDispFlg; the extension refresh
             // (DeviceCtrl.ThreadExtensionApiInfo) writes EXTENSION_APP_INFO_LIST.
@@ -125,13 +125,13 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // The device's app list as read: the extension refresh (DeviceCtrl.RefreshAppList) writes EXTENSION_APP_INFO →
             // the AI on-site page's one-camera start (SetAiOnsiteStartParameter, MainController.3) reads ExtInfo.
             new[] { DeviceProperty.EXTENSION_APP_INFO, DeviceProperty.ExtInfo },
-            // Recorder PC port: GetIpAddressInfo (MainModel.4) writes the recorder's IpAddr_Rec_Pc/SubnetIpAddr_Rec_Pc as
+            // Recorder PC port: GetIpAddressInfo (MainModel.DeviceRegistration) writes the recorder's IpAddr_Rec_Pc/SubnetIpAddr_Rec_Pc as
             // IpAddrRecPc/SubnetMaskRecPc, and the new-device path 0.0.0.0 for NX recorders and decoders → LoadCameraList reads
             // PcPortIPAddr/PcPortSubnetMask, required for those same models (SaveCameraList's 10/11, labels IP address /
             // subnet mask (PC port)).
             new[] { DeviceProperty.PcPortIPAddr, DeviceProperty.IpAddrRecPc },
             new[] { DeviceProperty.PcPortSubnetMask, DeviceProperty.SubnetMaskRecPc },
-            // List state: SetDevDataState (MainModel.4) writes State → the ONVIF camera settings' error table
+            // List state: SetDevDataState (MainModel.DeviceRegistration) writes State → the ONVIF camera settings' error table
             // (DGDataManagerOnvif.PackDataTable) reads DG_STATE, its list's state column DG_STATE into the "State" column
             // that the device list (DGDataManagerCGI) fills from State.
             new[] { DeviceProperty.State, DeviceProperty.DG_STATE },
