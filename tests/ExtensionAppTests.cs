@@ -71,7 +71,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 // LearnAiOnsiteData (the app restart before it waits 6 s and is left out).
                 Assert.True(model.LearnAiOnsiteProcess(new List<string> { "img001" }, devData, ref response, true));
                 Assert.Contains("{files:img001}", app.ReceivedData.Last());
-                // GetAiOnsiteLearnStatus (MainController.6): the status each second, its value after the first colon, until
+                // GetAiOnsiteLearnStatus (MainController.AiOnsite): the status each second, its value after the first colon, until
                 // learning is complete (100).
                 List<int> progress = new List<int>();
                 int value = 0;
@@ -440,7 +440,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             {
                 // The setting page's app list (item 10248) offers the people-count data check as kind 98;
                 // its Confirm (ExtSoftSettingViewModel, WPF) raises AiCameraConfirm, which must be the id
-                // of the dispatch case that opens the people-count setting (MainController.2, WPF).
+                // of the dispatch case that opens the people-count setting (MainController.EventDispatch, WPF).
                 List<ComboItemInfo> apps = (List<ComboItemInfo>)scene.Model.GetItemData_ExtSoftSettingView().Single(i => i.ItemID == 10248).Value;
                 Assert.Contains(apps, a => a.Value == (int)Define.ExtAppIDs.ConfirmPeopleCountData);
                 Assert.Equal((int)ViewModelBase.MessageEventID.OpenKazoolSetting, (int)Define.AdminConsoleEventType.AiCameraConfirm);
@@ -702,7 +702,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             return Model.SetDevInfoFromUpdata(ref list) ? list : new List<TargetDeviceInfo>();
         }
 
-        /// <summary>The IoT edge-container handlers of MainController.8 up to the parameters.</summary>
+        /// <summary>The IoT edge-container handlers of MainController.ExtEdgeContainer up to the parameters.</summary>
         public List<TargetDeviceInfo> EdgeTargets(AcRecCamCtrl.DeviceCtrl.eThreadCamIotSetType type, int useSet, string file, int settingKind = -1)
         {
             Model.SetItemData_ExtEdgeContainerView(new List<ViewItemData>

@@ -25,7 +25,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region Recorder data conversion
 
         /// <summary>
-        /// RunBinaryConvert (MainController.5): the recorder-settings view hands the model, language
+        /// RunBinaryConvert (MainController.SettingAndFileJobs): the recorder-settings view hands the model, language
         /// and file to MainModel, which converts the file beside it; a missing file gives a non-zero
         /// result with a message.
         /// </summary>
@@ -210,7 +210,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region Collect logs / device information
 
         /// <summary>
-        /// StartDownloadLog (MainController.5): the download view's choices, the checked devices,
+        /// StartDownloadLog (MainController.SettingAndFileJobs): the download view's choices, the checked devices,
         /// LogDownloadModel: log, settings and image of each device land in
         /// OutputDir\DeviceInfo\&lt;timestamp&gt;\&lt;device&gt;, the work log lists every device, and a
         /// device whose password is wrong fails without files.
@@ -308,7 +308,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region MAC-IP CSV of the IP-setting job
 
         /// <summary>
-        /// OpenMacIpSettingConfirm (MainController.5): the checked cameras become the working list,
+        /// OpenMacIpSettingConfirm (MainController.SettingAndFileJobs): the checked cameras become the working list,
         /// the IP-setting view hands the CSV path, MakeMacIpAssignData reads it
         /// (TORVEZA.MacIp.MacIpCsvDataClass) and puts the new address on the device with that MAC.
         /// A CSV with an invalid address is refused and the problem is written to the work log.

@@ -116,7 +116,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
             
             ExtensionUnInstall = (int)MenuId.ExtensionUninstall,
             
-            /// <summary>機器拡張エッジコンテナ（24、MainController.9 も 24 と比べる）</summary>
+            /// <summary>機器拡張エッジコンテナ（24、MainController.NumberCatch も 24 と比べる）</summary>
             ExtensionEdgeContainer = (int)MenuId.ExtensionContainerSetting,
         }
         

@@ -42,7 +42,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
 
         /// <summary>
         /// The device supports the edge container and its container mode is "on": common start (Common), the mode the
-        /// edge list's start-button count reads as on (MainController.4 GetIotModeEqualsOn, word 13981504).
+        /// edge list's start-button count reads as on (MainController.DeviceList GetIotModeEqualsOn, word 13981504).
         /// </summary>
         public bool IsSupportEdgeContainerEqualsOn()
         {

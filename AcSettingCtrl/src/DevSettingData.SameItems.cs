@@ -27,7 +27,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             new[] { DeviceProperty.ID, DeviceProperty.DeviceIndex, DeviceProperty.Id, DeviceProperty.DevID, DeviceProperty.ProductName },
             // IP address: SetDetectData writes IPAddress → MakeTargetDeviceInfo reads IP, FindDeviceData (MainModel.DeviceData)
             // IP_ADDRESS, LoadCameraList (MainModel.CameraListRead) IPAddr, UpdateDevListAndCamBase (CameraSettingMainViewModelOnvif)
-            // IpAddress, CamSettingCanExecute (MainController.5) ip_address, ReflectIPSetting (MainModel.IpAssign) SET_IPADDR;
+            // IpAddress, CamSettingCanExecute (MainController.SettingAndFileJobs) ip_address, ReflectIPSetting (MainModel.IpAssign) SET_IPADDR;
             // IPRangeSearchModel writes IP_ADDRESS → SetIPRangeDetectData (MainModel.DeviceRegistration) reads IpAddr; ManualAddDevice
             // (MainModel.DeviceRegistration) writes IpAddr, ConnectDeviceProc DeviceIpAddress, OnvifDeviceCtrl.MakeDevSettingData IP_ADDR (the
             // service URI host, as SetDetectOnvifData writes IPAddress) → MakeTargetDeviceInfo reads IP; ReflectIPSetting
@@ -116,14 +116,14 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
             // SetKazoolTargetDataToTmp reads EXTAPP, GetExtSet_IProConfiglStartUpClass (MainModel.NumberCatchConfirmView)
             // ExtAppInfoList, GetIntstallIdAndIotMode (MainModel.ExtSoftViews; plate capture) and LprResultModel CH0_EXT_APP_INFO_BASICS,
             // or CH0_EXT_APP_INFO_BASICS_SP_ENV_ON when the camera's edge container is on (the same app list of the device),
-            // ExtEdgeContainer_ExtModuleExtSoftwareSetting (MainController.8) ExtPageDispFlg; the extension refresh
+            // ExtEdgeContainer_ExtModuleExtSoftwareSetting (MainController.ExtEdgeContainer) ExtPageDispFlg; the extension refresh
             // (DeviceCtrl.ThreadExtensionApiInfo) writes EXTENSION_APP_INFO_LIST.
             // The extension pages' edit area (GetItemData_ExtSoftDevData) reads the list (ExtensionAppInfo[]) as AppLicenseInfo.
             new[] { DeviceProperty.EXTENSION_APP_INFO_LIST, DeviceProperty.EXTAPP, DeviceProperty.ExtAppInfoList,
                     DeviceProperty.AppLicenseInfo,
                     DeviceProperty.CH0_EXT_APP_INFO_BASICS, DeviceProperty.CH0_EXT_APP_INFO_BASICS_SP_ENV_ON, DeviceProperty.ExtPageDispFlg },
             // The device's app list as read: the extension refresh (DeviceCtrl.RefreshAppList) writes EXTENSION_APP_INFO →
-            // the AI on-site page's one-camera start (SetAiOnsiteStartParameter, MainController.3) reads ExtInfo.
+            // the AI on-site page's one-camera start (SetAiOnsiteStartParameter, MainController.DeviceDetect) reads ExtInfo.
             new[] { DeviceProperty.EXTENSION_APP_INFO, DeviceProperty.ExtInfo },
             // Recorder PC port: GetIpAddressInfo (MainModel.DeviceRegistration) writes the recorder's IpAddr_Rec_Pc/SubnetIpAddr_Rec_Pc as
             // IpAddrRecPc/SubnetMaskRecPc, and the new-device path 0.0.0.0 for NX recorders and decoders → LoadCameraList reads

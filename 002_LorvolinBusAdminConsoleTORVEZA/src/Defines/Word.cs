@@ -1,7 +1,7 @@
 namespace Lorvolin.Bus.AdminConsole.TORVEZA.Model
 {
     /// <summary>
-    /// 初期化設定・リワーク・証明書・拡張ソフトのインストール（MainController.7）の文言ID。
+    /// 初期化設定・リワーク・証明書・拡張ソフトのインストール（MainController.CertificatesAndRework）の文言ID。
     /// MainController.WordIds と同じ文言はその番号。
     /// </summary>
     public enum Word
