@@ -783,7 +783,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// DGDataManagerOnvif.4 の PackDataRow）と、呼び出し側の列ID一覧（403, 408, 422 …）から取った
         /// もの。名前付きの各IDは、作る列（DataGridColumnName、_CellStyleInfo・_Sort の有無）が
         /// 同じ数値の列定義に合うように割り当ててある。同じ値を持つ別名は、同じ switch に並ばない
-        /// ものだけ。DGDataManagerCGI.2 の数値の case（0, 2, 3, 19-321, 346）とは重ならない。
+        /// ものだけ。DGDataManagerCGI.DataTable の数値の case（0, 2, 3, 19-321, 346）とは重ならない。
         /// </summary>
         public static class DataGridColumnID {
             #region 行の詰め込み用（PackDataRow）

@@ -4,9 +4,9 @@
 // A number that the program's own code uses as a fixed role holds the name of that role:
 // - the numbered casts and cases: detection (MainModel.DeviceDetect: 0 index, 2 new device, 3 IP, 4 model, 6 MAC,
 //   13 HTTP port, 15/16 user/password, 17 version, 18 serial, 19 title, 382 function bits, 399 ONVIF
-//   URI), the grid's numbered column switch (DGDataManagerCGI.2: 346 status) and the device-list export
+//   URI), the grid's numbered column switch (DGDataManagerCGI.DataTable: 346 status) and the device-list export
 //   (SaveCameraList, MainModel.CameraListSave: its casts and formats, e.g. the hashed user/password pairs);
-// - the export's number -> word id label switch (DGDataManagerCGI.5): the word id's name in
+// - the export's number -> word id label switch (DGDataManagerCGI.DevPropWords): the word id's name in
 //   DGDataManager.WordIds is the role (the comment beside each such line gives it). The slot holds the
 //   name LoadCameraList (MainModel.CameraListRead) reads for that role, so the exported column loads back; where the
 //   loader has none, the name the detection, get-data or settings code writes for it. A slot whose current

@@ -158,7 +158,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         /// <summary>
         /// User accounts: the camera-settings page (CameraSettingManagerCGI, menu UserAuth) writes and reads them as AE_METHOD,
         /// AE_WIDTH, AE_DISTANCE/AE_HEIGHT/AE_POSITION and _1.._17, labelled 11260001, 11260002, 11260003+n, 11260021+n,
-        /// 11260039+n → the device-list file's label switch (DGDataManagerCGI.5) gives those words, in that order, to
+        /// 11260039+n → the device-list file's label switch (DGDataManagerCGI.DevPropWords) gives those words, in that order, to
         /// SaveCameraList's 212..267, which LoadCameraList reads as UserAuth, User01Name/User01Password/User01Level …
         /// User18Level.
         /// </summary>
