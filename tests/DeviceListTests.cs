@@ -153,7 +153,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
                 Assert.Equal(new[] { DeviceJobs.Id(model, gate) }, model.MakeTargetDeviceList(true, true, true, 0, false).Select(d => d.Id));
                 // FilterManager searches the list's String and StringGroup columns; the title column (447) is made as
-                // TEXT (DGDataManagerONVIF.7.cs). Column definitions hold WPF values, which Mono can't make.
+                // TEXT (DGDataManagerOnvif.FirmwareAndAppColumns.cs). Column definitions hold WPF values, which Mono can't make.
                 Assert.Equal(DataGridCustomColumnData.ColumnType.String, DataGridCustomColumnData.ColumnType.TEXT);
             }
         }

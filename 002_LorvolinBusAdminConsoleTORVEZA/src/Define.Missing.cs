@@ -634,7 +634,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         
         /// <summary>
         /// 拡張アプリのソフトウェア更新ファイル確認一覧で行に付ける状態（TargetDeviceInfo.State）。
-        /// 一覧の状態付きチェック列は状態 2 の行だけチェックできる（DGDataManagerOnvif.4）ので、
+        /// 一覧の状態付きチェック列は状態 2 の行だけチェックできる（DGDataManagerOnvif.CellValuesAndTargetRows）ので、
         /// 更新対象の ENABLED は 2。他の2つは 0 から順。
         /// </summary>
         public static class DataGridState {
@@ -780,7 +780,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// データグリッドの列ID。列IDの一覧（List&lt;int&gt;）を受けた DGDataManager が、この値ごとに
         /// 列を作り（MakeDataTable）、列定義を作り、行を詰める（PackDataRow）。値は数値で書かれた
         /// 対の実装（DGDataManagerOnvif / DGDataManagerCGI の列定義の switch と
-        /// DGDataManagerOnvif.4 の PackDataRow）と、呼び出し側の列ID一覧（403, 408, 422 …）から取った
+        /// DGDataManagerOnvif.CellValuesAndTargetRows の PackDataRow）と、呼び出し側の列ID一覧（403, 408, 422 …）から取った
         /// もの。名前付きの各IDは、作る列（DataGridColumnName、_CellStyleInfo・_Sort の有無）が
         /// 同じ数値の列定義に合うように割り当ててある。同じ値を持つ別名は、同じ switch に並ばない
         /// ものだけ。DGDataManagerCGI.DataTable の数値の case（0, 2, 3, 19-321, 346）とは重ならない。
@@ -980,7 +980,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
             public const int Kazool_AppVer = 510;
             public const int Kazool_Nickname = 511;
             public const int Kazool_GroupName = 512;
-            /// <summary>AIプロセッサキー。AIアプリ1-5（514-518、DGDataManagerONVIF.7）の直前の 513。</summary>
+            /// <summary>AIプロセッサキー。AIアプリ1-5（514-518、DGDataManagerOnvif.FirmwareAndAppColumns）の直前の 513。</summary>
             public const int AiProcessorKey = 513;
             public const int AiApplication1 = 514;
             public const int AiApplication2 = 515;
