@@ -260,7 +260,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 unconnectedStep1Visibility = value;
-                RaisePropertyChanged("Step1Visibility");
+                RaisePropertyChanged("UnconnectedStep1Visibility");
             }
         }
         #endregion
@@ -305,7 +305,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             set
             {
                 sectionIsChecked = value;
-                RaisePropertyChanged("OfflineIsChecked");
+                RaisePropertyChanged("SectionIsChecked");
                 if (value)
                 {
                     AllProjectVisibility = Visibility.Hidden;
