@@ -59,7 +59,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         #region Upload a file
 
         /// <summary>
-        /// StartUploadFile (MainController_Discovery): the upload view's category and file, the
+        /// StartUploadFile (MainController.UploadFirmwareAndOnvifWindows): the upload view's category and file, the
         /// checked devices, the check of the chosen file of the setup folder (a group file is refused
         /// for cameras, message 900306104), then FileUploadModel: the device stores the file with the
         /// view's flags, a device whose password is wrong fails, and the result log names each column

@@ -18,7 +18,7 @@ using Xunit;
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// The firmware jobs as MainController joins them (MainController_Discovery.cs): version-up of the
+    /// The firmware jobs as MainController joins them (MainController.UploadFirmwareAndOnvifWindows.cs): version-up of the
     /// listed devices, download of new firmware from the maker's server, and the CU980 version-up.
     /// </summary>
     public class FirmwareTests

@@ -122,7 +122,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         
         /// <summary>
         /// 拡張アプリ一覧の絞込みに使う設定メニューID（ExtAppSupportDataClass.MakeExtAppComboList /
-        /// MakeExtAppDic）。拡張ソフトの各画面は 18-22, 24 で一覧を取る（MainController.Camera）。
+        /// MakeExtAppDic）。拡張ソフトの各画面は 18-22, 24 で一覧を取る（MainController.ProgressCallbacksAndControlBar）。
         /// </summary>
         public enum CapNaviMenuIDs {
             /// <summary>アプリインストール・更新（18）</summary>

@@ -1,7 +1,7 @@
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
 {
     /// <summary>
-    /// 拡張ソフト管理（MainController_ExtSoft）の文言ID。MainController.WordIds と同じ文言はその番号。
+    /// 拡張ソフト管理（MainController.ExtSoft）の文言ID。MainController.WordIds と同じ文言はその番号。
     /// </summary>
     public static class WordResources
     {
