@@ -467,15 +467,15 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             ReflectDevListStatus();
 
             // 一括設定直前の設定状態取得
-            bool allTargetsSetInformationGetFailed = false;
+            bool existsDev = false;
 
             List<ViewItemData> data = _mainModel.GetItemData_CameraSettingMainView(
-                ref allTargetsSetInformationGetFailed,
+                ref existsDev,
                 onlyONVIF,
                 targetIDList);
 
             // 対象機器チェック
-            if (allTargetsSetInformationGetFailed == false)
+            if (existsDev == false)
             {
                 MsgDeviceNone("");
                 return;
