@@ -9,7 +9,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <summary>
         /// 再設定ウィザードのサーバ接続方法（"DHCP" / "ADVANCED"）
         /// </summary>
-        ReworkConnectMode = 10351,
+        ReworkConnectMode = (int)Define.ItemID.ReworkWizard_ConnectMode,
 
         /// <summary>
         /// エッジコンテナ画面へ渡す選択中の機種ID

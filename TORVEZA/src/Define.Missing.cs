@@ -273,13 +273,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// </summary>
         public static class AcEventId {
             /// <summary>『削除開始』: 登録キーの削除</summary>
-            public const int ExtApp_StartDel_Click = 1098; // TORVEZA_EventID.ExtApp_DeleteKey
+            public const int ExtApp_StartDel_Click = (int)TORVEZA_EventID.ExtApp_DeleteKey;
             
             /// <summary>『アンインストール開始』</summary>
-            public const int ExtApp_StartUninstall_Click = 1097; // TORVEZA_EventID.ExtApp_Uninstall
+            public const int ExtApp_StartUninstall_Click = (int)TORVEZA_EventID.ExtApp_Uninstall;
             
             /// <summary>編集エリアの位置合わせ: アンインストール欄へスクロール</summary>
-            public const int ExtApp_Reset_Scroll = 1125; // TORVEZA_EventID.ExtUninstApp_ReloacteScroll
+            public const int ExtApp_Reset_Scroll = (int)TORVEZA_EventID.ExtUninstApp_ReloacteScroll;
         }
         
         /// <summary>
@@ -289,18 +289,18 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// </summary>
         public enum AdminConsoleEventType {
             /// <summary>確定（自社カメラ用の拡張アプリ、AIリレー）</summary>
-            ProAppConfirm = 1092, // TORVEZA_EventID.ExtApp_OpenBrowser
+            ProAppConfirm = (int)TORVEZA_EventID.ExtApp_OpenBrowser,
             
             /// <summary>確定（選択ID 98 人流計数データ確認）</summary>
-            AiCameraConfirm = 1118, // TORVEZA_EventID.ExtApp_OpenKazoolSetting
+            AiCameraConfirm = (int)TORVEZA_EventID.ExtApp_OpenKazoolSetting,
             
             /// <summary>確定（選択ID 99 LPR調整アシスト）</summary>
-            EyeAppConfirm = 1108, // TORVEZA_EventID.ExtApp_NumCatchOpenConfirm
+            EyeAppConfirm = (int)TORVEZA_EventID.ExtApp_NumCatchOpenConfirm,
             
             /// <summary>
             /// 切り替え表示用Boxの位置合わせ（拡張アプリ設定の欄へスクロール）。
             /// </summary>
-            ReLoacteExtEditPageScroll = 1126, // TORVEZA_EventID.ExtSettingApp_ReloacteScroll
+            ReLoacteExtEditPageScroll = (int)TORVEZA_EventID.ExtSettingApp_ReloacteScroll,
         }
         
         /// <summary>
@@ -308,7 +308,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// </summary>
         public enum AC_ADMIN_CONSOLE_EVENT_ID {
             /// <summary>グローバルイベント「ClickCameraSettingDevConfigurationDeviceEvent」(1054)</summary>
-            CLICK_CAMERASETTINGDEV_EVENT = 1054, // TORVEZA_EventID.CamSetting_SelectRowChange
+            CLICK_CAMERASETTINGDEV_EVENT = (int)TORVEZA_EventID.CamSetting_SelectRowChange,
         }
         
         /// <summary>
@@ -320,9 +320,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         public enum eAdminConsoleEventID {
             FlyoutBtnCommandProcess = 1070, // MessageEventID.FirmFolderPathUpdate2
             
-            OkCommandProcess = 1001, // TORVEZA_EventID.ProgressWindow_Ok
+            OkCommandProcess = (int)TORVEZA_EventID.ProgressWindow_Ok,
             
-            CancelCommandProcess = 1002, // TORVEZA_EventID.ProgressWindow_Cancel
+            CancelCommandProcess = (int)TORVEZA_EventID.ProgressWindow_Cancel,
         }
         
         #endregion
@@ -336,16 +336,16 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// </summary>
         public enum eItemID {
             /// <summary>更新対象の列ID一覧</summary>
-            ListObject = 10114, // ItemID.DeviceListView_ColIDList
+            ListObject = (int)ItemID.DeviceListView_ColIDList,
             
             /// <summary>DataGridのカラムリスト情報</summary>
-            DataGlidCustomList = 10115, // ItemID.DeviceListView_ColumnList
+            DataGlidCustomList = (int)ItemID.DeviceListView_ColumnList,
             
             /// <summary>DataGridの有効情報</summary>
-            Datable = 10116, // ItemID.DeviceListView_DataTable
+            Datable = (int)ItemID.DeviceListView_DataTable,
             
             /// <summary>進捗更新タイマーの開始（値は読まない）</summary>
-            ValObject = 10118, // ItemID.DeviceListView_ProgUpdate
+            ValObject = (int)ItemID.DeviceListView_ProgUpdate,
         }
         
         /// <summary>
@@ -354,15 +354,15 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// </summary>
         public enum ViewItemDataID {
             /// <summary>デバイス情報</summary>
-            DeviceDataTable = 10116, // ItemID.DeviceListView_DataTable
+            DeviceDataTable = (int)ItemID.DeviceListView_DataTable,
             
-            UserName_Camera = 10342, // ItemID.AdminInitSet_CamUser
+            UserName_Camera = (int)ItemID.AdminInitSet_CamUser,
             
-            Password_Camera = 10343, // ItemID.AdminInitSet_CamPass
+            Password_Camera = (int)ItemID.AdminInitSet_CamPass,
             
-            UserName_Recorder = 10344, // ItemID.AdminInitSet_RecUser
+            UserName_Recorder = (int)ItemID.AdminInitSet_RecUser,
             
-            Password_Recorder = 10345, // ItemID.AdminInitSet_RecPass
+            Password_Recorder = (int)ItemID.AdminInitSet_RecPass,
         }
         
         /// <summary>
@@ -371,10 +371,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// </summary>
         public enum CAMERA_SETTING_DEV_LIST_DATA_ID {
             /// <summary>ユーザ設定列データ</summary>
-            USER_SETTING_DATA_COLUMN_LIST = 10115, // ItemID.DeviceListView_ColumnList
+            USER_SETTING_DATA_COLUMN_LIST = (int)ItemID.DeviceListView_ColumnList,
             
             /// <summary>デバイス情報リスト</summary>
-            DEVICE_DATA_TABLE = 10116, // ItemID.DeviceListView_DataTable
+            DEVICE_DATA_TABLE = (int)ItemID.DeviceListView_DataTable,
         }
         
         /// <summary>
@@ -383,60 +383,60 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// </summary>
         public static class EditViewItemID {
             /// <summary>機器の拡張ソフト情報</summary>
-            public const int ExtSoftDevData = 10244; // ItemID.ExtSoftCommon_DevData
+            public const int ExtSoftDevData = (int)ItemID.ExtSoftCommon_DevData;
             
-            public const int ExtAppMrpId = 10245; // ItemID.ExtSoftCommon_MPRID
+            public const int ExtAppMrpId = (int)ItemID.ExtSoftCommon_MPRID;
             
-            public const int ExtAppMrpIdEnable = 10246; // ItemID.ExtSoftCommon_MPRIDEnable
+            public const int ExtAppMrpIdEnable = (int)ItemID.ExtSoftCommon_MPRIDEnable;
             
             /// <summary>拡張アプリ選択状態</summary>
-            public const int ExtAppExtSelectId = 10247; // ItemID.ExtSoftCommon_SelectExtKindID
+            public const int ExtAppExtSelectId = (int)ItemID.ExtSoftCommon_SelectExtKindID;
             
             /// <summary>拡張アプリコンボ</summary>
-            public const int ExtAppExtSelectItem = 10248; // ItemID.ExtSoftCommon_ExtKindItem
+            public const int ExtAppExtSelectItem = (int)ItemID.ExtSoftCommon_ExtKindItem;
             
-            public const int ExtAppAplCamera1Check = 10276; // ItemID.ExtSoftUnInstall_chkAplCamera1
+            public const int ExtAppAplCamera1Check = (int)ItemID.ExtSoftUnInstall_chkAplCamera1;
             
-            public const int ExtAppAplCamera2Check = 10277; // ItemID.ExtSoftUnInstall_chkAplCamera2
+            public const int ExtAppAplCamera2Check = (int)ItemID.ExtSoftUnInstall_chkAplCamera2;
             
-            public const int ExtAppAplCamera3Check = 10278; // ItemID.ExtSoftUnInstall_chkAplCamera3
+            public const int ExtAppAplCamera3Check = (int)ItemID.ExtSoftUnInstall_chkAplCamera3;
             
-            public const int ExtAppAplCamera4Check = 10279; // ItemID.ExtSoftUnInstall_chkAplCamera4
+            public const int ExtAppAplCamera4Check = (int)ItemID.ExtSoftUnInstall_chkAplCamera4;
             
-            public const int ExtAppPtnCamera1Check = 10280; // ItemID.ExtSoftUnInstall_chkPtnCamera1
+            public const int ExtAppPtnCamera1Check = (int)ItemID.ExtSoftUnInstall_chkPtnCamera1;
             
-            public const int ExtAppPtnCamera2Check = 10281; // ItemID.ExtSoftUnInstall_chkPtnCamera2
+            public const int ExtAppPtnCamera2Check = (int)ItemID.ExtSoftUnInstall_chkPtnCamera2;
             
-            public const int ExtAppPtnCamera3Check = 10282; // ItemID.ExtSoftUnInstall_chkPtnCamera3
+            public const int ExtAppPtnCamera3Check = (int)ItemID.ExtSoftUnInstall_chkPtnCamera3;
             
-            public const int ExtAppPtnCamera4Check = 10283; // ItemID.ExtSoftUnInstall_chkPtnCamera4
+            public const int ExtAppPtnCamera4Check = (int)ItemID.ExtSoftUnInstall_chkPtnCamera4;
             
             /// <summary>カメラ１～４ チェック状態（MainModel の ChkCamera1～4）</summary>
-            public const int ExtAppOtherCame1Check = 10284; // ItemID.ExtSoftUnInstall_chkCamera1
+            public const int ExtAppOtherCame1Check = (int)ItemID.ExtSoftUnInstall_chkCamera1;
             
-            public const int ExtAppOtherCame2Check = 10285; // ItemID.ExtSoftUnInstall_chkCamera2
+            public const int ExtAppOtherCame2Check = (int)ItemID.ExtSoftUnInstall_chkCamera2;
             
-            public const int ExtAppOtherCame3Check = 10286; // ItemID.ExtSoftUnInstall_chkCamera3
+            public const int ExtAppOtherCame3Check = (int)ItemID.ExtSoftUnInstall_chkCamera3;
             
-            public const int ExtAppOtherCame4Check = 10287; // ItemID.ExtSoftUnInstall_chkCamera4
+            public const int ExtAppOtherCame4Check = (int)ItemID.ExtSoftUnInstall_chkCamera4;
             
             /// <summary>拡張アプリ影響機器（拡張アプリの辞書）</summary>
-            public const int AiRelayAppPrmDicEvent = 10288; // ItemID.ExtSoftUnInstall_AiRelayAllList
+            public const int AiRelayAppPrmDicEvent = (int)ItemID.ExtSoftUnInstall_AiRelayAllList;
             
             /// <summary>AI処理中継アプリの選択リスト</summary>
-            public const int AiRelayAppPrmSelectedEvent = 10289; // ItemID.ExtSoftUnInstall_AiRelaySelectedList
+            public const int AiRelayAppPrmSelectedEvent = (int)ItemID.ExtSoftUnInstall_AiRelaySelectedList;
             
-            public const int AiRelayAppComboBoxSelectedId = 10290; // ItemID.ExtSoftUnInstall_AiRelaySelectExtKindID
+            public const int AiRelayAppComboBoxSelectedId = (int)ItemID.ExtSoftUnInstall_AiRelaySelectExtKindID;
             
-            public const int AiRelayAppComboBoxItems = 10291; // ItemID.ExtSoftUnInstall_AiRelayExtKindItem
+            public const int AiRelayAppComboBoxItems = (int)ItemID.ExtSoftUnInstall_AiRelayExtKindItem;
             
-            public const int AiRelayAppAplCamera2Check = 10292; // ItemID.ExtSoftUnInstall_chkAiRelayCamera2
+            public const int AiRelayAppAplCamera2Check = (int)ItemID.ExtSoftUnInstall_chkAiRelayCamera2;
             
-            public const int AiRelayAppAplCamera3Check = 10293; // ItemID.ExtSoftUnInstall_chkAiRelayCamera3
+            public const int AiRelayAppAplCamera3Check = (int)ItemID.ExtSoftUnInstall_chkAiRelayCamera3;
             
-            public const int AiRelayAppAplCamera4Check = 10294; // ItemID.ExtSoftUnInstall_chkAiRelayCamera4
+            public const int AiRelayAppAplCamera4Check = (int)ItemID.ExtSoftUnInstall_chkAiRelayCamera4;
             
-            public const int AiRelayAppUninstallCheck = 10295; // ItemID.ExtSoftUnInstall_chkAiRelayUninstallCheck
+            public const int AiRelayAppUninstallCheck = (int)ItemID.ExtSoftUnInstall_chkAiRelayUninstallCheck;
         }
         
         #endregion
@@ -702,9 +702,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// （ErrCode）として返るので、成功は 0、該当機器無しは 6。
         /// </summary>
         public enum eMacIPSetResult {
-            Success = 0, // ErrCode.OK
+            Success = (int)ErrCode.OK,
             
-            NotFound = 6, // ErrCode.MacIpAssign_NoTargetDevice
+            NotFound = (int)ErrCode.MacIpAssign_NoTargetDevice,
         }
         
         /// <summary>
@@ -741,10 +741,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
         /// </summary>
         public enum ExtAppIDs {
             /// <summary>人流計数データ確認（XAE300W 等、拡張アプリ設定のみ）</summary>
-            ConfirmPeopleCountData = 98, // ExtSoftSettingKind.KazoolSetting
+            ConfirmPeopleCountData = (int)ExtSoftSettingKind.KazoolSetting,
             
             /// <summary>LPR調整アシスト（XAE202W、拡張アプリ設定とエッジコンテナ設定）</summary>
-            LPRAdjustmentAssist = 99, // ExtSoftSettingKind.AINumberCatchAnalys
+            LPRAdjustmentAssist = (int)ExtSoftSettingKind.AINumberCatchAnalys,
         }
         
         /// <summary>
