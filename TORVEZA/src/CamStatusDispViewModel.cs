@@ -18,7 +18,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// <summary>
         /// オフライン解析用に選択したフォルダの項目ID（MainModel.SetItemData_CamStatusDispView）
         /// </summary>
-        private const int ITEM_LOGANALYSIS_SELECTFOLDER = 10438;
+        private const int ITEM_LOGANALYSIS_SELECTFOLDER = (int)Define.ItemID.LogAnalysis_SaveFolderLocation;
 
         /// <summary>
         /// 画面の基準幅
@@ -73,7 +73,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// </summary>
         public bool IsLogAnalysisMode
         {
-            get { return this._initMode == 1 || this._initMode == 8120053; }
+            get { return this._initMode == Define.LOGANALYSIS_NORMALMODEL || this._initMode == Define.LOGANALYSIS_ADMINMODEL; }
         }
 
         /// <summary>
