@@ -123,7 +123,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         {
             // A direct cast, so a DataContext of any other type throws here; a null DataContext
             // passes and is checked below.
-            DeviceListSubWindowViewModel dltdvm = (DeviceListSubWindowViewModel)this.DataContext;
+            DeviceListSubWindowViewModel viewModel = (DeviceListSubWindowViewModel)this.DataContext;
 
             // SelectedIndex is -1 when nothing is selected; the indexing further down needs a
             // valid row.
@@ -140,7 +140,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // Reassigns the same index so the selection stays on the row just made current.
                 this.dg_DeviceList.SelectedIndex = this.dg_DeviceList.SelectedIndex;
                 //更新ダイアログ
-                if (dltdvm != null)
+                if (viewModel != null)
                 {
                     // Items are assumed to be DataRowView, so the grid must be bound to a
                     // DataTable or DataView.
@@ -149,10 +149,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     {
                         // The first column of the underlying row is taken as the device ID handed
                         // to the view model.
-                        dltdvm.SelectModelListID = mSelectItem.Row.ItemArray[0].ToString();
+                        viewModel.SelectModelListID = mSelectItem.Row.ItemArray[0].ToString();
                         // Called only after the ID is set, so the view model works with the new
                         // selection.
-                        dltdvm.ChangedSelectDeviceData();
+                        viewModel.ChangedSelectDeviceData();
                     }
                 }
             }
