@@ -70,17 +70,17 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // The scan is in array order and stops at the first hit, so if several entries share
             // the same FuncId only the earliest one is returned. An empty array falls straight
             // through to the default value.
-            foreach (ExtensionAppInfo ojb in extAppInfo)
+            foreach (ExtensionAppInfo extParam in extAppInfo)
             {
                 // Uses the same decimal-text comparison as ExtSoftAppFuncIdCheck, so both methods
                 // agree on which entry counts as a match; changing the format here without
                 // changing it there would let them disagree.
-                if (funcId.ToString() == ojb.FuncId)
+                if (funcId.ToString() == extParam.FuncId)
                 {
                     // ExtensionAppInfo is treated as a value-typed record by the summary, so the
                     // returned value is the entry's contents, and changing it afterwards does not
                     // touch the array held by devData.
-                    cmp = ojb;
+                    cmp = extParam;
                     return cmp;
                 }
             }
