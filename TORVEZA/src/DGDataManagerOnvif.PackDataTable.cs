@@ -132,8 +132,6 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     {
                         break;
                     }
-                    StringBuilder tmpSb = new StringBuilder();
-                    ExtensionAppInfo tmpEext = new ExtensionAppInfo();
                     switch (i)
                     {
                         #region preAction
