@@ -153,7 +153,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         case (int)DevSettingData.DeviceProperty.DG_CHECK:
                             {
                                 readData.GetItemValue(DevSettingData.DeviceProperty.DG_CHECK, ref objVal);
-                                row[DevSettingData.DeviceProperty.DG_CHECK.ToString().ToString()] = objVal;
+                                row[DevSettingData.DeviceProperty.DG_CHECK.ToString()] = objVal;
                                 string pre = "{0}{1}";
                                 string key1 = string.Format(pre,
                                                             DevSettingData.DeviceProperty.DG_CHECK.ToString(),
