@@ -790,7 +790,6 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 }
 
                 UploadActionStatus = ActionStatusT.Running;
-                int tmp = (int)WordId.WID_90001_39;
                 // IsLearning is true only while the phase after upload is reporting.
                 // StopUploadCommandProcess reads it to choose which stop event to send.
                 IsLearning = !isUpload;
@@ -799,7 +798,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // completion handling are left untouched.
                 if (percent != -2)
                 {
-                    UploadRunningInfo = string.Format(SharedInstance.Wording.GetWord(tmp), calcProcess);
+                    UploadRunningInfo = string.Format(SharedInstance.Wording.GetWord((int)WordId.WID_90001_39), calcProcess);
                     UploadProcessValue = calcProcess;
                     // The upload phase reaching 100 only clears the text and keeps the status
                     // Running. The run is marked Runed only when the second phase reaches 100.
