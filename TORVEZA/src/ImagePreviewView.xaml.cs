@@ -27,7 +27,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             SizeChanged   += ImagePreviewView_WindowSizeChanged;
             Unloaded      += ImagePreviewView_Unloaded;
 
-            (cmbIntervalSec as AcWpfControl.ComboBoxCustom).SelectionChanged += cmb_SelectionChanged;
+            cmbIntervalSec.SelectionChanged += cmb_SelectionChanged;
 
             AcWpfControl.AcWpfUtility.SetBindControl(lblDispInfo  , TextBlock.TextProperty    , "DispModelInfo"   );
             AcWpfControl.AcWpfUtility.SetBindControl(lblDispInfo  , Control.MarginProperty    , "ControlMargin"   );
