@@ -323,13 +323,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                             // アプリのバージョンは制約内かチェックする
                             if ((dRestrictAplVerLower <= dInstallAplVer) && (dInstallAplVer <= restrictAplVerUpper))
                             {
-                                int tmpMessageId = 0;
+                                int number = 0;
                                 // A non-numeric message ID or install type becomes 0. The same
                                 // temporary is reused for both.
-                                int.TryParse(this._AppRestrictDataList[i].MessageID, out tmpMessageId);
-                                messageId = tmpMessageId;
-                                int.TryParse(this._AppRestrictDataList[i].InstallType, out tmpMessageId);
-                                installType = tmpMessageId;
+                                int.TryParse(this._AppRestrictDataList[i].MessageID, out number);
+                                messageId = number;
+                                int.TryParse(this._AppRestrictDataList[i].InstallType, out number);
+                                installType = number;
                                 msgInsertVersion = this._AppRestrictDataList[i].MsgInsertVersion;
                                 result = true;
                                 break;
@@ -349,11 +349,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// </summary>
         public double ChangeStringToDouble(string targetNum)
         {
-            Double val16to10 = double.NaN;
+            Double value = double.NaN;
 
-            double.TryParse(targetNum, out val16to10);
+            double.TryParse(targetNum, out value);
 
-            return val16to10;
+            return value;
         }
 
         /// <summary>拡張機能の制約情報タイトル</summary>
