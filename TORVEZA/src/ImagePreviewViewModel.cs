@@ -232,12 +232,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     case (int)AdminConsoleItems.ID_PreviewCanvasImageInfoVer:
                         // Value must be a non-null string here, because Length is read without a
                         // check.
-                        string nullableVersion = (string)itemData.Value;
+                        string version = (string)itemData.Value;
                         // An empty version keeps the previous version text. For example, "1.2"
                         // becomes "v1.2".
-                        if (nullableVersion.Length > 0)
+                        if (version.Length > 0)
                         {
-                            this._dispVersion = string.Format("v{0}", nullableVersion);
+                            this._dispVersion = string.Format("v{0}", version);
                             this.SetWord();
                         }
                         break;
