@@ -521,13 +521,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     if (fname != null)
                     {
                         bool stop = false;
-                        foreach (KeyValuePair<string, string> feed in fname)
+                        foreach (KeyValuePair<string, string> rule in fname)
                         {
-                            if (feed.Key == "Path")
+                            if (rule.Key == "Path")
                             {
                                 // The Path rule checks the full path, so a "type" anywhere in the
                                 // folder names also excludes the file.
-                                if (!f.Contains(feed.Value))
+                                if (!f.Contains(rule.Value))
                                 {
                                     // パスに含まれていなければもう1個のコメントを確認
                                     continue;
@@ -542,7 +542,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
                             // This check runs for the File rule only. For the Path rule, both
                             // branches above leave the iteration before reaching it.
-                            if (fname2.ToLower().Contains(feed.Value))
+                            if (fname2.ToLower().Contains(rule.Value))
                             {
                                 stop = true;
                                 break;
