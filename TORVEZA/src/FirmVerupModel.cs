@@ -92,7 +92,6 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             DeviceCtrl deviceCtrl = new DeviceCtrl();
 
             object[] threadParm;
-            List<Thread> lstThreadSpawn = new List<Thread>();
             // One slot per parallel worker for transfer and one for confirmation; a slot is reused
             // only once its thread has stopped.
             Thread[] workerSendFirm = new Thread[DeviceCtrl.ExecutiveParallelCount];

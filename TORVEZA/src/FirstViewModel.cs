@@ -698,7 +698,6 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
             //NIC情報格納
             _nicData = new NetworkCardDataClass();
-            List<NetworkInterfaceInfo> nicInfos = _nicData.NicList;
 
             this.NetworkCardItems = new List<ComboItemInfo>();
             int CNT = 0;

@@ -115,8 +115,7 @@ namespace IctConsole.ViewSubPage.ONVIFMainte
                     // closes before any camera has answered; results arrive later through
                     // deleteCameraAndShowMessage. All tasks share the one local message passed by
                     // ref.
-                    Task<int> task2 = Task.Run(() => _devCtrl.ONVIFCameraReset(OnvifDeviceCtrl.CameraResetType.SWreset, dev, ref message));
-                    int DevIndex = dev.Id;
+                    Task.Run(() => _devCtrl.ONVIFCameraReset(OnvifDeviceCtrl.CameraResetType.SWreset, dev, ref message));
 
                 }
 
@@ -157,9 +156,7 @@ namespace IctConsole.ViewSubPage.ONVIFMainte
                     _devCtrl = new OnvifDeviceCtrl();
                     _devCtrl.deleteCameraCallbackPointer += deleteCameraAndShowMessage;
 
-                    Task<int> task2 = Task.Run(() => _devCtrl.ONVIFCameraReset(OnvifDeviceCtrl.CameraResetType.HWreset, dev, ref message));
-
-                    int DevIndex = dev.Id;
+                    Task.Run(() => _devCtrl.ONVIFCameraReset(OnvifDeviceCtrl.CameraResetType.HWreset, dev, ref message));
                 }
 
                 CallbackPointer(-1);
@@ -196,9 +193,7 @@ namespace IctConsole.ViewSubPage.ONVIFMainte
                     _devCtrl = new OnvifDeviceCtrl();
                     _devCtrl.deleteCameraCallbackPointer += deleteCameraAndShowMessage;
 
-                    Task<int> task2 = Task.Run(() => _devCtrl.ONVIFCameraReset(OnvifDeviceCtrl.CameraResetType.Reboot, dev, ref message));
-
-                    int DevIndex = dev.Id;
+                    Task.Run(() => _devCtrl.ONVIFCameraReset(OnvifDeviceCtrl.CameraResetType.Reboot, dev, ref message));
                 }
 
                 CallbackPointer(-1);
