@@ -153,7 +153,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // example, 2500 bytes gives 3 blocks, and the last one is 452 bytes.
             int bKotowari = pbyData.Length / FILESENDBYTE;
 
-            int nSnd;
+            int nRead;
 
             int size = FILESENDBYTE;
 
@@ -164,7 +164,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
 
             byte[] buffer = new byte[16];
-            int size2 = 0;
+            int receivedSize = 0;
             bool bTimeOut = false;
             TcpClient tcpClient = null;
             NetworkStream networkStream = null;
@@ -199,16 +199,16 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // chunk ends in LF with no further data pending.
                 do
                 {
-                    nSnd = networkStream.Read(array, 0, array.Length);
-                    if (nSnd == 0)
+                    nRead = networkStream.Read(array, 0, array.Length);
+                    if (nRead == 0)
                     {
                         bTimeOut = true;
                         break;
                     }
 
-                    memoryStream.Write(array, 0, nSnd);
-                    size2 += nSnd;
-                } while (networkStream.DataAvailable || array[nSnd - 1] != 10);
+                    memoryStream.Write(array, 0, nRead);
+                    receivedSize += nRead;
+                } while (networkStream.DataAvailable || array[nRead - 1] != 10);
 
                 buffer = memoryStream.GetBuffer();
 
@@ -250,7 +250,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     {
                         FirmUpResult = (int)CU980ResultID.DeviceTimeOut;
                     }
-                    else if (size2 == 4)
+                    else if (receivedSize == 4)
                     {
                         // An unrecognized status byte inside a well-formed reply leaves
                         // FirmUpResult unchanged.
