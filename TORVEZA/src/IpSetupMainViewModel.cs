@@ -304,10 +304,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 			// This runs after every SetItemData call, so _iPSettableMinStr and _iPSettableMaxStr
 			// must already be set by this call or an earlier one. If neither has ever been set,
 			// Split on null throws.
-			String[] data4 = _iPSettableMinStr.Split(new String[] { "." }, StringSplitOptions.None);
-			inputLimitSettings.MinNum = int.Parse(data4[3]);
-			String[] data5 = _iPSettableMaxStr.Split(new String[] { "." }, StringSplitOptions.None);
-			inputLimitSettings.MaxNum = int.Parse(data5[3]);
+			String[] settableMinSplit = _iPSettableMinStr.Split(new String[] { "." }, StringSplitOptions.None);
+			inputLimitSettings.MinNum = int.Parse(settableMinSplit[3]);
+			String[] settableMaxSplit = _iPSettableMaxStr.Split(new String[] { "." }, StringSplitOptions.None);
+			inputLimitSettings.MaxNum = int.Parse(settableMaxSplit[3]);
 			this.InputLimitStartIPAddr_4 = inputLimitSettings;
 		}
 
