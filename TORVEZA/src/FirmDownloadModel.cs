@@ -104,8 +104,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
 
             // 処理終了待ち → イベント登録(非同期で待機)
-            Task task4 = Task.WhenAll(taskList.ToArray());
-            await task4;
+            await Task.WhenAll(taskList.ToArray());
             // This check covers the case where every device was cancelled; otherwise the last
             // completed download raises the end callback.
             if (_terminatCnt >= _devInfoList.Count)
