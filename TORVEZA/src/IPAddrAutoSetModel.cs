@@ -33,7 +33,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         private int _autoSetStartIP;
         private int _autoSetOrder;
         private int _autoSetHttp;
-        private int _autoSetHttp2;
+        private int _autoSetHttps;
         private int _myIPAddr;
         private int _mySubnet;
         private int _myGateway;
@@ -48,19 +48,19 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             _autoSetStartIP = 0;
             _autoSetOrder = 0;
             _autoSetHttp = 0;
-            _autoSetHttp2 = 0;
+            _autoSetHttps = 0;
             _myIPAddr = 0;
             _mySubnet = 0;
             _myGateway = 0;
         }
 
-        public void InitializeIPAddrAutoSet(Dictionary<int, DevSettingData> devDataDic, int autoSetStartIP, int autoSetOrder, int autoSetHttp, int autoSetHttp2, int myIPAddr, int mySubnet, int myGateway)
+        public void InitializeIPAddrAutoSet(Dictionary<int, DevSettingData> devDataDic, int autoSetStartIP, int autoSetOrder, int autoSetHttp, int autoSetHttps, int myIPAddr, int mySubnet, int myGateway)
         {
             _devDataDic = devDataDic;
             _autoSetStartIP = autoSetStartIP;
             _autoSetOrder = autoSetOrder;
             _autoSetHttp = autoSetHttp;
-            _autoSetHttp2 = autoSetHttp2;
+            _autoSetHttps = autoSetHttps;
             _myIPAddr = myIPAddr;
             _mySubnet = mySubnet;
             _myGateway = myGateway;
@@ -425,7 +425,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     // HTTPS devices take the second port setting.
                     if (true == devData.HttpsState)
                     {
-                        httpAutoPort = _autoSetHttp2;
+                        httpAutoPort = _autoSetHttps;
                     }
                     else
                     {
