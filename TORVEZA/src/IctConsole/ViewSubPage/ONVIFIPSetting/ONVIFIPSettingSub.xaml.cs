@@ -253,7 +253,7 @@ namespace IctConsole.ViewSubPage.ONVIFIPSetting
         }
 
         /// <summary>IP形式最初の文字列をintに変換し、0-255の値をあるか判定する関数</summary>
-        private bool is1to255(string ipAddrBlockStr)
+        private bool is0to255(string ipAddrBlockStr)
         {
             // Any block from 0 through 255 passes; empty or non-numeric text fails through the
             // parse exception.
@@ -326,8 +326,8 @@ namespace IctConsole.ViewSubPage.ONVIFIPSetting
                 }
 
                 // IPアドレス、サブネットマスクアドレスのチェック
-                if (!is1to255(IPaddrBox1.Text) || !is1to255(IPaddrBox2.Text) || !is1to255(IPaddrBox3.Text) || !is1to255(IPaddrBox4.Text)
-                        || !is1to255(NetMaskBox1.Text) || !is1to255(NetMaskBox2.Text) || !is1to255(NetMaskBox3.Text) || !is1to255(NetMaskBox4.Text))
+                if (!is0to255(IPaddrBox1.Text) || !is0to255(IPaddrBox2.Text) || !is0to255(IPaddrBox3.Text) || !is0to255(IPaddrBox4.Text)
+                        || !is0to255(NetMaskBox1.Text) || !is0to255(NetMaskBox2.Text) || !is0to255(NetMaskBox3.Text) || !is0to255(NetMaskBox4.Text))
                 {
                     message = SharedInstance.Wording.GetWord(20000022);
                     System.Windows.Forms.MessageBox.Show(message, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None);
@@ -338,7 +338,7 @@ namespace IctConsole.ViewSubPage.ONVIFIPSetting
                 if ((!string.IsNullOrEmpty(GatewayBox1.Text)) || (!string.IsNullOrEmpty(GatewayBox2.Text) ||
                         (!string.IsNullOrEmpty(GatewayBox3.Text)) || (!string.IsNullOrEmpty(GatewayBox4.Text))))
                 {
-                    if (!is1to255(GatewayBox1.Text) || !is1to255(GatewayBox2.Text) || !is1to255(GatewayBox3.Text) || !is1to255(GatewayBox4.Text))
+                    if (!is0to255(GatewayBox1.Text) || !is0to255(GatewayBox2.Text) || !is0to255(GatewayBox3.Text) || !is0to255(GatewayBox4.Text))
                     {
                         message = SharedInstance.Wording.GetWord(20000022);
                         System.Windows.Forms.MessageBox.Show(message, "", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.None);
