@@ -396,7 +396,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             var mAdminUser = new IconItemData("navigation_AdminUser", brush);           // 管理者ユーザー作成
             var mDownload = new IconItemData("navigation_Download", brush);             // 情報取得
             var mUpload = new IconItemData("navigation_Upload", brush);                 // 情報転送
-            var mDumpInfo = new IconItemData("navigation_FirmVerUp", brush);            // ファームウェア更新
+            var mFirmVerUp = new IconItemData("navigation_FirmVerUp", brush);           // ファームウェア更新
 
             // The restart menu reuses the Initialize icon.
             var mRestart = new IconItemData("navigation_Initialize", brush);               // 初期化
@@ -407,7 +407,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             contentAdminUser.Content = mAdminUser.Icon;
             contentDownload.Content = mDownload.Icon;
             contentUpload.Content = mUpload.Icon;
-            contentFirmVerUp.Content = mDumpInfo.Icon;
+            contentFirmVerUp.Content = mFirmVerUp.Icon;
             contentCamRestart.Content = mRestart.Icon;
 
             // From here on, the adapter icons and all pro-mode icons take the IconColorBase
