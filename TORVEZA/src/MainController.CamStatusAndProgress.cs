@@ -148,15 +148,15 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// </summary>
         private void ResetCapture(AdminConsoleEventArgs args)
         {
-            var message = SharedInstance.Wording.GetWord(Define.StringItem.StringItem_WID_11130047);
-            var caption = SharedInstance.Wording.GetWord(Define.StringItem.StringItem_WID_50029);
+            var caption = SharedInstance.Wording.GetWord(Define.StringItem.StringItem_WID_11130047);
+            var message = SharedInstance.Wording.GetWord(Define.StringItem.StringItem_WID_50029);
 
             // Result_Int of 0 asks the user to confirm before the result file is deleted. Any
             // other value deletes it straight away. Result_Bool tells the caller whether the
             // deletion happened.
             if (args.Result_Int == 0)
             {
-                if (MsgBoxInformation(message, caption, MessageBoxButton.YesNo) == MessageBoxResult.No)
+                if (MsgBoxInformation(caption, message, MessageBoxButton.YesNo) == MessageBoxResult.No)
                 {
                     args.Result_Bool = false;
                     return;
