@@ -535,18 +535,18 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                 switch(ncnt)
                                 {
                                     case 349:
-                                        string portNumber = (string)objVal;
-                                        // An empty port string is written as is. Only a non-empty
+                                        string mprId = (string)objVal;
+                                        // An empty MPR ID is written as is. Only a non-empty
                                         // one is split into groups of four with hyphens.
-                                        if(portNumber.Length > 0)
+                                        if(mprId.Length > 0)
                                         {
-                                            portNumber = Utility.Delimit4digitInHyphen(portNumber);
+                                            mprId = Utility.Delimit4digitInHyphen(mprId);
                                         }
-                                        sw.Write(string.Format("\t{0}", portNumber));
+                                        sw.Write(string.Format("\t{0}", mprId));
                                         break;
                                     case 350:
-                                        string protocolRadioButton = (string)objVal;
-                                        sw.Write(string.Format("\t{0}", protocolRadioButton));
+                                        string mprInfo = (string)objVal;
+                                        sw.Write(string.Format("\t{0}", mprInfo));
                                         break;
                                 }
                             }
