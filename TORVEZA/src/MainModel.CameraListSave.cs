@@ -324,9 +324,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                                 case 2:
                                     // Column 2 is exported as a yes/no word. The cast requires
                                     // GetItemValue to return a non-null bool for the main device.
-                                    object isFineMotionSupport = null;
-                                    data.GetItemValue((DevSettingData.DeviceProperty)ncnt, ref isFineMotionSupport);
-                                    if ((bool)isFineMotionSupport)
+                                    object isNewDevice = null;
+                                    data.GetItemValue((DevSettingData.DeviceProperty)ncnt, ref isNewDevice);
+                                    if ((bool)isNewDevice)
                                     {
                                         textnames = WordCtrl.GetWord(11130014);
                                     }
