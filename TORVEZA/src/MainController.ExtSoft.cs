@@ -580,11 +580,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
                 }
 
                 bool isCameraNetConnectionError = false;
-                int refreshInterval = 0;
-                // When this returns null, isCameraNetConnectionError and refreshInterval are set
+                int channelNo = 0;
+                // When this returns null, isCameraNetConnectionError and channelNo are set
                 // by reference. The error flag chooses between the network-error message and the
                 // general message below.
-                IProConfigurationToolStartUpClass StartCameraInfo = _mainModel.GetExtSet_IProConfiglStartUpClass(extAppKind, ref isCameraNetConnectionError, ref refreshInterval, blAiRelay);
+                IProConfigurationToolStartUpClass StartCameraInfo = _mainModel.GetExtSet_IProConfiglStartUpClass(extAppKind, ref isCameraNetConnectionError, ref channelNo, blAiRelay);
                 
                 if (StartCameraInfo != null) { // Success in carrying external app to execution targets.
                     var macAddress = StartCameraInfo.MacAddress;
@@ -655,7 +655,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
                         StartCameraInfo.OwnerWindowLeft = _mainWindow.Left;
                         StartCameraInfo.OwnerWindowWidth = _mainWindow.ActualWidth;
                         StartCameraInfo.OwnerWindowHeight = _mainWindow.ActualHeight;
-                        StartCameraInfo.ChannelNo = refreshInterval;
+                        StartCameraInfo.ChannelNo = channelNo;
                         OpenIProConfigurationToolProcess(StartCameraInfo);
                     }
 
