@@ -906,10 +906,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // batch as having an error device.
                 this.DevDataDic[devInfo.Id].SetItemValue(AcSettingCtrl.DevSettingData.DeviceProperty.ENABLE_CHANGE_FLAG, 2);
 
-                // GetProgressMessage takes the set id by ref, so it is passed in a local that
-                // always starts at 2.
-                int settingSetId = 2;   // 固定値で処理する
-                string msg = this.GetProgressMessage(devInfo, ref settingSetId);
+                // GetProgressMessage takes the device state by ref, so it is passed in a local
+                // that always starts at 2.
+                int state = 2;   // 固定値で処理する
+                string msg = this.GetProgressMessage(devInfo, ref state);
                 this.DevDataDic[devInfo.Id].SetItemValue(AcSettingCtrl.DevSettingData.DeviceProperty.TARGET_RESULT_MESSAGE, msg);
 
                 this._isExistErrDev = true;
