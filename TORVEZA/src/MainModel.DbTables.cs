@@ -62,13 +62,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     // Every matching row adds a name entry, but only the first row per recorder
                     // model sets its database id and wait times. Later rows for the same model
                     // leave those values unchanged.
-                    if (!_modelIdTbl_Rec.ContainsKey((int)mR))
+                    if (!_modelIdTbl_Rec.ContainsKey(mR))
                     {
-                        _modelIdTbl_Rec.Add((int)mR, id);
+                        _modelIdTbl_Rec.Add(mR, id);
                         int timeInternal = int.Parse(dr["timer_internal"].ToString());
                         int timeDisplay = int.Parse(dr["timer_display"].ToString());
-                        _firmUpWaitTimeTbl_Internal_Rec.Add((int)mR, timeInternal);
-                        _firmUpWaitTimeTbl_Display_Rec.Add((int)mR, timeDisplay);
+                        _firmUpWaitTimeTbl_Internal_Rec.Add(mR, timeInternal);
+                        _firmUpWaitTimeTbl_Display_Rec.Add(mR, timeDisplay);
                     }
                 }
             }
@@ -166,9 +166,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     TmpModel.Add(new ModelInfo(mD, strName));
                     // There is no duplicate check here, unlike recorders and cameras. Two decoder
                     // rows mapping to the same model throw ArgumentException.
-                    _modelIdTbl_Dec.Add((int)mD, id);
+                    _modelIdTbl_Dec.Add(mD, id);
                     int timeInternal = int.Parse(dr["timer_internal"].ToString());
-                    _firmUpWaitTimeTbl_Dec.Add((int)mD, timeInternal);
+                    _firmUpWaitTimeTbl_Dec.Add(mD, timeInternal);
                 }
             }
             //Create DeviceModelName Table

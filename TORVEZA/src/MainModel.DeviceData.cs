@@ -381,7 +381,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 modelNo = 476;
                 devType = (int)eSaDeviceKinds.CAMERA;
             }
-            DevSettingData newDevInfo = DevSettingDataInstanceCreate((int)devType, (int)modelNo, "");
+            DevSettingData newDevInfo = DevSettingDataInstanceCreate(devType, modelNo, "");
 
             if (modelName.Length == 0)
             {
