@@ -253,14 +253,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 {
                     case (int)WordIds.AllTabName:
                     case (int)WordIds.ExtensionEdgeContainerTabName:
-                    // ONVIF tabs have no WordIds member and are matched by their raw word ID; the
-                    // same number is used in ChangeTabPageDeviceList and must stay in step.
-                    case 20000000: // 全機器(ONVIF)
+                    case (int)WordIds.OnvifTabName: // 全機器(ONVIF)
                         iconId = "entire";
                         break;
                     case (int)WordIds.ErrTabName:
                     case (int)WordIds.ExtensionEdgeContainerErrTabName:
-                    case 20000014: // 異常(ONVIF)
+                    case (int)WordIds.OnvifErrTabName: // 異常(ONVIF)
                         iconId = "statusNG";
                         break;
                     case (int)WordIds.ExtsoftTabName:
@@ -436,13 +434,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 case (int)WordIds.AllTabName:
                     _currentDevListVM = _deviceListVM;
                     break;
-                case 20000000: // 全機器(ONVIF)
+                case (int)WordIds.OnvifTabName: // 全機器(ONVIF)
                     _currentDevListVM = _deviceListVM_Onvif;
                     break;
                 case (int)WordIds.ErrTabName:
                     _currentDevListVM = _deviceListVM_Err;
                     break;
-                case 20000014: // 異常(ONVIF)
+                case (int)WordIds.OnvifErrTabName: // 異常(ONVIF)
                     _currentDevListVM = _deviceListVM_Err_Onvif;
                     break;
                 case (int)WordIds.ExtsoftTabName:
