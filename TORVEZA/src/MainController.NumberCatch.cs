@@ -34,7 +34,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             ReflectDevListStatus();
 
             //Elastic Container
-            if (_mainModel.IsSelectDevInfoSupportEdgeContainerEqualsOn() && _currentMenuID != 24)
+            if (_mainModel.IsSelectDevInfoSupportEdgeContainerEqualsOn() && _currentMenuID != (int)Define.MenuIDs.ExtensionEdgeContainer)
             {
                 string title = AcCommon.SharedInstance.Wording.GetWord(11130047);
                 string message = AcCommon.SharedInstance.Wording.GetWord(13600762);
