@@ -678,10 +678,10 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             data.Value = 13600351;
             items.Add(data);
 
-            var path = new IconItemData("FirmExsists", null);
+            var modeIcon = new IconItemData("FirmExsists", null);
             data = new ViewItemData();
             data.ItemID = 10162;
-            data.Value = path.Icon;
+            data.Value = modeIcon.Icon;
             items.Add(data);
 
             data = new ViewItemData();
