@@ -255,8 +255,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     string versionString_disp = "";
                     foreach (ViewItemData item in itemDataList)
                     {
-                        int datatype = item.ItemID;
-                        switch (datatype)
+                        switch (item.ItemID)
                         {
                             case (int)EnumDataItem.Category:
                                 categoryname_pas_disp = (string)item.Value;
