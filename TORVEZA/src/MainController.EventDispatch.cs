@@ -576,11 +576,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // send never stops the exit. ExitAppProcess runs either way.
                 try
                 {
-                    // The save location is written even when sending is off. SaveUserInfo fills
-                    // iFilePath through ref.
-                    string iFilePath = string.Empty;
+                    // SaveUserInfo runs even when sending is off. It reports a failure through
+                    // errMessage, which is not shown here.
+                    string errMessage = string.Empty;
                     // ユーザー情報保存先の設定
-                    this._mainModel.SaveUserInfo(ref iFilePath);
+                    this._mainModel.SaveUserInfo(ref errMessage);
 
                     // User information is built and sent only when the user chose to send. The
                     // survey condition alone is not enough.
