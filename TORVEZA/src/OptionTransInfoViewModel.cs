@@ -1023,8 +1023,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     string ipaddress = string.Empty;
                     // CheckNicAdap does not depend on item, so it returns the same result on every
                     // pass of this loop.
-                    bool falgg = CheckNicAdap(out ipaddress);
-                    if (falgg == true && ConvertIp.ToString(item.IPv4Address) == ipaddress)
+                    bool isSelectedInList = CheckNicAdap(out ipaddress);
+                    if (isSelectedInList == true && ConvertIp.ToString(item.IPv4Address) == ipaddress)
                     {
                         _selIpAddress = ipaddress;
                         SelectNetAdapter = item.NicName;
