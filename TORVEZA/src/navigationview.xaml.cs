@@ -211,7 +211,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
 
             // 初期生成時に子供の項目も生成しているため、一時的に親要素を格納するリストを初期化して下記ループにて本物のリストを格納し、常に親要素だけ表示させる※子供フラグの表示はメニューで行う
-            HamburgerMenuItemCollection plessItemList = new HamburgerMenuItemCollection();
+            HamburgerMenuItemCollection parentItemList = new HamburgerMenuItemCollection();
 
             // 親要素だけのリストを、元のリストの親要素をみて判別
             foreach (HamburgerMenuIconItemCustom item in own.MenuItemList)
@@ -220,11 +220,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 if (!viewModel.NaviMenuData.IsMenuChild(item.MenuID, 25))
                 {
                     // リストに親要素の項目のみを格納
-                    plessItemList.Add(item);
+                    parentItemList.Add(item);
                 }
             }
             // ハンバーガーメニューのItemSourceに親要素だけのリストを入れて表示
-            own.HamburgerMenuControl.ItemsSource = plessItemList;
+            own.HamburgerMenuControl.ItemsSource = parentItemList;
         }
 
         // ------------------------
