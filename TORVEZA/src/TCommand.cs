@@ -93,16 +93,16 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// Renders the whole window at 96 DPI into a bitmap of its actual size and writes it with a
         /// PNG encoder for a .png file name and a JPEG encoder otherwise.
         /// </summary>
-        private static void SaveImage(Window window, string pngFileName)
+        private static void SaveImage(Window window, string filePath)
         {
 
             // FileMode.Create overwrites an existing file of the same name.
-            FileStream stream = new FileStream(pngFileName, FileMode.Create);
+            FileStream stream = new FileStream(filePath, FileMode.Create);
             RenderTargetBitmap bitmap = new RenderTargetBitmap((int)window.ActualWidth,
                 (int)window.ActualHeight, 96d, 96d, PixelFormats.Pbgra32);
             bitmap.Render(window);
 
-            BitmapEncoder encoder = string.Equals(Path.GetExtension(pngFileName), ".png", StringComparison.OrdinalIgnoreCase)
+            BitmapEncoder encoder = string.Equals(Path.GetExtension(filePath), ".png", StringComparison.OrdinalIgnoreCase)
                 ? (BitmapEncoder)new PngBitmapEncoder() : new JpegBitmapEncoder();
             encoder.Frames.Add(BitmapFrame.Create(bitmap));
             encoder.Save(stream);
