@@ -57,27 +57,27 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 // The default name joins the part of the parent folder name before its first
                 // underscore with the last folder name, e.g. "A_1\B" gives
                 // "A_B_Plate_position.png"; the path needs at least two segments.
-                string defntExt = paths[paths.Length - 2].Split(new char[] { '_' })[0] + "_" + paths[paths.Length - 1] + "_Plate_position.png";
+                string pngFilePath = paths[paths.Length - 2].Split(new char[] { '_' })[0] + "_" + paths[paths.Length - 1] + "_Plate_position.png";
                 Microsoft.Win32.SaveFileDialog save_File = new Microsoft.Win32.SaveFileDialog();
                 save_File.RestoreDirectory = true;
                 save_File.Filter = "png(*.png)|*.png";
                 save_File.InitialDirectory = viewModel.ImageFilePath;
-                save_File.FileName = defntExt;
+                save_File.FileName = pngFilePath;
                 if (save_File.ShowDialog() == true)
                 {
                     // The chosen name is combined with the image folder; when FileName is already
                     // a full path, Path.Combine returns it unchanged.
-                    defntExt = Path.Combine(viewModel.ImageFilePath, save_File.FileName);
+                    pngFilePath = Path.Combine(viewModel.ImageFilePath, save_File.FileName);
 
                     // The JPG copy sits beside the chosen file under the same base name.
-                    string jpgFilePath = Path.GetDirectoryName(defntExt) + @"\" + Path.GetFileNameWithoutExtension(defntExt) + @".jpg";
+                    string jpgFilePath = Path.GetDirectoryName(pngFilePath) + @"\" + Path.GetFileNameWithoutExtension(pngFilePath) + @".jpg";
 
                     try
                     {
 
                         // The PNG is written first; if it throws, the JPG is not attempted and the
                         // exception is swallowed.
-                        SaveImage(window, defntExt);
+                        SaveImage(window, pngFilePath);
                         SaveImage(window, jpgFilePath);
                     }
                     catch
