@@ -360,9 +360,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             this.MenuIndent = MENUINDENT * CalculationWidthScalingRatio();
             IsMouseDown = false;
 
-            WordModel_NavigationView _viewModel = new WordModel_NavigationView();
-            _viewModel.SetWord();
-            WordModel = _viewModel;
+            WordModel_NavigationView wordModel = new WordModel_NavigationView();
+            wordModel.SetWord();
+            WordModel = wordModel;
 
             //BlankLineが存在する場合の計算で使われる
             BlankLineOpenLength = this._openPaneLength - ICON_SIZE;
