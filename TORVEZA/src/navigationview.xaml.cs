@@ -139,7 +139,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     dispItemCustom.IsOpen = false;
 
                     // 子供でなかったとき
-                    if (!viewModel.NaviMenuData.IsMenuChild(menuID, 25))
+                    if (!viewModel.NaviMenuData.IsMenuChild(menuID, NaviMenuDataClass.MENU_EXT_PARENT))
                     {
                         // 子供でないなら横のバーは0
                         dispItemCustom.MenuIndent = 0;
@@ -217,7 +217,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             foreach (HamburgerMenuIconItemCustom item in own.MenuItemList)
             {
                 // 親要素の項目なら
-                if (!viewModel.NaviMenuData.IsMenuChild(item.MenuID, 25))
+                if (!viewModel.NaviMenuData.IsMenuChild(item.MenuID, NaviMenuDataClass.MENU_EXT_PARENT))
                 {
                     // リストに親要素の項目のみを格納
                     parentItemList.Add(item);
