@@ -534,8 +534,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     case 10216:
                         // The item value must be a List<UIElement>. Any other type throws
                         // InvalidCastException here, and a null value clears Marks.
-                        List<UIElement> elements = (List<UIElement>)itemData.Value;
-                        Marks = elements;
+                        Marks = (List<UIElement>)itemData.Value;
                         break;
                 }
             }

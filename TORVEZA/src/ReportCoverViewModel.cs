@@ -338,8 +338,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         // The stored limit is an int, but the property holds a string, so it is
                         // converted here. A stored value below 20 is dropped by the setter and the
                         // current limit stays.
-                        int value = (int)item.Value;
-                        ReportStrLimit = value.ToString();
+                        ReportStrLimit = ((int)item.Value).ToString();
                         break;
 
                     case Def.idReportRecipient:
