@@ -1142,7 +1142,6 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
       encodingFormat = GetItemString(devData, h264Prop);
       if (!string.IsNullOrEmpty(encodingFormat))
       {
-        // 【要望 #36442】
         // UH264アクセラレータがインストールされていない
         // 特定モデルはDLLから返ってくる値を出力しない
         if (DeviceInfoBasic.IsModelEarlyUSeries((ModelCamera)modelNo) == true)
