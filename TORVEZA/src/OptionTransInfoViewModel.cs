@@ -723,7 +723,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
 
             //検知時間の入力制限(入力文字数だけ）
-            InputLimitDispTime = Utility.CreateInputLimit(10368, null);
+            InputLimitDispTime = Utility.CreateInputLimit((int)Define.ItemID.TextBox_Numeric, null);
 
             // CU980エリア表示
             this.Cu980AreaVisible = false;

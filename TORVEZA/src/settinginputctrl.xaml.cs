@@ -229,7 +229,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     MaterialDesignThemes.Wpf.HintAssist.SetFloatingScale(_bitrate.cmbBitrate, 0.85);
                     _bitrate.cmbBitrate.SelectionChanged += new SelectionChangedEventHandler(BitrateCmb_SelectionChanged);
                     //インプットリミット
-                    _bitrate.txtBitrate.InputLimit = Utility.CreateInputLimit(10387, null);
+                    _bitrate.txtBitrate.InputLimit = Utility.CreateInputLimit((int)Define.ItemID.H264Bandwidth_InputLimit, null);
                     _bitrate.txtBitrate.LostFocus += new RoutedEventHandler(txtControl_LostFocus);
                     _bitrate.IsEnabled = ctrlEnable;
                     pnlEditArea.Children.Add(_bitrate);
