@@ -1605,14 +1605,14 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         {
             foreach (ViewItemData item in itemDataList)
             {
-                if (item.ItemID == 10115)
+                if (item.ItemID == (int)Define.ItemID.DeviceListView_ColumnList)
                 {
                     // A new column list needs a new FilterManager, so the filter is rebuilt and
                     // its text and column are reset.
                     this.ColumnList = (List<DataGridCustomColumnData>)item.Value;
                     this.InitFilter();
                 }
-                else if (item.ItemID == 10116)
+                else if (item.ItemID == (int)Define.ItemID.DeviceListView_DataTable)
                 {
                     this.DeviceDataTable = (DataTable)item.Value;
                     if (DeviceDataTable != null)
@@ -1637,29 +1637,29 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     IsScrollToEnd = false;
                     IsScrollToEnd = true;
                 }
-                else if (item.ItemID == 10211)
+                else if (item.ItemID == (int)Define.ItemID.NumCatch_FullVehicleArea1ID)
                 {
                     this.FullVehicleArea1ID = (List<string>)item.Value;
                 }
-                else if (item.ItemID == 10212)
+                else if (item.ItemID == (int)Define.ItemID.NumCatch_FullVehicleArea2ID)
                 {
                     this.FullVehicleArea2ID = (List<string>)item.Value;
                 }
-                else if (item.ItemID == 10213)
+                else if (item.ItemID == (int)Define.ItemID.NumCatch_AdjustmentArea1AdviceContents)
                 {
                     _area1AdjustData = (List<LprAdviceInfo>)item.Value;
                     // Advice is hidden only when both area lists are present and empty. A list
                     // that has not arrived yet (null) keeps the advice visible.
                     IsShowAreaAdvice = _area1AdjustData != null && _area1AdjustData.Count == 0 && _area2AdjustData != null && _area2AdjustData.Count == 0 ? Visibility.Hidden : Visibility.Visible;
                 }
-                else if (item.ItemID == 10214)
+                else if (item.ItemID == (int)Define.ItemID.NumCatch_AdjustmentArea2AdviceContents)
                 {
                     _area2AdjustData = (List<LprAdviceInfo>)item.Value;
-                    // Same rule as for item 10213, re-evaluated because either list may arrive
-                    // first.
+                    // Same rule as for NumCatch_AdjustmentArea1AdviceContents, re-evaluated because
+                    // either list may arrive first.
                     IsShowAreaAdvice = _area1AdjustData != null && _area1AdjustData.Count == 0 && _area2AdjustData != null && _area2AdjustData.Count == 0 ? Visibility.Hidden : Visibility.Visible;
                 }
-                else if (item.ItemID == 10215)
+                else if (item.ItemID == (int)Define.ItemID.NumCatch_FrameImagePath)
                 {
                     if (item.Value != null && item.Value.ToString() != "")
                     {
@@ -1708,7 +1708,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         }
                     }
                 }
-                else if (item.ItemID == 10219)
+                else if (item.ItemID == (int)Define.ItemID.NumCatch_AreaStates)
                 {
                     Tuple<bool, bool> t = (Tuple<bool, bool>)item.Value;
                     // Item1 and Item2 select the normal foreground for areas 1 and 2. False greys

@@ -211,13 +211,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 switch (itemData.ItemID)
                 {
-                    case 10217:
+                    case (int)Define.ItemID.NumCatchConfirm_AreaImage:
                         // Marks the frame as loaded once an image has arrived, even when the value
                         // is null.
                         this.FrameImage = (BitmapImage)itemData.Value;
                         this.FrameImageIsLoad = true;
                         break;
-                    case 10218:
+                    case (int)Define.ItemID.NumCatchConfirm_IsAvailableCamera:
                         this.IsAvailableCamera = (bool)itemData.Value;
                         break;
                     default:

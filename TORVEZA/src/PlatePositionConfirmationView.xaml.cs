@@ -468,7 +468,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 switch (itemData.ItemID)
                 {
                     // 画像
-                    case 10215:
+                    case (int)Define.ItemID.NumCatch_FrameImagePath:
                         // The directory of the incoming frame is kept so the sibling temp image
                         // can be removed and so CanClose can later find both temp files. With a
                         // path that has no directory part, GetDirectoryName returns an empty
@@ -531,7 +531,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         }
                         break;
                     // 黄色線
-                    case 10216:
+                    case (int)Define.ItemID.NumCatch_DrawFrameMark:
                         // The item value must be a List<UIElement>. Any other type throws
                         // InvalidCastException here, and a null value clears Marks.
                         Marks = (List<UIElement>)itemData.Value;
