@@ -497,7 +497,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         private void BitrateCmb_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             //テキスト入力が空の場合、チェック処理をイベントハンドラ終了
-            if (_bitrate.cmbBitrate.SelectedID == 22 && _bitrate.txtBitrate.Text.Length <= 0)
+            if (_bitrate.cmbBitrate.SelectedID == (int)ItemWordCtrl.BitrateID.FREE_BITRATE_ID && _bitrate.txtBitrate.Text.Length <= 0)
                 return;
 
             if (ContentValueChanged != null)
