@@ -325,7 +325,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
             // that stops the loop. Only an exact width-and-height match is accepted.
             int[] valuesw = { 1920, 1280, 640, 320, 800, 640, 480, 320, 0};
             int[] valuesh = { 1080, 720, 360, 180, 600, 480, 360, 240, 0 };
-            bool bAlive = false;
+            bool bFound = false;
 
             AcOnvifProtocol.ONVIF_Schema.VideoResolution[] reso = bH264 ? options.H264.ResolutionsAvailable : options.JPEG.ResolutionsAvailable;
             // The camera's list order decides which candidate wins: the first camera resolution
@@ -344,13 +344,13 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                             // 固有のリゾースか？
                             conf.Resolution.Width = info.Width;
                             conf.Resolution.Height = info.Height;
-                            bAlive = true;
+                            bFound = true;
                         }
                     }
                 }
 
                 // 固有のサイズが見つかったら抜ける
-                if(bAlive == true)
+                if(bFound == true)
                 {
                     break;
                 }
