@@ -1454,7 +1454,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     errDetails = AcCommon.RetValErr.eErrDetails.CODE_ONVIF_SERVICE_NETWORK_DEVICE_INFO_JPEG_IMAGE_SIZE_NUM;
                 }
 
-                int sw, sh;
+                int qualityMin, qualityMax;
                 try
                 {
 
@@ -1462,15 +1462,15 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     {
                         if (_OnvifDeviceInfo.VideoEncoderConfigurationOptions.QualityRange != null)
                         {
-                            sh = _OnvifDeviceInfo.VideoEncoderConfigurationOptions.QualityRange.Max;
-                            sw = _OnvifDeviceInfo.VideoEncoderConfigurationOptions.QualityRange.Min;
+                            qualityMax = _OnvifDeviceInfo.VideoEncoderConfigurationOptions.QualityRange.Max;
+                            qualityMin = _OnvifDeviceInfo.VideoEncoderConfigurationOptions.QualityRange.Min;
                             // When Min equals Max, the scaling below would divide by zero, so a
                             // fixed 10 is used instead.
-                            if (sh == sw)
+                            if (qualityMax == qualityMin)
                             {
                                 setvEnc.Quality = 10;    //ここは、洗練条件がよくわからないが、、見なかった事にする。
                             }
-                            else if ((sh == 10) && (sw == 1))
+                            else if ((qualityMax == 10) && (qualityMin == 1))
                             {
                                 // 無補正
                             }
@@ -1480,7 +1480,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                                 // the form. Quality is a float, so the division is not truncated.
                                 // For example, with a range of 0–100 and a quality of 50: 50/100*9
                                 // = 4.5, which rounds away from zero to 5, then +1 gives 6.
-                                setvEnc.Quality = (float)Math.Round(((setvEnc.Quality - sw) / (sh - sw)) * 9, MidpointRounding.AwayFromZero);
+                                setvEnc.Quality = (float)Math.Round(((setvEnc.Quality - qualityMin) / (qualityMax - qualityMin)) * 9, MidpointRounding.AwayFromZero);
                                 setvEnc.Quality += 1.0f;
                             }
                         }
