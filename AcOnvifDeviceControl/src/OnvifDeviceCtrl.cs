@@ -1962,7 +1962,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
 
             if (flags[(int)DevSettingData.DeviceProperty.DISPLAY_NAME] == true)
             {
-                int int_data_temp = 0;
+                int sendError = 0;
                 // 機器名設定
                 try
                 {
@@ -1998,10 +1998,10 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 }
                 catch (System.Exception e1)
                 {
-                    int_data_temp = 1;
+                    sendError = 1;
                 }
 
-                if (int_data_temp != 0)
+                if (sendError != 0)
                 {
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_EXECUTESETING_FAILE_MEDIA_SET_1;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_EXECUTESETING_NG_NAME_SET;
@@ -2019,7 +2019,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 flags[(int)DevSettingData.DeviceProperty.NTP_SERVER_DHCP_OR_MANUAL] ||
                 flags[(int)DevSettingData.DeviceProperty.NTPSERVER_ADDR])
             {
-                int int_data_temp = 0;
+                int sendError = 0;
                 // NTPサーバー使用有無
                 try
                 {
@@ -2032,18 +2032,18 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 }
                 catch (System.ArgumentNullException e1)
                 {
-                    int_data_temp = 1;
+                    sendError = 1;
                 }
                 catch (System.ArgumentOutOfRangeException e1)
                 {
-                    int_data_temp = 2;
+                    sendError = 2;
                 }
                 catch (System.Exception e1)
                 {
-                    int_data_temp = 3;
+                    sendError = 3;
                 }
 
-                if (int_data_temp != 0)
+                if (sendError != 0)
                 {
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_EXECUTESETING_FAILE_MEDIA_SET_1;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_EXECUTESETING_NG_SERVER_TIME_SET;
@@ -2058,7 +2058,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
 
                 // NTPサーバー設定
                 // IPアドレスの取得戻り値＝1（手動時のみ）
-                int_data_temp = 0;
+                sendError = 0;
                 try
                 {
                     AcOnvifProtocol.ONVIF_Schema.NTPInformation ntpInfo = _DeviceClient.GetNTP();
@@ -2096,17 +2096,17 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 }
                 catch (System.ArgumentNullException e1)
                 {
-                    int_data_temp = 1;
+                    sendError = 1;
                 }
                 catch (System.ArgumentOutOfRangeException e1)
                 {
-                    int_data_temp = 2;
+                    sendError = 2;
                 }
                 catch (System.Exception e1)
                 {
-                    int_data_temp = 3;
+                    sendError = 3;
                 }
-                if (int_data_temp != 0)
+                if (sendError != 0)
                 {
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_EXECUTESETING_FAILE_MEDIA_SET_1;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_EXECUTESETING_NG_NTP_SET;
@@ -2125,7 +2125,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 flags[(int)DevSettingData.DeviceProperty.JPEG_QUALITY] ||
                 flags[(int)DevSettingData.DeviceProperty.JPEG_FRAME_RATE_NUM])
             {
-                int int_data_temp = 0;
+                int sendError = 0;
 
                 // _targetProf を使用して書き込むと不具合有り（GetProfile）をするとなぜか書き込めた。。。。▲▲
                 try
@@ -2202,17 +2202,17 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 }
                 catch (System.ArgumentNullException e1)
                 {
-                    int_data_temp = 1;
+                    sendError = 1;
                 }
                 catch (System.ArgumentOutOfRangeException e1)
                 {
-                    int_data_temp = 2;
+                    sendError = 2;
                 }
                 catch (System.Exception e1)
                 {
-                    int_data_temp = 3;
+                    sendError = 3;
                 }
-                if (int_data_temp != 0)
+                if (sendError != 0)
                 {
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_EXECUTESETING_FAILE_MEDIA_SET_1;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_EXECUTESETING_FAILE_PROFILE_CHECK_VIDEO_ENCODER;
@@ -2235,7 +2235,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 )
             {
 
-                int int_data_temp = 0;
+                int sendError = 0;
 
                 // _targetProf を使用して書き込むと不具合有り（GetProfile）をするとなぜか書き込めた。。。。▲▲
                 try
@@ -2291,18 +2291,18 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 }
                 catch (System.ArgumentNullException e1)
                 {
-                    int_data_temp = 1;
+                    sendError = 1;
                 }
                 catch (System.ArgumentOutOfRangeException e1)
                 {
-                    int_data_temp = 2;
+                    sendError = 2;
                 }
                 catch (System.Exception e1)
                 {
-                    int_data_temp = 3;
+                    sendError = 3;
                 }
 
-                if (int_data_temp != 0)
+                if (sendError != 0)
                 {
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_EXECUTESETING_FAILE_MEDIA_SET_1;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_EXECUTESETING_FAILE_PROFILE_CHECK_VIDEO_ENCODER;
@@ -2321,7 +2321,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 flags[(int)DevSettingData.DeviceProperty.H264_AUDIO_SAMPLE_RATE_NUM])
             {
 
-                int int_data_temp = 0;
+                int sendError = 0;
 
                 // _targetProf を使用して書き込むと不具合有り（GetProfile）をするとなぜか書き込めた。。。。▲▲
                 try
@@ -2364,18 +2364,18 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 }
                 catch (System.ArgumentNullException e1)
                 {
-                    int_data_temp = 1;
+                    sendError = 1;
                 }
                 catch (System.ArgumentOutOfRangeException e1)
                 {
-                    int_data_temp = 2;
+                    sendError = 2;
                 }
                 catch (System.Exception e1)
                 {
-                    int_data_temp = 3;
+                    sendError = 3;
                 }
 
-                if (int_data_temp != 0)
+                if (sendError != 0)
                 {
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_EXECUTESETING_FAILE_MEDIA_SET_1;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_EXECUTESETING_FAILE_PROFILE_CHECK_AUDIO_ENCODER;
