@@ -1968,7 +1968,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 {
                    Scope[]getScope  =_DeviceClient.GetScopes();
 
-                   List<string> fixedScope = new List<string>();
+                   List<string> configurableScope = new List<string>();
 
                     foreach (Scope scope in getScope)
                     {
@@ -1979,7 +1979,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                             int indexOf = 0;
                             if ((indexOf = scope.ScopeItem.IndexOf("name")) == -1)
                             {
-                                fixedScope.Add(scope.ScopeItem);
+                                configurableScope.Add(scope.ScopeItem);
                             }
                             else
                             {
@@ -1989,12 +1989,12 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                                 string replaceScope = scope.ScopeItem.Substring(0, indexOf + 5) + (string)((object[])devData.PropertyValue)[(int)DevSettingData.DeviceProperty.DISPLAY_NAME];
                                 // Spaces are escaped as %20 because a scope is a URI.
                                 replaceScope = replaceScope.Replace(" ", "%20");
-                                fixedScope.Add(replaceScope);
+                                configurableScope.Add(replaceScope);
                             }
                         }
                     }
-                    String[] fixedScopeArray = fixedScope.ToArray();
-                    _DeviceClient.SetScopes(fixedScopeArray);
+                    String[] configurableScopeArray = configurableScope.ToArray();
+                    _DeviceClient.SetScopes(configurableScopeArray);
                 }
                 catch (System.Exception e1)
                 {
