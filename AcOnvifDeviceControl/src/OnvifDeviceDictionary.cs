@@ -63,8 +63,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 case DevSettingData.DeviceProperty.H264_FRAME_RATE_NUM:
                     // Shared by both frame rate properties. The trailing 0 sits at index 9, one
                     // past the nine labels.
-                    int[] mxbr2 = { 1, 3, 5, 7, 10, 12, 15, 20, 30, 0 };
-                    return mxbr2[comboIndex];
+                    int[] frameRates = { 1, 3, 5, 7, 10, 12, 15, 20, 30, 0 };
+                    return frameRates[comboIndex];
                 case DevSettingData.DeviceProperty.RC_RECORD_BITRATE:
                 case DevSettingData.DeviceProperty.H264_AUDIO_BITRATE_NUM:
                     int[] mp4rt = { 16, 32, 64, 128, 256 };
