@@ -156,13 +156,13 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     string[] acodec = { "G711", "G726", "AAC" };
                     // Here value1 is used directly as an array index, so any value outside 0 to 2
                     // throws before the search runs. The search then always returns value1.
-                    string lang2 = acodec[value1];
-                    comboIndex = SearchStringList(acodec, lang2);
+                    string codecText = acodec[value1];
+                    comboIndex = SearchStringList(acodec, codecText);
                     if (comboIndex >= acodec.Length)
                     {
                         comboIndex = 0;
                     }
-                    return lang2;
+                    return codecText;
 
                 case DevSettingData.DeviceProperty.ST_MODE:
                 case DevSettingData.DeviceProperty.H264_CODEC_NUM:
