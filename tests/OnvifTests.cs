@@ -17,7 +17,7 @@ using Xunit;
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// ONVIF cameras through 001's OnvifDeviceCtrl as the program calls it: registration (get device
+    /// ONVIF cameras through AcOnvifDeviceControl's OnvifDeviceCtrl as the program calls it: registration (get device
     /// data for ONVIF devices, SetDataRequestModel), the camera batch setting send (SendCameraOnvifModel),
     /// the IP setting window and the maintenance window. The two windows are WPF
     /// (IctConsole ONVIFIPSettingSub / ONVIFMainteSub), so their OnvifDeviceCtrl calls are made here

@@ -10,7 +10,7 @@ using DPCh = Lorvolin.Bus.AdminConsole.AcSettingCtrl.DevSettingData.DeviceProper
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// The library rules the setting jobs rest on: 001's dropdown ↔ device value tables of the ONVIF
+    /// The library rules the setting jobs rest on: AcOnvifDeviceControl's dropdown ↔ device value tables of the ONVIF
     /// setting screen, and DevSettingData's change tracking as the CGI builder and the check after a
     /// send use it.
     /// </summary>

@@ -12,7 +12,7 @@ namespace Lorvolin.Bus.AdminConsole.AcSettingCtrl
         /// Names under which the program writes and reads one and the same item of a device record.
         /// DeviceProperty keeps one value per name (no aliases); a name is in a group only where the
         /// program writes the item under one name and reads it under another (evidence beside each
-        /// group: "write → read", MainModel.X = 002 src/MainModel.X.cs). A value stored under one name
+        /// group: "write → read", MainModel.X = TORVEZA/src/MainModel.X.cs). A value stored under one name
         /// of a group is stored under all of them. Not the same item: HTTPPort (the MAC-IP import's new port, an int,
         /// written and read only as HTTPPort), DG_GATEWAY_AFTER_CHANGE (its new gateway, as DGDataManagerOnvif's
         /// after-change column reads it) and DEVICE_IP (the certificate check's own record).

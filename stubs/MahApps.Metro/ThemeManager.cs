@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: ThemeManager.ChangeAppTheme(Application.Current, "BaseDark"|"BaseLight") (MainModel.cs).
+// written from its callers in TORVEZA: ThemeManager.ChangeAppTheme(Application.Current, "BaseDark"|"BaseLight") (MainModel.cs).
 using System;
 using System.Windows;
 

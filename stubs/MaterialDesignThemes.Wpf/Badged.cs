@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignThemes.Wpf package (not served by the registry here),
-// written from its callers in 002: <materialDesign:Badged Badge BadgePlacementMode BadgeBackground
+// written from its callers in TORVEZA: <materialDesign:Badged Badge BadgePlacementMode BadgeBackground
 // BadgeForeground> (CommandBarView.xaml), its Content set and ControlzEx.BadgedEx.BadgeProperty bound on it.
 using ControlzEx;
 

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignThemes.Wpf package (not served by the registry here),
-// written from its callers in 002: <materialDesign:Card> panels, Card.MarginProperty/VisibilityProperty
+// written from its callers in TORVEZA: <materialDesign:Card> panels, Card.MarginProperty/VisibilityProperty
 // (inherited) and fields typed Card (DownloadFileView.xaml.cs).
 using System.Windows.Controls;
 

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignThemes.Wpf package (not served by the registry here),
-// written from its callers in 002: HintAssist.HintProperty (bound on many inputs), SetHint, SetFloatingScale
+// written from its callers in TORVEZA: HintAssist.HintProperty (bound on many inputs), SetHint, SetFloatingScale
 // (settinginputctrl.xaml.cs) and the attached HintAssist.Hint in XAML (ExtSoftInstallView.xaml).
 using System.Windows;
 

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignThemes.Wpf package (not served by the registry here),
-// written from its callers in 002: the light or dark base scheme that views and windows are given.
+// written from its callers in TORVEZA: the light or dark base scheme that views and windows are given.
 namespace MaterialDesignThemes.Wpf
 {
     /// <summary>

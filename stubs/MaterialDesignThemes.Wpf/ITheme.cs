@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignThemes.Wpf package (not served by the registry here),
-// written from its callers in 002: a base scheme with its primary and accent colours.
+// written from its callers in TORVEZA: a base scheme with its primary and accent colours.
 using System.Windows.Media;
 
 namespace MaterialDesignThemes.Wpf

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignThemes.Wpf package (not served by the registry here),
-// written from its callers in 002: <materialDesign:PackIcon Kind="..."/> and PackIcon.WidthProperty/HeightProperty (inherited).
+// written from its callers in TORVEZA: <materialDesign:PackIcon Kind="..."/> and PackIcon.WidthProperty/HeightProperty (inherited).
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignThemes.Wpf package (not served by the registry here),
-// written from its callers in 002: Content="{coreOptions:PackIcon Kind=FolderOpenOutline}" (ExtSoftInstallPartnerEditArea.xaml).
+// written from its callers in TORVEZA: Content="{coreOptions:PackIcon Kind=FolderOpenOutline}" (ExtSoftInstallPartnerEditArea.xaml).
 using System;
 using System.Windows.Markup;
 

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignThemes.Wpf package (not served by the registry here),
-// written from its callers in 002: the Kind values that the views give PackIcon, and those of
+// written from its callers in TORVEZA: the Kind values that the views give PackIcon, and those of
 // the navigation menu icons (NaviMenuDataClass).
 namespace MaterialDesignThemes.Wpf
 {

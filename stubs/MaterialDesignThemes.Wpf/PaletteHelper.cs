@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignThemes.Wpf package (not served by the registry here),
-// written from its callers in 002 (MainModel.ChangeTheme): new PaletteHelper().SetTheme(ITheme).
+// written from its callers in TORVEZA (MainModel.ChangeTheme): new PaletteHelper().SetTheme(ITheme).
 using System;
 using System.Windows;
 using System.Windows.Media;

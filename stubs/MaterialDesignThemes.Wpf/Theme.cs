@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignThemes.Wpf package (not served by the registry here),
-// written from its callers in 002 (MainModel.ChangeTheme): Theme.Dark, Theme.Light and Theme.Create.
+// written from its callers in TORVEZA (MainModel.ChangeTheme): Theme.Dark, Theme.Light and Theme.Create.
 using System;
 using System.Windows.Media;
 

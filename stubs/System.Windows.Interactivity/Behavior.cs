@@ -1,5 +1,5 @@
 // Compile-only stand-in for the System.Windows.Interactivity package (not served by the registry here),
-// written from its callers in 002: the element type of Interaction.Behaviors, base of Behavior<T>.
+// written from its callers in TORVEZA: the element type of Interaction.Behaviors, base of Behavior<T>.
 using System.Windows.Media.Animation;
 
 namespace System.Windows.Interactivity

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the System.Windows.Interactivity package (not served by the registry here),
-// written from its callers in 002: the collection behind <i:Interaction.Behaviors> that holds the view behaviours.
+// written from its callers in TORVEZA: the collection behind <i:Interaction.Behaviors> that holds the view behaviours.
 using System.Collections.Generic;
 using System.Collections.Specialized;
 

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the System.Windows.Interactivity package (not served by the registry here),
-// written from its callers in 002: Behavior<ScrollViewer> and Behavior<StepButtonBar>, which read AssociatedObject.
+// written from its callers in TORVEZA: Behavior<ScrollViewer> and Behavior<StepButtonBar>, which read AssociatedObject.
 namespace System.Windows.Interactivity
 {
     /// <summary>

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the System.Windows.Interactivity package (not served by the registry here),
-// written from its callers in 002: the attached collection <i:Interaction.Behaviors> in
+// written from its callers in TORVEZA: the attached collection <i:Interaction.Behaviors> in
 // ExtSoftInstallAiRelayEditArea.xaml and ExtSoftInstallPartnerEditArea.xaml.
 namespace System.Windows.Interactivity
 {

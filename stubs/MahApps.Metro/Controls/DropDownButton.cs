@@ -1,5 +1,5 @@
 // Stand-in for the MahApps.Metro package's DropDownButton (not served by the registry here),
-// written from its callers in 002: <metro:DropDownButton> with a ContentControl as content
+// written from its callers in TORVEZA: <metro:DropDownButton> with a ContentControl as content
 // (CommandBarView.xaml) and its ItemsSource bound to the view model's MenuItem lists
 // (CommandBarView.xaml.cs).
 using System.Collections;

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: <mah:FlipView SelectionChanged> with FlipViewItem pages, SelectedIndex
+// written from its callers in TORVEZA: <mah:FlipView SelectionChanged> with FlipViewItem pages, SelectedIndex
 // and ActualWidth (ThumbnailView.xaml/.xaml.cs).
 using System.Windows.Controls.Primitives;
 

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: <mah:Flyout Position="Right">, Flyout.IsOpenProperty bound and IsOpen toggled.
+// written from its callers in TORVEZA: <mah:Flyout Position="Right">, Flyout.IsOpenProperty bound and IsOpen toggled.
 using System.Windows;
 using System.Windows.Controls;
 

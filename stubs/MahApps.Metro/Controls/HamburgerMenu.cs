@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: <mah:HamburgerMenu ItemTemplate ItemClick> with a TextBlock as content
+// written from its callers in TORVEZA: <mah:HamburgerMenu ItemTemplate ItemClick> with a TextBlock as content
 // (navigationview.xaml) and ItemsSource set from code (navigationview.xaml.cs).
 using System.Collections;
 using System.Windows;

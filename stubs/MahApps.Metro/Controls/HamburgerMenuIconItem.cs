@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: the base of HamburgerMenuIconItemCustom (navigationview.xaml.cs), which
+// written from its callers in TORVEZA: the base of HamburgerMenuIconItemCustom (navigationview.xaml.cs), which
 // sets Label, Icon, Command and ToolTip; the menu's item template binds Label and Icon.
 using System.Windows;
 using System.Windows.Input;

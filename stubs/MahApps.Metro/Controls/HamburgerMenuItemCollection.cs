@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: new HamburgerMenuItemCollection(), Add, foreach, and its use as
+// written from its callers in TORVEZA: new HamburgerMenuItemCollection(), Add, foreach, and its use as
 // HamburgerMenu.ItemsSource (navigationview.xaml.cs).
 using System.Collections.ObjectModel;
 

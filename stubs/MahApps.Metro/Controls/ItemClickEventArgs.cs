@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: HamburgerMenu ItemClick handler reading e.ClickedItem (navigationview.xaml.cs).
+// written from its callers in TORVEZA: HamburgerMenu ItemClick handler reading e.ClickedItem (navigationview.xaml.cs).
 using System.Windows;
 
 namespace MahApps.Metro.Controls

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: the type of HamburgerMenu.ItemClick (handler (object, ItemClickEventArgs)).
+// written from its callers in TORVEZA: the type of HamburgerMenu.ItemClick (handler (object, ItemClickEventArgs)).
 namespace MahApps.Metro.Controls
 {
     /// <summary>

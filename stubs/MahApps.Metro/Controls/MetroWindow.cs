@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: <mah:MetroWindow> roots (ProgressDevListWindowView, ONVIFIPSettingSub,
+// written from its callers in TORVEZA: <mah:MetroWindow> roots (ProgressDevListWindowView, ONVIFIPSettingSub,
 // ONVIFMainteSub) and the MetroWindow.Flyouts property element.
 using System.Windows;
 

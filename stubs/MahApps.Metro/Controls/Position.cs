@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: Flyout Position="Right".
+// written from its callers in TORVEZA: Flyout Position="Right".
 namespace MahApps.Metro.Controls
 {
     /// <summary>

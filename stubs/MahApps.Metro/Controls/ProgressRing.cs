@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: <mah:ProgressRing IsActive="True"/> (ProgressDevListWindowView.xaml).
+// written from its callers in TORVEZA: <mah:ProgressRing IsActive="True"/> (ProgressDevListWindowView.xaml).
 using System.Windows;
 using System.Windows.Controls;
 

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: <mah:SplitView DisplayMode> with a SplitView.Pane and content
+// written from its callers in TORVEZA: <mah:SplitView DisplayMode> with a SplitView.Pane and content
 // (CameraSettingMainView(.Onvif).xaml) and SplitView.IsPaneOpenProperty bound two-way.
 using System.Windows;
 using System.Windows.Controls;

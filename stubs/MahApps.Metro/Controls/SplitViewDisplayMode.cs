@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MahApps.Metro package (not served by the registry here),
-// written from its callers in 002: SplitView DisplayMode="Inline" (CameraSettingMainViewOnvif.xaml).
+// written from its callers in TORVEZA: SplitView DisplayMode="Inline" (CameraSettingMainViewOnvif.xaml).
 namespace MahApps.Metro.Controls
 {
     /// <summary>

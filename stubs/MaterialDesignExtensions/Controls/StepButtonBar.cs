@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignExtensions package (not served by the registry here),
-// written from its callers in 002: <mde:StepButtonBar> in the steppers' steps, with the Continue, Back,
+// written from its callers in TORVEZA: <mde:StepButtonBar> in the steppers' steps, with the Continue, Back,
 // ContinueCommand and IsContinueEnabled properties bound from code, and Behavior<StepButtonBar>.
 using System.Windows;
 using System.Windows.Controls;

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignExtensions package (not served by the registry here),
-// written from its callers in 002: TabControlStepper.Controller with Continue() and ActiveStepViewModel.
+// written from its callers in TORVEZA: TabControlStepper.Controller with Continue() and ActiveStepViewModel.
 namespace MaterialDesignExtensions.Controls
 {
     /// <summary>

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignExtensions package (not served by the registry here),
-// written from its callers in 002: the argument of the stepper's continue-navigation command
+// written from its callers in TORVEZA: the argument of the stepper's continue-navigation command
 // (CertManagementViewModel.cs reads Source and sets Cancel).
 using System.Windows;
 

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignExtensions package (not served by the registry here),
-// written from its callers in 002: Controller.ActiveStepViewModel.Number (CertManagementViewModel.cs).
+// written from its callers in TORVEZA: Controller.ActiveStepViewModel.Number (CertManagementViewModel.cs).
 namespace MaterialDesignExtensions.Controls
 {
     /// <summary>

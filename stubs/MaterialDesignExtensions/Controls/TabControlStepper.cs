@@ -1,5 +1,5 @@
 // Compile-only stand-in for the MaterialDesignExtensions package (not served by the registry here),
-// written from its callers in 002: <mde:TabControlStepper> with TabItem steps (CertManagementView.xaml,
+// written from its callers in TORVEZA: <mde:TabControlStepper> with TabItem steps (CertManagementView.xaml,
 // ExtSoftInstallAiRelayEditArea.xaml), ContinueNavigationCommandProperty and Controller.
 using System.Windows;
 using System.Windows.Controls;

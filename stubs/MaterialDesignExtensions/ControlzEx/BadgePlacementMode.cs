@@ -1,5 +1,5 @@
 // Compile-only stand-in for the ControlzEx namespace of the MaterialDesignExtensions package (not served by
-// the registry here), written from its callers in 002: BadgePlacementMode="BottomRight" (CommandBarView.xaml).
+// the registry here), written from its callers in TORVEZA: BadgePlacementMode="BottomRight" (CommandBarView.xaml).
 namespace ControlzEx
 {
     /// <summary>

@@ -1,5 +1,5 @@
 // Compile-only stand-in for the ControlzEx namespace of the MaterialDesignExtensions package (not served by
-// the registry here), written from its callers in 002: BadgedEx.BadgeProperty (CommandBarView.xaml.cs) and
+// the registry here), written from its callers in TORVEZA: BadgedEx.BadgeProperty (CommandBarView.xaml.cs) and
 // the badge attributes that CommandBarView.xaml sets on MaterialDesignThemes.Wpf.Badged, which derives from it.
 using System.Windows;
 using System.Windows.Controls;
