@@ -14,8 +14,8 @@ using Xunit;
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// The device list: get device data (6), manual add (5), new list (7), filter (10), thumbnails
-    /// (12) and error-device correction (15), run through MainModel and the process models in the
+    /// The device list: get device data, manual add, new list, filter, thumbnails and error-device
+    /// correction, run through MainModel and the process models in the
     /// order MainController runs them, against the camera stand-in; and the database rule (SelectDB).
     /// </summary>
     public class DeviceListTests

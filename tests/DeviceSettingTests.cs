@@ -13,8 +13,8 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
     /// Setting jobs run as MainController joins them, against the camera/recorder stand-in:
-    /// send a CGI list (21), administrator initial setup (17), initialize devices (30) and the camera
-    /// batch settings of CGI cameras (18).
+    /// send a CGI list, administrator initial setup, initialize devices and the camera batch settings
+    /// of CGI cameras.
     /// </summary>
     public class DeviceSettingTests
     {

@@ -19,14 +19,15 @@ using DeviceCtrlIot = Lorvolin.Bus.AdminConsole.AcRecCamCtrl.DeviceCtrl.eThreadC
 namespace Lorvolin.Bus.AdminConsole.Tests
 {
     /// <summary>
-    /// Extension-app jobs (33 AI on-site learning, 34-40) through MainModel and the process models in
+    /// Extension-app jobs (AI on-site learning, app info, install, key issue and entry, uninstall,
+    /// settings, edge container) through MainModel and the process models in
     /// the order the MainController methods of the jobs call them, against a stand-in camera and the
     /// licence server stand-in. Windows, message boxes and progress windows of MainController are
     /// left out.
     /// </summary>
     public class ExtensionAppTests
     {
-        #region 33 AI on-site learning
+        #region AI on-site learning
 
         [Fact]
         public void AiOnsiteUploadLearnAndDownloadGoThroughTheLearningApp()
@@ -107,7 +108,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region 34 refresh extension-app info
+        #region Refresh extension-app info
 
         [Fact]
         public void RefreshReadsTheInstalledAppIntoTheDeviceRecordAndNeedsACheckedDevice()
@@ -154,7 +155,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region 35 install
+        #region Install
 
         [Fact]
         public void DirectInstallSendsThePackageAndAMissingFileIsRefusedBeforeAnyRequest()
@@ -340,7 +341,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region 37 key entry
+        #region Key entry
 
         [Fact]
         public void KeyEntryNeedsAKeyAndTheDeviceRefusesAWrongOne()
@@ -368,7 +369,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region 38 uninstall / unregister
+        #region Uninstall / unregister
 
         [Fact]
         public void UninstallRemovesTheAppAndKeyDeleteNeedsARegisteredKey()
@@ -414,7 +415,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region 39 settings
+        #region Settings
 
         [Fact]
         public void SettingsOpenTheAppPageOfTheSelectedDeviceOnlyWhenTheAppIsInstalled()
@@ -449,7 +450,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
 
         #endregion
 
-        #region 40 edge container
+        #region Edge container
 
         [Fact]
         public void EdgeContainerUseStartInstallKeyEntryAndUninstall()
