@@ -700,7 +700,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA {
                     return;
                 }
                 _isCtrlKeyDown = false;
-                if (MsgBoxInformation(msgText, title, System.Windows.MessageBoxButton.YesNo) == System.Windows.MessageBoxResult.No) {
+                if (MsgBoxInformation(title, msgText, System.Windows.MessageBoxButton.YesNo) == System.Windows.MessageBoxResult.No) {
                     return;
                 }
             }
