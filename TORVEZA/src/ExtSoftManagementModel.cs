@@ -173,14 +173,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     }
                     break;
             }
-            try
-            {
-                await Task.WhenAll(taskList.ToArray());
-            }
-            catch (Exception)
-            {
-                // 個々のタスクの例外は各タスクに保持されるため、ここでは終了処理を優先する
-            }
+            await WaitAllDeviceTasks(taskList);
 
             this.CallbackEndProcess();
             this.SaveResultLogFile();

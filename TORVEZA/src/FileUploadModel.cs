@@ -120,14 +120,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
             // The result log and the end callback must wait until every device task has finished.
             // A task that throws does not stop either step.
-            try
-            {
-                await Task.WhenAll(tasks.ToArray());
-            }
-            catch (Exception)
-            {
-                // 個々のタスクの例外は各タスクに保持されるため、ここでは終了処理を優先する
-            }
+            await WaitAllDeviceTasks(tasks);
 
             _dateEnd = DateTime.Now;
 

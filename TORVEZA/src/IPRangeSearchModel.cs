@@ -275,14 +275,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
       }
 
       //全ての検索が終るまで待つ
-      try
-      {
-        await Task.WhenAll(taskList.ToArray());
-      }
-      catch (Exception)
-      {
-        // 個々のタスクの例外は各タスクに保持されるため、ここでは終了処理を優先する
-      }
+      await WaitAllDeviceTasks(taskList);
 
       //全ての検索が終った後装置を登録する
 

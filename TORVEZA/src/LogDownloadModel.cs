@@ -133,14 +133,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 object[] threadParm = MakeMethodParam(devInfo);
                 taskList.Add(Task.Run(() => ProcessWorkerMain(devInfo, threadParm)));
             }
-            try
-            {
-                await Task.WhenAll(taskList.ToArray());
-            }
-            catch (Exception)
-            {
-                // 個々のタスクの例外は各タスクに保持されるため、ここでは終了処理を優先する
-            }
+            await WaitAllDeviceTasks(taskList);
             _dateEnd = DateTime.Now;
 
             SaveResultLogFile();

@@ -73,14 +73,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 taskList.Add(task);
             }
             // 全タスクの完了を待機する
-            try
-            {
-                await Task.WhenAll(taskList.ToArray());
-            }
-            catch (Exception)
-            {
-                // 個々のタスクの例外は各タスクに保持されるため、ここでは終了通知を優先する
-            }
+            await WaitAllDeviceTasks(taskList);
             // The end callback must be set before this runs; a null delegate throws here.
             this.CallbackEndProcess();
         }
@@ -101,6 +94,22 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
             // 全タスクの完了を待機する
             await Task.WhenAll(taskList.ToArray());
+        }
+
+        /// <summary>
+        /// 全機器のタスクの完了を待機する。あるタスクが例外で終わっても投げない（例外は各タスクに保持される）ため、
+        /// 呼出し元の終了処理（作業ログ、終了通知）は必ず実行される
+        /// </summary>
+        /// <param name="tasks">機器ごとのタスク</param>
+        protected static async Task WaitAllDeviceTasks(IEnumerable<Task> tasks)
+        {
+            try
+            {
+                await Task.WhenAll(tasks);
+            }
+            catch (Exception)
+            {
+            }
         }
 
         /// <summary>

@@ -141,14 +141,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
       }
 
       // タスクの全終了を待機する
-      try
-      {
-        await System.Threading.Tasks.Task.WhenAll(threadList.ToArray());
-      }
-      catch (Exception)
-      {
-        // 個々のタスクの例外は各タスクに保持されるため、ここでは終了処理を優先する
-      }
+      await WaitAllDeviceTasks(threadList);
 
 
       // JPEGファイルを作成
