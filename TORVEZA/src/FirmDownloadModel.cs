@@ -10,6 +10,7 @@ using System.Net;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Lorvolin.Bus.AdminConsole.TORVEZA
@@ -51,6 +52,11 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
         /// コールバック有無
         /// </summary>
         private bool _isCallEnd;
+
+        /// <summary>
+        /// 終了コールバック判定の排他（各機器の完了は別スレッドで届く）
+        /// </summary>
+        private readonly object _callEndLock = new object();
 
         /// <summary>
         /// 初期化
@@ -109,10 +115,13 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             // completed download raises the end callback.
             if (_terminatCnt >= _devInfoList.Count)
             {
-                if (_isCallEnd)
+                lock (_callEndLock)
                 {
-                    _isCallEnd = false;
-                    CallbackEndProcess();
+                    if (_isCallEnd)
+                    {
+                        _isCallEnd = false;
+                        CallbackEndProcess();
+                    }
                 }
             }
         }
@@ -137,7 +146,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         devInfo.Result = DeviceCtrl.MakeDllRetCode(18001, 5059);
                         CallbackChangedExecuteState(devInfo);
 
-                        _terminatCnt++;
+                        Interlocked.Increment(ref _terminatCnt);
 
                         // スレッドセマフォの解放
                         _semaphore.Release();
@@ -374,13 +383,15 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             {
                 // Runs for every completed download, including errors, so the count and semaphore
                 // stay balanced.
-                _terminatCnt++;
-                if (_terminatCnt >= _devInfoList.Count)
+                if (Interlocked.Increment(ref _terminatCnt) >= _devInfoList.Count)
                 {
-                    if (_isCallEnd)
+                    lock (_callEndLock)
                     {
-                        _isCallEnd = false;
-                        CallbackEndProcess();
+                        if (_isCallEnd)
+                        {
+                            _isCallEnd = false;
+                            CallbackEndProcess();
+                        }
                     }
                 }
                 // スレッドセマフォの解放
