@@ -155,8 +155,16 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 }
 
             // The download only begins here; the semaphore slot is held until
-            // FirmDownloadFileCompleted runs.
-            ProcessWorker(threadParm);
+            // FirmDownloadFileCompleted runs, also for a download that could not start.
+            try
+            {
+                ProcessWorker(threadParm);
+            }
+            catch (Exception ex)
+            {
+                // 開始できない（アドレス不正など）ダウンロードはエラーとして完了処理へ
+                FirmDownloadFileCompleted(threadParm[(int)eParmFirmDownloadProperty.WebClient], new AsyncCompletedEventArgs(ex, false, null));
+            }
         }
 
 
