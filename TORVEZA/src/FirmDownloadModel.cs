@@ -359,12 +359,18 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                         catch (Exception)
                         {
                             // ダウンロードしたZIPファイルが正常じゃない
+                            webClient.DevInfo.Message = SharedInstance.Wording.GetWord(11150097);
+                            webClient.DevInfo.Result = DeviceCtrl.MakeDllRetCode(5006, 28043);
+                            webClient.DevInfo.Quantity = -1;
+                            webClient.DevInfo.DeviceState = eProgressDeviceStates.OperationEnded;
+                            CallbackChangedExecuteState(webClient.DevInfo);
+                            return;
                         }
 
                         // ダウンロード完了通知
                         webClient.DevInfo.Quantity = 100;
-                        // Extraction failures are swallowed, so a matched hash always reports 100
-                        // percent even if unpacking failed.
+                        // Reached only when unpacking succeeded; a failure ends above with
+                        // progress -1.
                         webClient.DevInfo.DeviceState = eProgressDeviceStates.OperationEnded;
                         CallbackChangedExecuteState(webClient.DevInfo);
 
