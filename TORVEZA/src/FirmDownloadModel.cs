@@ -297,8 +297,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                             // DAのHttp返却ファイルはzipなしの可能性あり
                             if (!Path.GetFileName(zipFilePath).Contains(".zip"))
                             {
-                                string updatedFolderName = folderName + ".zip";
-                                Directory.Move(folderName, updatedFolderName);
+                                string updatedFolderName = zipFilePath + ".zip";
+                                File.Move(zipFilePath, updatedFolderName);
                                 webClient.DevInfo.FirmwarePath2 = updatedFolderName; // 解凍用
                             }
 
