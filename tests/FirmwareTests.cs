@@ -149,29 +149,12 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             {
                 maker.Start();
                 MainModel model = DeviceJobs.StartMainModel();
-                string hash = string.Concat(SHA256.Create().ComputeHash(File.ReadAllBytes(Path.Combine(makerFolder, "NAVI_300.zip"))).Select(b => b.ToString("x2")));
-                WriteCatalog(makerFolder, JobDevices.CameraModel,
-                    FirmEntry("3.00", maker.UriOf("NAVI_300.zip"), hash, "2.00"),
-                    FirmEntry("2.00", maker.UriOf("NAVI_200.zip"), "0badhash", ""));
-                // The catalog's address, as the settings file sets it (its reader can't run under
-                // Mono); the start-up load (MainController.Initialize) reads the catalog.
-                object itemValue = typeof(MainModel).GetField("_itemValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model);
-                ((ItemInitValueDataClass)itemValue).FirmVerDataURL = maker.UriOf("catalog.json").ToString();
-                model.Initialize();
-                using (CameraStandIn cameras = DeviceJobs.StartCameras())
-                {
-                    // A camera running 1.00, only detected and read: get-data stores the version the
-                    // download list reads.
-                    cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
-                    DeviceJobs.DetectAndGetData(model);
-                }
+                List<TargetDeviceInfo> rows;
+                List<TargetDeviceInfo> ends = Download(model, maker, out rows,
+                    FirmEntry("3.00", maker.UriOf("NAVI_300.zip").ToString(), HashOf(makerFolder, "NAVI_300.zip"), "2.00"),
+                    FirmEntry("2.00", maker.UriOf("NAVI_200.zip").ToString(), "0badhash", ""));
 
-                JobDevices.CheckAll(model);
-                List<TargetDeviceInfo> rows = model.MakeFirmDownloadDevDispList(model.MakeFirmDownloadDevList(true));
                 Assert.Equal(new[] { "3.00", "2.00" }, rows.Select(r => r.AfterVersion));
-                FirmDownloadModel run = model.MakeFirmDownloadModel(model.MakeFirmDownloadDevList(rows), new CancellationTokenSource());
-                List<TargetDeviceInfo> ends = JobDevices.Run(run);
-
                 string folder = model.GetFirmDownloadPath();
                 Assert.Equal("version=3.00", File.ReadAllText(Path.Combine(folder, "NAVI_300", "firm.bin")));
                 Assert.Equal(100, ends.Single(e => e.AfterVersion == "3.00").Quantity);
@@ -179,6 +162,75 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                 Assert.Equal(model.GetWord(11150097), damaged.Message);
                 Assert.False(File.Exists(Path.Combine(folder, "NAVI_200.zip")));
             }
+        }
+
+        /// <summary>
+        /// Downloads that fail end as errors, not at 100 percent, and the job still ends: the camera at 1.00 needs
+        /// 4.00, whose address in the catalog is malformed, then 3.00, whose archive matches its hash but does not
+        /// unpack, then 2.00, which the server gives as a .bin file: that one is kept as a .zip and unpacked.
+        /// </summary>
+        [Fact]
+        public void AMalformedAddressAndACorruptArchiveFailAndAFileWithoutZipIsUnpacked()
+        {
+            string makerFolder = Path.Combine(Path.GetTempPath(), "AdminConsoleTests", Guid.NewGuid().ToString("N"));
+            string content = Path.Combine(makerFolder, "content");
+            Directory.CreateDirectory(content);
+            File.WriteAllText(Path.Combine(content, "firm.bin"), "version=2.00");
+            System.IO.Compression.ZipFile.CreateFromDirectory(content, Path.Combine(makerFolder, "NAVI_200.bin"));
+            File.WriteAllText(Path.Combine(makerFolder, "NAVI_300.zip"), "version=3.00");
+            using (MakerServerStandIn maker = new MakerServerStandIn(makerFolder))
+            {
+                maker.Start();
+                MainModel model = DeviceJobs.StartMainModel();
+                List<TargetDeviceInfo> rows;
+                List<TargetDeviceInfo> ends = Download(model, maker, out rows,
+                    FirmEntry("4.00", maker.UriOf("NAVI_400.zip").ToString().Replace("http://", "http//"), "", "3.00"),
+                    FirmEntry("3.00", maker.UriOf("NAVI_300.zip").ToString(), HashOf(makerFolder, "NAVI_300.zip"), "2.00"),
+                    FirmEntry("2.00", maker.UriOf("NAVI_200.bin").ToString(), HashOf(makerFolder, "NAVI_200.bin"), ""));
+
+                Assert.Equal(new[] { "4.00", "3.00", "2.00" }, rows.Select(r => r.AfterVersion));
+                Assert.Equal(-1, ends.Single(e => e.AfterVersion == "4.00").Quantity);
+                TargetDeviceInfo corrupt = ends.Single(e => e.AfterVersion == "3.00");
+                Assert.Equal(-1, corrupt.Quantity);
+                Assert.Equal(model.GetWord(11150097), corrupt.Message);
+                string folder = model.GetFirmDownloadPath();
+                Assert.Equal(100, ends.Single(e => e.AfterVersion == "2.00").Quantity);
+                Assert.Equal("version=2.00", File.ReadAllText(Path.Combine(folder, "NAVI_200", "firm.bin")));
+                Assert.True(File.Exists(Path.Combine(folder, "NAVI_200.bin.zip")));
+            }
+        }
+
+        /// <summary>
+        /// The download job as FirmDownloadConfirm and StartFirmDownload run it against the maker's server, with
+        /// the catalog of <paramref name="entries"/> read at start-up and a detected and read camera at 1.00: the
+        /// confirm view's rows (<paramref name="rows"/>), then the job. Returns the devices as last reported.
+        /// </summary>
+        private static List<TargetDeviceInfo> Download(MainModel model, MakerServerStandIn maker, out List<TargetDeviceInfo> rows, params FirmInfoData[] entries)
+        {
+            WriteCatalog(maker.RootFolder, JobDevices.CameraModel, entries);
+            // The catalog's address, as the settings file sets it (its reader can't run under
+            // Mono); the start-up load (MainController.Initialize) reads the catalog.
+            object itemValue = typeof(MainModel).GetField("_itemValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(model);
+            ((ItemInitValueDataClass)itemValue).FirmVerDataURL = maker.UriOf("catalog.json").ToString();
+            model.Initialize();
+            using (CameraStandIn cameras = DeviceJobs.StartCameras())
+            {
+                // A camera running 1.00, only detected and read: get-data stores the version the
+                // download list reads.
+                cameras.AddDevice("admin", "pass1234", JobDevices.CameraModel, "00:80:45:12:34:56");
+                DeviceJobs.DetectAndGetData(model);
+            }
+
+            JobDevices.CheckAll(model);
+            rows = model.MakeFirmDownloadDevDispList(model.MakeFirmDownloadDevList(true));
+            FirmDownloadModel run = model.MakeFirmDownloadModel(model.MakeFirmDownloadDevList(rows), new CancellationTokenSource());
+            return JobDevices.Run(run);
+        }
+
+        /// <summary>The catalog's hash of a file in the server's folder (SHA-256, lowercase hex).</summary>
+        private static string HashOf(string folder, string file)
+        {
+            return string.Concat(SHA256.Create().ComputeHash(File.ReadAllBytes(Path.Combine(folder, file))).Select(b => b.ToString("x2")));
         }
 
         /// <summary>
@@ -206,9 +258,9 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         /// <summary>One catalog entry for the program's destination.</summary>
-        private static FirmInfoData FirmEntry(string version, Uri uri, string hash, string minimal)
+        private static FirmInfoData FirmEntry(string version, string uri, string hash, string minimal)
         {
-            FirmInfoData entry = new FirmInfoData { FwVersion = version, FwUri = uri.ToString(), FirmID = hash, LastModified = string.Empty, MinimalfwVersion = minimal };
+            FirmInfoData entry = new FirmInfoData { FwVersion = version, FwUri = uri, FirmID = hash, LastModified = string.Empty, MinimalfwVersion = minimal };
             entry.Area.Add(SharedInstance.CountryDestinationType.ToString());
             return entry;
         }
