@@ -243,6 +243,36 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        [Fact]
+        public void AJpegSizeEditLeavesTheQualityOfACameraRatingQualityFrom0To100()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cam = DeviceJobs.StartCameras())
+            {
+                StandInDevice dev = OnvifJob.Camera(cam, "NX-WV1D", "00:80:45:12:34:56");
+                lock (dev)
+                {
+                    // This camera rates quality 0-100 (the page shows 1-10) and its JPEG encoder holds 50.
+                    dev.Settings.QualityMin = 0;
+                    dev.Settings.QualityMax = 100;
+                    dev.Settings.FindVideoEncoder("VideoEncoder_2").Quality = 50;
+                }
+                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(model).Single().Result));
+                int id = DeviceJobs.Id(model, dev);
+                ItemWordCtrl word;
+                Dictionary<int, DevSettingData> page = OnvifJob.OpenPage(model, out word);
+
+                // Only the size is changed: the camera keeps its quality.
+                Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.OP_RESOLUTION, 1));
+                Assert.True(DeviceDataInfo.IsSuccess(OnvifJob.Start(model, page).Single().Result));
+                lock (dev)
+                {
+                    VideoEncoderSetting jpeg = dev.Settings.FindVideoEncoder("VideoEncoder_2");
+                    Assert.Equal(new[] { 1280f, 50f }, new[] { jpeg.Width, jpeg.Quality });
+                }
+            }
+        }
+
         #endregion
 
         #region IP setting

@@ -1457,6 +1457,9 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                 int qualityMin, qualityMax;
                 try
                 {
+                    // A copy is rescaled: the cached profile keeps the camera's quality, which the JPEG send
+                    // returns unchanged when only the size or frame rate is edited.
+                    float quality = setvEnc.Quality;
 
                     if (_OnvifDeviceInfo.VideoEncoderConfigurationOptions != null)
                     {
@@ -1468,7 +1471,7 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                             // fixed 10 is used instead.
                             if (qualityMax == qualityMin)
                             {
-                                setvEnc.Quality = 10;    //ここは、洗練条件がよくわからないが、、見なかった事にする。
+                                quality = 10;    //ここは、洗練条件がよくわからないが、、見なかった事にする。
                             }
                             else if ((qualityMax == 10) && (qualityMin == 1))
                             {
@@ -1480,25 +1483,25 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                                 // the form. Quality is a float, so the division is not truncated.
                                 // For example, with a range of 0–100 and a quality of 50: 50/100*9
                                 // = 4.5, which rounds away from zero to 5, then +1 gives 6.
-                                setvEnc.Quality = (float)Math.Round(((setvEnc.Quality - qualityMin) / (qualityMax - qualityMin)) * 9, MidpointRounding.AwayFromZero);
-                                setvEnc.Quality += 1.0f;
+                                quality = (float)Math.Round(((quality - qualityMin) / (qualityMax - qualityMin)) * 9, MidpointRounding.AwayFromZero);
+                                quality += 1.0f;
                             }
                         }
                     }
 
                     // Clamping keeps the value inside 1–10 even when the camera reports a quality
                     // outside its own range.
-                    if (setvEnc.Quality > 10)
+                    if (quality > 10)
                     {
-                        setvEnc.Quality = 10;
+                        quality = 10;
                     }
-                    if (setvEnc.Quality < 1)
+                    if (quality < 1)
                     {
-                        setvEnc.Quality = 1;
+                        quality = 1;
                     }
 
                     index = 0;                  // 全く対応表にない場合は、0 を入力(Out値が信用できないため)
-                    string combodat = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.JPEG_QUALITY, (int)setvEnc.Quality, 0, out index);
+                    string combodat = OnvifDeviceDictionary.ValueToCombo(DevSettingData.DeviceProperty.JPEG_QUALITY, (int)quality, 0, out index);
                     devData.SetItemValue(DevSettingData.DeviceProperty.JPEG_QUALITY, index);
                 }
                 catch (System.Exception e1)
