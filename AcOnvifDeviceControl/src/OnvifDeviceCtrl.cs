@@ -513,9 +513,9 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
         /// <returns></returns>
         private bool CheckAudioSource(bool bCreated, bool bH264)
         {
-            // A device with no audio source list is treated as success, so the profile is still
-            // set up without audio.
-            if (_OnvifDeviceInfo.AudioSourceConfigurationList == null)
+            // A device with no or an empty audio source list is treated as success, so the profile is
+            // still set up without audio.
+            if (_OnvifDeviceInfo.AudioSourceConfigurationList == null || _OnvifDeviceInfo.AudioSourceConfigurationList.Length == 0)
             {
                 return true;
             }
@@ -541,8 +541,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
         /// <returns></returns>
         private bool CheckAudioEncoder(bool bCreated, bool bH264)
         {
-            // No audio encoder list also counts as success.
-            if (_OnvifDeviceInfo.AudioEncoderConfigurationList == null)
+            // No or an empty audio encoder list also counts as success.
+            if (_OnvifDeviceInfo.AudioEncoderConfigurationList == null || _OnvifDeviceInfo.AudioEncoderConfigurationList.Length == 0)
             {
                 return true;
             }
