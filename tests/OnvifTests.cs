@@ -71,6 +71,30 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        [Fact]
+        public void AfterTheFirstRegistrationThePageShowsTheAudioBitrateAndSendsAnEditOfIt()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cam = DeviceJobs.StartCameras())
+            {
+                // The program's profiles are made at this first registration, and audio is attached to them.
+                StandInDevice dev = OnvifJob.Camera(cam, "NX-WV1D", "00:80:45:12:34:56");
+                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(model).Single().Result));
+                int id = DeviceJobs.Id(model, dev);
+                ItemWordCtrl word;
+                Dictionary<int, DevSettingData> page = OnvifJob.OpenPage(model, out word);
+                Assert.Equal("64 kbps", OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.AudioInput, id, DevSettingData.DeviceProperty.RC_RECORD_BITRATE));
+
+                // 128 kbps picked there is sent to the camera's audio encoder.
+                Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.RC_RECORD_BITRATE, 3));
+                Assert.True(DeviceDataInfo.IsSuccess(OnvifJob.Start(model, page).Single().Result));
+                lock (dev)
+                {
+                    Assert.Equal(128, dev.Settings.FindAudioEncoder("AudioEncoder_1").Bitrate);
+                }
+            }
+        }
+
         #endregion
 
         #region Camera batch setting (ONVIF devices)

@@ -661,6 +661,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
             // Audioエンコーダチェック
             if (CheckAudioEncoder(bCreated, bH264))
             {
+                // The profile was read back before audio was attached: the cached one gets the encoder too.
+                prof.AudioEncoderConfiguration = _mediaclient.GetProfile(prof.token).AudioEncoderConfiguration;
             }
             else
             {
