@@ -185,6 +185,30 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         [Fact]
+        public void ANameTheCameraRefusesIsReportedThoughTheNtpChangeSentAfterItIsTaken()
+        {
+            MainModel model = DeviceJobs.StartMainModel();
+            using (CameraStandIn cam = DeviceJobs.StartCameras())
+            {
+                StandInDevice dev = OnvifJob.Camera(cam, "NX-WV1D", "00:80:45:12:34:56");
+                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(model).Single().Result));
+                int id = DeviceJobs.Id(model, dev);
+                ItemWordCtrl word;
+                Dictionary<int, DevSettingData> page = OnvifJob.OpenPage(model, out word);
+
+                // A name of 33 characters, one more than the camera takes, and NTP picked.
+                Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.DISPLAY_NAME, "North parking lot entrance camera"));
+                Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.TM_TYPE, 1));
+                int result = OnvifJob.Start(model, page).Single().Result;
+                Assert.Equal((int)RetValErr.eErrDetails.CODE_EXECUTESETING_NG_NAME_SET, DeviceDataInfo.GetDllErrDetail(result));
+                lock (dev)
+                {
+                    Assert.Equal(new object[] { "NX-WV1D", true }, new object[] { dev.Name, dev.Settings.DateTimeIsNtp });
+                }
+            }
+        }
+
+        [Fact]
         public void TheJpegAndBaseMenusOfferTheJpegSizeAndNtpSettingsAndAnEditOfEachIsSentAndReadBack()
         {
             MainModel model = DeviceJobs.StartMainModel();

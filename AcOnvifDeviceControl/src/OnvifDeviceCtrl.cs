@@ -1964,6 +1964,8 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
 
             // 処理結果醸造用フラグ
             bool[] flags = (bool[])devData.ValueChangeFlag;
+            // A section that fails keeps its code: a later section that succeeds does not report success over it.
+            bool bSendFailed = false;
 
             if (flags[(int)DevSettingData.DeviceProperty.DISPLAY_NAME] == true)
             {
@@ -2011,8 +2013,9 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_EXECUTESETING_FAILE_MEDIA_SET_1;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_EXECUTESETING_NG_NAME_SET;
                     devInfo.Result = DeviceCtrl.MakeDllRetCode((int)errClasses, (int)errDetails);
+                    bSendFailed = true;
                 }
-                else
+                else if (bSendFailed == false)
                 {
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_ERR;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_DUMMY;
@@ -2053,8 +2056,9 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_EXECUTESETING_FAILE_MEDIA_SET_1;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_EXECUTESETING_NG_SERVER_TIME_SET;
                     devInfo.Result = DeviceCtrl.MakeDllRetCode((int)errClasses, (int)errDetails);
+                    bSendFailed = true;
                 }
-                else
+                else if (bSendFailed == false)
                 {
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_ERR;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_DUMMY;
@@ -2116,8 +2120,9 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_EXECUTESETING_FAILE_MEDIA_SET_1;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_EXECUTESETING_NG_NTP_SET;
                     devInfo.Result = DeviceCtrl.MakeDllRetCode((int)errClasses, (int)errDetails);
+                    bSendFailed = true;
                 }
-                else
+                else if (bSendFailed == false)
                 {
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_ERR;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_DUMMY;
@@ -2222,8 +2227,9 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_EXECUTESETING_FAILE_MEDIA_SET_1;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_EXECUTESETING_FAILE_PROFILE_CHECK_VIDEO_ENCODER;
                     devInfo.Result = DeviceCtrl.MakeDllRetCode((int)errClasses, (int)errDetails);
+                    bSendFailed = true;
                 }
-                else
+                else if (bSendFailed == false)
                 {
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_ERR;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_DUMMY;
@@ -2312,8 +2318,9 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_EXECUTESETING_FAILE_MEDIA_SET_1;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_EXECUTESETING_FAILE_PROFILE_CHECK_VIDEO_ENCODER;
                     devInfo.Result = DeviceCtrl.MakeDllRetCode((int)errClasses, (int)errDetails);
+                    bSendFailed = true;
                 }
-                else
+                else if (bSendFailed == false)
                 {
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_ERR;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_DUMMY;
@@ -2385,8 +2392,9 @@ namespace Lorvolin.Bus.AdminConsole.AcOnvifDeviceControl
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_EXECUTESETING_FAILE_MEDIA_SET_1;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_EXECUTESETING_FAILE_PROFILE_CHECK_AUDIO_ENCODER;
                     devInfo.Result = DeviceCtrl.MakeDllRetCode((int)errClasses, (int)errDetails);
+                    bSendFailed = true;
                 }
-                else
+                else if (bSendFailed == false)
                 {
                     AcCommon.RetValErr.eErrClasses errClasses = AcCommon.RetValErr.eErrClasses.CODE_ERR;
                     AcCommon.RetValErr.eErrDetails errDetails = AcCommon.RetValErr.eErrDetails.CODE_DUMMY;

@@ -16,6 +16,9 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn
         /// <summary>Prefix of the configurable scope holding the device name.</summary>
         public const string NameScopePrefix = "onvif://www.onvif.org/name/";
 
+        /// <summary>Longest device name (characters) the camera takes in its name scope.</summary>
+        public const int NameMaxLength = 32;
+
         /// <summary>Prefix of the fixed scope holding the model.</summary>
         public const string HardwareScopePrefix = "onvif://www.onvif.org/hardware/";
         #endregion

@@ -172,7 +172,8 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Onvif
         }
 
         /// <summary>
-        /// Replaces the configurable scopes by the given list; a fixed scope cannot be set.
+        /// Replaces the configurable scopes by the given list; a fixed scope cannot be set, nor a name longer than the
+        /// camera takes.
         /// </summary>
         private static XElement SetScopes(StandInDevice device, XElement request)
         {
@@ -188,6 +189,11 @@ namespace Lorvolin.Bus.AdminConsole.DeviceStandIn.Onvif
                 if (device.Settings.FixedScopes.Contains(scope))
                 {
                     throw SoapFault.Sender("ScopeOverwrite", "Scope is fixed: " + scope);
+                }
+                if (scope.StartsWith(DeviceSettings.NameScopePrefix, StringComparison.OrdinalIgnoreCase)
+                    && Uri.UnescapeDataString(scope.Substring(DeviceSettings.NameScopePrefix.Length)).Length > DeviceSettings.NameMaxLength)
+                {
+                    throw SoapFault.Sender("InvalidArgVal", "The name is longer than " + DeviceSettings.NameMaxLength + " characters.");
                 }
                 scopes.Add(scope);
             }
