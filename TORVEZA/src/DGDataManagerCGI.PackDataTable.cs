@@ -415,13 +415,12 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                     object appNo2ch = null;
                     object appNo3ch = null;
 
-                    bool isApp = (naviMenuID == (int)MenuCategory.ConfigEdgeAiApps);
+                    bool isApp = (naviMenuID == (int)MenuCategory.ConfigEdgeAiApps) && tmpDevData.IsSupportEdgeContainerEqualsOn() && tmpDevData.IsIotInstalled();
 
-                    // The menu alone decides whether the decoded or the plain application info
-                    // property is read. isApp is narrowed only after this read, so the narrowing
-                    // does not affect which property is used.
+                    // The decoded application info is read only on the edge AI application menu
+                    // for a device with edge container support on and IoT installed. Any other
+                    // menu or device reads the plain application info.
                     tmpDevData.GetItemValue(isApp ? DevSettingData.DeviceProperty.CGIDecAplInfo : DevSettingData.DeviceProperty.CGIAplInfo, ref tmpVal);
-                    isApp = isApp && tmpDevData.IsSupportEdgeContainerEqualsOn() && tmpDevData.IsIotInstalled();
 
                     // マルチカメラch2-4用の要素を取得
                     if (DeviceInfoBasic.IsModelMultiChannel((ModelCamera)tmpDevData.ModelNo))
