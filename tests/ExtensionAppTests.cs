@@ -153,6 +153,23 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             }
         }
 
+        [Fact]
+        public void TheExtensionPagesListShowsTheRefreshedAppsStateAndVersion()
+        {
+            using (ExtScene scene = ExtScene.Start(d => d.ExtensionApps.Add(ExtScene.PeopleCountApp("install1", "1.10", "ABCD1234EFGH5678"))))
+            {
+                scene.Refresh();
+                // The install page's list and the edge AI app page's list (a camera without the edge container).
+                foreach (int menu in new[] { (int)Define.MenuId.ExtensionInstall, (int)Define.MenuId.ExtensionContainerSetting })
+                {
+                    DataRow row = scene.AppGridRow(menu);
+                    string kind = ExtScene.PeopleCountKind.ToLower();
+                    Assert.Equal(SharedInstance.Wording.GetWord(13600212), row[kind]);
+                    Assert.Equal("1.10", row[kind + "_Ver"]);
+                }
+            }
+        }
+
         #endregion
 
         #region Install
@@ -650,6 +667,28 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             object value = null;
             Model.DevDataDic[DeviceId].GetItemValue(DevSettingData.DeviceProperty.EXTAPP, ref value);
             return ((ExtensionAppInfo[])value).Single(a => a.ExtKind == PeopleCountKind.ToLower());
+        }
+
+        /// <summary>
+        /// The camera's row of an extension page's device list, its table built as MakeDgData builds it (the
+        /// column definitions hold WPF values): the Index column, the page's app columns, the rows, the apps' cells.
+        /// </summary>
+        public DataRow AppGridRow(int menuId)
+        {
+            const BindingFlags own = BindingFlags.Instance | BindingFlags.NonPublic;
+            List<ExtAppSupportData> apps = Model.GetExtAppDic(menuId).Values.ToList();
+            DGDataManagerCGI grid = new DGDataManagerCGI();
+            typeof(DGDataManagerCGI).GetField("_colIDList", own).SetValue(grid, new List<int> { Define.DataGridColumnID.Index });
+            object[] table = { null };
+            typeof(DGDataManagerCGI).GetMethod("MakeDataTable", own).Invoke(grid, table);
+            typeof(DGDataManagerCGI).GetMethod("AddExtAppColumns", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { table[0], apps });
+            typeof(DGDataManagerCGI).GetMethod("PackDataTable", own, null,
+                new[] { typeof(DataTable).MakeByRefType(), typeof(Dictionary<int, DevSettingData>), typeof(ItemWordCtrl) }, null)
+                .Invoke(grid, new[] { table[0], Model.DevDataDic, typeof(MainModel).GetField("_objItemWordCtrl", own).GetValue(Model) });
+            typeof(DGDataManagerCGI).GetMethod("PackDataTable", own, null,
+                new[] { typeof(DataTable).MakeByRefType(), typeof(Dictionary<int, DevSettingData>), typeof(List<ExtAppSupportData>), typeof(int) }, null)
+                .Invoke(grid, new object[] { table[0], Model.DevDataDic, apps, menuId });
+            return ((DataTable)table[0]).Rows.Cast<DataRow>().Single(r => (int)r[Define.DataGridColumnName.Index] == DeviceId);
         }
 
         /// <summary>An app package in the stand-in's format ("key=value" lines), below the working folder.</summary>

@@ -417,25 +417,25 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
 
                     bool isApp = (naviMenuID == (int)MenuCategory.ConfigEdgeAiApps) && tmpDevData.IsSupportEdgeContainerEqualsOn() && tmpDevData.IsIotInstalled();
 
-                    // The decoded application info is read only on the edge AI application menu
-                    // for a device with edge container support on and IoT installed. Any other
-                    // menu or device reads the plain application info.
-                    tmpDevData.GetItemValue(isApp ? DevSettingData.DeviceProperty.CGIDecAplInfo : DevSettingData.DeviceProperty.CGIAplInfo, ref tmpVal);
+                    // The app list kept for the edge container is read only on the edge AI
+                    // application menu for a device with edge container support on and IoT
+                    // installed. Any other menu or device reads the plain app list.
+                    tmpDevData.GetItemValue(isApp ? DevSettingData.DeviceProperty.CH0_EXT_APP_INFO_BASICS_SP_ENV_ON : DevSettingData.DeviceProperty.CH0_EXT_APP_INFO_BASICS, ref tmpVal);
 
                     // マルチカメラch2-4用の要素を取得
                     if (DeviceInfoBasic.IsModelMultiChannel((ModelCamera)tmpDevData.ModelNo))
                     {
                         if (2 <= tmpDevData.ChannelNum)
                         {
-                            tmpDevData.GetItemValue(DevSettingData.DevicePropertyCh.CGIAplInfo, ref appNo1ch, 0);
+                            tmpDevData.GetItemValue(DevSettingData.DevicePropertyCh.EXTENSION_APP_INFO_LIST, ref appNo1ch, 0);
                         }
                         if (3 <= tmpDevData.ChannelNum)
                         {
-                            tmpDevData.GetItemValue(DevSettingData.DevicePropertyCh.CGIAplInfo, ref appNo2ch, 1);
+                            tmpDevData.GetItemValue(DevSettingData.DevicePropertyCh.EXTENSION_APP_INFO_LIST, ref appNo2ch, 1);
                         }
                         if (4 <= tmpDevData.ChannelNum)
                         {
-                            tmpDevData.GetItemValue(DevSettingData.DevicePropertyCh.CGIAplInfo, ref appNo3ch, 2);
+                            tmpDevData.GetItemValue(DevSettingData.DevicePropertyCh.EXTENSION_APP_INFO_LIST, ref appNo3ch, 2);
                         }
                     }
 
