@@ -770,17 +770,18 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
           this._devDataDic.TryAdd(devInfo.Id, devData);
         }
 
-        // A device registered with UserAuthState 1 reports 28044 instead of success. In both cases
-        // DeviceState is set to AbnormalEnd.
+        // A device registered with UserAuthState 1 reports 28044 and ends as AbnormalEnd. Any other
+        // device reports success and ends as COMPLETED.
         if (devData.UserAuthState != 1)
         {
           devInfo.Result = DeviceCtrl.MakeDllRetCode(200, 0);
+          devInfo.DeviceState = SystemAdmin.eProgressDeviceStates.COMPLETED;
         }
         else
         {
           devInfo.Result = DeviceCtrl.MakeDllRetCode(200, 28044);
+          devInfo.DeviceState = SystemAdmin.eProgressDeviceStates.AbnormalEnd;
         }
-        devInfo.DeviceState = SystemAdmin.eProgressDeviceStates.AbnormalEnd;
         callback(devInfo);
       }
 
