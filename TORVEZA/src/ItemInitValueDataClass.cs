@@ -826,7 +826,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             //　IP自動割当選択 - HTTPSポート
             IpAutoHttps = 443;
             //　IP自動割当選択 - サブネットマスク
-            IpAutoSubNet = "255.255.255.255";
+            IpAutoSubNet = "255.255.255.0";
             //　IP自動割当選択 - デフォルトゲートウェイ
             IpAutoGateway = "192.168.0.1";
             // ファームファイルチェック - フォルダ選択
