@@ -113,10 +113,9 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             _cameraBootP.StockChangeIPAddressRequest(
                 new AcProtocol.BootpInfoDevice(NewIpInfo));
             string strNewMAC = AcCommon.ConvertMAC.ToString(NewIpInfo.MacAddr);
-            // Hashtable.Add throws ArgumentException when two target devices produce the same MAC
-            // string. The request for the second one has already been stocked by then.
-            _requestAsyncStateTable.Add(
-                strNewMAC, (int)AsynchronousState.Request);
+            // Two target devices with the same MAC string (or a second run) share one entry, which
+            // is set back to Request; the request for each has already been stocked by then.
+            _requestAsyncStateTable[strNewMAC] = (int)AsynchronousState.Request;
         }
 
         /// <summary>
