@@ -123,6 +123,18 @@ namespace Lorvolin.Bus.AdminConsole.Tests
         }
 
         [Fact]
+        public void AutoPageAtAFirstStartWithNoAdapterUpOffersAMaskHoldingItsStartAndGateway()
+        {
+            // Initialize_SettingMenu fills the page at start; with no adapter up UpdatePCNicData reads
+            // none, so the page keeps the built-in start address, subnet mask and gateway.
+            MainModel model = TestEnvironment.StartMainModel();
+            List<ViewItemData> page = model.GetItemData_IpSetting();
+            int mask = ConvertIp.ToInt((string)page.Single(v => v.ItemID == 10224).Value);
+            Assert.Equal(ConvertIp.ToInt((string)page.Single(v => v.ItemID == 10220).Value) & mask,
+                ConvertIp.ToInt((string)page.Single(v => v.ItemID == 10225).Value) & mask);
+        }
+
+        [Fact]
         public void AutoWithFewerFreeAddressesThanCamerasChangesNoCamera()
         {
             MainModel model = DeviceJobs.StartMainModel();
