@@ -390,8 +390,8 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             }
         }
         /// <summary>
-        /// Like the other label handlers, but it runs ShowImageCollectionCommand, the same command
-        /// as the image collection button.
+        /// Like the other label handlers, it runs the info notification of its entry,
+        /// SectionImageCollectionNotificateCommand.
         /// </summary>
         private void SectionImage_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
@@ -401,7 +401,7 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
                 var obj = lab.DataContext as AiOnsiteLearningViewModel;
                 if (obj != null)
                 {
-                    obj.ShowImageCollectionCommand?.Execute();
+                    obj.SectionImageCollectionNotificateCommand?.Execute();
                 }
             }
         }
