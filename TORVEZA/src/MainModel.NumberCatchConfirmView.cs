@@ -274,20 +274,20 @@ namespace Lorvolin.Bus.AdminConsole.TORVEZA
             _currentLprResultInfo = new List<LprResultInfo>();
             foreach (LprResultInfo resultInfo in devData.ListLprResultInfo)
             {
+                // The base path is put in front of the copy's path only, so the device's own list
+                // keeps its relative paths and a second call does not prefix them twice.
+                LprResultInfo copy = CopyLprResultInfo(resultInfo);
                 if (resultInfo.Detected)
                 {
-                    // The stored path is rewritten in place on the device's own list, so calling
-                    // this twice on the same device prefixes the base path twice. The copies kept
-                    // in _currentLprResultInfo take the prefixed value.
-                    resultInfo.JpegSavePath = _currentLprResultPath + resultInfo.JpegSavePath;
+                    copy.JpegSavePath = _currentLprResultPath + resultInfo.JpegSavePath;
                 }
 
-                _currentLprResultInfo.Add(CopyLprResultInfo(resultInfo));
+                _currentLprResultInfo.Add(copy);
             }
 
-            // The CSV data is built from the device's list, which now holds the prefixed paths,
-            // not from the copies.
-            return GetResultCsvData_NumberCatchConfirmView(devData.ListLprResultInfo);
+            // The CSV data is built from fresh copies of the prefixed list, so its edits change
+            // neither the device's list nor _currentLprResultInfo.
+            return GetResultCsvData_NumberCatchConfirmView(LoadLprResultFileCopy_NumberCatchConfirmView());
         }
 
         /// <summary>
