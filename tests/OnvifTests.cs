@@ -79,10 +79,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             {
                 // The program's profiles are made at this first registration, and audio is attached to them.
                 StandInDevice dev = OnvifJob.Camera(cam, "NX-WV1D", "00:80:45:12:34:56");
-                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(model).Single().Result));
-                int id = DeviceJobs.Id(model, dev);
-                ItemWordCtrl word;
-                Dictionary<int, DevSettingData> page = OnvifJob.OpenPage(model, out word);
+                Dictionary<int, DevSettingData> page = OnvifJob.DetectAndOpenPage(model, dev, out int id, out ItemWordCtrl word);
                 Assert.Equal("64 kbps", OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.AudioInput, id, DevSettingData.DeviceProperty.RC_RECORD_BITRATE));
 
                 // 128 kbps picked there is sent to the camera's audio encoder.
@@ -191,10 +188,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             using (CameraStandIn cam = DeviceJobs.StartCameras())
             {
                 StandInDevice dev = OnvifJob.Camera(cam, "NX-WV1D", "00:80:45:12:34:56");
-                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(model).Single().Result));
-                int id = DeviceJobs.Id(model, dev);
-                ItemWordCtrl word;
-                Dictionary<int, DevSettingData> page = OnvifJob.OpenPage(model, out word);
+                Dictionary<int, DevSettingData> page = OnvifJob.DetectAndOpenPage(model, dev, out int id, out ItemWordCtrl word);
 
                 // A name of 33 characters, one more than the camera takes, and NTP picked.
                 Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.DISPLAY_NAME, "North parking lot entrance camera"));
@@ -215,13 +209,10 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             using (CameraStandIn cam = DeviceJobs.StartCameras())
             {
                 StandInDevice dev = OnvifJob.Camera(cam, "NX-WV1D", "00:80:45:12:34:56");
-                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(model).Single().Result));
-                int id = DeviceJobs.Id(model, dev);
 
                 // The page's menus list the camera's values under the names the edit area's controls and their edit
                 // (SetValueDevSettingData, UpdateDevList's column) take: JPEG size on JPEG, the title and NTP use on Base.
-                ItemWordCtrl word;
-                Dictionary<int, DevSettingData> page = OnvifJob.OpenPage(model, out word);
+                Dictionary<int, DevSettingData> page = OnvifJob.DetectAndOpenPage(model, dev, out int id, out ItemWordCtrl word);
                 Assert.Equal("1920x1080", OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.JpegSelected, id, DevSettingData.DeviceProperty.OP_RESOLUTION));
                 Assert.Equal(new[] { "NX-WV1D", "Manual" }, new[] { DevSettingData.DeviceProperty.DISPLAY_NAME, DevSettingData.DeviceProperty.TM_TYPE }
                     .Select(item => OnvifJob.Cell(page, word, CameraSettingManagerOnvif.MenuTreeEvent.BaseSelected, id, item)));
@@ -257,10 +248,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             using (CameraStandIn cam = DeviceJobs.StartCameras())
             {
                 StandInDevice dev = OnvifJob.Camera(cam, "NX-WV1D", "00:80:45:12:34:56");
-                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(model).Single().Result));
-                int id = DeviceJobs.Id(model, dev);
-                ItemWordCtrl word;
-                Dictionary<int, DevSettingData> page = OnvifJob.OpenPage(model, out word);
+                Dictionary<int, DevSettingData> page = OnvifJob.DetectAndOpenPage(model, dev, out int id, out ItemWordCtrl word);
                 OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.OP_RESOLUTION, 1);
                 OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.TM_TYPE, 1);
                 Assert.True(DeviceDataInfo.IsSuccess(OnvifJob.Start(model, page).Single().Result));
@@ -305,10 +293,7 @@ namespace Lorvolin.Bus.AdminConsole.Tests
                     dev.Settings.QualityMax = 100;
                     dev.Settings.FindVideoEncoder("VideoEncoder_2").Quality = 50;
                 }
-                Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(model).Single().Result));
-                int id = DeviceJobs.Id(model, dev);
-                ItemWordCtrl word;
-                Dictionary<int, DevSettingData> page = OnvifJob.OpenPage(model, out word);
+                Dictionary<int, DevSettingData> page = OnvifJob.DetectAndOpenPage(model, dev, out int id, out ItemWordCtrl word);
 
                 // Only the size is changed: the camera keeps its quality.
                 Assert.True(OnvifJob.Edit(page[id], DevSettingData.DeviceProperty.OP_RESOLUTION, 1));
@@ -470,6 +455,17 @@ namespace Lorvolin.Bus.AdminConsole.Tests
             List<ViewItemData> view = model.GetItemData_CameraSettingMainView(ref exists, true);
             word = (ItemWordCtrl)view.Single(v => v.ItemID == AcCommon.ItemID.SelectedDataGrid).Value;
             return (Dictionary<int, DevSettingData>)view.Single(v => v.ItemID == AcCommon.ItemID.CameraMasterList).Value;
+        }
+
+        /// <summary>
+        /// The camera detected and read (which succeeds), then the page opened: the page's copies by id, with the
+        /// camera's id and the page's words.
+        /// </summary>
+        public static Dictionary<int, DevSettingData> DetectAndOpenPage(MainModel model, StandInDevice dev, out int id, out ItemWordCtrl word)
+        {
+            Assert.True(DeviceDataInfo.IsSuccess(DeviceJobs.DetectAndGetData(model).Single().Result));
+            id = DeviceJobs.Id(model, dev);
+            return OpenPage(model, out word);
         }
 
         /// <summary>What a menu's list shows for a camera's item.</summary>
